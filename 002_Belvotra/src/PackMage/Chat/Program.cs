@@ -1,0 +1,70 @@
+using Belvotra.PackMage.Chat.Properties;
+using Belvotra.PackMage.MultiLanguage;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace Belvotra.PackMage.Chat
+{
+    static class Program
+    {
+        const int WS_SHOWNORMAL = 1;
+        [DllImport("User32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        public static extern bool FlashWindow(IntPtr hWnd, bool bInvert);//使窗口闪烁
+        public static List<object> AllPublicField = null;
+
+        public static ApplicationContext App = new ApplicationContext();
+        /// <summary>
+        /// All language fields are gathered before any form is created.
+        /// </summary>
+        public static void InitPublicField()
+        {
+            AllPublicField = LanguagePack<Server>.AllFields.ToList();
+            AllPublicField.AddRange(LanguagePack<MultiLanguage.PackMage>.AllFields);
+            AllPublicField.AddRange(LanguagePack<MultiLanguage.Chat>.AllFields);
+        }
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            InitPublicField();
+            // Invariant culture keeps number and date formatting the same on every machine.
+            Application.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            Setting.IsAdmin = false;
+            Setting.SetForegroundWindow = pt => SetForegroundWindow(pt);
+            Setting.FlashWindow = form => FlashWindow(form.Handle, true);
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            App.MainForm = new Login();
+            Application.Run(App);
+        }
+
+        public static void OpenForm(Form newForm)
+        {
+            // A form whose name matches the current main form is not opened again.
+            if (newForm.Name == App.MainForm.Name) return;
+            Form oldForm = App.MainForm;
+            // MainForm is swapped before the old form closes, so the ApplicationContext does not
+            // end the message loop.
+            App.MainForm = newForm;
+            oldForm.Hide();
+            App.MainForm.Show();
+            oldForm.Close();
+        }
+
+        public static void ReLogin()
+        {
+            // Admin state is reset so the next login starts as a non-admin.
+            Setting.IsAdmin = false;
+            OpenForm(new Login());
+        }
+
+    }
+}
