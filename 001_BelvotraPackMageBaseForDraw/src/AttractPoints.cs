@@ -5,7 +5,7 @@ namespace Belvotra.PackMage.BaseForDraw {
     /// <summary>
     /// 吸着（スナップ）ポイント
     /// </summary>
-    public struct AttractPoint {
+    public partial struct AttractPoint {
         /// <summary>
         /// Holds the last assigned coordinates even while IsEmpty is true; Pt, X and Y hide them
         /// behind the flag.

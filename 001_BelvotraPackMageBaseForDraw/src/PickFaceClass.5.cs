@@ -336,7 +336,7 @@ namespace Belvotra.PackMage.BaseForDraw
         /// </summary>
         private void PickFace()
         {
-            BefroePick();
+            BefroePick4Web();
             RemoveSingle();
             _stPt = GetTopRightID();
             if (_stPt == -1) throw new System.Exception("TopRightID not found!");

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 
-using UiExtend;
 
 namespace Belvotra.PackMage.BaseForDraw
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing.Drawing2D;
 using System.Drawing;
+using Belvotra.IxveLin.Common;
 
 namespace Belvotra.PackMage.Common
 {

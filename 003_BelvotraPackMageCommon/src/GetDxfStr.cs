@@ -172,6 +172,7 @@ namespace Belvotra.PackMage.Common
                                             startPoint = GetDxfStr.DxfInfo.PointTurn(startPoint, insertPoints, rotationAngles, scales);
                                             endPoint = GetDxfStr.DxfInfo.PointTurn(endPoint, insertPoints, rotationAngles, scales);
                                             centreArc = GetDxfStr.DxfInfo.PointTurn(centreArc, insertPoints, rotationAngles, scales);
+                                            radiusArc = GetDxfStr.DxfInfo.RadiusTurn(radiusArc, scales);
                                             var staA = 0.0;
                                             var endA = 360.0;
                                             // Identical transformed ends are treated as a full
@@ -227,7 +228,7 @@ namespace Belvotra.PackMage.Common
                                             var staA = GetDxfStr.DxfInfo.PointAngle(centreArc, startPoint) / 180 * Math.PI;
                                             var endA = GetDxfStr.DxfInfo.PointAngle(centreArc, endPoint) / 180 * Math.PI;
                                             //获取图形点集合
-                                            var precList = GetDxfStr.DxfInfo.ReducePointsDegree(GetDxfStr.DxfInfo.PointsTurn(GetDxfStr.DxfInfo.PointsTurn(GetDxfStr.DxfInfo.GetEllipsePoints(centreArc.X, centreArc.Y, radiusArc, 0.0, 1.0, staA, endA), insertPoints, rotationAngles, scales), insertPoints, rotationAngles, scales), 3.0 / _pointPrecision);
+                                            var precList = GetDxfStr.DxfInfo.ReducePointsDegree(GetDxfStr.DxfInfo.PointsTurn(GetDxfStr.DxfInfo.GetEllipsePoints(centreArc.X, centreArc.Y, radiusArc, 0.0, 1.0, staA, endA), insertPoints, rotationAngles, scales), 3.0 / _pointPrecision);
 
                                             // Reset per segment, so one segment's box never
                                             // carries into the next one's check.
@@ -459,6 +460,7 @@ namespace Belvotra.PackMage.Common
                             var startPoint = PointTurn(AnglePoint(centreArc, Radius, StartAngle), insertPoints, rotationAngles, scales);
                             var endPoint = PointTurn(AnglePoint(centreArc, Radius, EndAngle), insertPoints, rotationAngles, scales);
                             centreArc = PointTurn(centreArc, insertPoints, rotationAngles, scales);
+                            var radius = RadiusTurn(Radius, scales);
                             var staA = 0.0;
                             var endA = 360.0;
 
@@ -484,15 +486,15 @@ namespace Belvotra.PackMage.Common
                                 endA = PointAngle(centreArc, endPoint);
                             }
                             //计算图形最大最小取值
-                            pMin.Y = insideAngle(90.0, staA, endA) ? AnglePoint(centreArc, Radius, 90.0).Y : Math.Min(startPoint.Y, endPoint.Y);
-                            pMin.X = insideAngle(180.0, staA, endA) ? AnglePoint(centreArc, Radius, 180.0).X : Math.Min(startPoint.X, endPoint.X);
-                            pMax.Y = insideAngle(270.0, staA, endA) ? AnglePoint(centreArc, Radius, 270.0).Y : Math.Max(startPoint.Y, endPoint.Y);
-                            pMax.X = insideAngle(0.0, staA, endA) ? AnglePoint(centreArc, Radius, 0.0).X : Math.Max(startPoint.X, endPoint.X);
+                            pMin.Y = insideAngle(90.0, staA, endA) ? AnglePoint(centreArc, radius, 90.0).Y : Math.Min(startPoint.Y, endPoint.Y);
+                            pMin.X = insideAngle(180.0, staA, endA) ? AnglePoint(centreArc, radius, 180.0).X : Math.Min(startPoint.X, endPoint.X);
+                            pMax.Y = insideAngle(270.0, staA, endA) ? AnglePoint(centreArc, radius, 270.0).Y : Math.Max(startPoint.Y, endPoint.Y);
+                            pMax.X = insideAngle(0.0, staA, endA) ? AnglePoint(centreArc, radius, 0.0).X : Math.Max(startPoint.X, endPoint.X);
 
                             //获取折线表达式保存
                             str = string.Format(_formatArc,
                                     Convert.ToString(centreArc.X),
-                                    Convert.ToString(centreArc.Y), Convert.ToString(Radius), Convert.ToString(staA),
+                                    Convert.ToString(centreArc.Y), Convert.ToString(radius), Convert.ToString(staA),
                                     Convert.ToString(endA),
                                     lineDef);
                         }
@@ -625,17 +627,18 @@ namespace Belvotra.PackMage.Common
                         if (!isSlant)
                         {
                             var centrePoint = PointTurn(CentrePoint, insertPoints, rotationAngles, scales);
+                            var radius = RadiusTurn(Radius, scales);
 
                             // A full circle's box is centre ± Radius on each axis. The 90° point
                             // gives the minimum Y, as in the arc bounds above.
-                            pMin.Y = AnglePoint(centrePoint, Radius, 90.0).Y;
-                            pMin.X = AnglePoint(centrePoint, Radius, 180.0).X;
-                            pMax.Y = AnglePoint(centrePoint, Radius, 270.0).Y;
-                            pMax.X = AnglePoint(centrePoint, Radius, 0.0).X;
+                            pMin.Y = AnglePoint(centrePoint, radius, 90.0).Y;
+                            pMin.X = AnglePoint(centrePoint, radius, 180.0).X;
+                            pMax.Y = AnglePoint(centrePoint, radius, 270.0).Y;
+                            pMax.X = AnglePoint(centrePoint, radius, 0.0).X;
                             //获取折线表达式保存
                             str = string.Format(_formatArc,
                                    Convert.ToString(centrePoint.X),
-                                   Convert.ToString(centrePoint.Y), Convert.ToString(Radius), Convert.ToString(0),
+                                   Convert.ToString(centrePoint.Y), Convert.ToString(radius), Convert.ToString(0),
                                    Convert.ToString(360),
                                    lineDef);
 
@@ -801,6 +804,7 @@ namespace Belvotra.PackMage.Common
                             var startPoint = PointTurn(AnglePoint(CentrePoint, radArc, startA), insertPoints, rotationAngles, scales);
                             var endPoint = PointTurn(AnglePoint(CentrePoint, radArc, endA), insertPoints, rotationAngles, scales);
                             centerP = PointTurn(CentrePoint, insertPoints, rotationAngles, scales);
+                            radArc = RadiusTurn(radArc, scales);
 
                             var startAngleArc = 0.0;
                             var endAngleArc = 360.0;

@@ -1,4 +1,5 @@
 using Belvotra.PackMage.FsLib;
+using Belvotra.IxveLin.Common;
 using System;
 using System.Drawing;
 using System.Text;

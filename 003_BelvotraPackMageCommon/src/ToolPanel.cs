@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Belvotra.PackMage.Common.XMLMapping;
 
 namespace Belvotra.PackMage.Common
 {

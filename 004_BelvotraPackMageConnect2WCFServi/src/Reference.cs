@@ -21,6 +21,10 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Open = 1,
+        
+        /// <remarks/>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Send = 2,
     }
     
     /// <remarks/>
@@ -91,5 +95,59 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         MaxLimited = 15,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        OK = 16,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FAIL = 17,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NO_EXIST = 18,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NO_RESULT = 19,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SUCCESS = 20,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        COUNT_IS_ZORE = 21,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FaileToLogin = 22,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FailToAuthority = 23,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FailToSave = 24,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SystemMsgSent = 25,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoConnect = 26,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnAuthentication = 27,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserIDNotExist = 28,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        USER_ONLINE = 29,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AUTH_FAIL = 30,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ERR_SQ = 31,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PS_ERR = 32,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UPLOADDATA_ERR = 33,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SVR_PASSWORD_ERROR = 34,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Msg10 = 35,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserOrPwdError = 36,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        InvalidUser = 37,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotActivated = 38,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserOnline = 39,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        管理员发布失败 = 40,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        无发布权限 = 41,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        管理员发布成功 = 42,
     }
 }

@@ -1,7 +1,7 @@
 namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
     public partial class WcfServiceClient : System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>, Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService {
         
-        public void AddOrUpdateRelationAsync(Belvotra.PackMage.Common.UserCode userCode, string friendID, string relation, string note, object userState) {
+        public void AddOrUpdateRelationAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string friendID, string relation, string note, object userState) {
             if ((this.onBeginAddOrUpdateRelationDelegate == null)) {
                 this.onBeginAddOrUpdateRelationDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginAddOrUpdateRelation);
             }
@@ -18,12 +18,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         note}, this.onEndAddOrUpdateRelationDelegate, this.onAddOrUpdateRelationCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_Offline_MessageResult[] GetHistory(out System.DateTime searchTime, out int count, out int pageLength, Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, bool isFirstLink) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_Offline_MessageResult[] GetHistory(out System.DateTime searchTime, out int count, out int pageLength, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, bool isFirstLink) {
             return base.Channel.GetHistory(out searchTime, out count, out pageLength, userCode, id, chatType, isFirstLink);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetHistory(Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, bool isFirstLink, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetHistory(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, bool isFirstLink, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetHistory(userCode, id, chatType, isFirstLink, callback, asyncState);
         }
         
@@ -33,9 +33,9 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetHistory(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string id = ((string)(inValues[1]));
-            Belvotra.PackMage.Common.ChatType chatType = ((Belvotra.PackMage.Common.ChatType)(inValues[2]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType = ((Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType)(inValues[2]));
             bool isFirstLink = ((bool)(inValues[3]));
             return this.BeginGetHistory(userCode, id, chatType, isFirstLink, callback, asyncState);
         }
@@ -59,11 +59,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetHistoryAsync(Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, bool isFirstLink) {
+        public void GetHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, bool isFirstLink) {
             this.GetHistoryAsync(userCode, id, chatType, isFirstLink, null);
         }
         
-        public void GetHistoryAsync(Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, bool isFirstLink, object userState) {
+        public void GetHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, bool isFirstLink, object userState) {
             if ((this.onBeginGetHistoryDelegate == null)) {
                 this.onBeginGetHistoryDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetHistory);
             }
@@ -80,12 +80,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         isFirstLink}, this.onEndGetHistoryDelegate, this.onGetHistoryCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_Offline_MessageResult[] GetHistoryByID(Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_Offline_MessageResult[] GetHistoryByID(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult) {
             return base.Channel.GetHistoryByID(userCode, id, chatType, searchTime, pageID_Desc, isMulResult);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetHistoryByID(Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetHistoryByID(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetHistoryByID(userCode, id, chatType, searchTime, pageID_Desc, isMulResult, callback, asyncState);
         }
         
@@ -95,9 +95,9 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetHistoryByID(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string id = ((string)(inValues[1]));
-            Belvotra.PackMage.Common.ChatType chatType = ((Belvotra.PackMage.Common.ChatType)(inValues[2]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType = ((Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType)(inValues[2]));
             System.DateTime searchTime = ((System.DateTime)(inValues[3]));
             int pageID_Desc = ((int)(inValues[4]));
             bool isMulResult = ((bool)(inValues[5]));
@@ -117,11 +117,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetHistoryByIDAsync(Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult) {
+        public void GetHistoryByIDAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult) {
             this.GetHistoryByIDAsync(userCode, id, chatType, searchTime, pageID_Desc, isMulResult, null);
         }
         
-        public void GetHistoryByIDAsync(Belvotra.PackMage.Common.UserCode userCode, string id, Belvotra.PackMage.Common.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult, object userState) {
+        public void GetHistoryByIDAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string id, Belvotra.PackMage.Connect2WCF.ServiceReference.ChatType chatType, System.DateTime searchTime, int pageID_Desc, bool isMulResult, object userState) {
             if ((this.onBeginGetHistoryByIDDelegate == null)) {
                 this.onBeginGetHistoryByIDDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetHistoryByID);
             }
@@ -140,12 +140,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         isMulResult}, this.onEndGetHistoryByIDDelegate, this.onGetHistoryByIDCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.Chat_Message[] GetSysHistory(out int totalCount, Belvotra.PackMage.Common.UserCode userCode, int skipNum, int takeNum) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.Chat_Message[] GetSysHistory(out int totalCount, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, int skipNum, int takeNum) {
             return base.Channel.GetSysHistory(out totalCount, userCode, skipNum, takeNum);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetSysHistory(Belvotra.PackMage.Common.UserCode userCode, int skipNum, int takeNum, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetSysHistory(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, int skipNum, int takeNum, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetSysHistory(userCode, skipNum, takeNum, callback, asyncState);
         }
         
@@ -155,7 +155,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetSysHistory(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             int skipNum = ((int)(inValues[1]));
             int takeNum = ((int)(inValues[2]));
             return this.BeginGetSysHistory(userCode, skipNum, takeNum, callback, asyncState);
@@ -176,11 +176,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetSysHistoryAsync(Belvotra.PackMage.Common.UserCode userCode, int skipNum, int takeNum) {
+        public void GetSysHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, int skipNum, int takeNum) {
             this.GetSysHistoryAsync(userCode, skipNum, takeNum, null);
         }
         
-        public void GetSysHistoryAsync(Belvotra.PackMage.Common.UserCode userCode, int skipNum, int takeNum, object userState) {
+        public void GetSysHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, int skipNum, int takeNum, object userState) {
             if ((this.onBeginGetSysHistoryDelegate == null)) {
                 this.onBeginGetSysHistoryDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetSysHistory);
             }
@@ -196,12 +196,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         takeNum}, this.onEndGetSysHistoryDelegate, this.onGetSysHistoryCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_Offline_MessageResult[] GetOfflineMessage(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_Offline_MessageResult[] GetOfflineMessage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetOfflineMessage(userCode);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetOfflineMessage(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetOfflineMessage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetOfflineMessage(userCode, callback, asyncState);
         }
         
@@ -211,7 +211,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetOfflineMessage(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetOfflineMessage(userCode, callback, asyncState);
         }
         
@@ -228,11 +228,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetOfflineMessageAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetOfflineMessageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetOfflineMessageAsync(userCode, null);
         }
         
-        public void GetOfflineMessageAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetOfflineMessageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetOfflineMessageDelegate == null)) {
                 this.onBeginGetOfflineMessageDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetOfflineMessage);
             }
@@ -246,12 +246,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetOfflineMessageDelegate, this.onGetOfflineMessageCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.P_Chat_Info[] GetChatFormInfo(out Belvotra.PackMage.Connect2WCF.ServiceReference.Chat_Setting userSetting, out Belvotra.PackMage.Connect2WCF.ServiceReference.HistoryGroupInfo[] historyGroupList, out Belvotra.PackMage.Connect2WCF.ServiceReference.ClientServiceInfo[] clientService, Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.P_Chat_Info[] GetChatFormInfo(out Belvotra.PackMage.Connect2WCF.ServiceReference.Chat_Setting userSetting, out Belvotra.PackMage.Connect2WCF.ServiceReference.HistoryGroupInfo[] historyGroupList, out Belvotra.PackMage.Connect2WCF.ServiceReference.ClientServiceInfo[] clientService, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetChatFormInfo(out userSetting, out historyGroupList, out clientService, userCode);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetChatFormInfo(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetChatFormInfo(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetChatFormInfo(userCode, callback, asyncState);
         }
         
@@ -261,7 +261,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetChatFormInfo(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetChatFormInfo(userCode, callback, asyncState);
         }
         
@@ -284,11 +284,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetChatFormInfoAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetChatFormInfoAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetChatFormInfoAsync(userCode, null);
         }
         
-        public void GetChatFormInfoAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetChatFormInfoAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetChatFormInfoDelegate == null)) {
                 this.onBeginGetChatFormInfoDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetChatFormInfo);
             }
@@ -302,12 +302,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetChatFormInfoDelegate, this.onGetChatFormInfoCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.P_Chat_Info[] GetChatBasicData(out Belvotra.PackMage.Connect2WCF.ServiceReference.Chat_Setting userSetting, out Belvotra.PackMage.Connect2WCF.ServiceReference.HistoryGroupInfo[] historyGroupList, out Belvotra.PackMage.Connect2WCF.ServiceReference.ClientServiceInfo[] clientService, out System.Tuple<int, int, int> useLog, Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.P_Chat_Info[] GetChatBasicData(out Belvotra.PackMage.Connect2WCF.ServiceReference.Chat_Setting userSetting, out Belvotra.PackMage.Connect2WCF.ServiceReference.HistoryGroupInfo[] historyGroupList, out Belvotra.PackMage.Connect2WCF.ServiceReference.ClientServiceInfo[] clientService, out System.Tuple<int, int, int> useLog, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetChatBasicData(out userSetting, out historyGroupList, out clientService, out useLog, userCode);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetChatBasicData(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetChatBasicData(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetChatBasicData(userCode, callback, asyncState);
         }
         
@@ -317,7 +317,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetChatBasicData(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetChatBasicData(userCode, callback, asyncState);
         }
         
@@ -342,11 +342,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetChatBasicDataAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetChatBasicDataAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetChatBasicDataAsync(userCode, null);
         }
         
-        public void GetChatBasicDataAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetChatBasicDataAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetChatBasicDataDelegate == null)) {
                 this.onBeginGetChatBasicDataDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetChatBasicData);
             }
@@ -360,12 +360,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetChatBasicDataDelegate, this.onGetChatBasicDataCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge AddUserActiveDay(out int checkCurrDay, Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge AddUserActiveDay(out int checkCurrDay, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.AddUserActiveDay(out checkCurrDay, userCode);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginAddUserActiveDay(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginAddUserActiveDay(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginAddUserActiveDay(userCode, callback, asyncState);
         }
         
@@ -375,7 +375,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginAddUserActiveDay(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginAddUserActiveDay(userCode, callback, asyncState);
         }
         
@@ -394,11 +394,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void AddUserActiveDayAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void AddUserActiveDayAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.AddUserActiveDayAsync(userCode, null);
         }
         
-        public void AddUserActiveDayAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void AddUserActiveDayAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginAddUserActiveDayDelegate == null)) {
                 this.onBeginAddUserActiveDayDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginAddUserActiveDay);
             }
@@ -412,12 +412,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndAddUserActiveDayDelegate, this.onAddUserActiveDayCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.UserDetailInfo GetOnlineUserDetail(Belvotra.PackMage.Common.UserCode userCode, string friendID) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.UserDetailInfo GetOnlineUserDetail(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string friendID) {
             return base.Channel.GetOnlineUserDetail(userCode, friendID);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetOnlineUserDetail(Belvotra.PackMage.Common.UserCode userCode, string friendID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetOnlineUserDetail(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string friendID, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetOnlineUserDetail(userCode, friendID, callback, asyncState);
         }
         
@@ -427,7 +427,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetOnlineUserDetail(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string friendID = ((string)(inValues[1]));
             return this.BeginGetOnlineUserDetail(userCode, friendID, callback, asyncState);
         }
@@ -445,11 +445,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetOnlineUserDetailAsync(Belvotra.PackMage.Common.UserCode userCode, string friendID) {
+        public void GetOnlineUserDetailAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string friendID) {
             this.GetOnlineUserDetailAsync(userCode, friendID, null);
         }
         
-        public void GetOnlineUserDetailAsync(Belvotra.PackMage.Common.UserCode userCode, string friendID, object userState) {
+        public void GetOnlineUserDetailAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string friendID, object userState) {
             if ((this.onBeginGetOnlineUserDetailDelegate == null)) {
                 this.onBeginGetOnlineUserDetailDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetOnlineUserDetail);
             }
@@ -464,12 +464,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         friendID}, this.onEndGetOnlineUserDetailDelegate, this.onGetOnlineUserDetailCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.SearchResultData[] GetUserSearchRes(out int totalCount, Belvotra.PackMage.Common.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.SearchResultData[] GetUserSearchRes(out int totalCount, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum) {
             return base.Channel.GetUserSearchRes(out totalCount, userCode, isExactSear, con, skipNum, takeNum);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetUserSearchRes(Belvotra.PackMage.Common.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetUserSearchRes(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetUserSearchRes(userCode, isExactSear, con, skipNum, takeNum, callback, asyncState);
         }
         
@@ -479,7 +479,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetUserSearchRes(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             bool isExactSear = ((bool)(inValues[1]));
             Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[])(inValues[2]));
             int skipNum = ((int)(inValues[3]));
@@ -502,11 +502,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetUserSearchResAsync(Belvotra.PackMage.Common.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum) {
+        public void GetUserSearchResAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum) {
             this.GetUserSearchResAsync(userCode, isExactSear, con, skipNum, takeNum, null);
         }
         
-        public void GetUserSearchResAsync(Belvotra.PackMage.Common.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum, object userState) {
+        public void GetUserSearchResAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, bool isExactSear, Belvotra.PackMage.Connect2WCF.ServiceReference.UserSearchCondition[] con, int skipNum, int takeNum, object userState) {
             if ((this.onBeginGetUserSearchResDelegate == null)) {
                 this.onBeginGetUserSearchResDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetUserSearchRes);
             }
@@ -524,12 +524,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         takeNum}, this.onEndGetUserSearchResDelegate, this.onGetUserSearchResCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.RegAnalyseData[] GetRegAnalyseData(Belvotra.PackMage.Common.UserCode userCode, string sql) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.RegAnalyseData[] GetRegAnalyseData(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string sql) {
             return base.Channel.GetRegAnalyseData(userCode, sql);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetRegAnalyseData(Belvotra.PackMage.Common.UserCode userCode, string sql, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetRegAnalyseData(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string sql, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetRegAnalyseData(userCode, sql, callback, asyncState);
         }
         
@@ -539,7 +539,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         
         private System.IAsyncResult OnBeginGetRegAnalyseData(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string sql = ((string)(inValues[1]));
             return this.BeginGetRegAnalyseData(userCode, sql, callback, asyncState);
         }

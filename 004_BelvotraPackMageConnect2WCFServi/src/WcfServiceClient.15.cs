@@ -1,26 +1,24 @@
 namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
     using System;
 
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WcfServiceClient : System.ServiceModel.ClientBase<IWcfService>, IWcfService {
         
-        public Belvotra.PackMage.Common.NMessagge CreateLanguageBak(out System.DateTime bakDate, out int bakLength, Belvotra.PackMage.Common.UserCode userCode, string langChineseName) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge CreateLanguageBak(out System.DateTime bakDate, out int bakLength, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName) {
             return base.Channel.CreateLanguageBak(out bakDate, out bakLength, userCode, langChineseName);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginCreateLanguageBak(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginCreateLanguageBak(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginCreateLanguageBak(userCode, langChineseName, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndCreateLanguageBak(out System.DateTime bakDate, out int bakLength, System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndCreateLanguageBak(out System.DateTime bakDate, out int bakLength, System.IAsyncResult result) {
             return base.Channel.EndCreateLanguageBak(out bakDate, out bakLength, result);
         }
         
         private System.IAsyncResult OnBeginCreateLanguageBak(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string langChineseName = ((string)(inValues[1]));
             return this.BeginCreateLanguageBak(userCode, langChineseName, callback, asyncState);
         }
@@ -28,7 +26,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         private object[] OnEndCreateLanguageBak(System.IAsyncResult result) {
             System.DateTime bakDate = this.GetDefaultValueForInitialization<System.DateTime>();
             int bakLength = this.GetDefaultValueForInitialization<int>();
-            Belvotra.PackMage.Common.NMessagge _result = this.EndCreateLanguageBak(out bakDate, out bakLength, result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndCreateLanguageBak(out bakDate, out bakLength, result);
             return new object[] {
                     bakDate,
                     bakLength,
@@ -42,11 +40,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void CreateLanguageBakAsync(Belvotra.PackMage.Common.UserCode userCode, string langChineseName) {
+        public void CreateLanguageBakAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName) {
             this.CreateLanguageBakAsync(userCode, langChineseName, null);
         }
         
-        public void CreateLanguageBakAsync(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, object userState) {
+        public void CreateLanguageBakAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, object userState) {
             if ((this.onBeginCreateLanguageBakDelegate == null)) {
                 this.onBeginCreateLanguageBakDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginCreateLanguageBak);
             }
@@ -61,29 +59,29 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         langChineseName}, this.onEndCreateLanguageBakDelegate, this.onCreateLanguageBakCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge RecoveryLanguageBak(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge RecoveryLanguageBak(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
             return base.Channel.RecoveryLanguageBak(userCode, langChineseName, bakVersion);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginRecoveryLanguageBak(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginRecoveryLanguageBak(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginRecoveryLanguageBak(userCode, langChineseName, bakVersion, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndRecoveryLanguageBak(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndRecoveryLanguageBak(System.IAsyncResult result) {
             return base.Channel.EndRecoveryLanguageBak(result);
         }
         
         private System.IAsyncResult OnBeginRecoveryLanguageBak(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string langChineseName = ((string)(inValues[1]));
             System.DateTime bakVersion = ((System.DateTime)(inValues[2]));
             return this.BeginRecoveryLanguageBak(userCode, langChineseName, bakVersion, callback, asyncState);
         }
         
         private object[] OnEndRecoveryLanguageBak(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge _result = this.EndRecoveryLanguageBak(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndRecoveryLanguageBak(result);
             return new object[] {
                     _result};
         }
@@ -95,11 +93,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void RecoveryLanguageBakAsync(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
+        public void RecoveryLanguageBakAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
             this.RecoveryLanguageBakAsync(userCode, langChineseName, bakVersion, null);
         }
         
-        public void RecoveryLanguageBakAsync(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion, object userState) {
+        public void RecoveryLanguageBakAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion, object userState) {
             if ((this.onBeginRecoveryLanguageBakDelegate == null)) {
                 this.onBeginRecoveryLanguageBakDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginRecoveryLanguageBak);
             }
@@ -115,29 +113,29 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         bakVersion}, this.onEndRecoveryLanguageBakDelegate, this.onRecoveryLanguageBakCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge DeleteLanguageBak(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge DeleteLanguageBak(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
             return base.Channel.DeleteLanguageBak(userCode, langChineseName, bakVersion);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginDeleteLanguageBak(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginDeleteLanguageBak(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginDeleteLanguageBak(userCode, langChineseName, bakVersion, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndDeleteLanguageBak(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndDeleteLanguageBak(System.IAsyncResult result) {
             return base.Channel.EndDeleteLanguageBak(result);
         }
         
         private System.IAsyncResult OnBeginDeleteLanguageBak(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string langChineseName = ((string)(inValues[1]));
             System.DateTime bakVersion = ((System.DateTime)(inValues[2]));
             return this.BeginDeleteLanguageBak(userCode, langChineseName, bakVersion, callback, asyncState);
         }
         
         private object[] OnEndDeleteLanguageBak(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge _result = this.EndDeleteLanguageBak(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndDeleteLanguageBak(result);
             return new object[] {
                     _result};
         }
@@ -149,11 +147,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void DeleteLanguageBakAsync(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
+        public void DeleteLanguageBakAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion) {
             this.DeleteLanguageBakAsync(userCode, langChineseName, bakVersion, null);
         }
         
-        public void DeleteLanguageBakAsync(Belvotra.PackMage.Common.UserCode userCode, string langChineseName, System.DateTime bakVersion, object userState) {
+        public void DeleteLanguageBakAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string langChineseName, System.DateTime bakVersion, object userState) {
             if ((this.onBeginDeleteLanguageBakDelegate == null)) {
                 this.onBeginDeleteLanguageBakDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginDeleteLanguageBak);
             }
@@ -169,30 +167,30 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         bakVersion}, this.onEndDeleteLanguageBakDelegate, this.onDeleteLanguageBakCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge GetFreeBoxsConfig(out Belvotra.PackMage.Common.FreeBoxsConfig config, out string otherData, Belvotra.PackMage.Common.UserCode userCode, string filePath) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge GetFreeBoxsConfig(out Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config, out string otherData, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath) {
             return base.Channel.GetFreeBoxsConfig(out config, out otherData, userCode, filePath);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetFreeBoxsConfig(Belvotra.PackMage.Common.UserCode userCode, string filePath, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetFreeBoxsConfig(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetFreeBoxsConfig(userCode, filePath, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndGetFreeBoxsConfig(out Belvotra.PackMage.Common.FreeBoxsConfig config, out string otherData, System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndGetFreeBoxsConfig(out Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config, out string otherData, System.IAsyncResult result) {
             return base.Channel.EndGetFreeBoxsConfig(out config, out otherData, result);
         }
         
         private System.IAsyncResult OnBeginGetFreeBoxsConfig(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string filePath = ((string)(inValues[1]));
             return this.BeginGetFreeBoxsConfig(userCode, filePath, callback, asyncState);
         }
         
         private object[] OnEndGetFreeBoxsConfig(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.FreeBoxsConfig config = this.GetDefaultValueForInitialization<Belvotra.PackMage.Common.FreeBoxsConfig>();
+            Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config = this.GetDefaultValueForInitialization<Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig>();
             string otherData = this.GetDefaultValueForInitialization<string>();
-            Belvotra.PackMage.Common.NMessagge _result = this.EndGetFreeBoxsConfig(out config, out otherData, result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndGetFreeBoxsConfig(out config, out otherData, result);
             return new object[] {
                     config,
                     otherData,
@@ -206,11 +204,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetFreeBoxsConfigAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath) {
+        public void GetFreeBoxsConfigAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath) {
             this.GetFreeBoxsConfigAsync(userCode, filePath, null);
         }
         
-        public void GetFreeBoxsConfigAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath, object userState) {
+        public void GetFreeBoxsConfigAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, object userState) {
             if ((this.onBeginGetFreeBoxsConfigDelegate == null)) {
                 this.onBeginGetFreeBoxsConfigDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginGetFreeBoxsConfig);
             }
@@ -225,29 +223,29 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         filePath}, this.onEndGetFreeBoxsConfigDelegate, this.onGetFreeBoxsConfigCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge GetFreeBoxsHistory(out System.Collections.Generic.Dictionary<string, string> history, Belvotra.PackMage.Common.UserCode userCode, string filePath) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge GetFreeBoxsHistory(out System.Collections.Generic.Dictionary<string, string> history, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath) {
             return base.Channel.GetFreeBoxsHistory(out history, userCode, filePath);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetFreeBoxsHistory(Belvotra.PackMage.Common.UserCode userCode, string filePath, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetFreeBoxsHistory(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetFreeBoxsHistory(userCode, filePath, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndGetFreeBoxsHistory(out System.Collections.Generic.Dictionary<string, string> history, System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndGetFreeBoxsHistory(out System.Collections.Generic.Dictionary<string, string> history, System.IAsyncResult result) {
             return base.Channel.EndGetFreeBoxsHistory(out history, result);
         }
         
         private System.IAsyncResult OnBeginGetFreeBoxsHistory(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string filePath = ((string)(inValues[1]));
             return this.BeginGetFreeBoxsHistory(userCode, filePath, callback, asyncState);
         }
         
         private object[] OnEndGetFreeBoxsHistory(System.IAsyncResult result) {
             System.Collections.Generic.Dictionary<string, string> history = this.GetDefaultValueForInitialization<System.Collections.Generic.Dictionary<string, string>>();
-            Belvotra.PackMage.Common.NMessagge _result = this.EndGetFreeBoxsHistory(out history, result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndGetFreeBoxsHistory(out history, result);
             return new object[] {
                     history,
                     _result};
@@ -260,11 +258,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetFreeBoxsHistoryAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath) {
+        public void GetFreeBoxsHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath) {
             this.GetFreeBoxsHistoryAsync(userCode, filePath, null);
         }
         
-        public void GetFreeBoxsHistoryAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath, object userState) {
+        public void GetFreeBoxsHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, object userState) {
             if ((this.onBeginGetFreeBoxsHistoryDelegate == null)) {
                 this.onBeginGetFreeBoxsHistoryDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginGetFreeBoxsHistory);
             }
@@ -279,29 +277,29 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         filePath}, this.onEndGetFreeBoxsHistoryDelegate, this.onGetFreeBoxsHistoryCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge SetFreeBoxsConfig(Belvotra.PackMage.Common.UserCode userCode, string filePath, Belvotra.PackMage.Common.FreeBoxsConfig config) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge SetFreeBoxsConfig(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config) {
             return base.Channel.SetFreeBoxsConfig(userCode, filePath, config);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSetFreeBoxsConfig(Belvotra.PackMage.Common.UserCode userCode, string filePath, Belvotra.PackMage.Common.FreeBoxsConfig config, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetFreeBoxsConfig(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetFreeBoxsConfig(userCode, filePath, config, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndSetFreeBoxsConfig(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndSetFreeBoxsConfig(System.IAsyncResult result) {
             return base.Channel.EndSetFreeBoxsConfig(result);
         }
         
         private System.IAsyncResult OnBeginSetFreeBoxsConfig(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string filePath = ((string)(inValues[1]));
-            Belvotra.PackMage.Common.FreeBoxsConfig config = ((Belvotra.PackMage.Common.FreeBoxsConfig)(inValues[2]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config = ((Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig)(inValues[2]));
             return this.BeginSetFreeBoxsConfig(userCode, filePath, config, callback, asyncState);
         }
         
         private object[] OnEndSetFreeBoxsConfig(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge _result = this.EndSetFreeBoxsConfig(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndSetFreeBoxsConfig(result);
             return new object[] {
                     _result};
         }
@@ -313,11 +311,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void SetFreeBoxsConfigAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath, Belvotra.PackMage.Common.FreeBoxsConfig config) {
+        public void SetFreeBoxsConfigAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config) {
             this.SetFreeBoxsConfigAsync(userCode, filePath, config, null);
         }
         
-        public void SetFreeBoxsConfigAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath, Belvotra.PackMage.Common.FreeBoxsConfig config, object userState) {
+        public void SetFreeBoxsConfigAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config, object userState) {
             if ((this.onBeginSetFreeBoxsConfigDelegate == null)) {
                 this.onBeginSetFreeBoxsConfigDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginSetFreeBoxsConfig);
             }
@@ -333,29 +331,29 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         config}, this.onEndSetFreeBoxsConfigDelegate, this.onSetFreeBoxsConfigCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge GetFreeErrorLogs(out System.Collections.Generic.Dictionary<string, string> errLogs, Belvotra.PackMage.Common.UserCode userCode, string filePath) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge GetFreeErrorLogs(out System.Collections.Generic.Dictionary<string, string> errLogs, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath) {
             return base.Channel.GetFreeErrorLogs(out errLogs, userCode, filePath);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetFreeErrorLogs(Belvotra.PackMage.Common.UserCode userCode, string filePath, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetFreeErrorLogs(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetFreeErrorLogs(userCode, filePath, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndGetFreeErrorLogs(out System.Collections.Generic.Dictionary<string, string> errLogs, System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndGetFreeErrorLogs(out System.Collections.Generic.Dictionary<string, string> errLogs, System.IAsyncResult result) {
             return base.Channel.EndGetFreeErrorLogs(out errLogs, result);
         }
         
         private System.IAsyncResult OnBeginGetFreeErrorLogs(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string filePath = ((string)(inValues[1]));
             return this.BeginGetFreeErrorLogs(userCode, filePath, callback, asyncState);
         }
         
         private object[] OnEndGetFreeErrorLogs(System.IAsyncResult result) {
             System.Collections.Generic.Dictionary<string, string> errLogs = this.GetDefaultValueForInitialization<System.Collections.Generic.Dictionary<string, string>>();
-            Belvotra.PackMage.Common.NMessagge _result = this.EndGetFreeErrorLogs(out errLogs, result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndGetFreeErrorLogs(out errLogs, result);
             return new object[] {
                     errLogs,
                     _result};
@@ -368,11 +366,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void GetFreeErrorLogsAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath) {
+        public void GetFreeErrorLogsAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath) {
             this.GetFreeErrorLogsAsync(userCode, filePath, null);
         }
         
-        public void GetFreeErrorLogsAsync(Belvotra.PackMage.Common.UserCode userCode, string filePath, object userState) {
+        public void GetFreeErrorLogsAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string filePath, object userState) {
             if ((this.onBeginGetFreeErrorLogsDelegate == null)) {
                 this.onBeginGetFreeErrorLogsDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginGetFreeErrorLogs);
             }
@@ -387,29 +385,29 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         filePath}, this.onEndGetFreeErrorLogsDelegate, this.onGetFreeErrorLogsCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge SendSystemMessage(Belvotra.PackMage.Common.UserCode userCode, string msg, string c3) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge SendSystemMessage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msg, string c3) {
             return base.Channel.SendSystemMessage(userCode, msg, c3);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSendSystemMessage(Belvotra.PackMage.Common.UserCode userCode, string msg, string c3, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSendSystemMessage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msg, string c3, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSendSystemMessage(userCode, msg, c3, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndSendSystemMessage(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndSendSystemMessage(System.IAsyncResult result) {
             return base.Channel.EndSendSystemMessage(result);
         }
         
         private System.IAsyncResult OnBeginSendSystemMessage(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string msg = ((string)(inValues[1]));
             string c3 = ((string)(inValues[2]));
             return this.BeginSendSystemMessage(userCode, msg, c3, callback, asyncState);
         }
         
         private object[] OnEndSendSystemMessage(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge _result = this.EndSendSystemMessage(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndSendSystemMessage(result);
             return new object[] {
                     _result};
         }
@@ -421,11 +419,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void SendSystemMessageAsync(Belvotra.PackMage.Common.UserCode userCode, string msg, string c3) {
+        public void SendSystemMessageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msg, string c3) {
             this.SendSystemMessageAsync(userCode, msg, c3, null);
         }
         
-        public void SendSystemMessageAsync(Belvotra.PackMage.Common.UserCode userCode, string msg, string c3, object userState) {
+        public void SendSystemMessageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msg, string c3, object userState) {
             if ((this.onBeginSendSystemMessageDelegate == null)) {
                 this.onBeginSendSystemMessageDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginSendSystemMessage);
             }
@@ -441,28 +439,28 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         c3}, this.onEndSendSystemMessageDelegate, this.onSendSystemMessageCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge SetDemoID(Belvotra.PackMage.Common.UserCode userCode, string demoID) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge SetDemoID(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string demoID) {
             return base.Channel.SetDemoID(userCode, demoID);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSetDemoID(Belvotra.PackMage.Common.UserCode userCode, string demoID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetDemoID(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string demoID, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetDemoID(userCode, demoID, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndSetDemoID(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndSetDemoID(System.IAsyncResult result) {
             return base.Channel.EndSetDemoID(result);
         }
         
         private System.IAsyncResult OnBeginSetDemoID(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string demoID = ((string)(inValues[1]));
             return this.BeginSetDemoID(userCode, demoID, callback, asyncState);
         }
         
         private object[] OnEndSetDemoID(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge _result = this.EndSetDemoID(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndSetDemoID(result);
             return new object[] {
                     _result};
         }
@@ -474,11 +472,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void SetDemoIDAsync(Belvotra.PackMage.Common.UserCode userCode, string demoID) {
+        public void SetDemoIDAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string demoID) {
             this.SetDemoIDAsync(userCode, demoID, null);
         }
         
-        public void SetDemoIDAsync(Belvotra.PackMage.Common.UserCode userCode, string demoID, object userState) {
+        public void SetDemoIDAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string demoID, object userState) {
             if ((this.onBeginSetDemoIDDelegate == null)) {
                 this.onBeginSetDemoIDDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginSetDemoID);
             }
@@ -493,29 +491,29 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         demoID}, this.onEndSetDemoIDDelegate, this.onSetDemoIDCompletedDelegate, userState);
         }
         
-        public Belvotra.PackMage.Common.NMessagge SetMessageRead(Belvotra.PackMage.Common.UserCode userCode, string msgFrom, System.DateTime msgDate) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge SetMessageRead(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msgFrom, System.DateTime msgDate) {
             return base.Channel.SetMessageRead(userCode, msgFrom, msgDate);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSetMessageRead(Belvotra.PackMage.Common.UserCode userCode, string msgFrom, System.DateTime msgDate, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetMessageRead(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msgFrom, System.DateTime msgDate, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetMessageRead(userCode, msgFrom, msgDate, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndSetMessageRead(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndSetMessageRead(System.IAsyncResult result) {
             return base.Channel.EndSetMessageRead(result);
         }
         
         private System.IAsyncResult OnBeginSetMessageRead(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string msgFrom = ((string)(inValues[1]));
             System.DateTime msgDate = ((System.DateTime)(inValues[2]));
             return this.BeginSetMessageRead(userCode, msgFrom, msgDate, callback, asyncState);
         }
         
         private object[] OnEndSetMessageRead(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge _result = this.EndSetMessageRead(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result = this.EndSetMessageRead(result);
             return new object[] {
                     _result};
         }
@@ -527,11 +525,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
         
-        public void SetMessageReadAsync(Belvotra.PackMage.Common.UserCode userCode, string msgFrom, System.DateTime msgDate) {
+        public void SetMessageReadAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msgFrom, System.DateTime msgDate) {
             this.SetMessageReadAsync(userCode, msgFrom, msgDate, null);
         }
         
-        public void SetMessageReadAsync(Belvotra.PackMage.Common.UserCode userCode, string msgFrom, System.DateTime msgDate, object userState) {
+        public void SetMessageReadAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string msgFrom, System.DateTime msgDate, object userState) {
             if ((this.onBeginSetMessageReadDelegate == null)) {
                 this.onBeginSetMessageReadDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginSetMessageRead);
             }
@@ -547,12 +545,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         msgDate}, this.onEndSetMessageReadDelegate, this.onSetMessageReadCompletedDelegate, userState);
         }
         
-        public string GetSortSolution(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string input) {
+        public string GetSortSolution(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string input) {
             return base.Channel.GetSortSolution(userCode, boxNo, input);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetSortSolution(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string input, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetSortSolution(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string input, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetSortSolution(userCode, boxNo, input, callback, asyncState);
         }
     }

@@ -1,6 +1,4 @@
 namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WcfServiceClient : System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>, Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public string EndGetSortSolution(System.IAsyncResult result) {
@@ -8,7 +6,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetSortSolution(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string boxNo = ((string)(inValues[1]));
             string input = ((string)(inValues[2]));
             return this.BeginGetSortSolution(userCode, boxNo, input, callback, asyncState);
@@ -27,11 +25,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetSortSolutionAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string input) {
+        public void GetSortSolutionAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string input) {
             this.GetSortSolutionAsync(userCode, boxNo, input, null);
         }
 
-        public void GetSortSolutionAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string input, object userState) {
+        public void GetSortSolutionAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string input, object userState) {
             if ((this.onBeginGetSortSolutionDelegate == null)) {
                 this.onBeginGetSortSolutionDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetSortSolution);
             }
@@ -47,12 +45,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         input}, this.onEndGetSortSolutionDelegate, this.onGetSortSolutionCompletedDelegate, userState);
         }
 
-        public double[] GetSortParams(Belvotra.PackMage.Common.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt) {
+        public double[] GetSortParams(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt) {
             return base.Channel.GetSortParams(userCode, boxNo, l, r, t, b, maxPt, minPt);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetSortParams(Belvotra.PackMage.Common.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetSortParams(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetSortParams(userCode, boxNo, l, r, t, b, maxPt, minPt, callback, asyncState);
         }
 
@@ -62,7 +60,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetSortParams(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string boxNo = ((string)(inValues[1]));
             int l = ((int)(inValues[2]));
             int r = ((int)(inValues[3]));
@@ -86,11 +84,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetSortParamsAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt) {
+        public void GetSortParamsAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt) {
             this.GetSortParamsAsync(userCode, boxNo, l, r, t, b, maxPt, minPt, null);
         }
 
-        public void GetSortParamsAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt, object userState) {
+        public void GetSortParamsAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, int l, int r, int t, int b, System.Drawing.PointF maxPt, System.Drawing.PointF minPt, object userState) {
             if ((this.onBeginGetSortParamsDelegate == null)) {
                 this.onBeginGetSortParamsDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetSortParams);
             }
@@ -111,12 +109,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         minPt}, this.onEndGetSortParamsDelegate, this.onGetSortParamsCompletedDelegate, userState);
         }
 
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.PName_Language[] GetPNameLanguage(Belvotra.PackMage.Common.UserCode userCode, string boxNo) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.PName_Language[] GetPNameLanguage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo) {
             return base.Channel.GetPNameLanguage(userCode, boxNo);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetPNameLanguage(Belvotra.PackMage.Common.UserCode userCode, string boxNo, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetPNameLanguage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetPNameLanguage(userCode, boxNo, callback, asyncState);
         }
 
@@ -126,7 +124,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetPNameLanguage(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string boxNo = ((string)(inValues[1]));
             return this.BeginGetPNameLanguage(userCode, boxNo, callback, asyncState);
         }
@@ -144,11 +142,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetPNameLanguageAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo) {
+        public void GetPNameLanguageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo) {
             this.GetPNameLanguageAsync(userCode, boxNo, null);
         }
 
-        public void GetPNameLanguageAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, object userState) {
+        public void GetPNameLanguageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, object userState) {
             if ((this.onBeginGetPNameLanguageDelegate == null)) {
                 this.onBeginGetPNameLanguageDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetPNameLanguage);
             }
@@ -163,12 +161,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         boxNo}, this.onEndGetPNameLanguageDelegate, this.onGetPNameLanguageCompletedDelegate, userState);
         }
 
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.PName_Language[] GetDefaultPNameLanguage(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.PName_Language[] GetDefaultPNameLanguage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetDefaultPNameLanguage(userCode);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetDefaultPNameLanguage(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetDefaultPNameLanguage(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetDefaultPNameLanguage(userCode, callback, asyncState);
         }
 
@@ -178,7 +176,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetDefaultPNameLanguage(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetDefaultPNameLanguage(userCode, callback, asyncState);
         }
 
@@ -195,11 +193,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetDefaultPNameLanguageAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetDefaultPNameLanguageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetDefaultPNameLanguageAsync(userCode, null);
         }
 
-        public void GetDefaultPNameLanguageAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetDefaultPNameLanguageAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetDefaultPNameLanguageDelegate == null)) {
                 this.onBeginGetDefaultPNameLanguageDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetDefaultPNameLanguage);
             }
@@ -213,12 +211,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetDefaultPNameLanguageDelegate, this.onGetDefaultPNameLanguageCompletedDelegate, userState);
         }
 
-        public int[] GetHeaderKeys(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string occupyDesc) {
+        public int[] GetHeaderKeys(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string occupyDesc) {
             return base.Channel.GetHeaderKeys(userCode, boxNo, occupyDesc);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetHeaderKeys(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string occupyDesc, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetHeaderKeys(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string occupyDesc, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetHeaderKeys(userCode, boxNo, occupyDesc, callback, asyncState);
         }
 
@@ -228,7 +226,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetHeaderKeys(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string boxNo = ((string)(inValues[1]));
             string occupyDesc = ((string)(inValues[2]));
             return this.BeginGetHeaderKeys(userCode, boxNo, occupyDesc, callback, asyncState);
@@ -247,11 +245,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetHeaderKeysAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string occupyDesc) {
+        public void GetHeaderKeysAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string occupyDesc) {
             this.GetHeaderKeysAsync(userCode, boxNo, occupyDesc, null);
         }
 
-        public void GetHeaderKeysAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, string occupyDesc, object userState) {
+        public void GetHeaderKeysAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, string occupyDesc, object userState) {
             if ((this.onBeginGetHeaderKeysDelegate == null)) {
                 this.onBeginGetHeaderKeysDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetHeaderKeys);
             }
@@ -267,12 +265,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         occupyDesc}, this.onEndGetHeaderKeysDelegate, this.onGetHeaderKeysCompletedDelegate, userState);
         }
 
-        public string BuildHeaderDetail(Belvotra.PackMage.Common.UserCode userCode, string boxNo, long[] input) {
+        public string BuildHeaderDetail(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, long[] input) {
             return base.Channel.BuildHeaderDetail(userCode, boxNo, input);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginBuildHeaderDetail(Belvotra.PackMage.Common.UserCode userCode, string boxNo, long[] input, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginBuildHeaderDetail(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, long[] input, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginBuildHeaderDetail(userCode, boxNo, input, callback, asyncState);
         }
 
@@ -282,7 +280,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginBuildHeaderDetail(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string boxNo = ((string)(inValues[1]));
             long[] input = ((long[])(inValues[2]));
             return this.BeginBuildHeaderDetail(userCode, boxNo, input, callback, asyncState);
@@ -301,11 +299,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void BuildHeaderDetailAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, long[] input) {
+        public void BuildHeaderDetailAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, long[] input) {
             this.BuildHeaderDetailAsync(userCode, boxNo, input, null);
         }
 
-        public void BuildHeaderDetailAsync(Belvotra.PackMage.Common.UserCode userCode, string boxNo, long[] input, object userState) {
+        public void BuildHeaderDetailAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxNo, long[] input, object userState) {
             if ((this.onBeginBuildHeaderDetailDelegate == null)) {
                 this.onBeginBuildHeaderDetailDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginBuildHeaderDetail);
             }
@@ -321,12 +319,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         input}, this.onEndBuildHeaderDetailDelegate, this.onBuildHeaderDetailCompletedDelegate, userState);
         }
 
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.BoxRight[] GetBoxRightList(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.BoxRight[] GetBoxRightList(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetBoxRightList(userCode);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBoxRightList(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBoxRightList(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBoxRightList(userCode, callback, asyncState);
         }
 
@@ -336,7 +334,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetBoxRightList(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetBoxRightList(userCode, callback, asyncState);
         }
 
@@ -353,11 +351,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetBoxRightListAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetBoxRightListAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetBoxRightListAsync(userCode, null);
         }
 
-        public void GetBoxRightListAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetBoxRightListAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetBoxRightListDelegate == null)) {
                 this.onBeginGetBoxRightListDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetBoxRightList);
             }
@@ -371,12 +369,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetBoxRightListDelegate, this.onGetBoxRightListCompletedDelegate, userState);
         }
 
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.BoxRight[] GetBoxRightList2(out System.DateTime serverTime, Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.BoxRight[] GetBoxRightList2(out System.DateTime serverTime, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetBoxRightList2(out serverTime, userCode);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBoxRightList2(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBoxRightList2(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBoxRightList2(userCode, callback, asyncState);
         }
 
@@ -386,7 +384,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetBoxRightList2(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetBoxRightList2(userCode, callback, asyncState);
         }
 
@@ -405,11 +403,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetBoxRightList2Async(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetBoxRightList2Async(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetBoxRightList2Async(userCode, null);
         }
 
-        public void GetBoxRightList2Async(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetBoxRightList2Async(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetBoxRightList2Delegate == null)) {
                 this.onBeginGetBoxRightList2Delegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetBoxRightList2);
             }
@@ -423,12 +421,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetBoxRightList2Delegate, this.onGetBoxRightList2CompletedDelegate, userState);
         }
 
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.BoxRight[] GetBoxesHistory(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.BoxRight[] GetBoxesHistory(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetBoxesHistory(userCode);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBoxesHistory(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBoxesHistory(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBoxesHistory(userCode, callback, asyncState);
         }
 
@@ -438,7 +436,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetBoxesHistory(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetBoxesHistory(userCode, callback, asyncState);
         }
 
@@ -455,11 +453,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetBoxesHistoryAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetBoxesHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetBoxesHistoryAsync(userCode, null);
         }
 
-        public void GetBoxesHistoryAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetBoxesHistoryAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetBoxesHistoryDelegate == null)) {
                 this.onBeginGetBoxesHistoryDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetBoxesHistory);
             }
@@ -473,12 +471,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetBoxesHistoryDelegate, this.onGetBoxesHistoryCompletedDelegate, userState);
         }
 
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.Box_Level[] GetBoxLevel(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.Box_Level[] GetBoxLevel(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetBoxLevel(userCode);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBoxLevel(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBoxLevel(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBoxLevel(userCode, callback, asyncState);
         }
 
@@ -488,7 +486,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginGetBoxLevel(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetBoxLevel(userCode, callback, asyncState);
         }
 
@@ -505,11 +503,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void GetBoxLevelAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetBoxLevelAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetBoxLevelAsync(userCode, null);
         }
 
-        public void GetBoxLevelAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetBoxLevelAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetBoxLevelDelegate == null)) {
                 this.onBeginGetBoxLevelDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginGetBoxLevel);
             }
@@ -523,12 +521,12 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         userCode}, this.onEndGetBoxLevelDelegate, this.onGetBoxLevelCompletedDelegate, userState);
         }
 
-        public bool SetSysBoxLevelLists(Belvotra.PackMage.Common.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld) {
+        public bool SetSysBoxLevelLists(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld) {
             return base.Channel.SetSysBoxLevelLists(userCode, bld);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSetSysBoxLevelLists(Belvotra.PackMage.Common.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetSysBoxLevelLists(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSetSysBoxLevelLists(userCode, bld, callback, asyncState);
         }
 
@@ -538,7 +536,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
 
         private System.IAsyncResult OnBeginSetSysBoxLevelLists(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld = ((Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[])(inValues[1]));
             return this.BeginSetSysBoxLevelLists(userCode, bld, callback, asyncState);
         }
@@ -556,11 +554,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             }
         }
 
-        public void SetSysBoxLevelListsAsync(Belvotra.PackMage.Common.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld) {
+        public void SetSysBoxLevelListsAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld) {
             this.SetSysBoxLevelListsAsync(userCode, bld, null);
         }
 
-        public void SetSysBoxLevelListsAsync(Belvotra.PackMage.Common.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld, object userState) {
+        public void SetSysBoxLevelListsAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, Belvotra.PackMage.Connect2WCF.ServiceReference.BoxLevelDic[] bld, object userState) {
             if ((this.onBeginSetSysBoxLevelListsDelegate == null)) {
                 this.onBeginSetSysBoxLevelListsDelegate = new System.ServiceModel.ClientBase<Belvotra.PackMage.Connect2WCF.ServiceReference.IWcfService>.BeginOperationDelegate(this.OnBeginSetSysBoxLevelLists);
             }
@@ -575,7 +573,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         bld}, this.onEndSetSysBoxLevelListsDelegate, this.onSetSysBoxLevelListsCompletedDelegate, userState);
         }
 
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.LevelData[] GetLevelList(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.LevelData[] GetLevelList(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetLevelList(userCode);
         }
     }

@@ -1,6 +1,4 @@
 namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WcfServiceClient : System.ServiceModel.ClientBase<IWcfService>, IWcfService {
         /// <summary>
         /// Each operation with an event-based Async method caches three delegates here: one to
@@ -10,21 +8,6 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// its methods. Edits to this file are lost when the service reference is regenerated; add
         /// members in a separate part of this partial class.
         /// </summary>
-        private System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate onBeginSetPNameFixedDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.EndOperationDelegate onEndSetPNameFixedDelegate;
-        private System.Threading.SendOrPostCallback onSetPNameFixedCompletedDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate onBeginRefreshBoxLibDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.EndOperationDelegate onEndRefreshBoxLibDelegate;
-        private System.Threading.SendOrPostCallback onRefreshBoxLibCompletedDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate onBeginGetBoxLibTimeDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.EndOperationDelegate onEndGetBoxLibTimeDelegate;
-        private System.Threading.SendOrPostCallback onGetBoxLibTimeCompletedDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate onBeginGetRightChangeByIDDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.EndOperationDelegate onEndGetRightChangeByIDDelegate;
-        private System.Threading.SendOrPostCallback onGetRightChangeByIDCompletedDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate onBeginGetVersionDelegate;
-        private System.ServiceModel.ClientBase<IWcfService>.EndOperationDelegate onEndGetVersionDelegate;
-        private System.Threading.SendOrPostCallback onGetVersionCompletedDelegate;
         /// <summary>
         /// This reads the client endpoint for IWcfService from the application configuration file.
         /// ClientBase throws if the configuration holds no endpoint for the contract, or more than
@@ -229,7 +212,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// surface as CommunicationException or TimeoutException, and service faults as
         /// FaultException.
         /// </summary>
-        public Belvotra.PackMage.Common.NMessagge SetPNameFixed(Belvotra.PackMage.Common.UserCode userCode, string boxID, string pName_List) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge SetPNameFixed(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxID, string pName_List) {
             return base.Channel.SetPNameFixed(userCode, boxID, pName_List);
         }
         /// <summary>
@@ -238,7 +221,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// EndSetPNameFixed call on the IAsyncResult it returns.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSetPNameFixed(Belvotra.PackMage.Common.UserCode userCode, string boxID, string pName_List, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSetPNameFixed(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxID, string pName_List, System.AsyncCallback callback, object asyncState) {
             // base.Channel creates and opens the channel on first use. Once the channel has
             // faulted, every later call through this client fails, and a new WcfServiceClient must
             // be created.
@@ -249,7 +232,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// not in Begin.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndSetPNameFixed(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndSetPNameFixed(System.IAsyncResult result) {
             return base.Channel.EndSetPNameFixed(result);
         }
         /// <summary>
@@ -258,7 +241,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// of the wrong type throws InvalidCastException.
         /// </summary>
         private System.IAsyncResult OnBeginSetPNameFixed(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             string boxID = ((string)(inValues[1]));
             string pName_List = ((string)(inValues[2]));
             return this.BeginSetPNameFixed(userCode, boxID, pName_List, callback, asyncState);
@@ -269,7 +252,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// of the caller.
         /// </summary>
         private object[] OnEndSetPNameFixed(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge retVal = this.EndSetPNameFixed(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge retVal = this.EndSetPNameFixed(result);
             // This is a one-element array with the NMessagge reply at index 0. It is handed
             // unchanged to SetPNameFixedCompletedEventArgs as e.Results.
             return new object[] {
@@ -294,10 +277,10 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// userState is passed as null, so every completion from this overload carries a null
         /// e.UserState. Use the overload below when several calls may be in flight.
         /// </summary>
-        public void SetPNameFixedAsync(Belvotra.PackMage.Common.UserCode userCode, string boxID, string pName_List) {
+        public void SetPNameFixedAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxID, string pName_List) {
             this.SetPNameFixedAsync(userCode, boxID, pName_List, null);
         }
-        public void SetPNameFixedAsync(Belvotra.PackMage.Common.UserCode userCode, string boxID, string pName_List, object userState) {
+        public void SetPNameFixedAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, string boxID, string pName_List, object userState) {
             // The three delegates are created on first use and then reused by every later
             // SetPNameFixedAsync call. This avoids a new allocation per call.
             if ((this.onBeginSetPNameFixedDelegate == null)) {
@@ -318,19 +301,19 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         boxID,
                         pName_List}, this.onEndSetPNameFixedDelegate, this.onSetPNameFixedCompletedDelegate, userState);
         }
-        public Belvotra.PackMage.Common.NMessagge RefreshBoxLib(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge RefreshBoxLib(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.RefreshBoxLib(userCode);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginRefreshBoxLib(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginRefreshBoxLib(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginRefreshBoxLib(userCode, callback, asyncState);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.NMessagge EndRefreshBoxLib(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge EndRefreshBoxLib(System.IAsyncResult result) {
             return base.Channel.EndRefreshBoxLib(result);
         }
         private System.IAsyncResult OnBeginRefreshBoxLib(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginRefreshBoxLib(userCode, callback, asyncState);
         }
         /// <summary>
@@ -338,7 +321,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// parameters.
         /// </summary>
         private object[] OnEndRefreshBoxLib(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge retVal = this.EndRefreshBoxLib(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge retVal = this.EndRefreshBoxLib(result);
             return new object[] {
                     retVal};
         }
@@ -348,14 +331,14 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                 this.RefreshBoxLibCompleted(this, new RefreshBoxLibCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
-        public void RefreshBoxLibAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void RefreshBoxLibAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.RefreshBoxLibAsync(userCode, null);
         }
         /// <summary>
         /// The same caching and dispatch pattern as SetPNameFixedAsync applies. The array holds
         /// only userCode, which OnBeginRefreshBoxLib reads back at index 0.
         /// </summary>
-        public void RefreshBoxLibAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void RefreshBoxLibAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginRefreshBoxLibDelegate == null)) {
                 this.onBeginRefreshBoxLibDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginRefreshBoxLib);
             }
@@ -373,19 +356,19 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// from the reply, and the call blocks until the reply arrives or the binding's send
         /// timeout expires.
         /// </summary>
-        public System.DateTime GetBoxLibTime(out Belvotra.PackMage.Common.NMessagge msg, Belvotra.PackMage.Common.UserCode userCode) {
+        public System.DateTime GetBoxLibTime(out Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge msg, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetBoxLibTime(out msg, userCode);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBoxLibTime(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBoxLibTime(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBoxLibTime(userCode, callback, asyncState);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.DateTime EndGetBoxLibTime(out Belvotra.PackMage.Common.NMessagge msg, System.IAsyncResult result) {
+        public System.DateTime EndGetBoxLibTime(out Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge msg, System.IAsyncResult result) {
             return base.Channel.EndGetBoxLibTime(out msg, result);
         }
         private System.IAsyncResult OnBeginGetBoxLibTime(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetBoxLibTime(userCode, callback, asyncState);
         }
         /// <summary>
@@ -396,7 +379,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// comes first.
         /// </summary>
         private object[] OnEndGetBoxLibTime(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.NMessagge msg;
+            Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge msg;
             System.DateTime retVal = this.EndGetBoxLibTime(out msg, result);
             return new object[] {
                     msg,
@@ -412,14 +395,14 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                 this.GetBoxLibTimeCompleted(this, new GetBoxLibTimeCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
-        public void GetBoxLibTimeAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetBoxLibTimeAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetBoxLibTimeAsync(userCode, null);
         }
         /// <summary>
         /// OnEndGetBoxLibTime reports two values for this operation: msg at index 0 and the
         /// DateTime at index 1.
         /// </summary>
-        public void GetBoxLibTimeAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetBoxLibTimeAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetBoxLibTimeDelegate == null)) {
                 this.onBeginGetBoxLibTimeDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginGetBoxLibTime);
             }
@@ -436,19 +419,19 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// The Right_Change_Track array comes straight from the reply. Callers should allow for a
         /// null or empty array.
         /// </summary>
-        public Belvotra.PackMage.Common.Right_Change_Track[] GetRightChangeByID(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.Right_Change_Track[] GetRightChangeByID(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetRightChangeByID(userCode);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetRightChangeByID(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetRightChangeByID(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetRightChangeByID(userCode, callback, asyncState);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.Right_Change_Track[] EndGetRightChangeByID(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.Right_Change_Track[] EndGetRightChangeByID(System.IAsyncResult result) {
             return base.Channel.EndGetRightChangeByID(result);
         }
         private System.IAsyncResult OnBeginGetRightChangeByID(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetRightChangeByID(userCode, callback, asyncState);
         }
         /// <summary>
@@ -456,7 +439,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// here.
         /// </summary>
         private object[] OnEndGetRightChangeByID(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.Right_Change_Track[] retVal = this.EndGetRightChangeByID(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.Right_Change_Track[] retVal = this.EndGetRightChangeByID(result);
             return new object[] {
                     retVal};
         }
@@ -466,10 +449,10 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                 this.GetRightChangeByIDCompleted(this, new GetRightChangeByIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
-        public void GetRightChangeByIDAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetRightChangeByIDAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetRightChangeByIDAsync(userCode, null);
         }
-        public void GetRightChangeByIDAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetRightChangeByIDAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetRightChangeByIDDelegate == null)) {
                 this.onBeginGetRightChangeByIDDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginGetRightChangeByID);
             }
@@ -486,23 +469,23 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// The return type is Right_Change_Track[], the same type as GetRightChangeByID. Results
         /// reach GetVersionCompletedEventArgs at index 0, like the other single-result operations.
         /// </summary>
-        public Belvotra.PackMage.Common.Right_Change_Track[] GetVersion(Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.Right_Change_Track[] GetVersion(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetVersion(userCode);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetVersion(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetVersion(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetVersion(userCode, callback, asyncState);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.PackMage.Common.Right_Change_Track[] EndGetVersion(System.IAsyncResult result) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.Right_Change_Track[] EndGetVersion(System.IAsyncResult result) {
             return base.Channel.EndGetVersion(result);
         }
         private System.IAsyncResult OnBeginGetVersion(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.PackMage.Common.UserCode userCode = ((Belvotra.PackMage.Common.UserCode)(inValues[0]));
+            Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode = ((Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode)(inValues[0]));
             return this.BeginGetVersion(userCode, callback, asyncState);
         }
         private object[] OnEndGetVersion(System.IAsyncResult result) {
-            Belvotra.PackMage.Common.Right_Change_Track[] retVal = this.EndGetVersion(result);
+            Belvotra.PackMage.Connect2WCF.ServiceReference.Right_Change_Track[] retVal = this.EndGetVersion(result);
             return new object[] {
                     retVal};
         }
@@ -512,14 +495,14 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                 this.GetVersionCompleted(this, new GetVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
-        public void GetVersionAsync(Belvotra.PackMage.Common.UserCode userCode) {
+        public void GetVersionAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             this.GetVersionAsync(userCode, null);
         }
         /// <summary>
         /// This follows the same lazy delegate setup as the other Async methods. Only userCode
         /// travels in the array and is read back at index 0.
         /// </summary>
-        public void GetVersionAsync(Belvotra.PackMage.Common.UserCode userCode, object userState) {
+        public void GetVersionAsync(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, object userState) {
             if ((this.onBeginGetVersionDelegate == null)) {
                 this.onBeginGetVersionDelegate = new System.ServiceModel.ClientBase<IWcfService>.BeginOperationDelegate(this.OnBeginGetVersion);
             }
@@ -536,11 +519,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// serverTime is an out parameter filled from the reply together with the Box_Info array.
         /// It is declared before userCode, as in GetBoxLibTime.
         /// </summary>
-        public Belvotra.PackMage.Common.Box_Info[] GetBoxInfo(out System.DateTime serverTime, Belvotra.PackMage.Common.UserCode userCode) {
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.Box_Info[] GetBoxInfo(out System.DateTime serverTime, Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode) {
             return base.Channel.GetBoxInfo(out serverTime, userCode);
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBoxInfo(Belvotra.PackMage.Common.UserCode userCode, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetBoxInfo(Belvotra.PackMage.Connect2WCF.ServiceReference.UserCode userCode, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetBoxInfo(userCode, callback, asyncState);
         }
     }

@@ -4,7 +4,7 @@ namespace Belvotra.PackMage.Design
     /// Each tool has its own single bit, so values never overlap, but the enum has no Flags
     /// attribute, so combined values have no named member.
     /// </summary>
-    public enum DesignTool
+    public enum DesignTool : long
     {
         AllMove = 0x4,
         Arc = 0x20,
@@ -31,6 +31,14 @@ namespace Belvotra.PackMage.Design
         Ruler = 0x2000000,
         Sign = 0x100,
         SignTxt = 0x100000,
-        Zoom = 0x8
+        Zoom = 0x8,
+        ArcStep2 = 0x4000000,
+        ArcStep3 = 0x8000000,
+        ArcStep4 = 0x10000000,
+        ClearLine = 0x20000000,
+        Delete = 0x40000000,
+        Move = 0x80000000,
+        Slot = 0x100000000,
+        TCircle = 0x200000000
     }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using Belvotra.PackMage.BaseForDraw;
 using System.Drawing.Drawing2D;
 using Belvotra.PackMage.Resolution;
-using Belvotra.PackMage.ExtendMethod;
 using System.Windows.Forms;
 
 namespace Belvotra.PackMage.Design

@@ -6,7 +6,6 @@ using Belvotra.PackMage.FsLib;
 using Newtonsoft.Json.Linq;
 using Belvotra.PackMage.Resolution;
 using Belvotra.PackMage.Show3D;
-using Belvotra.ExtendMethod.Common;
 
 namespace Belvotra.PackMage.Design
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Belvotra.PackMage.BaseForDraw; //图形界面控件用的类
 using Belvotra.PackMage.ControlLib; //Displayer控件
 using Belvotra.PackMage.ExtendMethod; //某些类拓展方法
-using CadPrint.CadDatas; //cad类
 
 using System.Drawing;
 using Belvotra.PackMage.Design;

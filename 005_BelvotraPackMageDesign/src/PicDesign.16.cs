@@ -7,7 +7,6 @@ using System.Drawing;
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Common;
 using System.Xml.Linq;
-using Belvotra.PackMage.Common.DataInterface;
 using System.Windows.Forms.VisualStyles;
 using Newtonsoft.Json;
 namespace Belvotra.PackMage.Design

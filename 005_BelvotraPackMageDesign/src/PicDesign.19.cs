@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using GraphCSV;
-using Belvotra.PackMage.Blood;
+using Belvotra.Packmage.Blood;
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Common.DictionaryForK3M;
 using Belvotra.PackMage.Common.GridTools;

@@ -8,7 +8,6 @@ using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.ControlLib;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.Packmage.Blood;
-using FsControlLib;
 
 namespace Belvotra.PackMage.Design
 {

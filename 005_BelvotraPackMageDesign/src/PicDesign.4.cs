@@ -1,6 +1,5 @@
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Common;
-using Belvotra.PackMage.Design.Methods;
 using Belvotra.PackMage.FsLib;
 using Belvotra.PackMage.Show3D;
 using System;

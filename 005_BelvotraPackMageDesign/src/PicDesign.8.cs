@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 
-using GraphObject;
 
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Design;

@@ -7,17 +7,12 @@ using System.Windows.Forms;
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.ControlLib;
-using Belvotra.PackMage.ControlLib.Object;
-using Belvotra.PackMage.ExtendMethod.Common;
 using Belvotra.PackMage.FsLib;
 using Belvotra.PackMage.Show3D;
-using GraphObject;
 
 using Newtonsoft.Json;
 
 using Size = System.Drawing.Size;
-using Belvotra.PackMage.ControlLib.Object.Common;
-using Belvotra.PackMage.BaseForDraw.Class;
 using Belvotra.PackMage.PdfReference;
 
 namespace Belvotra.PackMage.Design

@@ -17,7 +17,7 @@ namespace Belvotra.PackMage.Design
     /// Debug helpers: pick a closed outline from a drawing expression, format point lists, and
     /// render a box's die lines to a bitmap shown in a preview dialog.
     /// </summary>
-    public static class TestFor97Class
+    public static partial class TestFor97Class
     {
         private static PointF[] GoGetClosedLoop(string str)
         {

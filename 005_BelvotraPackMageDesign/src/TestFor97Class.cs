@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Belvotra.PackMage.BaseForDraw;
-using Belvotra.PackMage.Design.Properties;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Belvotra.Packmage.Fs;
 using Belvotra.PackMage.FsLib;
 
 using Belvotra.Packmage.Blood;
 using Newtonsoft.Json.Linq;
-using Belvotra.PackMage.Resolution.Interface;
-using Belvotra.PackMage.PdfFileLog;
-using Belvotra.PackMage.Resolution.DXF;
 using Belvotra.PackMage.Resolution;
-using Belvotra.PackMage.FilesLib;
 
 namespace Belvotra.PackMage.Design
 {

@@ -2,18 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using Tao.OpenGl;
-using Tao.Platform.Windows;
-using BelvotraLanguage=Belvotra.PackMage.MultiLanguage.MultiLanguageSupport;
-using Belvotra.PackMage.Common.MessageBox;
-using Belvotra.PackMage.Resolution.DataAccess.File.VS;
-using Belvotra.PackMage.Show3D.File.Read;
 using Belvotra.PackMage.ExtendMethod;
-using Belvotra.PackMage.Resolution.Common.Coordinate;
-using Belvotra.PackMage.Resolution.Model.Struct;
-using Belvotra.PackMage.Resolution.Common.Mathematics;
-using Belvotra.PackMage.Resolution.Operator.Single.Get;
-using Belvotra.PackMage.Resolution.Model.Enum;
-using Belvotra.PackMage.MathFunc.Struct;
 using Belvotra.PackMage.Show3D.Control;
 using System.Collections.Concurrent;
 

@@ -10,6 +10,8 @@ using System.IO;
 using System.Threading;
 using System.Drawing;
 using System.ComponentModel;
+using Belvotra.PackMage.FsLib;
+using Belvotra.PackMage.Resolution;
 
 namespace Belvotra.PackMage.ExtendMethod
 {

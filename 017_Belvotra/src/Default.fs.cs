@@ -1228,6 +1228,17 @@ public static partial class Default {
     internal partial class SubMatrixSplitter : OptimizedClosures.FSharpFunc<double[,], int, Tuple<double[,], double[,], double[,], double[,]>> {
         internal SubMatrixSplitter() {
         }
+
+        /// <summary>
+        /// Splits an n by n matrix at k = n/2 into its top-left, bottom-right, top-right and
+        /// bottom-left blocks, in that order.
+        /// </summary>
+        public override Tuple<double[,], double[,], double[,], double[,]> Invoke(double[,] d, int n) {
+            int k = n / 2;
+            return new Tuple<double[,], double[,], double[,], double[,]>(
+                Block(d, 0, 0, k, k), Block(d, k, k, n - k, n - k),
+                Block(d, 0, k, k, n - k), Block(d, k, 0, n - k, k));
+        }
     }
 
     [Serializable]
@@ -1400,6 +1411,19 @@ public static partial class Default {
             this.len_ = len_;
             this.remove_ = remove_;
         }
+
+        /// <summary>
+        /// Position of column c among the columns 0..len_-1 not yet in used; its parity gives the
+        /// sign of the term. The used columns are removed largest first, so each one still
+        /// stands at its own index.
+        /// </summary>
+        public override int Invoke(FSharpList<int> used, int c) {
+            FSharpList<int> free = SeqModule.ToList(Operators.CreateSequence(Operators.OperatorIntrinsics.RangeInt32(0, 1, len_ - 1)));
+            foreach (int x in ListModule.SortDescending(used)) {
+                free = FSharpFunc<FSharpList<int>, int>.InvokeFast<FSharpList<int>>(remove_, free, x);
+            }
+            return ListModule.FindIndex(new IntEquals(c), free);
+        }
     }
 
     [Serializable]
@@ -1420,6 +1444,26 @@ public static partial class Default {
             this.one_ = one_;
             this.len_ = len_;
             this.getColumn_ = getColumn_;
+        }
+
+        /// <summary>
+        /// Expansion of the rows left, k of them, over the columns not in used: row len_-k takes
+        /// each free column in turn, signed by its position among the free ones.
+        /// </summary>
+        public override double Invoke(FSharpList<int> used, int k) {
+            if (k == 0) {
+                return one_;
+            }
+            double acc = zero_;
+            for (int c = 0; c < len_; c++) {
+                if (ListModule.Contains(c, used)) {
+                    continue;
+                }
+                int pos = FSharpFunc<FSharpList<int>, int>.InvokeFast<int>(getColumn_, used, c);
+                double term = det_[len_ - k, c] * this.Invoke(ListModule.Append(used, FSharpList<int>.Cons(c, FSharpList<int>.Empty)), k - 1);
+                acc = pos % 2 == 0 ? acc + term : acc - term;
+            }
+            return acc;
         }
     }
 
@@ -1849,6 +1893,16 @@ public static partial class Default {
     [Serializable]
     internal partial class SplitPrefixFunc : OptimizedClosures.FSharpFunc<IEnumerable<int>, int, Tuple<IEnumerable<int>, int>> {
         internal SplitPrefixFunc() {
+        }
+
+        /// <summary>
+        /// Skips the values above p in the descending nums and returns the rest with its first,
+        /// the largest value that fits; the rest keeps it, as one value may fill several slots.
+        /// No fitting value throws.
+        /// </summary>
+        public override Tuple<IEnumerable<int>, int> Invoke(IEnumerable<int> nums, int p) {
+            IEnumerable<int> rest = SeqModule.ToList(SeqModule.SkipWhile(new AboveFilter(p), nums));
+            return new Tuple<IEnumerable<int>, int>(rest, SeqModule.Head(rest));
         }
     }
 

@@ -9,7 +9,7 @@ using Wolfram.NETLink;
 
         private static MathProxy singleton=null;
 
-        private static string kernelPath = "D:\\Program Files\\Wolfram Research\\Mathematica\\9.0\\MathKernel";
+        private static string kernelPath = System.Configuration.ConfigurationManager.AppSettings["MathKernelPath"] ?? "D:\\Program Files\\Wolfram Research\\Mathematica\\9.0\\MathKernel";
 
             private IKernelLink ml;
 

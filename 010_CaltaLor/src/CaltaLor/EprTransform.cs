@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using Belvotra.Support;
+using LayoutGeometry;
 
 namespace CaltaLor {
 

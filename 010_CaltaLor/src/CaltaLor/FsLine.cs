@@ -3,7 +3,7 @@ using Microsoft.FSharp.Collections;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Belvotra.Support;
+using LayoutGeometry;
 
 namespace CaltaLor {
 
@@ -425,5 +425,13 @@ namespace CaltaLor {
     public vertex Start;
 
     public vertex End;
+
+    public vertex v1 {
+      get { return this.Start; }
+    }
+
+    public vertex v2 {
+      get { return this.End; }
+    }
   }
 }

@@ -1,6 +1,7 @@
 namespace LayoutGeometry
 {
   using CaltaLor;
+  using Line = CaltaLor.line;
   using Microsoft.FSharp.Core;
   using System;
 

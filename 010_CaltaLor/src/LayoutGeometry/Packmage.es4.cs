@@ -10,9 +10,9 @@ namespace LayoutGeometry
   internal static class VertexSelectors
   {
     [Serializable]
-    internal class VertexYSelector : FSharpFunc<vertex, double>
+    internal class YSelector : FSharpFunc<vertex, double>
     {
-      internal VertexYSelector()
+      internal YSelector()
       {
       }
 
@@ -23,9 +23,9 @@ namespace LayoutGeometry
     }
 
     [Serializable]
-    internal class VertexXSelector : FSharpFunc<vertex, double>
+    internal class XSelector : FSharpFunc<vertex, double>
     {
-      internal VertexXSelector()
+      internal XSelector()
       {
       }
 

@@ -10,9 +10,9 @@ namespace LayoutGeometry
     /// below -360 stays out of 0–360. Exactly 360 is returned unchanged.
     /// </summary>
     [Serializable]
-    internal class AddAnglesModulo360 : OptimizedClosures.FSharpFunc<double, double, double>
+    internal class AddAngles : OptimizedClosures.FSharpFunc<double, double, double>
     {
-      internal AddAnglesModulo360()
+      internal AddAngles()
       {
       }
 
@@ -37,11 +37,11 @@ namespace LayoutGeometry
     /// 20. A sum equal to range is kept as is.
     /// </summary>
     [Serializable]
-    internal class AddAnglesModuloRange : OptimizedClosures.FSharpFunc<double, double, double>
+    internal class AddAnglesModulo : OptimizedClosures.FSharpFunc<double, double, double>
     {
       public double range;
 
-      internal AddAnglesModuloRange(double range)
+      internal AddAnglesModulo(double range)
       {
         this.range = range;
       }

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using Belvotra.PackMage.BoxEditor;
 using Belvotra.PackMage.Resolution;
-using Belvotra.PackMage.Resolution.BuildFormatFile;
+using static Belvotra.PackMage.Resolution.BuildFormatFile;
 
 namespace Belvotra.PackMage.Resolution
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Belvotra.PackMage.DynamicLogic.Dims;
 
 namespace Belvotra.PackMage.Resolution
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Npdi = Belvotra.PackMage.DynamicLogic.NPublicData.NPublicDataInfo;
 using Belvotra.PackMage.Common;
-using Belvotra.PackMage.Graph;
 
 namespace Belvotra.PackMage.Resolution
 {
@@ -20,7 +18,7 @@ namespace Belvotra.PackMage.Resolution
         public override string ToString()
         {
             // Gives the part names joined by commas. A null PNameList is not handled here.
-            return PNameList.Join(",", p => p);
+            return JoinList.Join(PNameList, ",", p => p);
         }
     }
 

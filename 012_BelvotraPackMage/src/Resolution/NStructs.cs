@@ -102,7 +102,7 @@ namespace Belvotra.PackMage.Resolution
                 if (x != "")
                 {
                     string s = ba.GetReplaceString(x, exps);
-                    li.Add(ExThis.ExToString<float>(DynamicLogic.CalculateNum.DoCalF(s)));
+                    li.Add(ExThis.ExToString(DynamicLogic.CalculateNum.DoCalF(s)));
                 }
             }
             return li;

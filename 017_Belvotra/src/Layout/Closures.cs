@@ -120,6 +120,12 @@ namespace Layout {
     internal class SubMatrixSplitter : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<float[,], int, float[,]> {
       internal SubMatrixSplitter() {
       }
+      /// <summary>
+      /// The minor of row 0 and column col, as DeterminantLookup reads it.
+      /// </summary>
+      public override float[,] Invoke(float[,] d, int col) {
+        return new SubMatrixCopier().Invoke(d, 0, col);
+      }
     }
     [global::System.Serializable]
     internal class DeterminantExpansion : global::Microsoft.FSharp.Core.FSharpFunc<float[,], float> {
@@ -128,6 +134,25 @@ namespace Layout {
       internal DeterminantExpansion(global::Microsoft.FSharp.Core.FSharpFunc<float[,], float> sub, global::Microsoft.FSharp.Core.FSharpFunc<float[,], global::Microsoft.FSharp.Core.FSharpFunc<int, float[,]>> yu) {
         this.sub = sub;
         this.Expander = yu;
+      }
+      /// <summary>
+      /// Expansion along row 0: the sum of (-1)^j d[0,j] times sub of the minor Expander gives for
+      /// column j. Empty is 1.
+      /// </summary>
+      public override float Invoke(float[,] d) {
+        int n = global::Microsoft.FSharp.Collections.Array2DModule.Length1(d);
+        if (n == 0) {
+          return 1f;
+        }
+        if (n == 1) {
+          return d[0, 0];
+        }
+        float acc = 0f;
+        for (int j = 0; j < n; j++) {
+          float sign = j % 2 == 0 ? 1f : -1f;
+          acc += sign * d[0, j] * this.sub.Invoke(global::Microsoft.FSharp.Core.FSharpFunc<float[,], int>.InvokeFast(this.Expander, d, j));
+        }
+        return acc;
       }
     }
     [global::System.Serializable]
@@ -164,10 +189,44 @@ namespace Layout {
         this.Matrix = det;
         this.len = len;
       }
+      /// <summary>
+      /// Determinant of rows row..len-1 of Matrix taken at the columns cols (in order): expansion
+      /// along that first row, the k-th column of cols with sign (-1)^k. No columns give 1.
+      /// </summary>
+      public override float Invoke(int row, global::Microsoft.FSharp.Collections.FSharpList<int> cols) {
+        if (row >= this.len || cols.IsEmpty) {
+          return 1f;
+        }
+        float acc = 0f;
+        int k = 0;
+        foreach (int c in cols) {
+          float sign = k % 2 == 0 ? 1f : -1f;
+          global::Microsoft.FSharp.Collections.FSharpList<int> rest = global::Microsoft.FSharp.Collections.ListModule.Except(new[] { c }, cols);
+          acc += sign * this.Matrix[row, c] * this.Invoke(row + 1, rest);
+          k++;
+        }
+        return acc;
+      }
     }
     [global::System.Serializable]
     internal class QuadrantSplitter : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<float[,], int, global::System.Tuple<float[,], float[,], float[,], float[,]>> {
       internal QuadrantSplitter() {
+      }
+      /// <summary>
+      /// Splits a t by t matrix at k = t/2 into its top-left, bottom-right, top-right and
+      /// bottom-left blocks, in that order.
+      /// </summary>
+      public override global::System.Tuple<float[,], float[,], float[,], float[,]> Invoke(float[,] d, int t) {
+        int k = t / 2;
+        float[,] d11 = new float[k, k];
+        float[,] d21 = new float[t - k, t - k];
+        float[,] d12 = new float[k, t - k];
+        float[,] d22 = new float[t - k, k];
+        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d11, 0, 0);
+        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d21, k, k);
+        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d12, 0, k);
+        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d22, k, 0);
+        return new global::System.Tuple<float[,], float[,], float[,], float[,]>(d11, d21, d12, d22);
       }
     }
     [global::System.Serializable]
@@ -316,6 +375,20 @@ namespace Layout {
     [global::System.Serializable]
     internal class SubMatrixCopier : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<float[,], int, int, float[,]> {
       internal SubMatrixCopier() {
+      }
+      /// <summary>
+      /// A copy of d without row r and column c.
+      /// </summary>
+      public override float[,] Invoke(float[,] d, int r, int c) {
+        int rows = global::Microsoft.FSharp.Collections.Array2DModule.Length1(d);
+        int cols = global::Microsoft.FSharp.Collections.Array2DModule.Length2(d);
+        float[,] res = new float[rows - 1, cols - 1];
+        for (int i = 0; i < rows - 1; i++) {
+          for (int j = 0; j < cols - 1; j++) {
+            res[i, j] = d[i < r ? i : i + 1, j < c ? j : j + 1];
+          }
+        }
+        return res;
       }
     }
     [global::System.Serializable]
@@ -492,6 +565,22 @@ namespace Layout {
         this.idx = idx;
         this.Term = h;
       }
+      /// <summary>
+      /// Entry i of row idx of the spline system: 2(h(idx-1)+h(idx)) on the diagonal, h(idx-1)
+      /// and h(idx) beside it, 0 elsewhere (the terms ChebyshevRecurrence folds).
+      /// </summary>
+      public override float Invoke(int i) {
+        if (i == this.idx) {
+          return 2f * (this.Term.Invoke(this.idx - 1) + this.Term.Invoke(this.idx));
+        }
+        if (i == this.idx - 1) {
+          return this.Term.Invoke(this.idx - 1);
+        }
+        if (i == this.idx + 1) {
+          return this.Term.Invoke(this.idx);
+        }
+        return 0f;
+      }
     }
     [global::System.Serializable]
     internal class PointXHash : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Drawing.PointF, int> {
@@ -661,6 +750,19 @@ namespace Layout {
       public int insured;
       internal InsuredSplitter(int insured) {
         this.insured = insured;
+      }
+      /// <summary>
+      /// The X values that split the span from pts[i] to pts[j] into insured equal parts, both
+      /// ends included.
+      /// </summary>
+      public override float[] Invoke(global::Microsoft.FSharp.Collections.FSharpList<global::System.Drawing.PointF> pts, int i, int j) {
+        float x1 = pts[i].X;
+        float x2 = pts[j].X;
+        float[] res = new float[this.insured + 1];
+        for (int k = 0; k <= this.insured; k++) {
+          res[k] = x1 + (x2 - x1) * k / this.insured;
+        }
+        return res;
       }
     }
     [global::System.Serializable]

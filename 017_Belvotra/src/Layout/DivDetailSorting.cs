@@ -14,6 +14,14 @@ namespace Layout
       internal MachineSeqFormatter()
       {
       }
+
+      /// <summary>
+      /// Machine IDs joined by ",".
+      /// </summary>
+      public override string Invoke(IEnumerable<int> machines)
+      {
+        return string.Join(",", machines);
+      }
     }
 
     [Serializable]
@@ -63,6 +71,11 @@ namespace Layout
     {
       internal MachineListFormatter()
       {
+      }
+
+      public override string Invoke(FSharpList<int> machines)
+      {
+        return string.Join(",", machines);
       }
     }
   }

@@ -1,6 +1,6 @@
 using System.Resources;
 using System.Windows.Forms;
-namespace Belvotra.IxveLin.MultiLanguage
+namespace Belvotra.PackMage.MultiLanguage
 {
     partial class ChooseLanguage
     {

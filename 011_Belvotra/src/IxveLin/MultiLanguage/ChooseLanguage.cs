@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Belvotra.IxveLin.MultiLanguage.ServiceReference;
-using Belvotra.IxveLin.Common;
+using Belvotra.PackMage.MultiLanguage.ServiceReference;
+using Belvotra.PackMage.Common;
 
-namespace Belvotra.IxveLin.MultiLanguage
+namespace Belvotra.PackMage.MultiLanguage
 {
     public partial class ChooseLanguage : Form
     {

@@ -5,13 +5,14 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.ServiceModel.Channels;
-using Belvotra.IxveLin.MultiLanguage.ServiceReference;
+using Belvotra.PackMage.MultiLanguage.ServiceReference;
 
-namespace Belvotra.IxveLin.MultiLanguage
+namespace Belvotra.PackMage.MultiLanguage
 {
     public class MulLanguageWcfClient
     {
-        public static string UriString = "http://multilanguage-api.example/MultiLangSvc.svc";
+        // The address comes from the setting MultiLangUri (the program's .config appSettings) when it is given.
+        public static string UriString = System.Configuration.ConfigurationManager.AppSettings["MultiLangUri"] ?? "http://multilanguage-api.example/MultiLangSvc.svc";
         public static MultiLangSvcClient GetService()
         {
             return GetService(UriString);
@@ -30,8 +31,7 @@ namespace Belvotra.IxveLin.MultiLanguage
                 try
                 {
                     myUri = new Uri(uri);
-                    var client = new MultiLangSvcClient();
-                    client.Endpoint.Address = new EndpointAddress(myUri);
+                    var client = NewClient(myUri);
                     // Open is skipped while the channel reports Opening.
                     if (client.State != CommunicationState.Opening) client.Open();
                     return client;
@@ -56,9 +56,19 @@ namespace Belvotra.IxveLin.MultiLanguage
         public static MultiLangSvcClient GetServiceOrg(string uri)
         {
             Uri myUri = new Uri(uri);
-            var client = new MultiLangSvcClient();
-            client.Endpoint.Address = new EndpointAddress(myUri);
+            var client = NewClient(myUri);
             return client;
+        }
+
+        /// <summary>
+        /// The client is built from code, so no endpoint in a .config file is needed.
+        /// </summary>
+        static MultiLangSvcClient NewClient(Uri uri)
+        {
+            var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+            binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+            binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            return new MultiLangSvcClient(binding, new EndpointAddress(uri));
         }
 
         /// <summary>

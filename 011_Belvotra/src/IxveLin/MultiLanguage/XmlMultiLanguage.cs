@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using Belvotra.IxveLin.Common;
-using Belvotra.IxveLin.MultiLanguage.ServiceReference;
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.MultiLanguage.ServiceReference;
 
-namespace Belvotra.IxveLin.MultiLanguage
+namespace Belvotra.PackMage.MultiLanguage
 {
     /// <summary>
     /// Every member is static, so all instances and the static methods share one document and one
@@ -15,7 +15,7 @@ namespace Belvotra.IxveLin.MultiLanguage
     {
         #region Local Variables
         private static XElement _multiLanguage = null;
-        private static string _path = EprConfig.CfgDir + "\\MultiLanguage.xml";
+        private static string _path = Path.Combine(EprConfig.CfgDir, "MultiLanguage.xml");
 
         #endregion Local Variables
 
@@ -383,7 +383,7 @@ namespace Belvotra.IxveLin.MultiLanguage
             {
                 _multiLanguage.Save(_path);
                 XmlCommon.SaveOneWithoutUsercode("XML", "Name",
-                    ("F" + _path.MD5FileEncrypt()).ToMD5());
+                    ("F" + Suppose.MD5FileEncrypt(_path)).ToMD5());
             }
             catch { }
         }
@@ -400,7 +400,7 @@ namespace Belvotra.IxveLin.MultiLanguage
             var number = "-1";
             XmlCommon.LoadOneWithoutUsercode("XML",
                     "Name", ref number);
-            if (!number.Equals(("F" + path.MD5FileEncrypt()).ToMD5()))
+            if (!number.Equals(("F" + Suppose.MD5FileEncrypt(path)).ToMD5()))
             {
                 File.Delete(path);
                 return false;

@@ -167,7 +167,7 @@ namespace Belvotra.PackMage.MultiLanguage
                 // Only the current-form mode receives the controls and the relation refresh, so
                 // edits there can be reapplied to this form.
                 LanguageConfig LanguageCog = new LanguageConfig(Mode.CurrentForm, form, controls,
-                    OtherNeedFill: () => form.ExSetRelation(relationFields, relationControls));
+                    setRelation: () => form.ExSetRelation(relationFields, relationControls));
                 LanguageCog.ShowDialog();
             };
             panelItem1.Click += (a, b) =>

@@ -16,7 +16,7 @@ namespace Belvotra.PackMage.MultiLanguage
         private void LoadLanguage(List<dynamic> controls, string chineseLanguage,
                                   bool isSystem = false)
         {
-            if (Mode == Mode.Default || Mode == Mode.Box)
+            if (Mode == Mode.CurrentForm || Mode == Mode.Box)
             {
                 List<ServiceReference.Multi_Language_D> searchSystem = null;
                 List<ServiceReference.Multi_Language_D> searchMine = null;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Belvotra.PackMage.Extension;
+using Belvotra.PackMage.ExtendMethod;
 using System.Runtime.CompilerServices;
 using Belvotra.PackMage.MultiLanguage.ServiceReference;
 

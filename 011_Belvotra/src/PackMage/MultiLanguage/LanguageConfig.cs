@@ -30,54 +30,7 @@ namespace Belvotra.PackMage.MultiLanguage
         /// </summary>
         static string cacheOrgT, cacheOrgV, cacheOrgIcon, cacheTarT, cacheTarV, cacheTarIcon;
 
-        private Label lblApart;
-        private Button btnSave;
-        private Label lblTarget;
-        private Label lblOrigion;
-        private Label lblId;
-        private Label lblKey;
-        private Button btnOrigion;
-        private Button btnTarget;
-        private PictureBox picOrigion;
-        private PictureBox picTarget;
-        private Button btnLeft;
-        private Button btnRight;
-        private Button btnSaveSystem;
-        private Label label1;
-        private Label lblGoFirst;
-        private Label lblTmpSet;
-        private Button btnNext;
-        private Button btnPre;
-        private Label lblAllStep;
-        private Label lblGoEnd;
-        private TextBox txtCurrent;
-        private Label label4;
-        private Panel panel1;
-        private Button btnGoPage;
-        private Panel panItems;
-        private MenuStrip menuHigh;
-        private ToolStripMenuItem menuSaveFields;
-        private ToolStripMenuItem menuAddFields;
-        private ToolStripMenuItem menuSetBack;
-        private ToolStripMenuItem menuCopyToSystem;
-        private ToolTip toolTip1;
-        private Button btnSaveAll;
-        private Button btnSaveSystemAll;
-        private Panel panProgress;
-        private Button btnCancel;
-        private Label label3;
-        private ProgressBar progressBar1;
-        private Panel panel2;
-        private Button btnLeftAll;
-        private Button btnRightAll;
-        private Button btnQuery;
-        private TextBox txtQuery;
-        private Label label2;
-        private CheckBox chkBoxParams;
-        private PictureBox picQueryLanguage;
-        private ToolStripMenuItem menuDeleteDirty;
-
-        private IContainer components = null;
+        // The controls and components are declared in LanguageConfig.designer.cs.
 
         Color[] Colors = { Color.DarkSlateGray, Color.Chocolate };
 

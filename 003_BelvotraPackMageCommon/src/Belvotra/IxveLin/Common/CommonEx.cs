@@ -1,4 +1,5 @@
 using Belvotra.IxveLin.Common;
+using Belvotra.PackMage.Common;
 using System;
 
 namespace Belvotra.IxveLin.Common

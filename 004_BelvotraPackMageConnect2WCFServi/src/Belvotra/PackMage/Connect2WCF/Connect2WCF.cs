@@ -1,3 +1,4 @@
+using Belvotra.IxveLin.Common;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using System;
@@ -254,23 +255,23 @@ namespace Belvotra.PackMage.Connect2WCF
                 {
                     case 0:
                         Connect2WcfEx.RunSync(sc => receiveStr = sc.GetRightEditboxNew(User, boxId), 5);
-                        var o0 = receiveStr.Equals((User.Code1 + "trUe" + boxId + "Editbox").MD5Encrypt());
-                        if (!o0) OperateLogDataIn("Editbox", "HasRight2Use",string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId + "Editbox").MD5Encrypt()));
+                        var o0 = receiveStr.Equals((User.Code1 + "trUe" + boxId + "Editbox").ToMD5());
+                        if (!o0) OperateLogDataIn("Editbox", "HasRight2Use",string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId + "Editbox").ToMD5()));
                         return o0;
                     case 1:
                         Connect2WcfEx.RunSync(sc => receiveStr = sc.GetRightManualLayoutNew(User, boxId), 5);
-                        var o1 = receiveStr.Equals((User.Code1 + "trUe" + boxId + "ManualLayout").MD5Encrypt());
-                        if (!o1) OperateLogDataIn("ManualLayout", "HasRight2Use", string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId + "ManualLayout").MD5Encrypt()));
+                        var o1 = receiveStr.Equals((User.Code1 + "trUe" + boxId + "ManualLayout").ToMD5());
+                        if (!o1) OperateLogDataIn("ManualLayout", "HasRight2Use", string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId + "ManualLayout").ToMD5()));
                         return o1;
                     case 3:
                         Connect2WcfEx.RunSync(sc => receiveStr = sc.GetRightDesignNew(User), 5);
-                        var o3 = receiveStr.Equals((User.Code1 + "trUeDesign").MD5Encrypt());
-                        if (!o3) OperateLogDataIn("Design", "HasRight2Use", string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId +"Design" ).MD5Encrypt()));
+                        var o3 = receiveStr.Equals((User.Code1 + "trUeDesign").ToMD5());
+                        if (!o3) OperateLogDataIn("Design", "HasRight2Use", string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId +"Design" ).ToMD5()));
                         return o3;
                     case 4:
                         Connect2WcfEx.RunSync(sc => receiveStr = sc.GetRightTextureNew(User, boxId), 5);
-                        var o4 = receiveStr.Equals((User.Code1 + "trUe" + boxId + "Texture").MD5Encrypt());
-                        if (! o4) OperateLogDataIn("Texture", "HasRight2Use", string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId + "Texture").MD5Encrypt()));
+                        var o4 = receiveStr.Equals((User.Code1 + "trUe" + boxId + "Texture").ToMD5());
+                        if (! o4) OperateLogDataIn("Texture", "HasRight2Use", string.Format("receiveStr:{0},,this:{1}", receiveStr, (User.Code1 + "trUe" + boxId + "Texture").ToMD5()));
                         return o4;
                 }
             }
@@ -458,14 +459,6 @@ namespace Belvotra.PackMage.Connect2WCF
                 {
                     if (sc.State != CommunicationState.Opening) sc.Open();
                     doDetail(sc);
-                    try
-                    {
-                        sc.Close();
-                    }
-                    catch
-                    {
-                        sc.Abort();
-                    }
                     GC.GetTotalMemory(true);
                 }
                 catch

@@ -41,14 +41,14 @@ namespace Belvotra.PackMage.MultiLanguage.ServiceReference {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public string LanguageName {
+        public string Chinese_Name {
             get {
                 return this.LanguageNameField;
             }
             set {
                 if ((object.ReferenceEquals(this.LanguageNameField, value) != true)) {
                     this.LanguageNameField = value;
-                    this.RaisePropertyChanged("LanguageName");
+                    this.RaisePropertyChanged("Chinese_Name");
                 }
             }
         }
@@ -89,14 +89,14 @@ namespace Belvotra.PackMage.MultiLanguage.ServiceReference {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Key {
+        public string Keywords {
             get {
                 return this.KeyField;
             }
             set {
                 if ((object.ReferenceEquals(this.KeyField, value) != true)) {
                     this.KeyField = value;
-                    this.RaisePropertyChanged("Key");
+                    this.RaisePropertyChanged("Keywords");
                 }
             }
         }
@@ -175,14 +175,14 @@ namespace Belvotra.PackMage.MultiLanguage.ServiceReference {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public string LanguageName {
+        public string Language_Name {
             get {
                 return this.LanguageNameField;
             }
             set {
                 if ((object.ReferenceEquals(this.LanguageNameField, value) != true)) {
                     this.LanguageNameField = value;
-                    this.RaisePropertyChanged("LanguageName");
+                    this.RaisePropertyChanged("Language_Name");
                 }
             }
         }
@@ -201,14 +201,14 @@ namespace Belvotra.PackMage.MultiLanguage.ServiceReference {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public string ControlID {
+        public string Control_ID {
             get {
                 return this.ControlIDField;
             }
             set {
                 if ((object.ReferenceEquals(this.ControlIDField, value) != true)) {
                     this.ControlIDField = value;
-                    this.RaisePropertyChanged("ControlID");
+                    this.RaisePropertyChanged("Control_ID");
                 }
             }
         }

@@ -1,15 +1,15 @@
 using System;
 using System.IO;
 using System.Text;
-using Belvotra.IxveLin.Common;
+using Belvotra.PackMage.Common;
 using System.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Belvotra.IxveLin.DynamicLogic;
+using Belvotra.PackMage.DynamicLogic;
 
-namespace Belvotra.IxveLin.Resolution
+namespace Belvotra.PackMage.Resolution
 {
     /// <summary>
     /// 构建盒型文件
@@ -281,9 +281,9 @@ namespace Belvotra.IxveLin.Resolution
                 i++;
             }
 
-            string sValueCodes = box.ValueCodes.Join(",", x => x);
-            string sDefaultParamList = box.CurrentParamList.Join(",", dp => string.Format("{0}={1}", dp.ParamName, dp.Value));
-            string sLockParamList = box.CurrentParamList.Where(s => s.IsLock).ToList().Join(",", x => x.ParamName);
+            string sValueCodes = JoinList.Join(box.ValueCodes, ",", x => x);
+            string sDefaultParamList = JoinList.Join(box.CurrentParamList, ",", dp => string.Format("{0}={1}", dp.ParamName, dp.Value));
+            string sLockParamList = JoinList.Join(box.CurrentParamList.Where(s => s.IsLock).ToList(), ",", x => x.ParamName);
             if (sLockParamList != "") sLockParamList = "LockParamList{" + sLockParamList + "}";
 
             string panels = "";
@@ -291,7 +291,7 @@ namespace Belvotra.IxveLin.Resolution
             {
                 foreach (var p in box.Panels)
                 {
-                    var j = p.PNameList.Join(",", x => x);
+                    var j = JoinList.Join(p.PNameList, ",", x => x);
                     if (!string.IsNullOrEmpty(j))
                         panels += "|" + j;
                 }
@@ -299,10 +299,10 @@ namespace Belvotra.IxveLin.Resolution
             if (!string.IsNullOrEmpty(panels))
                 panels = "Panel{" + panels.Remove(0, 1) + "}\n";
 
-            string symmetry = box.Symmetry.Join(",", x => x);
+            string symmetry = JoinList.Join(box.Symmetry, ",", x => x);
             if (symmetry != "") symmetry = "Symmetry{" + symmetry + "}\n";
 
-            string toSort = box.ToSort.Join(",", x => x.ToString());
+            string toSort = JoinList.Join(box.ToSort, ",", x => x.ToString());
             if (toSort != "") toSort = "ToSort{" + toSort + "}\n";
 
             string remarkExp = "";
@@ -320,22 +320,22 @@ namespace Belvotra.IxveLin.Resolution
                 NFoldLine f = p.FoldLine;
                 string flDesc = f.FullTxtExp();
                 if (flDesc != "") flDesc = "\n" + flDesc;
-                string sAngle = p.Angle.Join("|", x => x);
+                string sAngle = JoinList.Join(p.Angle, "|", x => x);
                 if (sAngle != "") sAngle = "\nAngle{" + sAngle + "}";
                 string sCons = "";
                 foreach (List<int> l in p.ContantList)
-                    sCons += ";" + l.Join(",", x => x.ToString());
+                    sCons += ";" + JoinList.Join(l, ",", x => x.ToString());
                 if (sCons != "") sCons = sCons.Remove(0, 1);
                 string sCovs = "";
                 foreach (List<int> l in p.CoverList)
-                    sCovs += ";" + l.Join(",", x => x.ToString());
+                    sCovs += ";" + JoinList.Join(l, ",", x => x.ToString());
                 if (sCovs != "") sCovs = sCovs.Remove(0, 1);
                 sbplane.AppendFormat("ID{{{0}}}\r\nBase{{{1}}}\r\nContant{{{2}}}\r\nCover{{{3}}}{4}{5}$\n\n", p.Id, p.Base, sCons, sCovs, flDesc, sAngle);
             }
             i = 0; StringBuilder sbfuncs = new StringBuilder(); i = 0;
             foreach (CustomFunc c in box.CustomFuncs)
             {
-                sbfuncs.AppendFormat("CustomFunc{{{0}}}\r\nParams{{{1}}}\r\nDetail{{{2}}}$\n\n", c.Name, c.Params.Join(",", x => x), c.Detail);
+                sbfuncs.AppendFormat("CustomFunc{{{0}}}\r\nParams{{{1}}}\r\nDetail{{{2}}}$\n\n", c.Name, JoinList.Join(c.Params, ",", x => x), c.Detail);
             }
             //构建YD
             string odUtd = "";

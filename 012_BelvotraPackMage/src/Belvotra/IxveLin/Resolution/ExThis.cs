@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 
-namespace Belvotra.IxveLin.Resolution
+namespace Belvotra.PackMage.Resolution
 {
     /// <summary>
     /// Extensions for invariant-culture number text and for parsing and merging straight-line

@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Security.Cryptography;
-using Belvotra.IxveLin.FlateCompressZlib;
+using Belvotra.PackMage.FlateCompressZlib;
 
 
-namespace Belvotra.IxveLin.PdfReference.Code
+namespace Belvotra.PackMage.PdfReference.Code
 {
     public static class EnCodeClass
     {
@@ -225,7 +225,7 @@ namespace Belvotra.IxveLin.PdfReference.Code
 
 
 
-namespace Belvotra.IxveLin.PdfReference.Code
+namespace Belvotra.PackMage.PdfReference.Code
 {
     public class Decode85_2
     {
@@ -245,7 +245,7 @@ namespace Belvotra.IxveLin.PdfReference.Code
 
 
 
-namespace Belvotra.IxveLin.PdfReference.Code
+namespace Belvotra.PackMage.PdfReference.Code
 {
     internal class Decode85Class
     {

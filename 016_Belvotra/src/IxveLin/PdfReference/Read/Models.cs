@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 
-namespace Belvotra.IxveLin.PdfReference.Read
+namespace Belvotra.PackMage.PdfReference.Read
 {
     public struct PdfFont
     {

@@ -199,7 +199,7 @@ namespace Belvotra.PackMage.PdfReference.Read
                     if (obj.ContainsKey("Filter") && !string.IsNullOrWhiteSpace(obj["Filter"]))
                     {
                         // DecodeParms defaults to an empty string when the dictionary has none.
-                        obj.Add("Stream", DecodeStream(this, bb, NextKeyword(obj["Filter"], true), obj.ContainsKey("DecodeParms") ? obj["DecodeParms"] : "", seeStream));//调用解压缩
+                        obj.Add("Stream", DecodeStream(bb, NextKeyword(obj["Filter"], true), obj.ContainsKey("DecodeParms") ? obj["DecodeParms"] : "", seeStream));//调用解压缩
                     }
                     else
                     {

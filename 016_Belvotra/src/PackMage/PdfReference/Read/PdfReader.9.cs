@@ -3,7 +3,8 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Text;
 using System.IO;
-using System.util.zlib;
+using ICSharpCode.SharpZipLib.Zip.Compression;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using Belvotra.PackMage.PdfReference;
 using Belvotra.PackMage.PdfReference.Code;
 using System.Drawing;
@@ -146,7 +147,7 @@ namespace Belvotra.PackMage.PdfReference.Read
             MemoryStream _ms = new MemoryStream();
             // Level 9 gives maximum compression. Finish() writes the trailing block, and without
             // it ToArray() would return a truncated stream.
-            ZDeflaterOutputStream _zs = new ZDeflaterOutputStream(_ms, 9);
+            DeflaterOutputStream _zs = new DeflaterOutputStream(_ms, new Deflater(9));
             _zs.Write(bytes, 0, bytes.Length);
             _zs.Finish();
             return _ms.ToArray();

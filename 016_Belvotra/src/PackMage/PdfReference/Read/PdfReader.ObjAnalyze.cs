@@ -11,7 +11,7 @@ namespace Belvotra.PackMage.PdfReference.Read
         /// </summary>
         /// <param name="data">1：物件位置/字串</param>
         /// <returns>物件內容</returns>
-        public Dictionary<string, object> ObjAnalyze(string data, bool decodeStream = true, bool seeStream = true)
+        public Dictionary<string, dynamic> ObjAnalyze(string data, bool decodeStream = true, bool seeStream = true)
         {
             foreach (var c in data)
             {

@@ -34,7 +34,7 @@ namespace Belvotra.PackMage.PdfReference.Read
 
         private FileStream _rf = null;  // 文件二进制流
         private Dictionary<int, Xref> _dicXref = new Dictionary<int, Xref>(); // 对象
-        private Dictionary<string, object> _tempTrailer = new Dictionary<string, object>();
+        private Dictionary<string, dynamic> _tempTrailer = new Dictionary<string, dynamic>();
 
         private Dictionary<string, PdfFont> _font = new Dictionary<string, PdfFont>();
 

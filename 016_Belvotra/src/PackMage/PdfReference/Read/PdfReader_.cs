@@ -14,29 +14,9 @@ namespace Belvotra.PackMage.PdfReference.Read
         #region Fields
 
         /// <summary>
-        /// PDF 檔案串流
-        /// </summary>
-        private FileStream _rf;
-
-        /// <summary>
-        /// Cross-reference（符合ISO-1.7/ 在檔案最後XREF區塊）
-        /// </summary>
-        private Dictionary<int, Xref> _dicXref;
-
-        /// <summary>
-        /// 暫存的頁尾
-        /// </summary>
-        private Dictionary<string, object> _tempTrailer;
-
-        /// <summary>
         /// 已讀取的 Xref Stream 位置
         /// </summary>
         private readonly HashSet<int> _xrefStreamPs = new HashSet<int>();
-
-        private Dictionary<string, PdfFont> _font;
-        private string _aiStr;
-
-        private bool _isSee;
 
         #endregion Fields
 

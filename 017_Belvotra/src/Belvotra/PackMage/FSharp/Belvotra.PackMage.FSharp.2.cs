@@ -643,7 +643,7 @@ namespace Belvotra.PackMage.FSharp
         {
             get
             {
-                return Belvotra.PackMage.FSharp.CutType.ThreeCut;
+                return this.cutType;
             }
         }
         public Belvotra.PackMage.FSharp.SpineType SpineType

@@ -14,6 +14,11 @@ namespace Belvotra.PackMage.FSharp
         /// </summary>
         internal static double UseRatio;
 
+        /// <summary>
+        /// Set to 1 once LayoutSearch has put its settings in place.
+        /// </summary>
+        internal static int InitFlag;
+
         public static void SetUseRatio(double u) 
         {
             UseRatio = u;

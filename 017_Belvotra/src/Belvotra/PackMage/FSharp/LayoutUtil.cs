@@ -225,10 +225,9 @@ public struct LayoutResoult : IComparable<LayoutResoult>,
 			double usedHeight = occupied.Item2;
 			double areaWidth = area.Item1;
 			double areaHeight = area.Item2;
-			// Operator precedence makes this ((area - used) / areaWidth) * areaHeight, not a
-			// division by the area. Example: area 10x20, used 8x15 gives (200 - 120) / 10 * 20 =
-			// 160, so the result is not a fraction below 1.
-			return (areaWidth * areaHeight - usedWidth * usedHeight) / areaWidth * areaHeight;
+			// The share of the area left unused. Example: area 10x20, used 8x15 gives (200 - 120) /
+			// 200 = 0.4.
+			return (areaWidth * areaHeight - usedWidth * usedHeight) / (areaWidth * areaHeight);
 			}
 
 	public override string ToString()

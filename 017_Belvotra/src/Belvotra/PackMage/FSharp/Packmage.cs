@@ -269,6 +269,13 @@ namespace Belvotra.PackMage.FSharp
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static readonly LayoutType _unique_HorOrVer = new LayoutType(2);
 
+        public static class Tags
+        {
+            public const int Hor = 0;
+            public const int Ver = 1;
+            public const int HorOrVer = 2;
+        }
+
         [DebuggerNonUserCode]
         internal LayoutType(int _tag)
         {

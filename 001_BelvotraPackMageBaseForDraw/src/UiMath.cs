@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using GraphRWLib;
 using System.Drawing;
 
-namespace Belvotra.PackMage.Design
+namespace Belvotra.PackMage.BaseForDraw
 {
-    public class UiMath
+    public static partial class UiMath
     {
         /// <summary>
         /// Decides the large-arc flag for an arc from st to ed around cp. The vector to ed picks an
@@ -110,7 +109,7 @@ namespace Belvotra.PackMage.Design
             return rPtf;
         }
         //获取长度
-        public static float GetLong(PointF sp, PointF ep)
+        public static float GetLong(this PointF sp, PointF ep)
         {
             // Axis-aligned pairs skip the square root, so their length is exact.
             if (sp.X == ep.X) return Math.Abs(sp.Y - ep.Y);
@@ -144,7 +143,7 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         /// <param name="cp">圆心</param>
         /// <param name="pt">所求弧度的点</param>
-        public static float PointAngle(PointF cp, PointF pt)
+        public static float PointAngle(this PointF cp, PointF pt)
         {
             if (cp.X == pt.X)
             {
@@ -287,7 +286,7 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         /// <param name="length">新加工工序线到原连线中点的长度</param>
         /// <param name="isArcSide">在原连线的哪一边新加工工序线，为true时为左则，false时改变新加工工序线方向</param>
-        public static PointF LengthPerpendicularPoint(PointF st, PointF ed, PointF pt, float length, bool isArcSide)
+        public static PointF LengthPerpendicularPoint(this PointF st, PointF ed, PointF pt, float length, bool isArcSide)
         {
             PointF ptf = new PointF();
             // Same offsets and sign rules as CenterPerpendicularPoint, but measured from pt
@@ -425,10 +424,10 @@ namespace Belvotra.PackMage.Design
             List<PointF> pts = new List<PointF>();
             // Overlap ends are the endpoints of either segment that lie on the other. Up to four
             // can be collected before duplicates are removed.
-            if (MouseControl.CatchLine(st1, ed1, st2, band)) pts.Add(st2);
-            if (MouseControl.CatchLine(st1, ed1, ed2, band)) pts.Add(ed2);
-            if (MouseControl.CatchLine(st2, ed2, st1, band)) pts.Add(st1);
-            if (MouseControl.CatchLine(st2, ed2, ed1, band)) pts.Add(ed1);
+            if (MouseControls.CatchLine(st1, ed1, st2, band)) pts.Add(st2);
+            if (MouseControls.CatchLine(st1, ed1, ed2, band)) pts.Add(ed2);
+            if (MouseControls.CatchLine(st2, ed2, st1, band)) pts.Add(st1);
+            if (MouseControls.CatchLine(st2, ed2, ed1, band)) pts.Add(ed1);
             // Removing at j shifts the next item into j, so j is decremented to test it too.
             // Within band, only the first of any near-equal points is kept.
             for (int i = 0; i < pts.Count; i++)
@@ -445,7 +444,7 @@ namespace Belvotra.PackMage.Design
         /// <summary>
         /// 求两条直线交接点
         /// </summary>
-        public static PointF LineIntersectPoint(PointF st1, PointF ed1, PointF st2, PointF ed2)
+        public static PointF LineIntersectPoint(this PointF st1, PointF ed1, PointF st2, PointF ed2)
         {
             PointF item = new PointF();
             // Parallel lines, both vertical or with equal LineK, return the empty PointF (0,0).
@@ -679,10 +678,10 @@ namespace Belvotra.PackMage.Design
             bool isItltarc1 = IsItLargeArc(ctp, st1, ed1);
             bool isItltarc2 = IsItLargeArc(ctp, st2, ed2);
             List<PointF> pts = new List<PointF>();
-            if (MouseControl.CatchSLArc(ed1, st1, ctp, st2, isItltarc1, r, band)) pts.Add(st2);
-            if (MouseControl.CatchSLArc(ed1, st1, ctp, ed2, isItltarc1, r, band)) pts.Add(ed2);
-            if (MouseControl.CatchSLArc(ed2, st2, ctp, st1, isItltarc2, r, band)) pts.Add(st1);
-            if (MouseControl.CatchSLArc(ed2, st2, ctp, ed1, isItltarc2, r, band)) pts.Add(ed1);
+            if (MouseControls.CatchSLArc(ed1, st1, ctp, st2, isItltarc1, r, band)) pts.Add(st2);
+            if (MouseControls.CatchSLArc(ed1, st1, ctp, ed2, isItltarc1, r, band)) pts.Add(ed2);
+            if (MouseControls.CatchSLArc(ed2, st2, ctp, st1, isItltarc2, r, band)) pts.Add(st1);
+            if (MouseControls.CatchSLArc(ed2, st2, ctp, ed1, isItltarc2, r, band)) pts.Add(ed1);
             for (int i = 0; i < pts.Count; i++)
             {
                 for (int j = i + 1; j < pts.Count; j++)
@@ -713,7 +712,7 @@ namespace Belvotra.PackMage.Design
                 for (int j = 1; j < pts2.Length; j++)
                 {
                     PointF p = LineIntersectPoint(pts1[i - 1], pts1[i], pts2[j - 1], pts2[j]);
-                    if (MouseControl.CatchLine(pts1[i - 1], pts1[i], p, band) && MouseControl.CatchLine(pts2[j - 1], pts2[j], p, band))
+                    if (MouseControls.CatchLine(pts1[i - 1], pts1[i], p, band) && MouseControls.CatchLine(pts2[j - 1], pts2[j], p, band))
                         Item.Add(p);
                 }
             }
@@ -742,7 +741,7 @@ namespace Belvotra.PackMage.Design
         /// 计算两个多段线之间的交点
         /// </summary>
         ///  <param name="band">误差值</param>
-        public static PointF[] PolyLineIntersectPoint(SpecialPoint[] pts1, SpecialPoint[] pts2, float band = 0.0001f)
+        public static PointF[] PolyLineIntersectPoint(AttractPoint[] pts1, AttractPoint[] pts2, float band = 0.0001f)
         {
             List<PointF> Item = new List<PointF>();
             for (int i = 1; i < pts1.Length; i++)
@@ -750,7 +749,7 @@ namespace Belvotra.PackMage.Design
                 for (int j = 1; j < pts2.Length; j++)
                 {
                     PointF p = LineIntersectPoint((PointF)pts1[i - 1], (PointF)pts1[i], (PointF)pts2[j - 1], (PointF)pts2[j]);
-                    if (MouseControl.CatchLine((PointF)pts1[i - 1], (PointF)pts1[i], p, band) && MouseControl.CatchLine((PointF)pts2[j - 1], (PointF)pts2[j], p, band))
+                    if (MouseControls.CatchLine((PointF)pts1[i - 1], (PointF)pts1[i], p, band) && MouseControls.CatchLine((PointF)pts2[j - 1], (PointF)pts2[j], p, band))
                         Item.Add(p);
                 }
             }
@@ -785,7 +784,7 @@ namespace Belvotra.PackMage.Design
         /// <summary>
         /// 求多段线本身相交点
         /// </summary>
-        public static PointF[] PolyLineIntersectItselfPoint(SpecialPoint[] pts)
+        public static PointF[] PolyLineIntersectItselfPoint(AttractPoint[] pts)
         {
             return PolyLineIntersectItselfPoint(pts, 1);
         }
@@ -807,7 +806,7 @@ namespace Belvotra.PackMage.Design
                 for (int j = i + span; j < pts.Length; j++)
                 {
                     PointF p = LineIntersectPoint(pts[i - 1], pts[i], pts[j - 1], pts[j]);
-                    if (MouseControl.CatchLine(pts[i - 1], pts[i], p, band) && MouseControl.CatchLine(pts[j - 1], pts[j], p, band))
+                    if (MouseControls.CatchLine(pts[i - 1], pts[i], p, band) && MouseControls.CatchLine(pts[j - 1], pts[j], p, band))
                         Item.Add(p);
                 }
             }
@@ -819,7 +818,7 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         /// <param name="span">判定相交时间隔</param>
         ///  <param name="band">误差值</param>
-        public static PointF[] PolyLineIntersectItselfPoint(SpecialPoint[] pts, int span, float band = 0.0001f)
+        public static PointF[] PolyLineIntersectItselfPoint(AttractPoint[] pts, int span, float band = 0.0001f)
         {
             if (span < 1) span = 1;
             List<PointF> Item = new List<PointF>();
@@ -830,9 +829,9 @@ namespace Belvotra.PackMage.Design
                     PointF p = LineIntersectPoint((PointF)pts[i - 1], (PointF)pts[i], (PointF)pts[j - 1], (PointF)pts[j]);
                     // Hits equal to any endpoint of either segment are dropped. This keeps shared
                     // vertices of neighbouring segments out of the result.
-                    if (MouseControl.CatchLine((PointF)pts[i - 1], (PointF)pts[i], p, band) && MouseControl.CatchLine((PointF)pts[j - 1], (PointF)pts[j], p, band)
-                        && !SpecialPointStaticClasses.Equals2(pts[i - 1], (SpecialPoint)p, band) && !SpecialPointStaticClasses.Equals2(pts[i], (SpecialPoint)p, band)
-                        && !SpecialPointStaticClasses.Equals2(pts[j - 1], (SpecialPoint)p, band) && !SpecialPointStaticClasses.Equals2(pts[j], (SpecialPoint)p, band))
+                    if (MouseControls.CatchLine((PointF)pts[i - 1], (PointF)pts[i], p, band) && MouseControls.CatchLine((PointF)pts[j - 1], (PointF)pts[j], p, band)
+                        && !SpecialPointStaticClasses.Equals2(pts[i - 1], (AttractPoint)p, band) && !SpecialPointStaticClasses.Equals2(pts[i], (AttractPoint)p, band)
+                        && !SpecialPointStaticClasses.Equals2(pts[j - 1], (AttractPoint)p, band) && !SpecialPointStaticClasses.Equals2(pts[j], (AttractPoint)p, band))
                         Item.Add(p);
                 }
             }
@@ -858,7 +857,7 @@ namespace Belvotra.PackMage.Design
                     k = UiMath.LineCollinearPoint(st, ed, pts[i - 1], pts[i], band);
                 }
                 for (int j = 0; j < k.Length; j++)
-                    if (MouseControl.CatchLine(st, ed, k[j], band) && MouseControl.CatchLine(pts[i - 1], pts[i], k[j], band))
+                    if (MouseControls.CatchLine(st, ed, k[j], band) && MouseControls.CatchLine(pts[i - 1], pts[i], k[j], band))
                         Item.Add(k[j]);
             }
             PointF[] bs = PolyLineIntersectItselfPoint(pts);
@@ -876,7 +875,7 @@ namespace Belvotra.PackMage.Design
         /// 求直线和多段线的交点
         /// </summary>
         ///  <param name="band">误差值</param>
-        public static PointF[] LineIntersectPolyLinePoint(PointF st, PointF ed, SpecialPoint[] pts, float band = 0.0001f)
+        public static PointF[] LineIntersectPolyLinePoint(PointF st, PointF ed, AttractPoint[] pts, float band = 0.0001f)
         {
             List<PointF> Item = new List<PointF>();
             for (int i = 1; i < pts.Length; i++)
@@ -888,7 +887,7 @@ namespace Belvotra.PackMage.Design
                     k = UiMath.LineCollinearPoint(st, ed, (PointF)pts[i - 1], (PointF)pts[i], band);
                 }
                 for (int j = 0; j < k.Length; j++)
-                    if (MouseControl.CatchLine(st, ed, k[j], band) && MouseControl.CatchLine((PointF)pts[i - 1], (PointF)pts[i], k[j], band))
+                    if (MouseControls.CatchLine(st, ed, k[j], band) && MouseControls.CatchLine((PointF)pts[i - 1], (PointF)pts[i], k[j], band))
                         Item.Add(k[j]);
             }
             PointF[] bs = PolyLineIntersectItselfPoint(pts);
@@ -922,7 +921,7 @@ namespace Belvotra.PackMage.Design
         /// <summary>
         /// 求直线和多段线的交点
         /// </summary>
-        public static PointF[] LineIntersectPolyLine(PointF st, PointF ed, SpecialPoint[] pts)
+        public static PointF[] LineIntersectPolyLine(PointF st, PointF ed, AttractPoint[] pts)
         {
             List<PointF> Item = new List<PointF>();
             for (int i = 1; i < pts.Length; i++)
@@ -946,7 +945,7 @@ namespace Belvotra.PackMage.Design
             // both are found, and a vertex within band of both ends counts as st only.
             for (int i = 0; i < pts.Length; i++)
             {
-                if (MouseControl.CatchPoint(pts[i], st, band))
+                if (MouseControls.CatchPoint(pts[i], st, band))
                 {
                     Item.Add(st);
                     isSt = true;
@@ -955,7 +954,7 @@ namespace Belvotra.PackMage.Design
                         break;
                     }
                 }
-                else if (MouseControl.CatchPoint(pts[i], ed, band))
+                else if (MouseControls.CatchPoint(pts[i], ed, band))
                 {
                     Item.Add(ed);
                     isEd = true;
@@ -973,7 +972,7 @@ namespace Belvotra.PackMage.Design
                 {
                     // The infinite-line circle hits are kept only when they lie both on the arc's
                     // sweep and on the segment itself.
-                    if (MouseControl.CatchSLArc(ed, st, cp, pt[j], IsItLargeArc(cp, st, ed), r, band) && MouseControl.CatchLine(pts[i - 1], pts[i], pt[j], band)) Item.Add(pt[j]);
+                    if (MouseControls.CatchSLArc(ed, st, cp, pt[j], IsItLargeArc(cp, st, ed), r, band) && MouseControls.CatchLine(pts[i - 1], pts[i], pt[j], band)) Item.Add(pt[j]);
                 }
 
             }
@@ -993,14 +992,14 @@ namespace Belvotra.PackMage.Design
         /// 求弧线和多段线交接点
         /// </summary>
         ///  <param name="band">误差值</param>
-        public static PointF[] ArcIntersectPolyLinePoint(PointF st, PointF ed, PointF cp, float r, SpecialPoint[] pts, float band = 0.0001f)
+        public static PointF[] ArcIntersectPolyLinePoint(PointF st, PointF ed, PointF cp, float r, AttractPoint[] pts, float band = 0.0001f)
         {
             List<PointF> Item = new List<PointF>();
             bool isSt = false;
             bool isEd = false;
             for (int i = 0; i < pts.Length; i++)
             {
-                if (MouseControl.CatchPoint((PointF)pts[i], st, band))
+                if (MouseControls.CatchPoint((PointF)pts[i], st, band))
                 {
                     Item.Add(st);
                     isSt = true;
@@ -1009,7 +1008,7 @@ namespace Belvotra.PackMage.Design
                         break;
                     }
                 }
-                else if (MouseControl.CatchPoint((PointF)pts[i], ed, band))
+                else if (MouseControls.CatchPoint((PointF)pts[i], ed, band))
                 {
                     Item.Add(ed);
                     isEd = true;
@@ -1025,7 +1024,7 @@ namespace Belvotra.PackMage.Design
                 if (pt == null) continue;
                 for (int j = 0; j < pt.Length; j++)
                 {
-                    if (MouseControl.CatchSLArc(ed, st, cp, pt[j], IsItLargeArc(cp, st, ed), r, band) && MouseControl.CatchLine((PointF)pts[i - 1], (PointF)pts[i], pt[j], band)) Item.Add(pt[j]);
+                    if (MouseControls.CatchSLArc(ed, st, cp, pt[j], IsItLargeArc(cp, st, ed), r, band) && MouseControls.CatchLine((PointF)pts[i - 1], (PointF)pts[i], pt[j], band)) Item.Add(pt[j]);
                 }
 
             }
@@ -1064,7 +1063,7 @@ namespace Belvotra.PackMage.Design
         /// <summary>
         /// 求弧线和多段线交接点(为了性能问题不检测弧线自身交点，请调用ArcIntersectPolyLinePoint
         /// </summary>
-        public static PointF[] ArcIntersectPolyLine(PointF st, PointF ed, PointF cp, float r, SpecialPoint[] pts)
+        public static PointF[] ArcIntersectPolyLine(PointF st, PointF ed, PointF cp, float r, AttractPoint[] pts)
         {
             List<PointF> Item = new List<PointF>();
             for (int i = 1; i < pts.Length; i++)
@@ -1089,8 +1088,8 @@ namespace Belvotra.PackMage.Design
             List<PointF> item = new List<PointF>();
             // Reports each endpoint of the first segment that touches either end of the second.
             // The point is taken from the first segment, not the second.
-            if (MouseControl.CatchPoint(st1, st2, band) || MouseControl.CatchPoint(st1, ed2, band)) item.Add(st1);
-            if (MouseControl.CatchPoint(ed1, st2, band) || MouseControl.CatchPoint(ed1, ed2, band)) item.Add(ed1);
+            if (MouseControls.CatchPoint(st1, st2, band) || MouseControls.CatchPoint(st1, ed2, band)) item.Add(st1);
+            if (MouseControls.CatchPoint(ed1, st2, band) || MouseControls.CatchPoint(ed1, ed2, band)) item.Add(ed1);
             return item.ToArray();
         }
         /// <summary>
@@ -1115,7 +1114,7 @@ namespace Belvotra.PackMage.Design
         /// <param name="cp">圆心</param>
         /// <param name="st">起点</param>
         /// <param name="ed">末点</param>
-        public static PointF CenterArcPoint(PointF cp, PointF st, PointF ed, float r, bool IsLagArc = false)
+        public static PointF CenterArcPoint(this PointF cp, PointF st, PointF ed, float r, bool IsLagArc = false)
         {
             // When st equals ed and the arc is not large, the arc is empty and its midpoint is st.
             // When the arc is large, the code falls through: st >= ed makes the sweep a full 360,
@@ -1150,7 +1149,7 @@ namespace Belvotra.PackMage.Design
         /// <param name="cp">圆心</param>
         /// <param name="st">起点</param>
         /// <param name="ed">末点</param>
-        public static float ArcAngle(PointF cp, PointF st, PointF ed, bool IsLagArc = false)
+        public static float ArcAngle(this PointF cp, PointF st, PointF ed, bool IsLagArc = false)
         {
             // Identical endpoints mean either a full circle (large) or nothing.
             if (st == ed) if (IsLagArc) return 360; else return 0;
@@ -1321,7 +1320,7 @@ namespace Belvotra.PackMage.Design
             }
             return l;
         }
-        public static float GetPolylineLong(SpecialPoint[] ps)
+        public static float GetPolylineLong(AttractPoint[] ps)
         {
             float l = 0;
             for (int i = 1; i < ps.Length; i++)
@@ -1344,7 +1343,7 @@ namespace Belvotra.PackMage.Design
             return l;
         }
 
-        public static float GetPolylineLong(SpecialPoint[] ps, int edi)
+        public static float GetPolylineLong(AttractPoint[] ps, int edi)
         {
             if (edi <= 0) return 0;
             edi = edi < ps.Length ? edi + 1 : ps.Length;
@@ -1369,7 +1368,7 @@ namespace Belvotra.PackMage.Design
             }
             return l;
         }
-        public static float GetPolylineLong(int sti, SpecialPoint[] ps)
+        public static float GetPolylineLong(int sti, AttractPoint[] ps)
         {
             sti++;
             if (sti >= ps.Length) return 0;
@@ -1389,7 +1388,7 @@ namespace Belvotra.PackMage.Design
             int stj = 0;
             for (int i = 1; i < ps.Length; i++)
             {
-                if (MouseControl.CatchLine(ps[i - 1], ps[i], pt, 0.001f))
+                if (MouseControls.CatchLine(ps[i - 1], ps[i], pt, 0.001f))
                 {
                     stj = i - 1;
                     break;
@@ -1400,12 +1399,12 @@ namespace Belvotra.PackMage.Design
             // 0 is assumed. At least two points are required.
             return GetPolylineLong(ps, stj) + GetLong(ps[stj], pt) < GetPolylineLong(stj + 1, ps) + GetLong(pt, ps[stj + 1]);
         }
-        public static bool IsCloseToStp(SpecialPoint[] ps, PointF pt)
+        public static bool IsCloseToStp(AttractPoint[] ps, PointF pt)
         {
             int stj = 0;
             for (int i = 1; i < ps.Length; i++)
             {
-                if (MouseControl.CatchLine((PointF)ps[i - 1], (PointF)ps[i], pt, 0.001f))
+                if (MouseControls.CatchLine((PointF)ps[i - 1], (PointF)ps[i], pt, 0.001f))
                 {
                     stj = i - 1;
                     break;

@@ -1,0 +1,626 @@
+// Server.exe: the stand-in for the suite's WCF service IWcfService (see README.md).
+// It keeps users, sessions, friends, messages, levels, materials, languages and logs in memory,
+// loaded from data.xml beside Server.exe. Sign-in is plain (users and passwords from the data
+// file). The rights answers (LoadDesign, GetRight*New) and SetBoxSingleRight say "no right"
+// unless a test's own call to Grant gives that right; no key is made for any licence check.
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.Connect2WCF.ServiceReference;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Xml.Linq;
+
+namespace Belvotra.PackMage.Server
+{
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    public class WcfService : IWcfService
+    {
+        class User { public string ID, Password, Name; public DateTime Registered, LastLogin; public int Logins; }
+        class Message { public string From, To, Type, Text; public DateTime Time; public bool Delivered; }
+        class Log { public string UserID, Event, Act, Remark; public DateTime Time; }
+        class Friend { public string Owner, FriendID, Relation, Note; }
+
+        static readonly object _lock = new object();
+        static readonly XElement _data = XElement.Load(Path.Combine(Path.GetDirectoryName(typeof(WcfService).Assembly.Location), "data.xml"));
+        static readonly Dictionary<string, User> _users = _data.Elements("user").Select(x => new User { ID = (string)x.Attribute("id"), Password = (string)x.Attribute("password"), Name = (string)x.Attribute("name"), Registered = DateTime.Now })
+            .ToDictionary(x => x.ID, StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, string> _sessions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        static readonly List<Friend> _friends = new List<Friend>();
+        static readonly List<Message> _messages = new List<Message>();
+        static readonly List<Log> _logs = new List<Log>();
+        static readonly List<Log> _boxUse = new List<Log>();
+        static readonly List<Log> _searches = new List<Log>();
+        static readonly Dictionary<string, Chat_Setting> _settings = new Dictionary<string, Chat_Setting>();
+        static readonly Dictionary<string, MailState> _mailStates = new Dictionary<string, MailState>();
+        static readonly Dictionary<string, string> _designs = new Dictionary<string, string>();
+        static readonly HashSet<string> _grants = new HashSet<string>();
+        static readonly HashSet<string> _rightChanged = new HashSet<string>();
+        static readonly Dictionary<string, int> _onlineSeen = new Dictionary<string, int>();
+        static readonly List<Multi_Language_M> _langM = _data.Elements("language").Select((x, i) => new Multi_Language_M { Short_Name = (string)x.Attribute("id"), Chinese_Name = (string)x.Attribute("name"), English_Name = (string)x.Attribute("name"), Sort = i, Flag = true, Allow_Translate = true, Create_Date = DateTime.Now }).ToList();
+        static readonly Dictionary<string, Dictionary<DateTime, int>> _langBaks = new Dictionary<string, Dictionary<DateTime, int>>();
+        static string _demoID, _version = (string)_data.Attribute("version"), _toolVersion = (string)_data.Attribute("toolVersion");
+        static int _onlineVersion;
+
+        static WcfService()
+        {
+            foreach (var x in _data.Elements("friend"))
+                AddFriend((string)x.Attribute("user"), (string)x.Attribute("friend"), (string)x.Attribute("relation"), (string)x.Attribute("note"));
+        }
+
+        /// <summary>
+        /// For tests only: gives userID the right named by kind ("Editbox", "ManualLayout", "Design",
+        /// "Texture" or "LoadDesign") for boxNo.
+        /// </summary>
+        public static void Grant(string userID, string kind, string boxNo)
+        {
+            lock (_lock) { _grants.Add(userID + "|" + kind + "|" + boxNo); _rightChanged.Add(userID); }
+        }
+
+        static void AddFriend(string user, string friend, string relation, string note)
+        {
+            _friends.RemoveAll(f => f.Owner == user && f.FriendID == friend);
+            _friends.Add(new Friend { Owner = user, FriendID = friend, Relation = relation, Note = note });
+        }
+
+        static bool Valid(UserCode u)
+        {
+            string token;
+            return u != null && u.Code1 != null && _sessions.TryGetValue(u.Code1, out token) && token == u.Code2;
+        }
+
+        static bool IsAdmin(UserCode u) { return Valid(u) && u.Code1.Equals("admin", StringComparison.OrdinalIgnoreCase); }
+
+        static string Right(UserCode u, string kind, string boxNo, string answer)
+        {
+            lock (_lock) return Valid(u) && _grants.Contains(u.Code1 + "|" + kind + "|" + boxNo) ? answer : "";
+        }
+
+        #region Sign-in
+        public bool Connect() { return true; }
+
+        public DateTime GetServerTime() { return DateTime.Now; }
+
+        UserCode SignIn(out NMessagge msg, string id, string pw, bool force)
+        {
+            lock (_lock)
+            {
+                User user;
+                if (id == null || !_users.TryGetValue(id, out user) || user.Password != pw)
+                {
+                    msg = NMessagge.UserOrPwdError;
+                    return null;
+                }
+                if (!force && _sessions.ContainsKey(user.ID))
+                {
+                    msg = NMessagge.UserOnline;
+                    return null;
+                }
+                _sessions[user.ID] = Guid.NewGuid().ToString("N");
+                user.LastLogin = DateTime.Now;
+                user.Logins++;
+                _onlineVersion++;
+                msg = NMessagge.Success;
+                return new UserCode { Code1 = user.ID, Code2 = _sessions[user.ID] };
+            }
+        }
+
+        public UserCode UserRequestLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version) { return SignIn(out msg, name_ID_Email, pw, false); }
+
+        public UserCode UserLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version)
+        {
+            return SignIn(out msg, name_ID_Email, pw, true) ?? new UserCode { Code1 = name_ID_Email };
+        }
+
+        public UserCode RegNowLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version) { return SignIn(out msg, name_ID_Email, pw, true); }
+
+        public void Logout(UserCode userCode)
+        {
+            lock (_lock) if (Valid(userCode)) { _sessions.Remove(userCode.Code1); _onlineVersion++; }
+        }
+
+        public Send2Client SendPack(out NMessagge msg, UserCode userCode, DateTime singleChatTime)
+        {
+            lock (_lock)
+            {
+                if (!Valid(userCode))
+                {
+                    msg = NMessagge.Offline;
+                    return new Send2Client { IsOnline = false, IsOtherUser = userCode != null && userCode.Code1 != null && _sessions.ContainsKey(userCode.Code1) };
+                }
+                int seen;
+                _onlineSeen.TryGetValue(userCode.Code1, out seen);
+                _onlineSeen[userCode.Code1] = _onlineVersion;
+                var last = _messages.Where(m => m.To == userCode.Code1).Select(m => (DateTime?)m.Time).LastOrDefault();
+                msg = NMessagge.Success;
+                return new Send2Client { IsOnline = true, HasNewOnline = seen != _onlineVersion, SingleChatTime = last, HasRightChange = _rightChanged.Contains(userCode.Code1) };
+            }
+        }
+        #endregion
+
+        #region Chat
+        public int SendMessage(out DateTime SendTime, UserCode userCode, string userList, string[] msg, string msgType)
+        {
+            SendTime = DateTime.Now;
+            lock (_lock)
+            {
+                if (!Valid(userCode) || userList == null || msg == null) return 0;
+                int n = 0;
+                foreach (var to in userList.Split(new[] { ',', ';', '|' }, StringSplitOptions.RemoveEmptyEntries).Where(_users.ContainsKey))
+                    foreach (var text in msg)
+                    {
+                        _messages.Add(new Message { From = userCode.Code1, To = to, Type = msgType, Text = text, Time = SendTime });
+                        n++;
+                    }
+                return n;
+            }
+        }
+
+        List<Message> Undelivered(UserCode userCode)
+        {
+            var list = _messages.Where(m => m.To == userCode.Code1 && !m.Delivered).ToList();
+            list.ForEach(m => m.Delivered = true);
+            return list;
+        }
+
+        public F_Get_Offline_MessageResult[] GetOfflineMessage(UserCode userCode)
+        {
+            lock (_lock)
+                return Valid(userCode) ? Undelivered(userCode).Select(ToResult).ToArray() : new F_Get_Offline_MessageResult[0];
+        }
+
+        public ChatData[] GetMessage(out Chat_Box_Templates[] chatBoxData, UserCode userCode, DateTime groupTime)
+        {
+            chatBoxData = new Chat_Box_Templates[0];
+            lock (_lock)
+                return Valid(userCode) ? Undelivered(userCode).Select(m => new ChatData { Create_Time = m.Time, Msg_From = m.From, Msg_Type = m.Type, Message = m.Text }).ToArray() : new ChatData[0];
+        }
+
+        static F_Get_Offline_MessageResult ToResult(Message m)
+        {
+            return new F_Get_Offline_MessageResult { Msg_Time = m.Time, Msg_From = m.From, Msg_Type = m.Type, Message = m.Text };
+        }
+
+        List<Message> Conversation(UserCode userCode, string id, DateTime until)
+        {
+            return _messages.Where(m => m.Time <= until && (m.From == userCode.Code1 && m.To == id || m.From == id && m.To == userCode.Code1)).OrderByDescending(m => m.Time).ToList();
+        }
+
+        static int PageLength { get { return (int)_data.Attribute("pageLength"); } }
+
+        public F_Get_Offline_MessageResult[] GetHistory(out DateTime searchTime, out int count, out int pageLength, UserCode userCode, string id, ChatType chatType, bool isFirstLink)
+        {
+            searchTime = DateTime.Now;
+            pageLength = PageLength;
+            lock (_lock)
+            {
+                var all = Valid(userCode) ? Conversation(userCode, id, searchTime) : new List<Message>();
+                count = all.Count;
+                return all.Take(pageLength).Reverse().Select(ToResult).ToArray();
+            }
+        }
+
+        public F_Get_Offline_MessageResult[] GetHistoryByID(UserCode userCode, string id, ChatType chatType, DateTime searchTime, int pageID_Desc, bool isMulResult)
+        {
+            lock (_lock)
+            {
+                if (!Valid(userCode)) return new F_Get_Offline_MessageResult[0];
+                var all = Conversation(userCode, id, searchTime);
+                Func<int, IEnumerable<Message>> page = k => k < 0 ? new Message[0] : all.Skip(k * PageLength).Take(PageLength).Reverse();
+                return page(pageID_Desc).Concat(isMulResult ? page(pageID_Desc - 1) : new Message[0]).Select(ToResult).ToArray();
+            }
+        }
+
+        public NMessagge SendSystemMessage(UserCode userCode, string msg, string c3)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                foreach (var u in _users.Keys)
+                    _messages.Add(new Message { From = userCode.Code1, To = u, Type = "System", Text = msg, Time = DateTime.Now });
+                return NMessagge.SystemMsgSent;
+            }
+        }
+
+        public NMessagge DeleteChatBoxData(UserCode userCode, string friendID, int serialNo, string imgName)
+        {
+            // No box is ever sent through this stand-in, so there is none to delete.
+            lock (_lock) return Valid(userCode) ? NMessagge.NO_EXIST : NMessagge.FAIL;
+        }
+
+        public ChatOnline[] GetChatOnline(UserCode userCode)
+        {
+            lock (_lock)
+                return Valid(userCode) ? _sessions.Keys.Where(k => k != userCode.Code1).Select(k => new ChatOnline { UserID = k, UserName = _users[k].Name }).ToArray() : new ChatOnline[0];
+        }
+
+        public FriendRelation[] GetFriendRelation(UserCode userCode)
+        {
+            lock (_lock)
+            {
+                if (!Valid(userCode)) return new FriendRelation[0];
+                return _friends.Where(f => f.Owner == userCode.Code1).Select(f => new FriendRelation { FriendID = f.FriendID, Relation = f.Relation, Note = f.Note, IsOnline = _sessions.ContainsKey(f.FriendID) }).ToArray();
+            }
+        }
+
+        public int FriendRequired(out DateTime SendTime, UserCode userCode, string friendID, string relation, string note, string identifyMsg)
+        {
+            SendTime = DateTime.Now;
+            lock (_lock)
+            {
+                if (!Valid(userCode) || friendID == null || !_users.ContainsKey(friendID)) return 0;
+                AddFriend(userCode.Code1, friendID, relation, note);
+                _messages.Add(new Message { From = userCode.Code1, To = friendID, Type = "FR", Text = identifyMsg, Time = SendTime });
+                return 1;
+            }
+        }
+
+        public int DeleteFriend(UserCode userCode, string friendID)
+        {
+            lock (_lock) return Valid(userCode) ? _friends.RemoveAll(f => f.Owner == userCode.Code1 && f.FriendID == friendID) : 0;
+        }
+
+        public void SetChatOptions(UserCode userCode, bool on, int num)
+        {
+            lock (_lock)
+                if (Valid(userCode)) _settings[userCode.Code1] = new Chat_Setting { User_ID = userCode.Code1, Star_Level = 1, Stranger_Message = on, Stranger_Request = num };
+        }
+
+        public P_Chat_Info[] GetChatBasicData(out Chat_Setting userSetting, out HistoryGroupInfo[] historyGroupList, out ClientServiceInfo[] clientService, out Tuple<int, int, int> useLog, UserCode userCode)
+        {
+            lock (_lock)
+            {
+                var ok = Valid(userCode);
+                var id = ok ? userCode.Code1 : null;
+                _settings.TryGetValue(id ?? "", out userSetting);
+                historyGroupList = new HistoryGroupInfo[0];
+                clientService = new ClientServiceInfo[0];
+                useLog = Tuple.Create(_logs.Count(l => l.UserID == id), _boxUse.Count(l => l.UserID == id), _searches.Count(l => l.UserID == id));
+                if (!ok) return new P_Chat_Info[0];
+                var friends = _friends.Where(f => f.Owner == id).ToList();
+                return _users.Values.Where(u => u.ID != id && (_sessions.ContainsKey(u.ID) || friends.Any(f => f.FriendID == u.ID)))
+                    .Select(u => new P_Chat_Info
+                    {
+                        User_ID = u.ID,
+                        User_Name = u.Name,
+                        IsOnline = _sessions.ContainsKey(u.ID),
+                        Relation = friends.Where(f => f.FriendID == u.ID).Select(f => f.Relation).FirstOrDefault(),
+                        IsContact = _messages.Any(m => m.From == id && m.To == u.ID || m.From == u.ID && m.To == id)
+                    }).ToArray();
+            }
+        }
+
+        public UserDetailInfo GetOnlineUserDetail(UserCode userCode, string friendID)
+        {
+            lock (_lock)
+            {
+                User u;
+                if (!Valid(userCode) || friendID == null || !_users.TryGetValue(friendID, out u)) return new UserDetailInfo();
+                return new UserDetailInfo { User_ID = u.ID, User_Name = u.Name, True_Name = u.Name, Login_Time = u.LastLogin, Register_Date = u.Registered, Right_Value = 0 };
+            }
+        }
+
+        public SearchResultData[] GetUserSearchRes(out int totalCount, UserCode userCode, bool isExactSear, UserSearchCondition[] con, int skipNum, int takeNum)
+        {
+            lock (_lock)
+            {
+                IEnumerable<User> found = Valid(userCode) ? _users.Values : new User[0];
+                foreach (var c in con ?? new UserSearchCondition[0])
+                {
+                    var value = c.Condition ?? "";
+                    Func<User, string> field = c.t_Column != null && c.t_Column.Contains("Name") ? (Func<User, string>)(u => u.Name) : u => u.ID;
+                    found = found.Where(u => isExactSear ? string.Equals(field(u), value, StringComparison.OrdinalIgnoreCase) : (field(u) ?? "").IndexOf(value, StringComparison.OrdinalIgnoreCase) >= 0);
+                }
+                var list = found.ToList();
+                totalCount = list.Count;
+                return list.Skip(skipNum).Take(takeNum).Select(u => new SearchResultData { User_ID = u.ID, User_Name = u.Name, True_Name = u.Name, Register_Date = u.Registered, Right_Value = 0 }).ToArray();
+            }
+        }
+
+        public NMessagge UpdateMailState(UserCode userCode, string[] data, MailState state)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.FailToAuthority;
+                foreach (var mail in data ?? new string[0]) _mailStates[mail] = state;
+                return NMessagge.Success;
+            }
+        }
+
+        public NMessagge GetSalesPromotions(out Sales_Promotion[] data, UserCode userCode)
+        {
+            data = new Sales_Promotion[0];
+            lock (_lock) return Valid(userCode) ? NMessagge.OK : NMessagge.FAIL;
+        }
+        #endregion
+
+        #region Analysis (administrator)
+        public RegAnalyseData[] GetRegAnalyseData(UserCode userCode, string sql)
+        {
+            // The SQL filter of the real service is not run; every registration is counted by day.
+            lock (_lock)
+                return IsAdmin(userCode) ? _users.Values.Select(u => new RegAnalyseData { ID = u.ID, AnaStyle = u.Registered.ToString("yyyy-MM-dd"), CountNum = 1 }).ToArray() : new RegAnalyseData[0];
+        }
+
+        public RegAnalyseData[] GetPayAnalyseData(UserCode userCode) { return new RegAnalyseData[0]; }
+
+        public RegAnalyseData[] GetRreqAnalyseDataByRegion(UserCode userCode, string sql, DateTime? dt) { return new RegAnalyseData[0]; }
+
+        public FreqAnaData[] GetFreqAnalyseDataByTime(out int totalCount, UserCode userCode, DateTime? dateFrom, DateTime? dateTo, int skipNum, int takeNum)
+        {
+            lock (_lock)
+            {
+                var list = IsAdmin(userCode) ? _users.Values.Where(u => u.Logins > 0 && (dateFrom == null || u.LastLogin >= dateFrom) && (dateTo == null || u.LastLogin <= dateTo)).ToList() : new List<User>();
+                totalCount = list.Count;
+                return list.Skip(skipNum).Take(takeNum).Select(u => new FreqAnaData { User_ID = u.ID, User_Name = u.Name, True_Name = u.Name, Times = u.Logins, Last_Login = u.LastLogin, Register_Date = u.Registered }).ToArray();
+            }
+        }
+
+        public F_Get_LoadBoxData_ByUserResult[] GetBoxUseDataByUser(UserCode userCode, DateTime lmtTime, string id)
+        {
+            lock (_lock)
+                return IsAdmin(userCode) ? _boxUse.Where(l => l.UserID == id && l.Time >= lmtTime).GroupBy(l => l.Event)
+                    .Select(g => new F_Get_LoadBoxData_ByUserResult { BoxID = g.Key, UseTimes = g.Count(), LastUseTime = g.Max(l => l.Time) }).ToArray() : new F_Get_LoadBoxData_ByUserResult[0];
+        }
+
+        public NMessagge SetDemoID(UserCode userCode, string demoID)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.UnAuthentication;
+                if (demoID == null || !_users.ContainsKey(demoID)) return NMessagge.UserIDNotExist;
+                _demoID = demoID;
+                return NMessagge.Success;
+            }
+        }
+
+        public NMessagge GetOrderUsersList(out int totalCount, out P_Get_Client_List[] data, UserCode userCode, bool? payOrNot, bool timeByOrderOrRegist, DateTime? dateFrom, DateTime? dateTo, int takeNum, int currPage, string langWhere)
+        {
+            // No orders: nothing is sold through this stand-in.
+            totalCount = 0;
+            data = new P_Get_Client_List[0];
+            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+        }
+
+        public NMessagge GetUseTrackByUserID(out F_Get_UseTrackResult[] data, UserCode userCode, string targetUserID)
+        {
+            lock (_lock)
+            {
+                User u;
+                data = new F_Get_UseTrackResult[0];
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                if (targetUserID == null || !_users.TryGetValue(targetUserID, out u)) return NMessagge.UserIDNotExist;
+                var track = new List<F_Get_UseTrackResult> { new F_Get_UseTrackResult { code = 10, occurTime = u.Registered } };
+                if (u.Logins > 0) track.Add(new F_Get_UseTrackResult { code = 20, occurTime = u.LastLogin });
+                track.AddRange(_logs.Where(l => l.UserID == u.ID).Select(l => new F_Get_UseTrackResult { code = 30, occurTime = l.Time, note = l.Event + " " + l.Act }));
+                data = track.ToArray();
+                return NMessagge.Msg10;
+            }
+        }
+
+        public NMessagge GetOrdersListByUserID(out F_Get_OrdersByUserIDResult[] data, UserCode userCode, string targetUserID)
+        {
+            data = new F_Get_OrdersByUserIDResult[0];
+            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+        }
+
+        public NMessagge GetPayedBoxesByUserID(out F_Get_PayedBoxesByUserIDResult[] data, out int totalCount, UserCode userCode, string targetUserID, int skipNum, int takeNum)
+        {
+            data = new F_Get_PayedBoxesByUserIDResult[0];
+            totalCount = 0;
+            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+        }
+
+        public NMessagge GetChargeBoxUseByUserID(out F_Get_ChargeBoxes_UseAnaResult[] data, UserCode userCode, string targetUserID)
+        {
+            data = new F_Get_ChargeBoxes_UseAnaResult[0];
+            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+        }
+
+        static bool Newer(string version, string than)
+        {
+            Version a, b;
+            return Version.TryParse(version, out a) && (!Version.TryParse(than, out b) || a > b);
+        }
+
+        public bool CheckPublishVersion(UserCode userCode, string version) { lock (_lock) return Newer(version, _version); }
+
+        public string GetUpdataToolVersion(UserCode userCode) { lock (_lock) return _toolVersion; }
+
+        public NMessagge PublishProduct(UserCode userCode, string version)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.无发布权限;
+                if (!Newer(version, _version)) return NMessagge.管理员发布失败;
+                _version = version;
+                return NMessagge.管理员发布成功;
+            }
+        }
+
+        public NMessagge PublishUpdataProduct(UserCode userCode, string version)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.无发布权限;
+                if (!Newer(version, _toolVersion)) return NMessagge.管理员发布失败;
+                _toolVersion = version;
+                return NMessagge.管理员发布成功;
+            }
+        }
+        #endregion
+
+        #region Languages (administrator)
+        public NMessagge GetMultiLangListAndM(out Multi_Language_List[] lanList, out Multi_Language_M[] lanM, UserCode userCode)
+        {
+            lock (_lock)
+            {
+                lanList = _langM.Select(m => new Multi_Language_List { Chinese_Name = m.Chinese_Name, English_Name = m.English_Name, Short_Name = m.Short_Name, Description = m.Description }).ToArray();
+                lanM = _langM.ToArray();
+                return IsAdmin(userCode) ? NMessagge.SUCCESS : NMessagge.AUTH_FAIL;
+            }
+        }
+
+        public NMessagge SaveMultiLangM(UserCode userCode, bool isNew, Multi_Language_M one)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                var i = _langM.FindIndex(m => m.Chinese_Name == one.Chinese_Name);
+                if (isNew == (i >= 0)) return NMessagge.FAIL;
+                if (isNew) _langM.Add(one); else _langM[i] = one;
+                return NMessagge.SUCCESS;
+            }
+        }
+
+        public NMessagge SaveMultiLangMsSort(UserCode userCode, Dictionary<string, int> sortDic)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                foreach (var m in _langM)
+                    if (sortDic.ContainsKey(m.Chinese_Name)) m.Sort = sortDic[m.Chinese_Name];
+                return NMessagge.SUCCESS;
+            }
+        }
+
+        public NMessagge CopyLangFromAnother(UserCode userCode, string originLang, string targetLang, string c3, int copyOption)
+        {
+            lock (_lock)
+                return !IsAdmin(userCode) ? NMessagge.AUTH_FAIL : _langM.Any(m => m.Chinese_Name == originLang) && _langM.Any(m => m.Chinese_Name == targetLang) ? NMessagge.SUCCESS : NMessagge.NO_EXIST;
+        }
+
+        Dictionary<DateTime, int> Baks(string lang)
+        {
+            if (!_langBaks.ContainsKey(lang ?? "")) _langBaks[lang ?? ""] = new Dictionary<DateTime, int>();
+            return _langBaks[lang ?? ""];
+        }
+
+        public NMessagge GetLangBackupList(out Dictionary<DateTime, int> bakList, UserCode userCode, string langChineseName)
+        {
+            lock (_lock)
+            {
+                bakList = new Dictionary<DateTime, int>(Baks(langChineseName));
+                return IsAdmin(userCode) ? NMessagge.SUCCESS : NMessagge.AUTH_FAIL;
+            }
+        }
+
+        public NMessagge CreateLanguageBak(out DateTime bakDate, out int bakLength, UserCode userCode, string langChineseName)
+        {
+            bakDate = DateTime.Now;
+            bakLength = 0;
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                if (!_langM.Any(m => m.Chinese_Name == langChineseName)) return NMessagge.COUNT_IS_ZORE;
+                bakLength = 1;
+                Baks(langChineseName)[bakDate] = bakLength;
+                return NMessagge.SUCCESS;
+            }
+        }
+
+        public NMessagge RecoveryLanguageBak(UserCode userCode, string langChineseName, DateTime bakVersion)
+        {
+            lock (_lock)
+                return !IsAdmin(userCode) ? NMessagge.AUTH_FAIL : Baks(langChineseName).ContainsKey(bakVersion) ? NMessagge.SUCCESS : NMessagge.COUNT_IS_ZORE;
+        }
+
+        public NMessagge DeleteLanguageBak(UserCode userCode, string langChineseName, DateTime bakVersion)
+        {
+            lock (_lock)
+                return !IsAdmin(userCode) ? NMessagge.AUTH_FAIL : Baks(langChineseName).Remove(bakVersion) ? NMessagge.SUCCESS : NMessagge.NO_EXIST;
+        }
+        #endregion
+
+        #region Boxes, rights and logs
+        public LevelData[] GetLevelList(UserCode userCode)
+        {
+            return _data.Elements("level").Select(x => new LevelData { Level_NO = (string)x.Attribute("no"), Parent_Level_NO = (string)x.Attribute("parent"), Level_Name = (string)x.Attribute("note"), Note = (string)x.Attribute("note"), Sort = (int?)x.Attribute("sort"), Is_Leaf = (bool?)x.Attribute("leaf") }).ToArray();
+        }
+
+        public Box_Level[] GetBoxLevel(UserCode userCode)
+        {
+            return _data.Elements("box").Select(x => new Box_Level { Box_ID = (string)x.Attribute("id"), Level_NO = (string)x.Attribute("level") }).ToArray();
+        }
+
+        public BoxRight[] GetBoxesHistory(UserCode userCode)
+        {
+            lock (_lock)
+                return Valid(userCode) ? _boxUse.Where(l => l.UserID == userCode.Code1).OrderByDescending(l => l.Time).Select(l => l.Event).Distinct().Select(b => new BoxRight { Box_ID = b }).ToArray() : new BoxRight[0];
+        }
+
+        public Right_Change_Track[] GetRightChangeByID(UserCode userCode)
+        {
+            lock (_lock)
+                return Valid(userCode) && _rightChanged.Remove(userCode.Code1) ? new[] { new Right_Change_Track() } : new Right_Change_Track[0];
+        }
+
+        public Box_Material[] GetBoxMaterial(out int maxMaterialNum, UserCode userCode)
+        {
+            maxMaterialNum = (int)_data.Attribute("maxMaterialNum");
+            return _data.Elements("material").Select(x => new Box_Material { Material_Name = (string)x.Attribute("name"), Cal = (double?)x.Attribute("cal"), Lose = (double?)x.Attribute("lose"), Increase = (double?)x.Attribute("increase"), Price = (double?)x.Attribute("price") }).ToArray();
+        }
+
+        public Box_Material_Level[] GetBoxMaterialLevel(UserCode userCode) { return new Box_Material_Level[0]; }
+
+        public Box_Material_Level_D[] GetBoxMaterialLevelD(UserCode userCode) { return new Box_Material_Level_D[0]; }
+
+        public void StepAndRepeat(UserCode userCode, string boxNo, string actName)
+        {
+            lock (_lock) if (Valid(userCode)) _boxUse.Add(new Log { UserID = userCode.Code1, Event = boxNo, Act = actName, Time = DateTime.Now });
+        }
+
+        public string GetSortSolution(UserCode userCode, string boxNo, string input)
+        {
+            // The layout solver of the real service is not rebuilt: it answers with no solution.
+            return "";
+        }
+
+        public bool SetBoxSingleRight(UserCode userCode, string order)
+        {
+            // Rights are bought from a purchase order: nothing is paid here, so nothing is granted.
+            return false;
+        }
+
+        public bool DeleteBox(UserCode userCode, string boxDescription)
+        {
+            lock (_lock) return Valid(userCode) && _designs.Remove(userCode.Code1 + "|" + boxDescription);
+        }
+
+        public void ReceiveDs(UserCode userCode, string boxName, string pb)
+        {
+            lock (_lock) if (Valid(userCode)) _designs[userCode.Code1 + "|" + boxName] = pb;
+        }
+
+        public string LoadDesign(UserCode userCode, string pb)
+        {
+            return userCode == null ? "" : Right(userCode, "LoadDesign", pb, (userCode.Code2 + pb).ToBsae64());
+        }
+
+        public string GetRightEditboxNew(UserCode userCode, string boxNo) { return userCode == null ? "" : Right(userCode, "Editbox", boxNo, (userCode.Code1 + "trUe" + boxNo + "Editbox").ToMD5()); }
+
+        public string GetRightManualLayoutNew(UserCode userCode, string boxNo) { return userCode == null ? "" : Right(userCode, "ManualLayout", boxNo, (userCode.Code1 + "trUe" + boxNo + "ManualLayout").ToMD5()); }
+
+        public string GetRightDesignNew(UserCode userCode) { return userCode == null ? "" : Right(userCode, "Design", "", (userCode.Code1 + "trUeDesign").ToMD5()); }
+
+        public string GetRightTextureNew(UserCode userCode, string boxNo) { return userCode == null ? "" : Right(userCode, "Texture", boxNo, (userCode.Code1 + "trUe" + boxNo + "Texture").ToMD5()); }
+
+        public void OperateLogDataIn(UserCode userCode, string eventCode, string actName, string remark)
+        {
+            lock (_lock) if (Valid(userCode)) _logs.Add(new Log { UserID = userCode.Code1, Event = eventCode, Act = actName, Remark = remark, Time = DateTime.Now });
+        }
+
+        public SearchTargets[] GetSearchWork(string uid, string lang, string log)
+        {
+            lock (_lock) _searches.Add(new Log { UserID = uid, Event = lang, Remark = log, Time = DateTime.Now });
+            return new SearchTargets[0];
+        }
+
+        public void SubSearchLog(string uid, string log)
+        {
+            lock (_lock) _searches.Add(new Log { UserID = uid, Remark = log, Time = DateTime.Now });
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Belvotra.PackMage.Resolution;
+using Xunit;
+
+namespace Belvotra.PackMage.Tests
+{
+    public class ResolutionTests
+    {
+        // A 100 x 50 panel: four solid edges, a dashed crease and a hole of radius 5.
+        const string BoxText = @"
+MainParam{L}
+Desc{Length}
+Value{100}$
+MainParam{W}
+Desc{Width}
+Value{50}$
+ValueCodes{0,L,W,25,5,360}
+Body{0|S|L:0,0,1,0;1|S|L:1,0,1,2;2|S|L:1,2,0,2;3|S|L:0,2,0,0;4|D|L:3,0,3,2;5|S|C:3,3,4,0,5}
+ID{M0}
+Contant{0,1,2,3,4,5}$
+BoxNo{123}
+BoxName{0=Test}
+";
+
+        static NBox ReadBox()
+        {
+            NBox box = new NBox();
+            box.ReadDescription(BoxText);
+            return box;
+        }
+
+        [Fact]
+        public void DxfImportsToShapeText()
+        {
+            string dxf = string.Join("\n", new[] {
+                "  0", "SECTION", "  2", "ENTITIES",
+                "  0", "LINE", "  5", "2A", "100", "AcDbEntity", "  8", "SolidLayer", "100", "AcDbLine",
+                " 10", "0.0", " 20", "0.0", " 30", "0.0", " 11", "100.0", " 21", "50.0", " 31", "0.0",
+                "  0", "CIRCLE", "  5", "2B", "100", "AcDbEntity", "  8", "DashLayer", "100", "AcDbCircle",
+                " 10", "10.0", " 20", "20.0", " 30", "0.0", " 40", "5.0",
+                "  0", "LWPOLYLINE", "  5", "2C", "100", "AcDbEntity", "  8", "SolidLayer", "100", "AcDbPolyline",
+                " 90", "3", " 70", "0", " 10", "0.0", " 20", "0.0", " 10", "10.0", " 20", "0.0", " 10", "10.0", " 20", "10.0",
+                "  0", "ENDSEC", "  0", "EOF" });
+            // DXF Y grows upward, the shape text's downward.
+            Assert.Equal("line:0,0,100,-50;AcDbCircle:10,-20,5,0,360;polyline:0,0,10,0,10,-10;|solid;dash;solid;",
+                new ImportDxf().GetSortVml(dxf));
+        }
+
+        [Fact]
+        public void ExportedDxfReadsBackWithEveryShape()
+        {
+            NBox box = ReadBox();
+            List<float> values = box.ValueList(box.CurrentParamList);
+            string file = Path.GetTempFileName();
+            try
+            {
+                box.GenerateDxfDocument(values).Save(file);
+                string shapes = new ImportDxf().GetSortVml(File.ReadAllText(file));
+                string[] parts = shapes.Split('|');
+                Assert.Equal(box.Body.Count, parts[0].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Length);
+                Assert.Equal(1, parts[1].Split(';').Count(t => t == "dash"));
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void BoxLibraryFileReadsBackThroughTheHeader()
+        {
+            // Dev stand-in for the server's header operations (replaced by the WCF calls).
+            BuildFormatFile.BuildHeaderDetail = (boxNo, lengths) =>
+            {
+                var sb = new StringBuilder();
+                long start = 0;
+                for (int i = 0; i < lengths.Length; i++) { sb.AppendFormat("{0}{{{1},{2}}}", i + 1, start, lengths[i]); start += lengths[i]; }
+                sb.AppendFormat("0{{{0}}}", start);
+                string b64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(sb.ToString()));
+                return b64.Length.ToString("D8") + b64;
+            };
+            BuildFormatFile.GetHeaderKeys = (boxNo, occupy) => new[] { int.Parse(occupy), 0 };
+            string file = Path.GetTempFileName();
+            try
+            {
+                CreateBoxLib.Create(file, BoxText);
+                Dictionary<BuildFormatFile.IndexCode, byte[]> detail;
+                using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+                    detail = BuildFormatFile.GetDetail(BuildFormatFile.GetExceptQuery(new List<BuildFormatFile.IndexCode>()), fs);
+                Func<BuildFormatFile.IndexCode, string> text = i => Encoding.UTF8.GetString(Convert.FromBase64String(Encoding.Default.GetString(detail[i])));
+                Assert.Equal("BoxNo{123}", text(BuildFormatFile.IndexCode.BoxNo));
+                Assert.Equal("BoxName{0=Test}", text(BuildFormatFile.IndexCode.BoxName));
+                Assert.Contains("MainParam{W}", text(BuildFormatFile.IndexCode.BoxMainParams));
+                Assert.Equal(0x89, detail[BuildFormatFile.IndexCode.Bmp][0]);
+                NBox back = new NBox();
+                back.ReadDescription(text(BuildFormatFile.IndexCode.Remain));
+                Assert.Equal(6, back.Body.Count);
+            }
+            finally { File.Delete(file); }
+        }
+    }
+}
