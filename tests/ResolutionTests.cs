@@ -26,13 +26,6 @@ BoxNo{123}
 BoxName{0=Test}
 ";
 
-        static NBox ReadBox()
-        {
-            NBox box = new NBox();
-            box.ReadDescription(BoxText);
-            return box;
-        }
-
         [Fact]
         public void DxfImportsToShapeText()
         {
@@ -53,7 +46,8 @@ BoxName{0=Test}
         [Fact]
         public void ExportedDxfReadsBackWithEveryShape()
         {
-            NBox box = ReadBox();
+            NBox box = new NBox();
+            box.ReadDescription(BoxText);
             List<float> values = box.ValueList(box.CurrentParamList);
             string file = Path.GetTempFileName();
             try
@@ -67,37 +61,54 @@ BoxName{0=Test}
             finally { File.Delete(file); }
         }
 
+        // The header operations of the stand-in server (IWcfService.BuildHeaderDetail and GetHeaderKeys):
+        // the header is the 8-digit length of the Base64 text "1{start,length}2{...}3{...}4{...}0{start}"
+        // followed by that text; the keys are {that length, 0}.
+        static string BuildHeaderDetail(string boxNo, long[] lengths)
+        {
+            var sb = new StringBuilder();
+            long start = 0;
+            for (int i = 0; i < lengths.Length; i++) { sb.AppendFormat("{0}{{{1},{2}}}", i + 1, start, lengths[i]); start += lengths[i]; }
+            sb.AppendFormat("0{{{0}}}", start);
+            string b64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(sb.ToString()));
+            return b64.Length.ToString("D8") + b64;
+        }
+
         [Fact]
         public void BoxLibraryFileReadsBackThroughTheHeader()
         {
-            // Dev stand-in for the server's header operations (replaced by the WCF calls).
-            BuildFormatFile.BuildHeaderDetail = (boxNo, lengths) =>
-            {
-                var sb = new StringBuilder();
-                long start = 0;
-                for (int i = 0; i < lengths.Length; i++) { sb.AppendFormat("{0}{{{1},{2}}}", i + 1, start, lengths[i]); start += lengths[i]; }
-                sb.AppendFormat("0{{{0}}}", start);
-                string b64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(sb.ToString()));
-                return b64.Length.ToString("D8") + b64;
-            };
+            BuildFormatFile.BuildHeaderDetail = BuildHeaderDetail;
             BuildFormatFile.GetHeaderKeys = (boxNo, occupy) => new[] { int.Parse(occupy), 0 };
             string file = Path.GetTempFileName();
             try
             {
                 CreateBoxLib.Create(file, BoxText);
+                var all = BuildFormatFile.GetExceptQuery(new List<BuildFormatFile.IndexCode>());
                 Dictionary<BuildFormatFile.IndexCode, byte[]> detail;
                 using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
-                    detail = BuildFormatFile.GetDetail(BuildFormatFile.GetExceptQuery(new List<BuildFormatFile.IndexCode>()), fs);
-                Func<BuildFormatFile.IndexCode, string> text = i => Encoding.UTF8.GetString(Convert.FromBase64String(Encoding.Default.GetString(detail[i])));
+                    detail = BuildFormatFile.GetDetail(all, fs);
+                Func<BuildFormatFile.IndexCode, string> text = i => PubSecurity.FromBsae64(Encoding.Default.GetString(detail[i]));
                 Assert.Equal("BoxNo{123}", text(BuildFormatFile.IndexCode.BoxNo));
                 Assert.Equal("BoxName{0=Test}", text(BuildFormatFile.IndexCode.BoxName));
                 Assert.Contains("MainParam{W}", text(BuildFormatFile.IndexCode.BoxMainParams));
-                Assert.Equal(0x89, detail[BuildFormatFile.IndexCode.Bmp][0]);
+                Assert.Equal(0x89, detail[BuildFormatFile.IndexCode.Bmp][0]); // PNG preview
                 NBox back = new NBox();
                 back.ReadDescription(text(BuildFormatFile.IndexCode.Remain));
                 Assert.Equal(6, back.Body.Count);
+
+                // A file cut short: its header points past the end.
+                byte[] bytes = File.ReadAllBytes(file);
+                Assert.Throws<InvalidDataException>(() => BuildFormatFile.GetDetail(all, bytes.Take(40).Concat(bytes.Skip(bytes.Length - 8)).ToArray()));
             }
             finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void ShapeTextBecomesCadScript()
+        {
+            string script = new OutputScript().GetScript("line:0,0,100,0;AcDbCircle:10,-20,5,0,360;|solid;dash;");
+            Assert.Contains("CIRCLE 10,20 5", script.Substring(script.IndexOf("Dash Object")));
+            Assert.Contains("LINE 0,0,0 100,0,0", script.Substring(script.IndexOf("Solid Object")));
         }
     }
 }

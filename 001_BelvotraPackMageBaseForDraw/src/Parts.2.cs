@@ -20,7 +20,7 @@ namespace Belvotra.PackMage.BaseForDraw
         Bezier = bezier, BEZIER = bezier, Beiz = bezier, CubicBezier = bezier, BezierF = bezier, 曲线 = bezier, Curve = bezier, DoubleArc = bezier, LineCurve = bezier,
         Ruler = ruler,
         // 其它线种
-        DOVI = 8, BArc = 9, IrregularLine = 10, DashedLine = 11, LineEx = 12, Spiline = 13, RectangleP = 14, List = 15, PolyBezier = 16, ArcByThreePt = 17 };
+        DOVI = 8, BArc = 9, IrregularLine = 10, DashedLine = 11, LineEx = 12, Spiline = 13, RectangleP = 14, List = 15, PolyBezier = 16, ArcByThreePt = 17, AssistantLine = 18 };
 
     /// <summary>
     /// Only Solid parts are put on the outer list by GetOuterPartsList. All others go to the

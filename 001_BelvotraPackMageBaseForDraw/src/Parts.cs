@@ -9,7 +9,7 @@ namespace Belvotra.PackMage.BaseForDraw
     /// <summary>
     /// 组合元素类
     /// </summary>
-    public struct Parts
+    public partial struct Parts
     {
         public Kind PartsKind;
         public int ID;

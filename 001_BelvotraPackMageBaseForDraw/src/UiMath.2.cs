@@ -146,7 +146,7 @@ namespace Belvotra.PackMage.BaseForDraw
         }
 
         /// <summary>
-        /// 两直线的交点（双精度计算），平行时返回NaN点
+        /// 两线段在各自内部的交点（双精度计算），平行或交点不在两线段内部时返回NaN点
         /// </summary>
         public static PointF LineIntersectInner(this PointF st1, PointF ed1, PointF st2, PointF ed2)
         {
@@ -154,6 +154,9 @@ namespace Belvotra.PackMage.BaseForDraw
             double d = dx1 * dy2 - dy1 * dx2;
             if (Math.Abs(d) < 1e-12) return new PointF(float.NaN, float.NaN);
             double t = ((st2.X - st1.X) * dy2 - (st2.Y - st1.Y) * dx2) / d;
+            double u = ((st2.X - st1.X) * dy1 - (st2.Y - st1.Y) * dx1) / d;
+            const double e = 1e-6;
+            if (t <= e || t >= 1 - e || u <= e || u >= 1 - e) return new PointF(float.NaN, float.NaN);
             return new PointF((float)(st1.X + dx1 * t), (float)(st1.Y + dy1 * t));
         }
 

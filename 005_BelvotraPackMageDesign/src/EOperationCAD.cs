@@ -8,6 +8,8 @@ namespace Belvotra.PackMage.Design
         Change = 3,
         Delete = 1,
         Move = 0,
-        Paste = 2
+        Paste = 2,
+        // 替换前的旧零件，撤销时与删除一样放回
+        SelectSnap = Delete
     }
 }

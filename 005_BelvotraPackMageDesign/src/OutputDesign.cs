@@ -830,7 +830,7 @@ namespace Belvotra.PackMage.Design
 
                     case Kind.LineSArc:
                         DrawParts.DrawArc(e.Graphics, _partsList[_pickedList[i]], ColorSelect, _zoom, pt => ZoomPoint(pt));
-                        Common.TestClass.DrawPoint(e.Graphics,Pens.Yellow, ZoomPoint(_partsList[_pickedList[i]].Ctp));
+                        Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics,Pens.Yellow, ZoomPoint(_partsList[_pickedList[i]].Ctp));
                             break;
 
                     case Kind.LineMLine:

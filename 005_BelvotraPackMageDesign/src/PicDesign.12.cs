@@ -119,22 +119,22 @@ namespace Belvotra.PackMage.Design
                 // A locked dimension no longer shows its entry box.
                 if (!_isLine)
                     DrawUI.
-                    UIEnterLength(_ga: e.Graphics, _type: "      W:",
-                    _data: StaticUnits.FormatUnit(calW, false),
-                    _pt1: new PointF(po3.X, po2.Y),
-                    _pt2: new PointF(po1.X, po2.Y),
-                    _box: TxtLength,
-                    _color: ColorString,
-                    _colors: ColorDrawSign);
+                    UIEnterLength(e.Graphics, "      W:",
+                    StaticUnits.FormatUnit(calW, false),
+                    new PointF(po3.X, po2.Y),
+                    new PointF(po1.X, po2.Y),
+                    TxtLength,
+                    ColorString,
+                    ColorDrawSign);
                 if (!_isArc)
                     DrawUI.
-                    UIEnterLength(_ga: e.Graphics, _type: "      H:",
-                    _data: StaticUnits.FormatUnit(calH, false),
-                    _pt1: new PointF(po1.X, po2.Y),
-                    _pt2: new PointF(po1.X, po4.Y),
-                    _box: TxtAngleL,
-                    _color: ColorString,
-                    _colors: ColorDrawSign);
+                    UIEnterLength(e.Graphics, "      H:",
+                    StaticUnits.FormatUnit(calH, false),
+                    new PointF(po1.X, po2.Y),
+                    new PointF(po1.X, po4.Y),
+                    TxtAngleL,
+                    ColorString,
+                    ColorDrawSign);
             }
             e.Graphics.DrawLine(new Pen(ColorProcess), _stp, new PointF(_edp.X, _stp.Y));
             e.Graphics.DrawLine(new Pen(ColorProcess), _stp, new PointF(_stp.X, _edp.Y));
@@ -714,7 +714,7 @@ namespace Belvotra.PackMage.Design
         public void SelectSurface(SurfaceDefine suf)
         {
             // Only admins may select a surface that contains no parts.
-            if (!Setting.IsAdmin && suf.Contain.Count < 1)
+            if (!MultiLanguage.Setting.IsAdmin && suf.Contain.Count < 1)
                 return;
             _pickedList.Clear();
             for (int i = 0; i < suf.Contain.Count; i++)

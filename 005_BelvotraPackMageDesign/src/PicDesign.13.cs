@@ -332,7 +332,7 @@ namespace Belvotra.PackMage.Design
         public void Copy()
         {
             // Parts are copied by reference here; Paste changes ID on these same objects.
-            if (!(Setting.IsAdmin || _tool == DesignTool.Control)) return;
+            if (!(MultiLanguage.Setting.IsAdmin || _tool == DesignTool.Control)) return;
             _copyList = new List<Parts>();
             for (int i = 0; i < _pickedList.Count; i++)
             {
@@ -348,7 +348,7 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         public void Paste()
         {
-            if (!(Setting.IsAdmin || _tool == DesignTool.Control)) return;
+            if (!(MultiLanguage.Setting.IsAdmin || _tool == DesignTool.Control)) return;
             if (_pasteTimes > 1 || _copyList.Count < 1) return;
             _showCatch.Clear();
             _pickedList.Clear();

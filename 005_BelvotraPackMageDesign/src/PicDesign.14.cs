@@ -150,7 +150,7 @@ namespace Belvotra.PackMage.Design
                             retPt = CircleToCurve(actPt);
 
                             //判断起点
-                            if (m==0&&!ed.Equals2(retPt[0],0.0001f))
+                            if (m==0&&!StaticClasses.Equals2(ed, retPt[0],0.0001f))
                             {
                                 line(opx, opy,retPt[0]);
 
@@ -176,7 +176,7 @@ namespace Belvotra.PackMage.Design
                             retPt = CircleToCurve(actPt);
 
                             //判断起点
-                            if (m == pcs - 1 && !st.Equals2(retPt[3], 0.0001f))
+                            if (m == pcs - 1 && !StaticClasses.Equals2(st, retPt[3], 0.0001f))
                             {
                                 line(opx, opy, retPt[3]);
 
@@ -204,7 +204,7 @@ namespace Belvotra.PackMage.Design
                     if (Math.Abs(opx - roundex) <= 0.01 && Math.Abs(opy - roundey) <= 0.01)
                     {
                         //判断起点
-                        if (!ed.Equals2(retPt[0], 0.0001f))
+                        if (!StaticClasses.Equals2(ed, retPt[0], 0.0001f))
                         {
                             line(opx, opy, retPt[0]);
                         }
@@ -215,7 +215,7 @@ namespace Belvotra.PackMage.Design
                     else
                     {
                         //判断起点
-                        if (!st.Equals2(retPt[3], 0.0001f))
+                        if (!StaticClasses.Equals2(st, retPt[3], 0.0001f))
                         {
                             line(opx, opy, retPt[3]);
                         }
@@ -271,7 +271,7 @@ namespace Belvotra.PackMage.Design
                     case Kind.Arc:
                         // Zero-radius arcs and arcs whose start and end coincide are skipped, so
                         // the pen does not move.
-                        if (obj.R == 0 ||obj.Stp.Equals2(obj.Edp, 0.001f))
+                        if (obj.R == 0 ||StaticClasses.Equals2(obj.Stp, obj.Edp, 0.001f))
                             break;
 
                         var ov = arc(obj.Stp, obj.Edp, obj.Ctp, obj.R);

@@ -26,11 +26,11 @@ namespace Belvotra.PackMage.Design
                 if (_isPW)
                 {
                     #region DrawPoint
-                    TestClass.DrawPoint(e.Graphics, "stp:" + NotZoomPoint(_stp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _stp, Brushes.Red, -25, 0);
-                    TestClass.DrawPoint(e.Graphics, "edp:" + NotZoomPoint(_edp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _edp, Brushes.Red, 25, 0);
-                    TestClass.DrawPoint(e.Graphics, "ctp:" + NotZoomPoint(_ctp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _ctp, Brushes.Red, 0, -25);
-                    TestClass.DrawPoint(e.Graphics, "tsp:" + NotZoomPoint(_tstp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _tstp, Brushes.Red, -25, -25);
-                    TestClass.DrawPoint(e.Graphics, "tep:" + NotZoomPoint(_tedp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _tedp, Brushes.Red, 25, -25);
+                    Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics, "stp:" + NotZoomPoint(_stp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _stp, Brushes.Red, -25, 0);
+                    Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics, "edp:" + NotZoomPoint(_edp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _edp, Brushes.Red, 25, 0);
+                    Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics, "ctp:" + NotZoomPoint(_ctp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _ctp, Brushes.Red, 0, -25);
+                    Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics, "tsp:" + NotZoomPoint(_tstp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _tstp, Brushes.Red, -25, -25);
+                    Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics, "tep:" + NotZoomPoint(_tedp).ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), _tedp, Brushes.Red, 25, -25);
                     TestClass.DrawString(e.Graphics, "arcR:" + _arcR.ToString(), new PointF(55, 55), Brushes.Red);
                     TestClass.DrawString(e.Graphics, _isLargeArc ? "isLargeArc: 大圆弧" : "isLargeArc: 小圆弧", new PointF(55, 85), Brushes.Red);
                     TestClass.DrawString(e.Graphics, (_attractP.IsEmpty ? "aP:无效值 " : "aP:有效值 ") + _attractP.ToStringP("", _ViewZwBoxOrgPoint ? _ToOrg.X : 0, _ViewZwBoxOrgPoint ? _ToOrg.Y : 0), new PointF(55, 115), Brushes.Red);
@@ -193,7 +193,7 @@ namespace Belvotra.PackMage.Design
                 // _viewPoints is optional; when it is null, no extra points are marked.
                 if (_viewPoints != null)
                 {
-                    for (int i = 0; i < _viewPoints.Count; i++) TestClass.DrawPoint(e.Graphics, Pens.Yellow, ZoomPoint(_viewPoints[i]));
+                    for (int i = 0; i < _viewPoints.Count; i++) Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics, Pens.Yellow, ZoomPoint(_viewPoints[i]));
                 }
             }
             catch { }

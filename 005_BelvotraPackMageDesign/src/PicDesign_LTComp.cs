@@ -20,7 +20,7 @@ namespace Belvotra.PackMage.Design
             // Only the closest candidate's action survives. Each new nearest point replaces act,
             // so nothing is changed until the caller invokes the returned action.
             Action act = null;
-            foreach (Parts ptl in _partsList)
+            foreach (Parts ptl in _partsList.Values)
             {
                 switch (ptl.PartsKind)
                 {

@@ -20,17 +20,6 @@ public static partial class Default {
         return ListModule.OfSeq(groups);
     }
 
-    /// <summary>
-    /// The h by w block of d that starts at row r and column c.
-    /// </summary>
-    internal static double[,] Block(double[,] d, int r, int c, int h, int w) {
-        double[,] res = new double[h, w];
-        for (int i = 0; i < h; i++)
-            for (int j = 0; j < w; j++)
-                res[i, j] = d[r + i, c + j];
-        return res;
-    }
-
     public partial class Sort {
         public Sort(string expression, int rowCount, int columnCount) {
             this.expression = expression;
@@ -95,7 +84,7 @@ namespace Layout {
             get { return global::Default.RegionSearch(FSharpFunc<double, double>.FromConverter(global::Default.ShiftedSquare), MinBound, MaxBound, 1.0); }
         }
 
-        public static double[,] Coefficients { get { return new double[,] { { 2, 0, 1 }, { 1, 3, 2 }, { 1, 1, 1 } }; } }
+        public static double[,] Coefficients { get { return new double[,] { { 2, 0, 1 }, { 1, 3, 2 }, { 1, 1, 2 } }; } }
 
         public static double Scale { get { return global::Default.GetD(Coefficients); } }
 

@@ -1230,14 +1230,29 @@ public static partial class Default {
         }
 
         /// <summary>
-        /// Splits an n by n matrix at k = n/2 into its top-left, bottom-right, top-right and
-        /// bottom-left blocks, in that order.
+        /// Splits off the first column's pivot: with p the first row whose entry in column 0 is
+        /// not 0, swapped to the top, det d = pivot * det S, S the (n-1) square Schur complement
+        /// d[i,j] - d[i,0] d[0,j] / pivot. The parts are ([pivot], S, [0], [0]), or ([0], [0],
+        /// [pivot], S) when a swap turns the sign; a zero column gives four [0].
         /// </summary>
         public override Tuple<double[,], double[,], double[,], double[,]> Invoke(double[,] d, int n) {
-            int k = n / 2;
-            return new Tuple<double[,], double[,], double[,], double[,]>(
-                Block(d, 0, 0, k, k), Block(d, k, k, n - k, n - k),
-                Block(d, 0, k, k, n - k), Block(d, k, 0, n - k, k));
+            double[,] zero = new double[,] { { 0.0 } };
+            int p = 0;
+            while (p < n && d[p, 0] == 0.0) p++;
+            if (p == n) {
+                return new Tuple<double[,], double[,], double[,], double[,]>(zero, zero, zero, zero);
+            }
+            double pivot = d[p, 0];
+            double[,] sc = new double[n - 1, n - 1];
+            for (int i = 1; i < n; i++) {
+                int r = i == p ? 0 : i;
+                for (int j = 1; j < n; j++) {
+                    sc[i - 1, j - 1] = d[r, j] - d[r, 0] * d[p, j] / pivot;
+                }
+            }
+            double[,] pv = new double[,] { { pivot } };
+            return p == 0 ? new Tuple<double[,], double[,], double[,], double[,]>(pv, sc, zero, zero)
+                          : new Tuple<double[,], double[,], double[,], double[,]>(zero, zero, pv, sc);
         }
     }
 

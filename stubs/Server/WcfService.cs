@@ -23,7 +23,7 @@ namespace Belvotra.PackMage.Server
         class Friend { public string Owner, FriendID, Relation, Note; }
 
         static readonly object _lock = new object();
-        static readonly XElement _data = XElement.Load(Path.Combine(Path.GetDirectoryName(typeof(WcfService).Assembly.Location), "data.xml"));
+        static readonly XElement _data = XElement.Load(Path.Combine(Path.GetDirectoryName(new Uri(typeof(WcfService).Assembly.CodeBase).LocalPath), "data.xml"));
         static readonly Dictionary<string, User> _users = _data.Elements("user").Select(x => new User { ID = (string)x.Attribute("id"), Password = (string)x.Attribute("password"), Name = (string)x.Attribute("name"), Registered = DateTime.Now })
             .ToDictionary(x => x.ID, StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, string> _sessions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);

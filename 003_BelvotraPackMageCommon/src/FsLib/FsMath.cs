@@ -36,11 +36,11 @@ namespace Belvotra.PackMage.FsLib
         }
 
         /// <summary>
-        /// 兩值之差 a - b
+        /// 兩值之差 a - b；每個值以（分子, 分母）給出，如 CaltaLor.line.evalX/evalY 的結果
         /// </summary>
-        public static double delta(double a, double b)
+        public static double delta(Tuple<double, double> a, Tuple<double, double> b)
         {
-            return a - b;
+            return a.Item1 / a.Item2 - b.Item1 / b.Item2;
         }
     }
 }

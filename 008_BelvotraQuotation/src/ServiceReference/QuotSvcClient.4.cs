@@ -467,8 +467,6 @@ namespace Belvotra.Quotation.ServiceReference {
                         name}, this.onEndDeleteProductModelDelegate, this.onDeleteProductModelCompletedDelegate, userState);
         }
         
-        /// <remarks/>
-        public event System.EventHandler<DeleteProductModelCompletedEventArgs> DeleteProductModelCompleted;
         /// <summary>
         /// This is a blocking delete, keyed the same way as DeleteProductModel.
         /// </summary>
@@ -538,8 +536,6 @@ namespace Belvotra.Quotation.ServiceReference {
                         name}, this.onEndDeleteProcessDataDelegate, this.onDeleteProcessDataCompletedDelegate, userState);
         }
         
-        /// <remarks/>
-        public event System.EventHandler<DeleteProcessDataCompletedEventArgs> DeleteProcessDataCompleted;
         /// <summary>
         /// The synchronous call blocks until the service replies. The three lists and the message
         /// come back as out parameters alongside the returned master record.

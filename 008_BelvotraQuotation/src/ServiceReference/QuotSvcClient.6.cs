@@ -1,6 +1,4 @@
 namespace Belvotra.Quotation.ServiceReference {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class QuotSvcClient : System.ServiceModel.ClientBase<IQuotSvc>, IQuotSvc {
 
         public void AddOrderDataAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Order_M one, System.Collections.Generic.List<Belvotra.Quotation.ServiceReference.Quot_Order_D1> d1, System.Collections.Generic.List<Belvotra.Quotation.ServiceReference.Quot_Order_D2> d2, object userState) {
@@ -107,9 +105,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetAllOrderMsCompleted(object state) {
-            if ((this.GetAllOrderMsCompleted != null)) {
+            if ((this.cge != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.GetAllOrderMsCompleted(this, new GetAllOrderMsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cge(this, new GetAllOrderMsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -163,9 +161,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetCurrUserSettingCompleted(object state) {
-            if ((this.GetCurrUserSettingCompleted != null)) {
+            if ((this.cgf != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCurrUserSettingCompleted(this, new GetCurrUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgf(this, new GetCurrUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -215,9 +213,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnSaveUserSettingCompleted(object state) {
-            if ((this.SaveUserSettingCompleted != null)) {
+            if ((this.cgg != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.SaveUserSettingCompleted(this, new SaveUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgg(this, new SaveUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -269,9 +267,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetAllCustomersCompleted(object state) {
-            if ((this.GetAllCustomersCompleted != null)) {
+            if ((this.cgh != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.GetAllCustomersCompleted(this, new GetAllCustomersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgh(this, new GetAllCustomersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -324,9 +322,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnAddOrModifyCustomerCompleted(object state) {
-            if ((this.AddOrModifyCustomerCompleted != null)) {
+            if ((this.cgi != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.AddOrModifyCustomerCompleted(this, new AddOrModifyCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgi(this, new AddOrModifyCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -378,9 +376,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnDeleteCustomerCompleted(object state) {
-            if ((this.DeleteCustomerCompleted != null)) {
+            if ((this.cgj != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteCustomerCompleted(this, new DeleteCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgj(this, new DeleteCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -433,9 +431,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetUserPaperMCompleted(object state) {
-            if ((this.GetUserPaperMCompleted != null)) {
+            if ((this.cgk != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.GetUserPaperMCompleted(this, new GetUserPaperMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgk(this, new GetUserPaperMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -485,9 +483,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnDeletePaperDetailCompleted(object state) {
-            if ((this.DeletePaperDetailCompleted != null)) {
+            if ((this.cgl != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.DeletePaperDetailCompleted(this, new DeletePaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgl(this, new DeletePaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -539,9 +537,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetUserPaperDetailCompleted(object state) {
-            if ((this.GetUserPaperDetailCompleted != null)) {
+            if ((this.cgm != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.GetUserPaperDetailCompleted(this, new GetUserPaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgm(this, new GetUserPaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -1,7 +1,7 @@
 namespace Belvotra.Quotation.ServiceReference {
     public partial class QuotSvcClient : System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>, Belvotra.Quotation.ServiceReference.IQuotSvc {
         
-        public void GetUserPaperDetailAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID, object userState) {
+        public void GetUserPaperDetailAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID, object userState) {
             // The three delegates are built on the first Async call of this operation and reused
             // by every later call on the same client instance.
             if ((this.onBeginGetUserPaperDetailDelegate == null)) {
@@ -25,21 +25,21 @@ namespace Belvotra.Quotation.ServiceReference {
         /// the binding's timeout expires. serialNo is assigned from the reply only when the call
         /// returns normally.
         /// </summary>
-        public Belvotra.QuoteLibClassLibrary.NMessagge AddOrModifyPaperD(out int serialNo, Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, bool isNew, Belvotra.Common.Quot_Paper_D d) {
+        public Belvotra.Quotation.ServiceReference.NMessagge AddOrModifyPaperD(out int serialNo, Belvotra.Quotation.ServiceReference.UserCode userCode, bool isNew, Belvotra.Quotation.ServiceReference.Quot_Paper_D d) {
             // Goes straight through the channel. A communication or fault exception reaches the
             // caller unchanged.
             return base.Channel.AddOrModifyPaperD(out serialNo, userCode, isNew, d);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginAddOrModifyPaperD(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, bool isNew, Belvotra.Common.Quot_Paper_D d, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginAddOrModifyPaperD(Belvotra.Quotation.ServiceReference.UserCode userCode, bool isNew, Belvotra.Quotation.ServiceReference.Quot_Paper_D d, System.AsyncCallback callback, object asyncState) {
             // The reply, including serialNo, is only available from EndAddOrModifyPaperD with this
             // IAsyncResult.
             return base.Channel.BeginAddOrModifyPaperD(userCode, isNew, d, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.QuoteLibClassLibrary.NMessagge EndAddOrModifyPaperD(out int serialNo, System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.NMessagge EndAddOrModifyPaperD(out int serialNo, System.IAsyncResult result) {
             // Rethrows any exception the call raised, and sets serialNo only when the call
             // succeeded.
             return base.Channel.EndAddOrModifyPaperD(out serialNo, result);
@@ -50,9 +50,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// that method's element order. The bool cast unboxes, so a null at index 1 throws.
         /// </summary>
         private System.IAsyncResult OnBeginAddOrModifyPaperD(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
             bool isNew = ((bool)(inValues[1]));
-            Belvotra.Common.Quot_Paper_D d = ((Belvotra.Common.Quot_Paper_D)(inValues[2]));
+            Belvotra.Quotation.ServiceReference.Quot_Paper_D d = ((Belvotra.Quotation.ServiceReference.Quot_Paper_D)(inValues[2]));
             return this.BeginAddOrModifyPaperD(userCode, isNew, d, callback, asyncState);
         }
         
@@ -67,7 +67,7 @@ namespace Belvotra.Quotation.ServiceReference {
             // the compiler happy; for int it is 0, and EndAddOrModifyPaperD overwrites it with the
             // serial number from the reply.
             int serialNo_local = base.GetDefaultValueForInitialization<int>();
-            Belvotra.QuoteLibClassLibrary.NMessagge retVal = this.EndAddOrModifyPaperD(out serialNo_local, result);
+            Belvotra.Quotation.ServiceReference.NMessagge retVal = this.EndAddOrModifyPaperD(out serialNo_local, result);
             return new object[] {
                         serialNo_local,
                         retVal};
@@ -81,12 +81,12 @@ namespace Belvotra.Quotation.ServiceReference {
         private void OnAddOrModifyPaperDCompleted(object state) {
             // With no subscriber, the result is dropped, and so is any error from the call.
             // Nothing is thrown to the caller of the Async method.
-            if ((this.AddOrModifyPaperDCompleted != null)) {
+            if ((this.cgn != null)) {
                 // state is always the InvokeAsyncCompletedEventArgs that ClientBase builds when
                 // the call ends. On failure the exception travels in e.Error instead of being
                 // thrown here.
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.AddOrModifyPaperDCompleted(this, new AddOrModifyPaperDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgn(this, new AddOrModifyPaperDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -94,11 +94,11 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Passes a null userState. The completed event then cannot tell this call apart from other
         /// calls made without a state.
         /// </summary>
-        public void AddOrModifyPaperDAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, bool isNew, Belvotra.Common.Quot_Paper_D d) {
+        public void AddOrModifyPaperDAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, bool isNew, Belvotra.Quotation.ServiceReference.Quot_Paper_D d) {
             this.AddOrModifyPaperDAsync(userCode, isNew, d, null);
         }
         
-        public void AddOrModifyPaperDAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, bool isNew, Belvotra.Common.Quot_Paper_D d, object userState) {
+        public void AddOrModifyPaperDAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, bool isNew, Belvotra.Quotation.ServiceReference.Quot_Paper_D d, object userState) {
             // Lazily created once per client and then reused, so repeated calls do not allocate
             // new delegates.
             if ((this.onBeginAddOrModifyPaperDDelegate == null)) {
@@ -125,23 +125,23 @@ namespace Belvotra.Quotation.ServiceReference {
         /// delBrands and delTypes are plain strings sent as given; this proxy does no parsing or
         /// checking of their content.
         /// </summary>
-        public Belvotra.QuoteLibClassLibrary.NMessagge SaveUserPaperMain(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Paper_M one, string delBrands, string delTypes) {
+        public Belvotra.Quotation.ServiceReference.NMessagge SaveUserPaperMain(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Paper_M one, string delBrands, string delTypes) {
             return base.Channel.SaveUserPaperMain(userCode, one, delBrands, delTypes);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSaveUserPaperMain(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Paper_M one, string delBrands, string delTypes, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSaveUserPaperMain(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Paper_M one, string delBrands, string delTypes, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSaveUserPaperMain(userCode, one, delBrands, delTypes, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.QuoteLibClassLibrary.NMessagge EndSaveUserPaperMain(System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.NMessagge EndSaveUserPaperMain(System.IAsyncResult result) {
             return base.Channel.EndSaveUserPaperMain(result);
         }
         
         private System.IAsyncResult OnBeginSaveUserPaperMain(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
-            Belvotra.Common.Quot_Paper_M one = ((Belvotra.Common.Quot_Paper_M)(inValues[1]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.Quot_Paper_M one = ((Belvotra.Quotation.ServiceReference.Quot_Paper_M)(inValues[1]));
             string delBrands = ((string)(inValues[2]));
             string delTypes = ((string)(inValues[3]));
             return this.BeginSaveUserPaperMain(userCode, one, delBrands, delTypes, callback, asyncState);
@@ -151,7 +151,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Only the NMessagge is returned, so the completed event args hold a single-element array.
         /// </summary>
         private object[] OnEndSaveUserPaperMain(System.IAsyncResult result) {
-            Belvotra.QuoteLibClassLibrary.NMessagge retVal = this.EndSaveUserPaperMain(result);
+            Belvotra.Quotation.ServiceReference.NMessagge retVal = this.EndSaveUserPaperMain(result);
             return new object[] {
                         retVal};
         }
@@ -160,17 +160,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the captured context. Without a subscriber the save outcome is discarded.
         /// </summary>
         private void OnSaveUserPaperMainCompleted(object state) {
-            if ((this.SaveUserPaperMainCompleted != null)) {
+            if ((this.cgo != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.SaveUserPaperMainCompleted(this, new SaveUserPaperMainCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgo(this, new SaveUserPaperMainCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void SaveUserPaperMainAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Paper_M one, string delBrands, string delTypes) {
+        public void SaveUserPaperMainAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Paper_M one, string delBrands, string delTypes) {
             this.SaveUserPaperMainAsync(userCode, one, delBrands, delTypes, null);
         }
         
-        public void SaveUserPaperMainAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Paper_M one, string delBrands, string delTypes, object userState) {
+        public void SaveUserPaperMainAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Paper_M one, string delBrands, string delTypes, object userState) {
             if ((this.onBeginSaveUserPaperMainDelegate == null)) {
                 this.onBeginSaveUserPaperMainDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginSaveUserPaperMain);
             }
@@ -194,22 +194,22 @@ namespace Belvotra.Quotation.ServiceReference {
         /// A blocking call that returns the service's NMessagge for typeName. This proxy does not
         /// interpret its content.
         /// </summary>
-        public Belvotra.QuoteLibClassLibrary.NMessagge IsSystemPaperUsing(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string typeName) {
+        public Belvotra.Quotation.ServiceReference.NMessagge IsSystemPaperUsing(Belvotra.Quotation.ServiceReference.UserCode userCode, string typeName) {
             return base.Channel.IsSystemPaperUsing(userCode, typeName);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginIsSystemPaperUsing(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string typeName, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginIsSystemPaperUsing(Belvotra.Quotation.ServiceReference.UserCode userCode, string typeName, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginIsSystemPaperUsing(userCode, typeName, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.QuoteLibClassLibrary.NMessagge EndIsSystemPaperUsing(System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.NMessagge EndIsSystemPaperUsing(System.IAsyncResult result) {
             return base.Channel.EndIsSystemPaperUsing(result);
         }
         
         private System.IAsyncResult OnBeginIsSystemPaperUsing(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
             string typeName = ((string)(inValues[1]));
             return this.BeginIsSystemPaperUsing(userCode, typeName, callback, asyncState);
         }
@@ -218,7 +218,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// The array holds the NMessagge alone at index 0.
         /// </summary>
         private object[] OnEndIsSystemPaperUsing(System.IAsyncResult result) {
-            Belvotra.QuoteLibClassLibrary.NMessagge retVal = this.EndIsSystemPaperUsing(result);
+            Belvotra.Quotation.ServiceReference.NMessagge retVal = this.EndIsSystemPaperUsing(result);
             return new object[] {
                         retVal};
         }
@@ -228,17 +228,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// discarded.
         /// </summary>
         private void OnIsSystemPaperUsingCompleted(object state) {
-            if ((this.IsSystemPaperUsingCompleted != null)) {
+            if ((this.cgp != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.IsSystemPaperUsingCompleted(this, new IsSystemPaperUsingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgp(this, new IsSystemPaperUsingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void IsSystemPaperUsingAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string typeName) {
+        public void IsSystemPaperUsingAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string typeName) {
             this.IsSystemPaperUsingAsync(userCode, typeName, null);
         }
         
-        public void IsSystemPaperUsingAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string typeName, object userState) {
+        public void IsSystemPaperUsingAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string typeName, object userState) {
             if ((this.onBeginIsSystemPaperUsingDelegate == null)) {
                 this.onBeginIsSystemPaperUsingDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginIsSystemPaperUsing);
             }
@@ -257,22 +257,22 @@ namespace Belvotra.Quotation.ServiceReference {
         /// newDatas is serialized whole with the request, so a null list and an empty list reach
         /// the service as different values.
         /// </summary>
-        public Belvotra.QuoteLibClassLibrary.NMessagge SaveSystemPaperType(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas) {
+        public Belvotra.Quotation.ServiceReference.NMessagge SaveSystemPaperType(Belvotra.Quotation.ServiceReference.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas) {
             return base.Channel.SaveSystemPaperType(userCode, delTypes, newDatas);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSaveSystemPaperType(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSaveSystemPaperType(Belvotra.Quotation.ServiceReference.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSaveSystemPaperType(userCode, delTypes, newDatas, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.QuoteLibClassLibrary.NMessagge EndSaveSystemPaperType(System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.NMessagge EndSaveSystemPaperType(System.IAsyncResult result) {
             return base.Channel.EndSaveSystemPaperType(result);
         }
         
         private System.IAsyncResult OnBeginSaveSystemPaperType(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
             string delTypes = ((string)(inValues[1]));
             System.Collections.Generic.List<string> newDatas = ((System.Collections.Generic.List<string>)(inValues[2]));
             return this.BeginSaveSystemPaperType(userCode, delTypes, newDatas, callback, asyncState);
@@ -282,7 +282,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// The array holds a single element, the NMessagge.
         /// </summary>
         private object[] OnEndSaveSystemPaperType(System.IAsyncResult result) {
-            Belvotra.QuoteLibClassLibrary.NMessagge retVal = this.EndSaveSystemPaperType(result);
+            Belvotra.Quotation.ServiceReference.NMessagge retVal = this.EndSaveSystemPaperType(result);
             return new object[] {
                         retVal};
         }
@@ -291,17 +291,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured when SaveSystemPaperTypeAsync was called.
         /// </summary>
         private void OnSaveSystemPaperTypeCompleted(object state) {
-            if ((this.SaveSystemPaperTypeCompleted != null)) {
+            if ((this.cgq != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.SaveSystemPaperTypeCompleted(this, new SaveSystemPaperTypeCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgq(this, new SaveSystemPaperTypeCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void SaveSystemPaperTypeAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas) {
+        public void SaveSystemPaperTypeAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas) {
             this.SaveSystemPaperTypeAsync(userCode, delTypes, newDatas, null);
         }
         
-        public void SaveSystemPaperTypeAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas, object userState) {
+        public void SaveSystemPaperTypeAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string delTypes, System.Collections.Generic.List<string> newDatas, object userState) {
             if ((this.onBeginSaveSystemPaperTypeDelegate == null)) {
                 this.onBeginSaveSystemPaperTypeDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginSaveSystemPaperType);
             }
@@ -323,17 +323,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Blocking call. The isNew flag decides on the service side whether one is added or
         /// modified; the proxy passes it as given.
         /// </summary>
-        public Belvotra.QuoteLibClassLibrary.NMessagge AddOrModifyPrintLossEx(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Print_LossEx one, bool isNew) {
+        public Belvotra.Quotation.ServiceReference.NMessagge AddOrModifyPrintLossEx(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Print_LossEx one, bool isNew) {
             return base.Channel.AddOrModifyPrintLossEx(userCode, one, isNew);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginAddOrModifyPrintLossEx(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Print_LossEx one, bool isNew, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginAddOrModifyPrintLossEx(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Print_LossEx one, bool isNew, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginAddOrModifyPrintLossEx(userCode, one, isNew, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.QuoteLibClassLibrary.NMessagge EndAddOrModifyPrintLossEx(System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.NMessagge EndAddOrModifyPrintLossEx(System.IAsyncResult result) {
             return base.Channel.EndAddOrModifyPrintLossEx(result);
         }
         
@@ -342,8 +342,8 @@ namespace Belvotra.Quotation.ServiceReference {
         /// 2.
         /// </summary>
         private System.IAsyncResult OnBeginAddOrModifyPrintLossEx(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
-            Belvotra.Common.Quot_Print_LossEx one = ((Belvotra.Common.Quot_Print_LossEx)(inValues[1]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.Quot_Print_LossEx one = ((Belvotra.Quotation.ServiceReference.Quot_Print_LossEx)(inValues[1]));
             bool isNew = ((bool)(inValues[2]));
             return this.BeginAddOrModifyPrintLossEx(userCode, one, isNew, callback, asyncState);
         }
@@ -352,7 +352,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// The array holds a single element, the NMessagge.
         /// </summary>
         private object[] OnEndAddOrModifyPrintLossEx(System.IAsyncResult result) {
-            Belvotra.QuoteLibClassLibrary.NMessagge retVal = this.EndAddOrModifyPrintLossEx(result);
+            Belvotra.Quotation.ServiceReference.NMessagge retVal = this.EndAddOrModifyPrintLossEx(result);
             return new object[] {
                         retVal};
         }
@@ -361,17 +361,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured when AddOrModifyPrintLossExAsync was called.
         /// </summary>
         private void OnAddOrModifyPrintLossExCompleted(object state) {
-            if ((this.AddOrModifyPrintLossExCompleted != null)) {
+            if ((this.cgr != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.AddOrModifyPrintLossExCompleted(this, new AddOrModifyPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgr(this, new AddOrModifyPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void AddOrModifyPrintLossExAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Print_LossEx one, bool isNew) {
+        public void AddOrModifyPrintLossExAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Print_LossEx one, bool isNew) {
             this.AddOrModifyPrintLossExAsync(userCode, one, isNew, null);
         }
         
-        public void AddOrModifyPrintLossExAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.Common.Quot_Print_LossEx one, bool isNew, object userState) {
+        public void AddOrModifyPrintLossExAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.Quot_Print_LossEx one, bool isNew, object userState) {
             if ((this.onBeginAddOrModifyPrintLossExDelegate == null)) {
                 this.onBeginAddOrModifyPrintLossExDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginAddOrModifyPrintLossEx);
             }
@@ -393,12 +393,12 @@ namespace Belvotra.Quotation.ServiceReference {
         /// The out msg and the returned record are both filled from one reply. The default value of
         /// count is a valid argument to send.
         /// </summary>
-        public Belvotra.Common.Quot_Print_LossEx GetPrintLossEx(out Belvotra.QuoteLibClassLibrary.NMessagge msg, Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count) {
+        public Belvotra.Quotation.ServiceReference.Quot_Print_LossEx GetPrintLossEx(out Belvotra.Quotation.ServiceReference.NMessagge msg, Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count) {
             return base.Channel.GetPrintLossEx(out msg, userCode, count);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetPrintLossEx(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetPrintLossEx(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetPrintLossEx(userCode, count, callback, asyncState);
         }
 
@@ -407,13 +407,13 @@ namespace Belvotra.Quotation.ServiceReference {
         /// normally.
         /// </summary>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.Common.Quot_Print_LossEx EndGetPrintLossEx(out Belvotra.QuoteLibClassLibrary.NMessagge msg, System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.Quot_Print_LossEx EndGetPrintLossEx(out Belvotra.Quotation.ServiceReference.NMessagge msg, System.IAsyncResult result) {
             return base.Channel.EndGetPrintLossEx(out msg, result);
         }
         
         private System.IAsyncResult OnBeginGetPrintLossEx(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
-            Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count = ((Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode)(inValues[1]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.QuotCode count = ((Belvotra.Quotation.ServiceReference.QuotCode)(inValues[1]));
             return this.BeginGetPrintLossEx(userCode, count, callback, asyncState);
         }
         
@@ -424,8 +424,8 @@ namespace Belvotra.Quotation.ServiceReference {
         private object[] OnEndGetPrintLossEx(System.IAsyncResult result) {
             // The out variable needs a value before the call. For this reference type the default
             // is null, and EndGetPrintLossEx replaces it with the message from the reply.
-            Belvotra.QuoteLibClassLibrary.NMessagge msg_local = base.GetDefaultValueForInitialization<Belvotra.QuoteLibClassLibrary.NMessagge>();
-            Belvotra.Common.Quot_Print_LossEx retVal = this.EndGetPrintLossEx(out msg_local, result);
+            Belvotra.Quotation.ServiceReference.NMessagge msg_local = base.GetDefaultValueForInitialization<Belvotra.Quotation.ServiceReference.NMessagge>();
+            Belvotra.Quotation.ServiceReference.Quot_Print_LossEx retVal = this.EndGetPrintLossEx(out msg_local, result);
             return new object[] {
                         msg_local,
                         retVal};
@@ -435,17 +435,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured by GetPrintLossExAsync.
         /// </summary>
         private void OnGetPrintLossExCompleted(object state) {
-            if ((this.GetPrintLossExCompleted != null)) {
+            if ((this.cgs != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetPrintLossExCompleted(this, new GetPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgs(this, new GetPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void GetPrintLossExAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count) {
+        public void GetPrintLossExAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count) {
             this.GetPrintLossExAsync(userCode, count, null);
         }
         
-        public void GetPrintLossExAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count, object userState) {
+        public void GetPrintLossExAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count, object userState) {
             if ((this.onBeginGetPrintLossExDelegate == null)) {
                 this.onBeginGetPrintLossExDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginGetPrintLossEx);
             }
@@ -463,23 +463,23 @@ namespace Belvotra.Quotation.ServiceReference {
         /// <summary>
         /// Blocking call that sends the same key pair GetPrintLossEx uses.
         /// </summary>
-        public Belvotra.QuoteLibClassLibrary.NMessagge DeletePrintLossEx(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count) {
+        public Belvotra.Quotation.ServiceReference.NMessagge DeletePrintLossEx(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count) {
             return base.Channel.DeletePrintLossEx(userCode, count);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginDeletePrintLossEx(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginDeletePrintLossEx(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginDeletePrintLossEx(userCode, count, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.QuoteLibClassLibrary.NMessagge EndDeletePrintLossEx(System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.NMessagge EndDeletePrintLossEx(System.IAsyncResult result) {
             return base.Channel.EndDeletePrintLossEx(result);
         }
         
         private System.IAsyncResult OnBeginDeletePrintLossEx(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
-            Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count = ((Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode)(inValues[1]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.QuotCode count = ((Belvotra.Quotation.ServiceReference.QuotCode)(inValues[1]));
             return this.BeginDeletePrintLossEx(userCode, count, callback, asyncState);
         }
         
@@ -487,7 +487,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// The array holds a single element, the NMessagge.
         /// </summary>
         private object[] OnEndDeletePrintLossEx(System.IAsyncResult result) {
-            Belvotra.QuoteLibClassLibrary.NMessagge retVal = this.EndDeletePrintLossEx(result);
+            Belvotra.Quotation.ServiceReference.NMessagge retVal = this.EndDeletePrintLossEx(result);
             return new object[] {
                         retVal};
         }
@@ -496,17 +496,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Without a subscriber the outcome of the delete, including an error, goes unseen.
         /// </summary>
         private void OnDeletePrintLossExCompleted(object state) {
-            if ((this.DeletePrintLossExCompleted != null)) {
+            if ((this.cgt != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeletePrintLossExCompleted(this, new DeletePrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgt(this, new DeletePrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void DeletePrintLossExAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count) {
+        public void DeletePrintLossExAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count) {
             this.DeletePrintLossExAsync(userCode, count, null);
         }
         
-        public void DeletePrintLossExAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, Belvotra.QuoteLibCS.Common.GeneralStruct.QuotCode count, object userState) {
+        public void DeletePrintLossExAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, Belvotra.Quotation.ServiceReference.QuotCode count, object userState) {
             if ((this.onBeginDeletePrintLossExDelegate == null)) {
                 this.onBeginDeletePrintLossExDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginDeletePrintLossEx);
             }
@@ -524,22 +524,22 @@ namespace Belvotra.Quotation.ServiceReference {
         /// <summary>
         /// Blocking call. msg is filled only when the call returns without throwing.
         /// </summary>
-        public Belvotra.Common.Quot_Accessory_M GetUserAccessoryM(out Belvotra.QuoteLibClassLibrary.NMessagge msg, Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID) {
+        public Belvotra.Quotation.ServiceReference.Quot_Accessory_M GetUserAccessoryM(out Belvotra.Quotation.ServiceReference.NMessagge msg, Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID) {
             return base.Channel.GetUserAccessoryM(out msg, userCode, operateID);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetUserAccessoryM(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetUserAccessoryM(Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetUserAccessoryM(userCode, operateID, callback, asyncState);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.Common.Quot_Accessory_M EndGetUserAccessoryM(out Belvotra.QuoteLibClassLibrary.NMessagge msg, System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.Quot_Accessory_M EndGetUserAccessoryM(out Belvotra.Quotation.ServiceReference.NMessagge msg, System.IAsyncResult result) {
             return base.Channel.EndGetUserAccessoryM(out msg, result);
         }
         
         private System.IAsyncResult OnBeginGetUserAccessoryM(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
             string operateID = ((string)(inValues[1]));
             return this.BeginGetUserAccessoryM(userCode, operateID, callback, asyncState);
         }
@@ -549,8 +549,8 @@ namespace Belvotra.Quotation.ServiceReference {
         /// positional rule the completed event args rely on.
         /// </summary>
         private object[] OnEndGetUserAccessoryM(System.IAsyncResult result) {
-            Belvotra.QuoteLibClassLibrary.NMessagge msg_local = base.GetDefaultValueForInitialization<Belvotra.QuoteLibClassLibrary.NMessagge>();
-            Belvotra.Common.Quot_Accessory_M retVal = this.EndGetUserAccessoryM(out msg_local, result);
+            Belvotra.Quotation.ServiceReference.NMessagge msg_local = base.GetDefaultValueForInitialization<Belvotra.Quotation.ServiceReference.NMessagge>();
+            Belvotra.Quotation.ServiceReference.Quot_Accessory_M retVal = this.EndGetUserAccessoryM(out msg_local, result);
             return new object[] {
                         msg_local,
                         retVal};
@@ -560,17 +560,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured when GetUserAccessoryMAsync was called.
         /// </summary>
         private void OnGetUserAccessoryMCompleted(object state) {
-            if ((this.GetUserAccessoryMCompleted != null)) {
+            if ((this.cgu != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetUserAccessoryMCompleted(this, new GetUserAccessoryMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgu(this, new GetUserAccessoryMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void GetUserAccessoryMAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID) {
+        public void GetUserAccessoryMAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID) {
             this.GetUserAccessoryMAsync(userCode, operateID, null);
         }
         
-        public void GetUserAccessoryMAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID, object userState) {
+        public void GetUserAccessoryMAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID, object userState) {
             if ((this.onBeginGetUserAccessoryMDelegate == null)) {
                 this.onBeginGetUserAccessoryMDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginGetUserAccessoryM);
             }
@@ -589,22 +589,22 @@ namespace Belvotra.Quotation.ServiceReference {
         /// The returned list is a fresh deserialized copy; changing it changes nothing on the
         /// service.
         /// </summary>
-        public System.Collections.Generic.List<Belvotra.Common.Quot_Accessory_D> GetUserAccessoryDetail(out Belvotra.QuoteLibClassLibrary.NMessagge msg, Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID) {
+        public System.Collections.Generic.List<Belvotra.Quotation.ServiceReference.Quot_Accessory_D> GetUserAccessoryDetail(out Belvotra.Quotation.ServiceReference.NMessagge msg, Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID) {
             return base.Channel.GetUserAccessoryDetail(out msg, userCode, operateID);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetUserAccessoryDetail(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetUserAccessoryDetail(Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetUserAccessoryDetail(userCode, operateID, callback, asyncState);
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.Collections.Generic.List<Belvotra.Common.Quot_Accessory_D> EndGetUserAccessoryDetail(out Belvotra.QuoteLibClassLibrary.NMessagge msg, System.IAsyncResult result) {
+        public System.Collections.Generic.List<Belvotra.Quotation.ServiceReference.Quot_Accessory_D> EndGetUserAccessoryDetail(out Belvotra.Quotation.ServiceReference.NMessagge msg, System.IAsyncResult result) {
             return base.Channel.EndGetUserAccessoryDetail(out msg, result);
         }
         
         private System.IAsyncResult OnBeginGetUserAccessoryDetail(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
             string operateID = ((string)(inValues[1]));
             return this.BeginGetUserAccessoryDetail(userCode, operateID, callback, asyncState);
         }
@@ -614,8 +614,8 @@ namespace Belvotra.Quotation.ServiceReference {
         /// GetUserAccessoryDetailCompletedEventArgs reads them by that position.
         /// </summary>
         private object[] OnEndGetUserAccessoryDetail(System.IAsyncResult result) {
-            Belvotra.QuoteLibClassLibrary.NMessagge msg_local = base.GetDefaultValueForInitialization<Belvotra.QuoteLibClassLibrary.NMessagge>();
-            System.Collections.Generic.List<Belvotra.Common.Quot_Accessory_D> retVal = this.EndGetUserAccessoryDetail(out msg_local, result);
+            Belvotra.Quotation.ServiceReference.NMessagge msg_local = base.GetDefaultValueForInitialization<Belvotra.Quotation.ServiceReference.NMessagge>();
+            System.Collections.Generic.List<Belvotra.Quotation.ServiceReference.Quot_Accessory_D> retVal = this.EndGetUserAccessoryDetail(out msg_local, result);
             return new object[] {
                         msg_local,
                         retVal};
@@ -626,17 +626,17 @@ namespace Belvotra.Quotation.ServiceReference {
         /// null.
         /// </summary>
         private void OnGetUserAccessoryDetailCompleted(object state) {
-            if ((this.GetUserAccessoryDetailCompleted != null)) {
+            if ((this.cgv != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetUserAccessoryDetailCompleted(this, new GetUserAccessoryDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgv(this, new GetUserAccessoryDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void GetUserAccessoryDetailAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID) {
+        public void GetUserAccessoryDetailAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID) {
             this.GetUserAccessoryDetailAsync(userCode, operateID, null);
         }
         
-        public void GetUserAccessoryDetailAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, string operateID, object userState) {
+        public void GetUserAccessoryDetailAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, string operateID, object userState) {
             if ((this.onBeginGetUserAccessoryDetailDelegate == null)) {
                 this.onBeginGetUserAccessoryDetailDelegate = new System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.BeginOperationDelegate(this.OnBeginGetUserAccessoryDetail);
             }
@@ -655,12 +655,12 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Same shape as AddOrModifyPaperD, for an accessory detail row. serialNo comes back
         /// through the reply.
         /// </summary>
-        public Belvotra.QuoteLibClassLibrary.NMessagge AddOrModifyAccessoryD(out int serialNo, Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, bool isNew, Belvotra.Common.Quot_Accessory_D d) {
+        public Belvotra.Quotation.ServiceReference.NMessagge AddOrModifyAccessoryD(out int serialNo, Belvotra.Quotation.ServiceReference.UserCode userCode, bool isNew, Belvotra.Quotation.ServiceReference.Quot_Accessory_D d) {
             return base.Channel.AddOrModifyAccessoryD(out serialNo, userCode, isNew, d);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginAddOrModifyAccessoryD(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, bool isNew, Belvotra.Common.Quot_Accessory_D d, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginAddOrModifyAccessoryD(Belvotra.Quotation.ServiceReference.UserCode userCode, bool isNew, Belvotra.Quotation.ServiceReference.Quot_Accessory_D d, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginAddOrModifyAccessoryD(userCode, isNew, d, callback, asyncState);
         }
         
@@ -668,7 +668,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Rethrows any exception the call raised and sets serialNo only on success.
         /// </summary>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Belvotra.QuoteLibClassLibrary.NMessagge EndAddOrModifyAccessoryD(out int serialNo, System.IAsyncResult result) {
+        public Belvotra.Quotation.ServiceReference.NMessagge EndAddOrModifyAccessoryD(out int serialNo, System.IAsyncResult result) {
             return base.Channel.EndAddOrModifyAccessoryD(out serialNo, result);
         }
         
@@ -676,9 +676,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Unpacks the array from AddOrModifyAccessoryDAsync; index 1 is the boxed isNew flag.
         /// </summary>
         private System.IAsyncResult OnBeginAddOrModifyAccessoryD(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode = ((Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode)(inValues[0]));
+            Belvotra.Quotation.ServiceReference.UserCode userCode = ((Belvotra.Quotation.ServiceReference.UserCode)(inValues[0]));
             bool isNew = ((bool)(inValues[1]));
-            Belvotra.Common.Quot_Accessory_D d = ((Belvotra.Common.Quot_Accessory_D)(inValues[2]));
+            Belvotra.Quotation.ServiceReference.Quot_Accessory_D d = ((Belvotra.Quotation.ServiceReference.Quot_Accessory_D)(inValues[2]));
             return this.BeginAddOrModifyAccessoryD(userCode, isNew, d, callback, asyncState);
         }
         
@@ -688,7 +688,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// </summary>
         private object[] OnEndAddOrModifyAccessoryD(System.IAsyncResult result) {
             int serialNo_local = base.GetDefaultValueForInitialization<int>();
-            Belvotra.QuoteLibClassLibrary.NMessagge retVal = this.EndAddOrModifyAccessoryD(out serialNo_local, result);
+            Belvotra.Quotation.ServiceReference.NMessagge retVal = this.EndAddOrModifyAccessoryD(out serialNo_local, result);
             return new object[] {
                         serialNo_local,
                         retVal};
@@ -698,16 +698,16 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Without a subscriber the returned serialNo is lost.
         /// </summary>
         private void OnAddOrModifyAccessoryDCompleted(object state) {
-            if ((this.AddOrModifyAccessoryDCompleted != null)) {
+            if ((this.cgw != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.AddOrModifyAccessoryDCompleted(this, new AddOrModifyAccessoryDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.cgw(this, new AddOrModifyAccessoryDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
         /// <summary>
         /// Forwards with a null userState, like the other short overloads.
         /// </summary>
-        public void AddOrModifyAccessoryDAsync(Belvotra.QuoteLibCS.Common.GeneralStruct.UserCode userCode, bool isNew, Belvotra.Common.Quot_Accessory_D d) {
+        public void AddOrModifyAccessoryDAsync(Belvotra.Quotation.ServiceReference.UserCode userCode, bool isNew, Belvotra.Quotation.ServiceReference.Quot_Accessory_D d) {
             this.AddOrModifyAccessoryDAsync(userCode, isNew, d, null);
         }
     }

@@ -304,9 +304,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// with it.
         /// </summary>
         private void OnGetShareUserInfoCompleted(object state) {
-            if ((this.cha != null)) {
+            if ((this.GetShareUserInfoCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cha(this, new GetShareUserInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetShareUserInfoCompleted(this, new GetShareUserInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -363,7 +363,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// GetInstructionDsByModularCompletedEventArgs must read them in that order.
         /// </summary>
         private object[] OnEndGetInstructionDsByModular(System.IAsyncResult result) {
-            NMessagge msg = null;
+            NMessagge msg = default(NMessagge);
             System.Collections.Generic.List<Quot_Instruction_D> retVal = this.EndGetInstructionDsByModular(out msg, result);
             return new object[] {
                     msg,
@@ -375,9 +375,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// chb is null.
         /// </summary>
         private void OnGetInstructionDsByModularCompleted(object state) {
-            if ((this.chb != null)) {
+            if ((this.GetInstructionDsByModularCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.chb(this, new GetInstructionDsByModularCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetInstructionDsByModularCompleted(this, new GetInstructionDsByModularCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -433,7 +433,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// GetInstructionMsPartACompletedEventArgs.
         /// </summary>
         private object[] OnEndGetInstructionMsPartA(System.IAsyncResult result) {
-            NMessagge msg = null;
+            NMessagge msg = default(NMessagge);
             System.Collections.Generic.List<Quot_Instruction_M> retVal = this.EndGetInstructionMsPartA(out msg, result);
             return new object[] {
                     msg,
@@ -445,9 +445,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// dropped.
         /// </summary>
         private void OnGetInstructionMsPartACompleted(object state) {
-            if ((this.chc != null)) {
+            if ((this.GetInstructionMsPartACompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.chc(this, new GetInstructionMsPartACompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetInstructionMsPartACompleted(this, new GetInstructionMsPartACompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -503,7 +503,7 @@ namespace Belvotra.Quotation.ServiceReference {
         /// with an out parameter.
         /// </summary>
         private object[] OnEndGetInstructionMsPartB(System.IAsyncResult result) {
-            NMessagge msg = null;
+            NMessagge msg = default(NMessagge);
             string retVal = this.EndGetInstructionMsPartB(out msg, result);
             return new object[] {
                     msg,
@@ -515,9 +515,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// dropped.
         /// </summary>
         private void OnGetInstructionMsPartBCompleted(object state) {
-            if ((this.chd != null)) {
+            if ((this.GetInstructionMsPartBCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.chd(this, new GetInstructionMsPartBCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetInstructionMsPartBCompleted(this, new GetInstructionMsPartBCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -589,9 +589,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// dropped.
         /// </summary>
         private void OnSetInstructionByModularCompleted(object state) {
-            if ((this.che != null)) {
+            if ((this.SetInstructionByModularCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.che(this, new SetInstructionByModularCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SetInstructionByModularCompleted(this, new SetInstructionByModularCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

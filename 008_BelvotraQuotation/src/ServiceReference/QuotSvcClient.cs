@@ -1,6 +1,4 @@
 namespace Belvotra.Quotation.ServiceReference {
-    [System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThrough]
     public partial class QuotSvcClient : System.ServiceModel.ClientBase<IQuotSvc>, IQuotSvc {
         private System.ServiceModel.ClientBase<IQuotSvc>.BeginOperationDelegate onBeginGetQuotDictionaryValueDelegate;
         private System.ServiceModel.ClientBase<IQuotSvc>.EndOperationDelegate onEndGetQuotDictionaryValueDelegate;
@@ -182,15 +180,5 @@ namespace Belvotra.Quotation.ServiceReference {
 
         public QuotSvcClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress) {
         }
-
-        public event System.EventHandler<GetQuotDictionaryValueCompletedEventArgs> GetQuotDictionaryValueCompleted;
-
-        public event System.EventHandler<SetQuotDictionarysCompletedEventArgs> SetQuotDictionarysCompleted;
-
-        public event System.EventHandler<AddOrModifyPdtCompletedEventArgs> AddOrModifyPdtCompleted;
-
-        public event System.EventHandler<AddOrModifyPcsCompletedEventArgs> AddOrModifyPcsCompleted;
-
-        public event System.EventHandler<SavePartModelCompletedEventArgs> SavePartModelCompleted;
     }
 }

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LayoutGeometry;
+using Belvotra.PackMage.FsLib;
 
 namespace CaltaLor {
 
@@ -432,6 +433,20 @@ namespace CaltaLor {
 
     public vertex v2 {
       get { return this.End; }
+    }
+
+    /// <summary>
+    /// The same segment running from its lower to its higher x.
+    /// </summary>
+    public line SortByX() {
+      return this.End.x < this.Start.x ? new line(this.End, this.Start) : this;
+    }
+
+    /// <summary>
+    /// The same segment running from its lower to its higher y.
+    /// </summary>
+    public line SortByY() {
+      return this.End.y < this.Start.y ? new line(this.End, this.Start) : this;
     }
   }
 }

@@ -213,20 +213,28 @@ namespace Layout {
       internal QuadrantSplitter() {
       }
       /// <summary>
-      /// Splits a t by t matrix at k = t/2 into its top-left, bottom-right, top-right and
-      /// bottom-left blocks, in that order.
+      /// Splits off the first column's pivot, as Default.SubMatrixSplitter does: ([pivot], S, [0],
+      /// [0]) with S the Schur complement, or ([0], [0], [pivot], S) when the pivot row had to be
+      /// swapped to the top; a zero column gives four [0].
       /// </summary>
       public override global::System.Tuple<float[,], float[,], float[,], float[,]> Invoke(float[,] d, int t) {
-        int k = t / 2;
-        float[,] d11 = new float[k, k];
-        float[,] d21 = new float[t - k, t - k];
-        float[,] d12 = new float[k, t - k];
-        float[,] d22 = new float[t - k, k];
-        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d11, 0, 0);
-        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d21, k, k);
-        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d12, 0, k);
-        global::Belvotra.PackMage.FSharp.Maths.Copy2D(d, d22, k, 0);
-        return new global::System.Tuple<float[,], float[,], float[,], float[,]>(d11, d21, d12, d22);
+        float[,] zero = new float[,] { { 0f } };
+        int p = 0;
+        while (p < t && d[p, 0] == 0f) p++;
+        if (p == t) {
+          return new global::System.Tuple<float[,], float[,], float[,], float[,]>(zero, zero, zero, zero);
+        }
+        float pivot = d[p, 0];
+        float[,] sc = new float[t - 1, t - 1];
+        for (int i = 1; i < t; i++) {
+          int r = i == p ? 0 : i;
+          for (int j = 1; j < t; j++) {
+            sc[i - 1, j - 1] = d[r, j] - d[r, 0] * d[p, j] / pivot;
+          }
+        }
+        float[,] pv = new float[,] { { pivot } };
+        return p == 0 ? new global::System.Tuple<float[,], float[,], float[,], float[,]>(pv, sc, zero, zero)
+                      : new global::System.Tuple<float[,], float[,], float[,], float[,]>(zero, zero, pv, sc);
       }
     }
     [global::System.Serializable]

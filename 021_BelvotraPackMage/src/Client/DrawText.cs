@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Drawing;
+using Belvotra.PackMage.Common;
 
 namespace Belvotra.PackMage.Client
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Drawing;
 using System.Windows.Forms;
-using Belvotra.PackMage.Client.Resolution;
 using Belvotra.PackMage.Resolution;
 
 namespace Belvotra.PackMage.Client

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
-using AutoBox;
 using CaltaLor;
 using Belvotra.PackMage.Resolution;
 using System.IO;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Drawing.Drawing2D;
+using Belvotra.PackMage.Resolution;
 
 namespace Belvotra.PackMage.Common
 {

@@ -5,13 +5,13 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using Belvotra.IxveLin.Common;
-using Belvotra.IxveLin.ControlLib;
-using Belvotra.IxveLin.MultiLanguage;
-using Belvotra.IxveLin.Connect2WCF;
-using Belvotra.IxveLin.Connect2WCF.ServiceReference;
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.ControlLib;
+using Belvotra.PackMage.MultiLanguage;
+using Belvotra.PackMage.Connect2WCF;
+using Belvotra.PackMage.Connect2WCF.ServiceReference;
 
-namespace Belvotra.IxveLin.Chat
+namespace Belvotra.PackMage.Chat
 {
     public class Login : Form
     {

@@ -1,4 +1,4 @@
-namespace Belvotra.IxveLin.Chat
+namespace Belvotra.PackMage.Chat
 {
     partial class MutiLanguageMgr
     {
@@ -80,7 +80,7 @@ namespace Belvotra.IxveLin.Chat
             this.panel2 = new System.Windows.Forms.Panel();
             this.btnSaveSort = new System.Windows.Forms.Button();
             this.btnSearchByName = new System.Windows.Forms.Button();
-            this.txtSearchName = new Belvotra.IxveLin.ControlLib.DescribeTextBox();
+            this.txtSearchName = new Belvotra.PackMage.ControlLib.DescribeTextBox();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.imgLstOrigin = new System.Windows.Forms.ImageList(this.components);
             this.imgLstTarget = new System.Windows.Forms.ImageList(this.components);
@@ -107,7 +107,7 @@ namespace Belvotra.IxveLin.Chat
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::Belvotra.IxveLin.Chat.Properties.Resources.Globe;
+            this.pictureBox1.Image = global::Belvotra.PackMage.Chat.Properties.Resources.Globe;
             this.pictureBox1.InitialImage = null;
             this.pictureBox1.Location = new System.Drawing.Point(12, 10);
             this.pictureBox1.Name = "pictureBox1";
@@ -644,7 +644,7 @@ namespace Belvotra.IxveLin.Chat
             this.btnSearchByName.FlatAppearance.MouseDownBackColor = System.Drawing.Color.AliceBlue;
             this.btnSearchByName.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.btnSearchByName.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSearchByName.Image = global::Belvotra.IxveLin.Chat.Properties.Resources.Search;
+            this.btnSearchByName.Image = global::Belvotra.PackMage.Chat.Properties.Resources.Search;
             this.btnSearchByName.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnSearchByName.Location = new System.Drawing.Point(216, 2);
             this.btnSearchByName.Name = "btnSearchByName";

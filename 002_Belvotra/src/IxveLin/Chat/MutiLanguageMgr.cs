@@ -1,8 +1,8 @@
-using Belvotra.IxveLin.Common;
-using Belvotra.IxveLin.Connect2WCF;
-using Belvotra.IxveLin.Connect2WCF.ServiceReference;
-using Belvotra.IxveLin.ControlLib;
-using Belvotra.IxveLin.MultiLanguage;
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.Connect2WCF;
+using Belvotra.PackMage.Connect2WCF.ServiceReference;
+using Belvotra.PackMage.ControlLib;
+using Belvotra.PackMage.MultiLanguage;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Belvotra.IxveLin.Chat {
+namespace Belvotra.PackMage.Chat {
     public partial class MutiLanguageMgr : Form {
         List<Multi_Language_List> _lanList;
         List<Multi_Language_M> _lanM;

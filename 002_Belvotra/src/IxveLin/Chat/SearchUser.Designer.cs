@@ -1,4 +1,4 @@
-namespace Belvotra.IxveLin.Chat
+namespace Belvotra.PackMage.Chat
 {
     partial class SearchUser
     {

@@ -1,12 +1,12 @@
-using Belvotra.IxveLin.Connect2WCF.ServiceReference;
-using Belvotra.IxveLin.Common;
-using Belvotra.IxveLin.ControlLib;
+using Belvotra.PackMage.Connect2WCF.ServiceReference;
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.ControlLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Belvotra.IxveLin.Chat
+namespace Belvotra.PackMage.Chat
 {
     /// <summary>
     /// 查找联系人

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Belvotra.IxveLin.Connect2WCF;
-using Belvotra.IxveLin.Connect2WCF.ServiceReference;
-using Belvotra.IxveLin.Common;
+using Belvotra.PackMage.Connect2WCF;
+using Belvotra.PackMage.Connect2WCF.ServiceReference;
+using Belvotra.PackMage.Common;
 
-namespace Belvotra.IxveLin.Chat
+namespace Belvotra.PackMage.Chat
 {
     public partial class UserDetail : Form
     {

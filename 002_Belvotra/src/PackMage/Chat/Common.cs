@@ -1,14 +1,6 @@
-using Belvotra.PackMage.Common.CacheClass;
-using Belvotra.PackMage.Common.Common;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.ControlLib;
 using Belvotra.PackMage.Language;
-using WcfServiceContractLib;
-using WcfServiceContractLib.BSLib.DataClass;
-using WcfServiceContractLib.BSLib.DataClass.LinqXMLClass;
-using WcfServiceContractLib.BSLib.DataClass.SpecialClass;
-using WcfServiceContractLib.BSLib.RemotableObject;
-using WcfServiceContractLib.BSLib.RemotableObject.SCMIS.TablesEntity;
 
 namespace Belvotra.PackMage.Chat
 {

@@ -1,3 +1,4 @@
+using ProcessParams = Belvotra.PackMage.DynamicLogic.MEProcessParam;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

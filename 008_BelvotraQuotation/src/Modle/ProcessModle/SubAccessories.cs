@@ -1,3 +1,4 @@
+using ProcessParams = Belvotra.PackMage.DynamicLogic.MEProcessParam;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.DynamicLogic;
 using Belvotra.Quotation.ServiceReference;

@@ -21,6 +21,14 @@ namespace Belvotra.PackMage.MultiLanguage
 
         #region ConstructorFunctions
         /// <summary>
+        /// The shared document is loaded from the shared path before the first use.
+        /// </summary>
+        static XmlMultiLanguage()
+        {
+            StartXmlMultiLanguage();
+        }
+
+        /// <summary>
         /// Replaces the shared path and document, so creating a second instance discards whatever
         /// the first one held.
         /// </summary>

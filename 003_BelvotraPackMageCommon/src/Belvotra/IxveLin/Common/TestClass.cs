@@ -79,6 +79,31 @@ namespace Belvotra.IxveLin.Common
             g.DrawString(txt, font, brush, pt.X + dx, pt.Y + dy);
 
         }
+
+        /// <summary>
+        /// 兩點是否重合（誤差 0.00001 內）
+        /// </summary>
+        public static bool IsEquals(PointF op, PointF np)
+        {
+            return Math.Abs(op.X - np.X) < 0.00001 && Math.Abs(op.Y - np.Y) < 0.00001;
+        }
+
+        /// <summary>
+        /// 兩點間的距離
+        /// </summary>
+        public static double GetLong(PointF sp, PointF ep)
+        {
+            return Math.Sqrt((ep.X - sp.X) * (ep.X - sp.X) + (ep.Y - sp.Y) * (ep.Y - sp.Y));
+        }
+
+        /// <summary>
+        /// 以兩點為對角畫紅色虛線框
+        /// </summary>
+        public static void UIRedRectangle(Graphics g, PointF st, PointF ed)
+        {
+            using (var pen = new Pen(Color.Red) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash })
+                g.DrawRectangle(pen, Math.Min(st.X, ed.X), Math.Min(st.Y, ed.Y), Math.Abs(ed.X - st.X), Math.Abs(ed.Y - st.Y));
+        }
     }
 
 

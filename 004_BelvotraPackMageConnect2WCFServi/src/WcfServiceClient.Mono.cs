@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading.Tasks;
+
+namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
+    public partial class WcfServiceClient {
+        /// <summary>
+        /// Under Mono a Begin/End call of an operation whose sync form has out parameters sends its
+        /// inputs in the wrong places and loses the out values, so there the Begin/End pair runs the
+        /// sync operation on a task instead. Elsewhere the channel is used as it is.
+        /// </summary>
+        protected override IWcfService CreateChannel() {
+            var channel = base.CreateChannel();
+            return Type.GetType("Mono.Runtime") == null ? channel : (IWcfService)new SyncBackedChannel(channel).GetTransparentProxy();
+        }
+
+        class SyncBackedChannel : RealProxy {
+            private readonly IWcfService _channel;
+
+            public SyncBackedChannel(IWcfService channel) : base(typeof(IWcfServiceChannel)) {
+                _channel = channel;
+            }
+
+            public override IMessage Invoke(IMessage msg) {
+                var call = (IMethodCallMessage)msg;
+                var method = (MethodInfo)call.MethodBase;
+                var args = call.Args;
+                try {
+                    var sync = method.DeclaringType == typeof(IWcfService) && method.Name.StartsWith("Begin") ? typeof(IWcfService).GetMethod(method.Name.Substring(5)) : null;
+                    if (sync != null) {
+                        var all = sync.GetParameters();
+                        var syncArgs = new object[all.Length];
+                        int i = 0;
+                        foreach (var p in all.Where(x => !x.IsOut)) syncArgs[p.Position] = args[i++];
+                        var callback = (AsyncCallback)args[i];
+                        var task = Task.Factory.StartNew(state => new object[] { sync.Invoke(_channel, syncArgs), syncArgs }, args[i + 1]);
+                        if (callback != null) task.ContinueWith(t => callback(t));
+                        return new ReturnMessage(task, null, 0, call.LogicalCallContext, call);
+                    }
+                    if (method.DeclaringType == typeof(IWcfService) && method.Name.StartsWith("End") && typeof(IWcfService).GetMethod("Begin" + method.Name.Substring(3)) != null) {
+                        var task = (Task<object[]>)args[args.Length - 1];
+                        object[] res;
+                        try { res = task.Result; }
+                        catch (AggregateException e) { throw e.InnerException; }
+                        var syncArgs = (object[])res[1];
+                        var outs = typeof(IWcfService).GetMethod(method.Name.Substring(3)).GetParameters().Where(x => x.IsOut).Select(x => syncArgs[x.Position]).ToList();
+                        outs.Add(task);
+                        return new ReturnMessage(res[0], outs.ToArray(), outs.Count, call.LogicalCallContext, call);
+                    }
+                    var ret = method.Invoke(_channel, args);
+                    return new ReturnMessage(ret, args, args.Length, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException e) {
+                    return new ReturnMessage(e.InnerException, call);
+                }
+                catch (Exception e) {
+                    return new ReturnMessage(e, call);
+                }
+            }
+        }
+    }
+}
