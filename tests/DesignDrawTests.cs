@@ -55,5 +55,39 @@ namespace Belvotra.PackMage.Tests
                 Assert.Equal(lists[0][i].Edp, lists[0][(i + 1) % lists[0].Count].Stp);
             Assert.Contains(lists[1], p => p.Attribute == LineAttribute.Dash);
         }
+        [Fact]
+        public void PbTextWrittenFromPartsIsReadBackWithKindsAndLineTypes()
+        {
+            var box = new Dictionary<int, Parts>
+            {
+                { 0, new Parts(0, new PointF(0, 0), new PointF(100, 0), LineAttribute.Solid) },
+                { 1, new Parts(1, new PointF(100, 0), new PointF(0, 0), new PointF(50, 0), 50, false, LineAttribute.Dash) },
+                { 2, new Parts(2, new[] { new PointF(0, 0), new PointF(0, 40), new PointF(30, 40) }, Kind.polyline, LineAttribute.Pinhole_4_2) },
+            };
+            string pb = Parts.OutPut(box, PointF.Empty, out Dictionary<int, int> trans);
+            var read = new SLReadPB(pb, new PointF(0, 0), out PointF change, out string boxId).PartsList();
+            Assert.Equal(3, read.Count);
+            var byKind = read.Values.ToDictionary(p => p.PartsKind);
+            Assert.Equal(LineAttribute.Solid, byKind[Kind.line].Attribute);
+            Assert.Equal(LineAttribute.Dash, byKind[Kind.arc].Attribute);
+            Assert.Equal(50f, byKind[Kind.arc].R, 3);
+            Assert.Equal(LineAttribute.Pinhole_4_2, byKind[Kind.polyline].Attribute);
+            Assert.Equal(3, byKind[Kind.polyline].Points.Length);
+        }
+
+        [Fact]
+        public void PbConvertedToZwBoxIsReadBackAsTheSameParts()
+        {
+            var box = new Dictionary<int, Parts>
+            {
+                { 0, new Parts(0, new PointF(10, 20), new PointF(110, 20), LineAttribute.Solid) },
+                { 1, new Parts(1, new PointF(110, 20), new PointF(10, 20), new PointF(60, 20), 50, false, LineAttribute.Dash) },
+            };
+            var pb = new SLReadPB(Parts.OutPut(box, PointF.Empty, out Dictionary<int, int> trans), new PointF(0, 0), out PointF change, out string boxId);
+            var read = new SLReadZwB(pb.ZwbFileStr("B1")).PartsList();
+            Assert.Equal(pb.PartsList().Count, read.Count);
+            foreach (var p in pb.PartsList().Values)
+                Assert.Contains(read.Values, q => q.PartsKind == p.PartsKind && q.Attribute == p.Attribute && StaticClasses.Equals2(q.Stp, p.Stp, 0.01f) && StaticClasses.Equals2(q.Edp, p.Edp, 0.01f));
+        }
     }
 }

@@ -44,16 +44,10 @@ namespace Belvotra.PackMage.BaseForDraw
         AA,
         B,
         C,
-        BatchLine,
-        BatchLineEx,
-        BatchLineZero,
-        BatchLineZByChain,
-        BatchLineToothed,
-        BatchLineSNone,
-        BatchLineSLast,
-        BatchLineSFirst,
-        BatchLineZzWire,
-        BatchLineZwWire,
+        // 不过刀线（Pinhole）各间距在新版里的名字：写档时由它们把间距记进 LineProperties
+        BatchLine = Pinhole_1_1, BatchLineEx = Pinhole_2_2, BatchLineSFirst = Pinhole_3_3, BatchLineSLast = Pinhole_4_2,
+        BatchLineSNone = Pinhole_6_6, BatchLineToothed = Pinhole_10_10, BatchLineZero = Pinhole_12_6,
+        BatchLineZwWire = Pinhole_12_12, BatchLineZzWire = Pinhole_18_6, BatchLineZByChain = Pinhole,
         // 同一种线型的其它写法
         solidLine = Solid, SOLID = Solid, Base = Solid, LaserLine = Solid, Normal = Solid, OuterFrame = Solid,
         unkown = None, Default = Pinhole,
@@ -61,7 +55,8 @@ namespace Belvotra.PackMage.BaseForDraw
         Aux = A, arcTearingCable = A, AuxAux = AA, aaTearingCable = AA, BasAux = B, BasAuxAux = C,
         Xuxian1 = Pinhole_1_1, Xuxian2 = Pinhole_2_2, Xuxian3 = Pinhole_3_3, Xuxian4 = Pinhole_4_2, Xuxian5 = Pinhole_6_6,
         Xuxian6 = Pinhole_10_10, Xuxian7 = Pinhole_12_6, Xuxian8 = Pinhole_12_12, Xuxian9 = Pinhole_18_6,
+        淨外徑 = Solid, 滾線定位線 = Dash, 孔_正面 = A, 孔_反面 = AA, 盤面 = B, 附件 = C,
         // 其它线型
-        cross = 100, selectProcess, Score, INNER_BORDER_CUT, ArrowStart, ArrowEnd
+        cross = 100, selectProcess, Score, INNER_BORDER_CUT, ArrowStart, ArrowEnd, Ex8, Ex9, Ex10, Ex11, Ex12, Ex13
     }
 }

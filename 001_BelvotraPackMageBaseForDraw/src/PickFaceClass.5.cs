@@ -493,7 +493,7 @@ namespace Belvotra.PackMage.BaseForDraw
         /// <returns></returns>
         public System.Drawing.PointF[] PickFace4Web(string strLine)
         {
-            return new System.Drawing.PointF[0];
+            return GetClosePoints(strLine);
         }
 
         /// <summary>

@@ -8,7 +8,11 @@ namespace Belvotra.PackMage.Common
         #region 
         box,
         sheet,
-        design
+        design,
+        // 同一种内容的其它写法
+        Box = box, ExpBox = box, SIGNLINEANDTXT = box,
+        Sheet = sheet, MarkSheet = sheet, DESIGNSIGNSANDTXT = sheet,
+        Design = design, PUTOGETHER = design
         #endregion
     }
 }

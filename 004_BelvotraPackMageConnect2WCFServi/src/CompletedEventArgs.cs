@@ -1034,7 +1034,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             this.results = results;
         }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_UseTrackResult[] data { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_UseTrackResult[])(this.results[0])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1044,7 +1044,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             this.results = results;
         }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.Sales_Promotion[] data { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.Sales_Promotion[])(this.results[0])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1054,7 +1054,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             this.results = results;
         }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_OrdersByUserIDResult[] data { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_OrdersByUserIDResult[])(this.results[0])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1065,7 +1065,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_PayedBoxesByUserIDResult[] data { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_PayedBoxesByUserIDResult[])(this.results[0])); } }
         public int totalCount { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[1])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1075,7 +1075,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             this.results = results;
         }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_ChargeBoxes_UseAnaResult[] data { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.F_Get_ChargeBoxes_UseAnaResult[])(this.results[0])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1086,7 +1086,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.Multi_Language_List[] lanList { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.Multi_Language_List[])(this.results[0])); } }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.Multi_Language_M[] lanM { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.Multi_Language_M[])(this.results[1])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1095,7 +1095,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public SaveMultiLangMCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1104,7 +1104,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public SaveMultiLangMsSortCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1113,7 +1113,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public CopyLangFromAnotherCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1123,7 +1123,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             this.results = results;
         }
         public System.Collections.Generic.Dictionary<System.DateTime, int> bakList { get { this.RaiseExceptionIfNecessary(); return ((System.Collections.Generic.Dictionary<System.DateTime, int>)(this.results[0])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge result1 { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1134,7 +1134,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         public System.DateTime bakDate { get { this.RaiseExceptionIfNecessary(); return ((System.DateTime)(this.results[0])); } }
         public int bakLength { get { this.RaiseExceptionIfNecessary(); return ((int)(this.results[1])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1143,7 +1143,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public RecoveryLanguageBakCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1152,7 +1152,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public DeleteLanguageBakCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1163,7 +1163,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         }
         public Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig config { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.FreeBoxsConfig)(this.results[0])); } }
         public string otherData { get { this.RaiseExceptionIfNecessary(); return ((string)(this.results[1])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[2])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1173,7 +1173,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             this.results = results;
         }
         public System.Collections.Generic.Dictionary<string, string> history { get { this.RaiseExceptionIfNecessary(); return ((System.Collections.Generic.Dictionary<string, string>)(this.results[0])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1182,7 +1182,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public SetFreeBoxsConfigCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1192,7 +1192,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
             this.results = results;
         }
         public System.Collections.Generic.Dictionary<string, string> errLogs { get { this.RaiseExceptionIfNecessary(); return ((System.Collections.Generic.Dictionary<string, string>)(this.results[0])); } }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[1])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1201,7 +1201,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public SendSystemMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1210,7 +1210,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public SetDemoIDCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -1219,7 +1219,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         public SetMessageReadCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
-        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge _result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
+        public Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge Result { get { this.RaiseExceptionIfNecessary(); return ((Belvotra.PackMage.Connect2WCF.ServiceReference.NMessagge)(this.results[0])); } }
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -95,9 +95,9 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
     public partial class Chat_Setting
     {
         [DataMember] public string User_ID { get; set; }
-        [DataMember] public int Star_Level { get; set; }
-        [DataMember] public bool Stranger_Message { get; set; }
-        [DataMember] public int Stranger_Request { get; set; }
+        [DataMember] public int? Star_Level { get; set; }
+        [DataMember] public bool? Stranger_Message { get; set; }
+        [DataMember] public int? Stranger_Request { get; set; }
     }
     [DataContract]
     public partial class HistoryGroupInfo
@@ -227,7 +227,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
     [DataContract]
     public partial class RegAnalyseData
     {
-        [DataMember] public string ID { get; set; }
+        [DataMember] public int ID { get; set; }
         [DataMember] public string AnaStyle { get; set; }
         [DataMember] public float CountNum { get; set; }
     }
@@ -285,10 +285,10 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
     {
         [DataMember] public string BoxID { get; set; }
         [DataMember] public string BoxStatus { get; set; }
-        [DataMember] public int PersonNum { get; set; }
-        [DataMember] public int ChargePersons { get; set; }
-        [DataMember] public int UseTimes { get; set; }
-        [DataMember] public int ChargeTimes { get; set; }
+        [DataMember] public int? PersonNum { get; set; }
+        [DataMember] public int? ChargePersons { get; set; }
+        [DataMember] public int? UseTimes { get; set; }
+        [DataMember] public int? ChargeTimes { get; set; }
     }
     [DataContract]
     public partial class Multi_Language_M

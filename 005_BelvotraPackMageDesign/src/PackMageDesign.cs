@@ -154,17 +154,4 @@ namespace Belvotra.PackMage.Design
                 2);
         }
     }
-    static class Program
-    {
-        /// <summary>
-        /// 应用程序的主入口点。
-        /// </summary>
-        [STAThread]
-        static void Main()
-        {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new PackMageDesign());
-        }
-    }
 }

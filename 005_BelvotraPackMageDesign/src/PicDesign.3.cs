@@ -172,6 +172,8 @@ namespace Belvotra.PackMage.Design
         /// <param name="e">e</param>
         private void Catch_MouseMove(object sender, MouseEventArgs e)
         {
+            // The snap point is worked out from the mouse position in drawing units.
+            _attractP.MousePt = NotZoomPoint(_mouseP);
             // Every mouse move starts from no snap markers; each pass below may re-add them
             // through CatchPSpace, so stale markers from the previous position never survive.
             _showCatch.TryRemove("catch", out ShowCatch temp);

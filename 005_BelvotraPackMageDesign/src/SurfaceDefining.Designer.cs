@@ -390,7 +390,7 @@ namespace Belvotra.PackMage.Design
             {
                 MessageBox.Show(msgSelete2);
             }
-            else if (!Setting.IsAdmin && txtContain.Text == "")
+            else if (!MultiLanguage.Setting.IsAdmin && txtContain.Text == "")
             {
                 MessageBox.Show(msgSelete2);
             }
@@ -799,7 +799,7 @@ namespace Belvotra.PackMage.Design
                     var sb = new System.Text.StringBuilder();
                     foreach (var item in strs)
                     {
-                        sb.Append(ExtendMethod.ExtendMethod.ToStringF(float.Parse(item)));
+                        sb.Append(ExtendMethod.ExtendMethod.ToStringF(float.Parse(item), "0.000#"));
                         sb.Append("|");
                     }
                     sb.Remove(sb.Length - 1, 1);

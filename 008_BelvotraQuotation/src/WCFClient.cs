@@ -25,6 +25,9 @@ namespace Belvotra.Quotation
                 // 设置最大的Xml字符串长度
                 ReaderQuotas = new XmlDictionaryReaderQuotas() { MaxStringContentLength = 65536 }
             };
+            // The service address comes from the program's settings (QuotSvcUri in Quotation.exe.config).
+            var uri = System.Configuration.ConfigurationManager.AppSettings["QuotSvcUri"];
+            if (!string.IsNullOrWhiteSpace(uri)) UriString = uri;
         }
 
         /// <summary>
@@ -53,8 +56,7 @@ namespace Belvotra.Quotation
                 try
                 {
                     var uri2 = new Uri(uri);
-                    var ret = new QuotSvcClient();
-                    ret.Endpoint.Address = new EndpointAddress(uri2);
+                    var ret = new QuotSvcClient(_Binding, new EndpointAddress(uri2));
                     if (ret.State != CommunicationState.Opening)
                         ret.Open();
                     return ret;
@@ -96,10 +98,7 @@ namespace Belvotra.Quotation
 
             // Uses the shared binding with the larger string quota; the client is returned
             // unopened.
-            return new QuotSvcClient()
-            {
-                Endpoint = { Address = new EndpointAddress(uri2), Binding = _Binding }
-            };
+            return new QuotSvcClient(_Binding, new EndpointAddress(uri2));
         }
     }
 

@@ -14,6 +14,9 @@ namespace Belvotra.PackMage.DynamicLogic
         public string Name;
         public string Text;
         public ParamValueMode Mode;
+        public string Unit;
+        public string TextBoxTag;
+        public System.Action<string> RefreshAcc;
 
         private static Dictionary<string, ParamValueMode> _defaultModes;
 

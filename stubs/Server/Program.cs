@@ -30,6 +30,7 @@ namespace Belvotra.PackMage.Server
                 if (_hosts.Count > 0) return;
                 Host(typeof(WcfService), typeof(IWcfService), "http://localhost:4214/WcfService.svc");
                 Host(typeof(MultiLangService), typeof(IMultiLangSvcHost), "http://localhost:4214/MultiLangSvc.svc");
+                Host(typeof(QuotService), typeof(IQuotSvcHost), "http://localhost:4214/QuotSvc.svc");
             }
         }
 

@@ -338,9 +338,14 @@ namespace Belvotra.PackMage.Server
         #region Analysis (administrator)
         public RegAnalyseData[] GetRegAnalyseData(UserCode userCode, string sql)
         {
-            // The SQL filter of the real service is not run; every registration is counted by day.
+            // The SQL filter of the real service is not run: registrations (0) and sign-ins (10) are counted by day.
             lock (_lock)
-                return IsAdmin(userCode) ? _users.Values.Select(u => new RegAnalyseData { ID = u.ID, AnaStyle = u.Registered.ToString("yyyy-MM-dd"), CountNum = 1 }).ToArray() : new RegAnalyseData[0];
+            {
+                if (!IsAdmin(userCode)) return new RegAnalyseData[0];
+                Func<int, IEnumerable<DateTime>, IEnumerable<RegAnalyseData>> byDay = (id, days) => days.GroupBy(d => d.Date)
+                    .Select(g => new RegAnalyseData { ID = id, AnaStyle = string.Format("{0}.{1}({2})", g.Key.Month, g.Key.Day, g.Key.DayOfWeek), CountNum = g.Count() });
+                return byDay(0, _users.Values.Select(u => u.Registered)).Concat(byDay(10, _users.Values.Where(u => u.Logins > 0).Select(u => u.LastLogin))).ToArray();
+            }
         }
 
         public RegAnalyseData[] GetPayAnalyseData(UserCode userCode) { return new RegAnalyseData[0]; }
@@ -595,7 +600,9 @@ namespace Belvotra.PackMage.Server
 
         public string LoadDesign(UserCode userCode, string pb)
         {
-            return userCode == null ? "" : Right(userCode, "LoadDesign", pb, (userCode.Code2 + pb).ToBsae64());
+            // pb names the box as the client sends it: the user and box, encoded.
+            lock (_lock)
+                return Valid(userCode) && _grants.Any(g => g.StartsWith(userCode.Code1 + "|LoadDesign|") && (userCode.Code1 + "_" + g.Split('|')[2]).ToBsae64() == pb) ? (userCode.Code2 + pb).ToBsae64() : "";
         }
 
         public string GetRightEditboxNew(UserCode userCode, string boxNo) { return userCode == null ? "" : Right(userCode, "Editbox", boxNo, (userCode.Code1 + "trUe" + boxNo + "Editbox").ToMD5()); }

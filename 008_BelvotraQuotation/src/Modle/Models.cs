@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Belvotra.Quotation.Dialogs;
-using Belvotra.Quotation.Methods;
 using Belvotra.Quotation.Modle.ProcessModle;
 using Belvotra.Quotation.ServiceReference;
 
@@ -199,14 +197,14 @@ namespace Belvotra.Quotation.Modle
             // positive. An item with a positive serial number may therefore carry a new name.
             if (!isNew && matchOne == null && one.Serial_No <= 0) { MessageBox.Show("修改失败！不存在该纸类。"); return; }
             Connect2WCF.RunAsync<AddOrModifyAccessoryDCompletedEventArgs>((sc, complt) => sc.AddOrModifyAccessoryDCompleted += complt,
-                                              sc => sc.AddOrModifyAccessoryDAsync(isNew, one),
-                                              e => { int result = e.Result; if (actAfterComplete != null) actAfterComplete(result); });
+                                              sc => sc.AddOrModifyAccessoryDAsync(UserCode, isNew, one),
+                                              e => { int result = e.serialNo; if (actAfterComplete != null) actAfterComplete(result); });
         }
 
         public void DeleteAccessoryDetails(List<Quot_Accessory_D> dels, Action actAfterComplete = null)
         {
             Connect2WCF.RunAsync<DeleteAccessoryDsCompletedEventArgs>((sc, complt) => sc.DeleteAccessoryDsCompleted += complt,
-                                                                       sc => sc.DeleteAccessoryDsAsync(dels),
+                                                                       sc => sc.DeleteAccessoryDsAsync(UserCode, dels),
                                                                        e => { if (actAfterComplete != null) actAfterComplete(); });
         }
 
@@ -228,8 +226,8 @@ namespace Belvotra.Quotation.Modle
                 };
             }
             Connect2WCF.RunAsync<SaveAccessoryMainCompletedEventArgs>((sc, complt) => sc.SaveAccessoryMainCompleted += complt,
-                                                                       sc => sc.SaveAccessoryMainAsync(one),
-                                                                       e => { if (act != null) act(e.Result); });
+                                                                       sc => sc.SaveAccessoryMainAsync(UserCode, one, string.Join(",", delType)),
+                                                                       e => { if (act != null) act(GetAccessoryInfosByUserID(one.User_ID)); });
         }
 
         /// <summary>

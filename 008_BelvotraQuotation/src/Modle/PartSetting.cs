@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.ControlLib;
-using Belvotra.PackMage.Models;
 using Belvotra.Quotation.Modle.ProductModle;
 using Belvotra.Quotation.Properties;
 using Belvotra.Quotation.ServiceReference;
-using Belvotra.Quotation.UIHelper;
 
 namespace Belvotra.Quotation.Modle
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Belvotra.PackMage;
-using Belvotra.PackMage.QuoteLib;
 namespace Belvotra.Quotation.Modle
 {
     /// <summary>

@@ -2,9 +2,7 @@ using Belvotra.PackMage.Chat;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
-using Belvotra.PackMage.Frame;
 using Belvotra.PackMage.MultiLanguage;
-using Belvotra.PackMage.PackParam;
 using GraphObject;
 using System;
 using System.Collections.Concurrent;
@@ -15,7 +13,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.Text;
 using System.Windows.Forms;
-using WinFormsVR;
 
 namespace Belvotra.PackMage.Client
 {
@@ -28,7 +25,7 @@ namespace Belvotra.PackMage.Client
         {
             try
             {
-                var lvSIt = this.lvBox.SelectedItems.OfType<ListViewItem>().ToList();
+                var lvSIt = this.lvBoxList.SelectedItems.OfType<ListViewItem>().ToList();
                 if (lvSIt.Count > 0)
                 {
                     Action act = null;
@@ -88,7 +85,7 @@ namespace Belvotra.PackMage.Client
                         //聊天
                         else if (cb.Box_To.Equals(Program.Data.User.Code1))
                         {
-                            if (Setting.DeleteChatBox != null) Setting.DeleteChatBox(cb.Box_From, cb.Serial_No, cb.Pic_Name);
+                            if (Chat.Setting.DeleteChatBox != null) Chat.Setting.DeleteChatBox(cb.Box_From, cb.Serial_No, cb.Pic_Name);
                             Boxes2WCF.ChatBoxTemplates.TryRemove(boxId, out cb);
                             act = new Action(this.RefalshLevelNO);
                         }
@@ -110,7 +107,7 @@ namespace Belvotra.PackMage.Client
             {
                 return;
             }
-            var lvSIt = lvBox.SelectedItems.OfType<ListViewItem>().ToList();
+            var lvSIt = lvBoxList.SelectedItems.OfType<ListViewItem>().ToList();
             if (lvSIt.Any())
             {
                 // The licence column must hold one value across the selection; mixed licences are
@@ -125,7 +122,7 @@ namespace Belvotra.PackMage.Client
                 StringBuilder res = new StringBuilder();
                 // Selected box ids are joined with "@" into one request, e.g. ids A, B, C become
                 // "A@B@C"; items with an empty tag are left out.
-                foreach (var item in lvBox.SelectedItems.OfType<ListViewItem>().Select(t => t.Tag as string).Where(t => !string.IsNullOrWhiteSpace(t)))
+                foreach (var item in lvBoxList.SelectedItems.OfType<ListViewItem>().Select(t => t.Tag as string).Where(t => !string.IsNullOrWhiteSpace(t)))
                 {
                     if (res.Length > 0)
                     {
@@ -201,14 +198,14 @@ namespace Belvotra.PackMage.Client
             //系统文件加载
             if (BoxLibrary.FolderPath == "1")
             {
-                XmlFile.OpenLib(EprConfig.StartupPath + "\\DataBackup\\Box\\Lib");
+                XmlFile.OpenLib(EprConfig.PackMageDir + "\\DataBackup\\Box\\Lib");
             }
             //我的库文件加载
             else if (BoxLibrary.FolderPath == "0")
             {
                 XmlFile.OpenLib(EprConfig.BoxMyLibDir);
             }
-            tvBox.Nodes.Clear();
+            btForm.tvBoxType.Nodes.Clear();
             Dictionary<string, string> up;
             try
             {
@@ -237,7 +234,7 @@ namespace Belvotra.PackMage.Client
                 // The "Others" node is added to the tree only when ReadFolder gave it no children.
                 if (nodeAll.Nodes.Count == 0)
                 {
-                    tvBox.Nodes.Add(nodeAll);
+                    btForm.tvBoxType.Nodes.Add(nodeAll);
                 }
             }
         }
@@ -250,12 +247,12 @@ namespace Belvotra.PackMage.Client
             try
             {
                 Image im;
-                foreach (ListViewItem item in wbox.Lvb.Items)
+                foreach (ListViewItem item in lvBoxList.Items)
                 {
                     ChatBox cb = item.Tag as ChatBox;
                     if (cb != null)
                     {
-                        string tempPath = string.Format("{0}\\Temp\\MyTempPicBox", EprConfig.StartupPath);
+                        string tempPath = string.Format("{0}\\Temp\\MyTempPicBox", EprConfig.PackMageDir);
                         string fullPath = string.Format("{0}\\{1}", tempPath, cb.Pic_Name);
                         if (Directory.Exists(tempPath))
                         {
@@ -288,13 +285,13 @@ namespace Belvotra.PackMage.Client
                         ImageList_Previews.Images.Add(item.Tag.GetType().Name + item.Tag.GetHashCode().ToString(), im);
                     }
                 }
-                lvbIcon.SmallImageList = this.ImageList_Previews;
-                lvbIcon.LargeImageList = this.ImageList_Previews;
+                lvBoxList.SmallImageList = this.ImageList_Previews;
+                lvBoxList.LargeImageList = this.ImageList_Previews;
                 // Icons are matched to list items by position, so this assumes lvbIcon holds its
                 // items in the same order as the previews were added.
-                for (int i = 0; i < lvbIcon.Items.Count; i++)
+                for (int i = 0; i < lvBoxList.Items.Count; i++)
                 {
-                    lvbIcon.Items[i].ImageIndex = i;
+                    lvBoxList.Items[i].ImageIndex = i;
                 }
                 LoadFinish();
             }

@@ -61,7 +61,7 @@ namespace Belvotra.PackMage.Client
                 {
                     // Only leaf levels become child nodes, keyed by Level_No and shown by
                     // Level_Name; branch levels are skipped, so the custom folder is a flat list.
-                    this._myNode.Nodes.Add(item.Level_No, item.Level_Name);
+                    this._myNode.Nodes.Add(item.Level_No, item.Level_Name).Tag = item.Level_No;
                 }
             };
 

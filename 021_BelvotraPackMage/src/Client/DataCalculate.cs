@@ -1,4 +1,3 @@
-using Belvotra.PackMage.Page;
 using System.Windows.Forms;
 
 namespace Belvotra.PackMage.Client

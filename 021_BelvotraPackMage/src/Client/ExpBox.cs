@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Belvotra.PackMage.SYS;
 using System.Drawing.Drawing2D;
 using Belvotra.PackMage.Common;
 using System.Drawing;

@@ -16,8 +16,6 @@ using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using Belvotra.PackMage.Common.CommonItem;
 using Belvotra.PackMage.Components;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 namespace Belvotra.PackMage.Client
 {

@@ -831,10 +831,8 @@ namespace Belvotra.PackMage.Client
         {
             switch (tft)
             {
-                case CaltaLor.TransformType.FlipHorizontal_RotateLeft90:
-                case CaltaLor.TransformType.FlipHorizontal_RotateRight90:
-                case CaltaLor.TransformType.FlipVertical_RotateLeft90:
-                case CaltaLor.TransformType.FlipVertical_RotateRight90:
+                case CaltaLor.TransformType.X_R90:
+                case CaltaLor.TransformType.Y_R90:
                     return new SizeF(h, w);
             }
             return new SizeF(w, h);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using Belvotra.PackMage.Resolution;
-using Belvotra.PackMage.FileGraph;
 using Belvotra.PackMage.Show3D;
 using Belvotra.PackMage.MultiLanguage;
 using ICSharpCode.SharpZipLib.Zip;

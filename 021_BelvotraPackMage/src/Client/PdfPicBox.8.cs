@@ -8,8 +8,6 @@ using Belvotra.PackMage.Show3D;
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Design;
 using Belvotra.PackMage.MathFunc;
-using Belvotra.PackMage.Server;
-using Belvotra.PackMage.Component;
 
 
 

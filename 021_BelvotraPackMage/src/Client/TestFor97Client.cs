@@ -6,25 +6,18 @@ using System.Text;
 using System.Xml.Linq;
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Common;
-using Belvotra.PackMage.Common.ClientModule;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Design;
 using Belvotra.PackMage.DynamicLogic;
 using Belvotra.PackMage.MathFunc;
 using Belvotra.Packmage.Blood;
-using Belvotra.PackMage.Component;
-using Belvotra.PackMage.Component.Pdf;
-using Belvotra.PackMage.Component.Zone;
 using Belvotra.PackMage.CommonPdf;
-using Belvotra.PackMage.FileDesign;
 using Belvotra.PackMage.Resolution;
 using TessBed;
 using Belvotra.PackMage.Show3D;
 using System.Drawing;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms;
-using FsLib.BSpline;
-using Belvotra.PackMage.DynamicLogic.Standard;
 using Belvotra.PackMage.MultiLanguage;
 
 namespace Belvotra.PackMage.Client

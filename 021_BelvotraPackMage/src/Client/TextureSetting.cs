@@ -6,7 +6,6 @@ using System.Threading;
 using System.Drawing.Imaging;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.MultiLanguage;
-using Belvotra.Shape.Release.Client;
 namespace Belvotra.PackMage.Client
 {
     public partial class TextureSetting : Form

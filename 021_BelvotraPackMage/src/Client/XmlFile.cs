@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml.Linq;
 using System.Configuration;
 using Belvotra.PackMage.Common;
+using Belvotra.PackMage.Chat;
 
 namespace Belvotra.PackMage.Client
 {

@@ -580,8 +580,8 @@ namespace Belvotra.PackMage.Common
 				float r = sel3[1].X / 2f;
 				// The start point lies at 360 − (start + sweep) and the end at 360 − start, which
 				// turns the drawing's y-down angles around.
-				PointF startPoint = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF, (double)r, (double)(360f - sel3[2].X - sel3[2].Y));
-				PointF endPoint = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF, (double)r, (double)(360f - sel3[2].X));
+				PointF startPoint = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF, r, (360f - sel3[2].X - sel3[2].Y));
+				PointF endPoint = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF, r, (360f - sel3[2].X));
 				// The large-arc test receives whether the sweep is non-zero.
 				dictionary.Add(num, new Belvotra.PackMage.BaseForDraw.Parts(num++, startPoint, endPoint, pointF, r, Belvotra.PackMage.BaseForDraw.UiMath.IsItLargeArc(pointF, startPoint, endPoint, (double)sel3[2].Y != 0.0), Belvotra.PackMage.BaseForDraw.LineAttribute.Solid));
 			}
@@ -589,8 +589,8 @@ namespace Belvotra.PackMage.Common
 			{
 				PointF pointF2 = new PointF(sel4[0].X + sel4[1].X / 2f, sel4[0].Y + sel4[1].Y / 2f);
 				float r2 = sel4[1].X / 2f;
-				PointF startPoint2 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF2, (double)r2, (double)(360f - sel4[2].X - sel4[2].Y));
-				PointF endPoint2 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF2, (double)r2, (double)(360f - sel4[2].X));
+				PointF startPoint2 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF2, r2, (360f - sel4[2].X - sel4[2].Y));
+				PointF endPoint2 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF2, r2, (360f - sel4[2].X));
 				dictionary.Add(num, new Belvotra.PackMage.BaseForDraw.Parts(num++, startPoint2, endPoint2, pointF2, r2, Belvotra.PackMage.BaseForDraw.UiMath.IsItLargeArc(pointF2, startPoint2, endPoint2, (double)sel4[2].Y != 0.0), Belvotra.PackMage.BaseForDraw.LineAttribute.Dash));
 			}
 			foreach (Belvotra.PackMage.Client.ExLine item2 in al.listExLine)
@@ -600,8 +600,8 @@ namespace Belvotra.PackMage.Common
 				{
 					PointF pointF3 = new PointF(item2.Lines[0].X + item2.Lines[1].X / 2f, item2.Lines[0].Y + item2.Lines[1].Y / 2f);
 					float r3 = item2.Lines[1].X / 2f;
-					PointF startPoint3 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF3, (double)r3, (double)(360f - item2.Lines[2].X - item2.Lines[2].Y));
-					PointF endPoint3 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF3, (double)r3, (double)(360f - item2.Lines[2].X));
+					PointF startPoint3 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF3, r3, (360f - item2.Lines[2].X - item2.Lines[2].Y));
+					PointF endPoint3 = Belvotra.PackMage.BaseForDraw.UiMath.AnglePoint(pointF3, r3, (360f - item2.Lines[2].X));
 					string linePlaneType = item2.LinePlaneType;
 					string text3 = linePlaneType;
 					if (!(text3 == "A"))

@@ -426,7 +426,7 @@ namespace Belvotra.PackMage.Common
         /// <param name="qr"></param>
         /// <param name="mergeCut"></param>
         /// <returns></returns>
-        public bool DataInTallyUp(List<AllLines> Boxes, List<PointF[]> bleed, float bleedv, float minX, float minY, float maxX, float maxY,//输入PDF必须的值
+        public bool DataInTallyUp(List<Client.AllLines> Boxes, List<PointF[]> bleed, float bleedv, float minX, float minY, float maxX, float maxY,//输入PDF必须的值
             bool isDotAlignment = false, Bitmap qr = null, int mergeCut = 1)
         {
 // ReSharper disable StyleCop.CSharp.DocumentationRules

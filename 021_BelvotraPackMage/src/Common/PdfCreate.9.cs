@@ -24,7 +24,7 @@ namespace Belvotra.PackMage.Common
 
             Color penColor = ColorSign;
             // The colour is set once at the start, and every mark in this string uses it.
-            StringBuilder sbSign = new StringBuilder(penColor.ToPdfString());
+            StringBuilder sbSign = new StringBuilder(penColor.ToPdfString(true));
             SignStruct sign = new SignStruct();
             float length = 4f * _fontZoom;
             float tailLength = 15 * _fontZoom;
@@ -342,7 +342,7 @@ namespace Belvotra.PackMage.Common
 
             float dx = 1f;
             float thick = 0.12f;//X的粗细0.12
-            sbBleed.Append(Color.Black.ToPdfString());
+            sbBleed.Append(Color.Black.ToPdfString(true));
             // _tempLine is cleared so _lyAlignment receives only these marks' path data.
             _tempLine.Clear();
             _lyAlignment.Clear();
@@ -370,7 +370,7 @@ namespace Belvotra.PackMage.Common
             length++;
             float dx = length + bleed;
 
-            sbBleed.Append(Color.Black.ToPdfString());
+            sbBleed.Append(Color.Black.ToPdfString(true));
             _tempLine.Clear();
             _lyAlignment.Clear();
             sbBleed.Append(DrawDot(new PointF(minX - dx, minY - dx), length));
@@ -390,7 +390,7 @@ namespace Belvotra.PackMage.Common
         private string Bleed(List<PointF[]> round)
         {
             StringBuilder sbBleed = new StringBuilder("/OC /MC6 BDC \nq\n");
-            sbBleed.Append(Color.Black.ToPdfString());
+            sbBleed.Append(Color.Black.ToPdfString(true));
             _tempLine.Clear();
             _lyBleed.Clear();
             for (int i = 0; i < round.Count; i++)

@@ -167,5 +167,15 @@ namespace Belvotra.PackMage.Common
             act(ByteToStr(Compress(pdfCtRoot.ToArray())));
             return res;
         }
+    
+
+        /// <summary>
+        /// The document setup section of the Illustrator private data (between %%BeginSetup and
+        /// %%EndSetup). This writer sets no document-wide defaults there, so it is empty.
+        /// </summary>
+        private List<byte> DocumentData()
+        {
+            return new List<byte>();
+        }
     }
 }

@@ -57,6 +57,14 @@ namespace Belvotra.PackMage.Chat
         private Thread _keepConnect = null;
         private int DELAY = 500;
         private Action openMainForm = null;
+        /// <summary>
+        /// The language fields of the program that opens Login (Chat's and the client's Main set it).
+        /// </summary>
+        public static List<object> AllPublicField;
+        /// <summary>
+        /// What the program opens after a sign-in (set by its Main).
+        /// </summary>
+        public static Action OpenMainForm;
         private string language = "zh";
         private IContainer components = null;
 
@@ -85,23 +93,23 @@ namespace Belvotra.PackMage.Chat
                 };
             this.cbbServer.SelectedIndex = 0;
 
-            Setting.UserID = this.txtAccount.Text;
+            MultiLanguage.Setting.UserID = this.txtAccount.Text;
             List<object> controls = new List<object>() { lblID, lblMsg, lblPassword };
-            List<object> setCtrls = Program.AllPublicField;
+            List<object> setCtrls = AllPublicField;
             setCtrls.Sort((x, y) => ((dynamic)x).Name.CompareTo(((dynamic)y).Name));
-            controls.AddRange(Program.AllPublicField);
-            Setting.LoginModular = ExMulLanguage.ExModular(typeof(Login));
+            controls.AddRange(AllPublicField);
+            MultiLanguage.Setting.LoginModular = ExMulLanguage.ExModular(typeof(Login));
             List<Field> fields = new List<Field>() { Server.Login, Server.Name };
             List<object> addings = new List<object>() { this, lblServer };
             ExMulLanguage.ExGenerateLangChooser(this, controls, 108, 88, fields, addings, true);
             ExMulLanguage.ExGenerateLangConfig(this, controls, 300, 88, fields, addings, this.txtAccount, null);
             this.txtAccount.Validated += (a, b) =>
             {
-                if (Setting.UserID == this.txtAccount.Text) return;
-                Setting.UserID = this.txtAccount.Text;
-                Setting.RefreshData();
+                if (MultiLanguage.Setting.UserID == this.txtAccount.Text) return;
+                MultiLanguage.Setting.UserID = this.txtAccount.Text;
+                MultiLanguage.Setting.RefreshData();
             };
-            Setting.ShowConfigButton = this.chkLanguageCfg.Checked;
+            MultiLanguage.Setting.ShowConfigButton = this.chkLanguageCfg.Checked;
         }
 
         private void Login_Load(object sender, EventArgs e)
@@ -121,7 +129,7 @@ namespace Belvotra.PackMage.Chat
             KeepConnect();
             this.btnLoginPmg.Click += (a, b) =>
             {
-                openMainForm = () => CacheChatData.LoadChatBatchInfo(() => Program.OpenForm(new MainForm()), null);
+                openMainForm = () => OpenMainForm();
                 btnLogin_Click(null, null);
             };
             this.btnLoginQuot.Click += (a, b) =>
@@ -156,7 +164,7 @@ namespace Belvotra.PackMage.Chat
 
         private void btnLogin_Click(object sender, EventArgs e)
         {
-            Setting.UserID = this.txtAccount.Text.Trim();
+            MultiLanguage.Setting.UserID = this.txtAccount.Text.Trim();
             this.btnLoginPmg.Enabled = false;
             this.lblMsg.Text = "正在登录...";
             int idx = 0;
@@ -279,7 +287,7 @@ namespace Belvotra.PackMage.Chat
 
         private void chkLanguageCfg_CheckedChanged(object sender, EventArgs e)
         {
-            Setting.ShowConfigButton = chkLanguageCfg.Checked;
+            MultiLanguage.Setting.ShowConfigButton = chkLanguageCfg.Checked;
         }
 
         protected override void Dispose(bool disposing)

@@ -565,7 +565,7 @@ namespace Belvotra.PackMage.Chat
                 ChatHistory.Singleton.GenerateHistoryList();
         }
 
-        public static void DeleteChatBox(string boxFrom, int serialNo, string picName, Action freshClientBox)
+        public static void DeleteChatBox(string boxFrom, int serialNo, string picName, Action freshClientBox = null)
         {
             // Serial numbers below 1 are never sent for deletion.
             if (serialNo < 1) return;

@@ -6,6 +6,7 @@ using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.MultiLanguage;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using Belvotra.PackMage.Common;
+using Belvotra.PackMage.ControlLib;
 using System.Drawing;
 
 namespace Belvotra.PackMage.Chat

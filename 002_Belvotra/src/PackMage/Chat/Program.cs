@@ -29,17 +29,30 @@ namespace Belvotra.PackMage.Chat
             AllPublicField.AddRange(LanguagePack<MultiLanguage.Chat>.AllFields);
         }
         /// <summary>
+        /// Login is shared with the client program: it gets Chat's fields and main window here.
+        /// </summary>
+        static void SetLoginHooks()
+        {
+            Login.AllPublicField = AllPublicField;
+            Login.OpenMainForm = () => CacheChatData.LoadChatBatchInfo(() => OpenForm(new MainForm()), null);
+        }
+
+        /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
         [STAThread]
         static void Main()
         {
             InitPublicField();
+            SetLoginHooks();
             // Invariant culture keeps number and date formatting the same on every machine.
             Application.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
-            Setting.IsAdmin = false;
+            MultiLanguage.Setting.IsAdmin = false;
             Setting.SetForegroundWindow = pt => SetForegroundWindow(pt);
             Setting.FlashWindow = form => FlashWindow(form.Handle, true);
+            // The read time of system notices is kept per user in Info.xml.
+            Setting.WriteSystemMsgDate = XmlFile.SaveSystemMsgDate;
+            Setting.LastReadSystemMsgDate = XmlFile.LoadSystemMsgDate;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             App.MainForm = new Login();
@@ -62,7 +75,7 @@ namespace Belvotra.PackMage.Chat
         public static void ReLogin()
         {
             // Admin state is reset so the next login starts as a non-admin.
-            Setting.IsAdmin = false;
+            MultiLanguage.Setting.IsAdmin = false;
             OpenForm(new Login());
         }
 

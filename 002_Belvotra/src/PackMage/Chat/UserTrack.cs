@@ -309,8 +309,8 @@ namespace Belvotra.PackMage.Chat
                                 {
                                     // These defaults are the values for the code-10 registration
                                     // entry. The other codes overwrite only the values they need.
-                                    var sharp = TrackSharp.zero;
-                                    var style = TrackStyle.plus;
+                                    var sharp = TrackSharp.TimePoint;
+                                    var style = TrackStyle.Regist;
                                     string time = string.Empty;
                                     string desc = "注册";
                                     string note = string.Empty;
@@ -324,7 +324,7 @@ namespace Belvotra.PackMage.Chat
                                     }
                                     else if (item.code == 20)
                                     {
-                                        style = TrackStyle.club;
+                                        style = TrackStyle.FirstLogin;
                                         desc = "首次登录";
                                         if (item.occurTime.HasValue)
                                         {
@@ -334,8 +334,8 @@ namespace Belvotra.PackMage.Chat
                                     }
                                     else if (item.code == 30)
                                     {
-                                        style = TrackStyle.group;
-                                        sharp = TrackSharp.again;
+                                        style = TrackStyle.UseB4Order;
+                                        sharp = TrackSharp.TimePeriod;
                                         desc = "购买前试用";
                                         if (!string.IsNullOrWhiteSpace(item.note))
                                         {
@@ -365,7 +365,7 @@ namespace Belvotra.PackMage.Chat
                                     }
                                     else if (item.code == 40)
                                     {
-                                        style = TrackStyle.order;
+                                        style = TrackStyle.FirstOrder;
                                         // Only a note of exactly "1" counts as paid. Anything
                                         // else, including null, adds the unpaid suffix.
                                         desc = "首次下单" + (item.note == "1" ? "" : "(未支付)");
@@ -377,8 +377,8 @@ namespace Belvotra.PackMage.Chat
                                     }
                                     else if (item.code == 50)
                                     {
-                                        style = TrackStyle.plat;
-                                        sharp = TrackSharp.again;
+                                        style = TrackStyle.Orders;
+                                        sharp = TrackSharp.TimePeriod;
                                         desc = "订单情况"; 
                                         if (!string.IsNullOrWhiteSpace(item.note))
                                         {
@@ -402,7 +402,7 @@ namespace Belvotra.PackMage.Chat
                                     }
                                     else if (item.code == 60)
                                     {
-                                        style = TrackStyle.car;
+                                        style = TrackStyle.LastLogin;
                                         desc = "最后登录";
                                         if (item.occurTime.HasValue)
                                         {

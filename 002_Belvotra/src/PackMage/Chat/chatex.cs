@@ -19,6 +19,22 @@ namespace Belvotra.PackMage.Chat
             tip.SetToolTip(con, txt);
         }
 
+        /// <summary>
+        /// 类型转换，不是该类型时返回空
+        /// </summary>
+        public static T As<T>(this object obj) where T : class
+        {
+            return obj as T;
+        }
+
+        /// <summary>
+        /// 打开控件的双缓冲，解决闪烁
+        /// </summary>
+        public static void SetDoubleBuffered(this Control con)
+        {
+            typeof(Control).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(con, true, null);
+        }
+
         public static ChatBoxStruct ChatBoxTempToChatBoxStr(this Chat_Box_Templates chatBox, bool isRead)
         {
             // Create_Time must have a value; reading .Value on an empty nullable throws.

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using Belvotra.PackMage.BigClass;
-using Belvotra.PackMage.SmallClass;
 using Belvotra.Quotation.ServiceReference;
 using Belvotra.PackMage.FSharp;
 

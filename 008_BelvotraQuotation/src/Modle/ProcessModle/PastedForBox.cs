@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using Belvotra.Quotation.ServiceReference;
-using Belvotra.Quotation.Modle.Chooser;
 using Belvotra.PackMage.DynamicLogic;
 using ProcessParams = Belvotra.PackMage.DynamicLogic.MEProcessParam;
 

@@ -8,12 +8,10 @@ using Belvotra.Quotation.ServiceReference;
 using Belvotra.PackMage.ControlLib;
 using System.Text;
 using System.Reflection;
-using Belvotra.PackMage.Expanding;
-using Belvotra.Quotation.Enum;
 
 namespace Belvotra.Quotation.Modle.ProcessModle
 {
-    public class ProductProcess : BaseProcess
+    public partial class ProductProcess : BaseProcess
     {
         #region var
         /// <summary>

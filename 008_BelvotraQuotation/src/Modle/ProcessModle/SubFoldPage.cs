@@ -1,4 +1,3 @@
-using Belvotra.PackMage.BLL;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.ControlLib;
 using Belvotra.Quotation.ServiceReference;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using Belvotra.PackMage.FuncLib;
 
 namespace Belvotra.Quotation.Modle.ProcessModle
 {

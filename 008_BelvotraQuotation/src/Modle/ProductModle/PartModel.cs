@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Belvotra.PackMage.FSharp;
-using Belvotra.PackMage.QuoteLib;
 using Belvotra.Quotation.Modle.ProcessModle;
 
 namespace Belvotra.Quotation.Modle.ProductModle

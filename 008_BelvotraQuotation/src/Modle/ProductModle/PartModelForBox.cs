@@ -1,6 +1,5 @@
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.FSharp;
-using Belvotra.PackMage.QuoteLib;
 using Belvotra.Quotation.Modle;
 using Belvotra.Quotation.Modle.ProcessModle;
 using Belvotra.Quotation.ServiceReference;

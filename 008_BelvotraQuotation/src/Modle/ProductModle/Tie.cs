@@ -64,7 +64,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         /// Tie is a struct, so these caches belong to each copy. A result cached on a copy taken
         /// from a collection does not reach the stored element.
         /// </summary>
-        Tuple<int, string> _LossQty = null;
+        Tuple<int, string> _LossQty;
         public void ClearLossQty()
         {
             _LossQty = null;
@@ -121,7 +121,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         }
 
 
-        Tuple<double, string> _PrintFee = null;
+        Tuple<double, string> _PrintFee;
         public void ClearPrintFee()
         {
             _PrintFee = null;
@@ -157,7 +157,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
             return _PrintFee;
         }
 
-        Tuple<double, string> _PostPrintFee = null;
+        Tuple<double, string> _PostPrintFee;
         public void ClearPostPrintFee()
         {
             _PostPrintFee = null;
@@ -185,7 +185,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         }
 
 
-        Tuple<double, string> _PaperFee = null;
+        Tuple<double, string> _PaperFee;
         public void ClearPaperFee()
         {
             _PaperFee = null;
@@ -217,7 +217,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         /// Holds the extra fee for each product-level loss rate. It has no Clear method, so entries
         /// stay until the tie is replaced.
         /// </summary>
-        Dictionary<Fraction, Tuple<double, string>> _DicPaperFeeFromPdtLoss = null;
+        Dictionary<Fraction, Tuple<double, string>> _DicPaperFeeFromPdtLoss;
         public Tuple<double, string> GetPaperFeeWithPdt(Tuple<System.Drawing.Size, ServiceReference.Quot_Paper_D> orgPaper, Fraction pdtLossRate, bool paperFromCus, bool printLossAlone)
         {
             if (_DicPaperFeeFromPdtLoss == null) _DicPaperFeeFromPdtLoss = new Dictionary<Fraction, Tuple<double, string>>();

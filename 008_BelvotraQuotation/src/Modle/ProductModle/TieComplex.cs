@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belvotra.Quotation.Modle.ProcessModle;
-using Belvotra.IxveLin.FSharp;
-using Belvotra.IxveLin.QuoteLib;
+using Belvotra.PackMage.FSharp;
 using Belvotra.Quotation.ServiceReference;
-using Belvotra.Quotation.DALSql.DbUtility;
 using System.Data;
 using System.Windows;
 using System.Drawing;
 using System.Windows.Forms;
-using Belvotra.IxveLin.DynamicLogic;
-using Tool;
-using FSharp_Quot_ProductionParam;
+using Belvotra.PackMage.DynamicLogic;
 using System.Xml.Linq;
 
 namespace Belvotra.Quotation.Modle.ProductModle
@@ -257,7 +253,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         /// 返回：纸费 和 描述 
         /// </summary>
         /// <param name="printLossAlone">印刷纸损单独计算时为TRUE</param>
-        public Tuple<double, string> GetPaperFee(Tuple<Size, Quot_Paper_D> orgPaper, string printName, bool paperFromCus, bool printLossAlone)
+        public Tuple<double, string> GetPaperFee(Tuple<System.Drawing.Size, Quot_Paper_D> orgPaper, string printName, bool paperFromCus, bool printLossAlone)
         {
             // This is cached until ClearPaperFee is called. It relies on GetLossQty, so clear both
             // when the inputs change.
@@ -280,7 +276,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         }
 
         //一个方法，带进去产品层损的参数，利用产品层损和LossQty计算出纸费
-        public Tuple<double, string> GetPaperFeeWithPdt(Tuple<Size, Quot_Paper_D> orgPaper, string printName,
+        public Tuple<double, string> GetPaperFeeWithPdt(Tuple<System.Drawing.Size, Quot_Paper_D> orgPaper, string printName,
             Fraction pdtLossRate, bool paperFromCus, bool printLossAlone)
         {
             if (this._DicPaperFeeFromPdtLoss == null)
@@ -343,7 +339,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         #endregion
         #region ToString返回 文本信息
 
-        public string GetInfo(string printName, Tuple<Size, Quot_Paper_D> orgPaper, bool isBookPair,
+        public string GetInfo(string printName, Tuple<System.Drawing.Size, Quot_Paper_D> orgPaper, bool isBookPair,
             bool paperFromCus, bool printLossAlone, Func<string, string> filterPcsDesc, Fraction pdtLossRate)
         {
             var kv = this.GetPaperFeeWithPdt(orgPaper, printName, pdtLossRate, paperFromCus, printLossAlone);

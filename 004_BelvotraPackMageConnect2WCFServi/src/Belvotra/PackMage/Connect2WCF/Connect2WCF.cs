@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace Belvotra.PackMage.Connect2WCF
 {
-    public class Connect2WCF
+    public partial class Connect2WCF
     {
         #region 回調
         public static Action<int> ShowConnectStatus = null;

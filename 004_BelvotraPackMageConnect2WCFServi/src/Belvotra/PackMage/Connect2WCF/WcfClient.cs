@@ -75,18 +75,21 @@ namespace Belvotra.PackMage.Connect2WCF
         }
     }
 
-    public class Setting
+    public partial class Connect2WCF
     {
-        /// <summary>The logout notice when the account signed in elsewhere.</summary>
-        public static string _msg14()
+        private static class Setting
         {
-            return MultiLanguage.Server.CrowdOut;
-        }
+            /// <summary>The logout notice when the account signed in elsewhere.</summary>
+            public static string _msg14()
+            {
+                return MultiLanguage.Server.CrowdOut;
+            }
 
-        /// <summary>The logout notice when the connection stayed broken.</summary>
-        public static string _msg15()
-        {
-            return MultiLanguage.Chat.Interrupted;
+            /// <summary>The logout notice when the connection stayed broken.</summary>
+            public static string _msg15()
+            {
+                return MultiLanguage.Chat.Interrupted;
+            }
         }
     }
 }

@@ -1,4 +1,3 @@
-using Belvotra.PackMage.FSharp.Common;
 
 namespace Belvotra.PackMage.Common
 {

@@ -6,12 +6,12 @@ using System.Drawing.Imaging;
 using System.Drawing;
 using System.Linq;
 
-namespace Belvotra.IxveLin.Common
+namespace Belvotra.PackMage.Common
 {
     /// <summary>
     /// PDF操作類
     /// </summary>
-    partial class PdfCreate
+    internal partial class PdfCreate
     {
         /// <summary>
         /// Converts millimetres to PDF points, since one inch is 25.4 mm and 72 pt. For example, a
@@ -22,7 +22,7 @@ namespace Belvotra.IxveLin.Common
         /// 輸出PDF使用的字體倍率
         /// </summary>
         private Single _fontZoom = 1.0f;
-        Belvotra.IxveLin.CommonPdf.PdfFont pdfFont = new Belvotra.IxveLin.CommonPdf.PdfFont();
+        Belvotra.PackMage.CommonPdf.PdfFont pdfFont = new Belvotra.PackMage.CommonPdf.PdfFont();
         /// <summary>
         /// 檔頭數據字符串
         /// </summary>
@@ -98,7 +98,6 @@ namespace Belvotra.IxveLin.Common
         public Color ColorSign = Color.LimeGreen;
         private byte[] _imgData;
         private Int32 _imgDataLength;
-        private List<byte[]> _lyImg;
         private Dictionary<Int32, AiImg> _usedAiImg;
         private Dictionary<string, string> _dicColorLayer;
         private Dictionary<string, Color> _dicColor;
@@ -283,12 +282,6 @@ namespace Belvotra.IxveLin.Common
             str.Append(idx);
             str.Append(" 0 R\n");
             return str.ToString();
-        }
-        private enum ProcSetType
-        {
-            ImageCAndText,
-            ImageC,
-            Text,
         }
         /// <summary>
         /// 寫入資源表信息

@@ -1,4 +1,4 @@
-namespace Belvotra.IxveLin.Design.ToolForm
+namespace Belvotra.PackMage.Design.ToolForm
 {
     partial class OutputPreview
     {

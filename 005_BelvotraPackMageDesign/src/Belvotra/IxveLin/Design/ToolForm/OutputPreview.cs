@@ -1,7 +1,9 @@
-using Belvotra.IxveLin.BaseForDraw;
-using Belvotra.IxveLin.Common;
-using Belvotra.IxveLin.MultiLanguage;
-using Belvotra.IxveLin.MultiLanguage.ServiceReference;
+using Belvotra.PackMage.BaseForDraw;
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.MultiLanguage;
+using Belvotra.PackMage.MultiLanguage.ServiceReference;
+using Belvotra.PackMage.Design;
+using Belvotra.PackMage.BoxEditor;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -9,7 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Belvotra.IxveLin.Design.ToolForm
+namespace Belvotra.PackMage.Design.ToolForm
 {
     public partial class OutputPreview : Form
     {

@@ -1,0 +1,103 @@
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.MultiLanguage;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Belvotra.PackMage.Client
+{
+    /// <summary>
+    /// The client's main window after sign-in: its menu opens the box library, the box editor,
+    /// the manual layout and the texture screen, and it holds the data those screens share.
+    /// </summary>
+    public partial class MainForm : Form
+    {
+        /// <summary>
+        /// What the screens share: the boxes in work (keyed), their original line expressions,
+        /// the box in hand, the layout of the sheet and its margins.
+        /// </summary>
+        public class ShareData
+        {
+            public Dictionary<int, BoxListStruct> BoxExpList = new Dictionary<int, BoxListStruct>();
+            public Dictionary<int, string> OrgBoxExpList = new Dictionary<int, string>();
+            public int NowIndex = -1;
+            public List<LayoutResult> LayoutResultList = new List<LayoutResult>();
+            public SizeF CardboardSize = SizeF.Empty;
+            public Func<string, string, string> GetTransformExp;
+            public float L = 10;
+            public float T = 10;
+            public float R = 10;
+            public float B = 10;
+        }
+
+        public static ShareData MainShare = new ShareData();
+
+        static MainForm _this;
+
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem menuBoxLib;
+        private ToolStripMenuItem menuTexture;
+        private ToolStripMenuItem menuExit;
+
+        public MainForm()
+        {
+            InitializeComponent();
+            _this = this;
+            Text = MultiLanguage.PackMage.Packmage;
+            menuExit.Click += (s, e) => Close();
+            menuTexture.Click += (s, e) => OpenTexture();
+            // The box levels are read once after sign-in; the box library builds its tree from them.
+            Load += (s, e) => Boxes2WCF.GetLevel(true);
+        }
+
+        MultiLanguage.Field msgMustBuyTexture = "你好，需要购买授权才能使用贴图功能！";
+
+        /// <summary>
+        /// The texture screen works on the box in hand, and only with the texture right for it.
+        /// </summary>
+        void OpenTexture()
+        {
+            BoxListStruct box;
+            if (!MainShare.BoxExpList.TryGetValue(MainShare.NowIndex, out box)) return;
+            if (!Connect2WCF.Connect2WCF.HasRight2Use(box.Box.NBox.BoxNo, 4))
+            {
+                MessageBox.Show(msgMustBuyTexture.Text);
+                return;
+            }
+            TextureSetting.Singleton.Show();
+            TextureSetting.Singleton.Activate();
+        }
+
+        /// <summary>Closes the main window, and with it the program.</summary>
+        public static void CloseThis()
+        {
+            if (_this != null && !_this.IsDisposed)
+                StaticMethods.InvokeRun(() => _this.Close(), _this);
+        }
+
+        private void InitializeComponent()
+        {
+            this.menuStrip1 = new MenuStrip();
+            this.menuBoxLib = new ToolStripMenuItem(MultiLanguage.PackMage.BoxLib);
+            this.menuTexture = new ToolStripMenuItem(MultiLanguage.PackMage.Texture);
+            this.menuExit = new ToolStripMenuItem(MultiLanguage.PackMage.Exit);
+            this.menuStrip1.SuspendLayout();
+            this.SuspendLayout();
+            this.menuBoxLib.Name = "menuBoxLib";
+            this.menuTexture.Name = "menuTexture";
+            this.menuExit.Name = "menuExit";
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.menuBoxLib, this.menuTexture, this.menuExit });
+            this.menuStrip1.Name = "menuStrip1";
+            this.ClientSize = new Size(800, 500);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "MainForm";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+
+namespace Belvotra.PackMage.Client
+{
+    /// <summary>The pictures of the texture: one checked item per picture, its index in Tag.</summary>
+    public class PicList : Form
+    {
+        public ListView listViewPic = new ListView() { Name = "listViewPic", Dock = DockStyle.Fill, CheckBoxes = true, View = View.LargeIcon };
+
+        public PicList()
+        {
+            Name = "PicList";
+            Controls.Add(listViewPic);
+        }
+    }
+
+    /// <summary>The faces of the box the pictures are mapped onto.</summary>
+    public class SurfaceList : Form
+    {
+        public ListView listViewSurface = new ListView() { Name = "listViewSurface", Dock = DockStyle.Fill, CheckBoxes = true, View = View.List };
+
+        public SurfaceList()
+        {
+            Name = "SurfaceList";
+            Controls.Add(listViewSurface);
+        }
+    }
+}
