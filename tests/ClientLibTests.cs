@@ -12,6 +12,8 @@ using Xunit;
 
 namespace Belvotra.PackMage.Tests
 {
+    // The settings test sets the signed-in user (Connect2WCF.User), which the WcfServer tests share.
+    [Collection("WcfServer")]
     public class ClientLibTests
     {
         // A 100 x 50 box: four solid edges and one dashed fold down the middle.
@@ -30,10 +32,7 @@ namespace Belvotra.PackMage.Tests
         /// <summary>Writes one A4 page through PdfCreate and returns the content tokens PdfReader reads back.</summary>
         private static List<string> WriteAndRead(Func<PdfCreate, bool> page)
         {
-            string file = Path.Combine(Path.GetTempPath(), "clientlib-" + Guid.NewGuid() + ".pdf");
-            var pdf = new PdfCreate(file, 210, 297);
-            Assert.True(page(pdf));
-            pdf.PdfOutput();
+            string file = Write(page);
             var tokens = new List<string>();
             float height = 0;
             var reader = new PdfReader(file);
@@ -49,6 +48,15 @@ namespace Belvotra.PackMage.Tests
             }
             Assert.Equal(PageH, height, 2);
             return tokens;
+        }
+
+        private static string Write(Func<PdfCreate, bool> page)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "clientlib-" + Guid.NewGuid() + ".pdf");
+            var pdf = new PdfCreate(file, 210, 297);
+            Assert.True(page(pdf));
+            pdf.PdfOutput();
+            return file;
         }
 
         /// <summary>The paths of one layer (/MCn ... EMC), each as its points in millimetres, y down.</summary>
@@ -133,6 +141,57 @@ namespace Belvotra.PackMage.Tests
             {
                 Connect2WCF.Connect2WCF.User = saved;
             }
+        }
+
+        [Fact]
+        public void SortSolutionFillsTheSheetAndTurnsForTheOtherOrientation()
+        {
+            // Pairs of an upright and a turned box, the second nested straight above the first.
+            var pair = new 方案();
+            pair.ReadInfo("R180|y|0|0|0|0");
+            var upright = NBaseSort.方案横排(pair, 100, 60, 20, 10);
+            Assert.Equal(new[] { "R0", "R180" }, upright.Keys.OrderBy(k => k).ToArray());
+            Assert.Equal(15, upright["R0"].Count);
+            Assert.Equal(15, upright["R180"].Count);
+            Assert.Contains(new PointF(10, 5), upright["R0"]);
+            Assert.Contains(new PointF(10, 15), upright["R180"]);
+
+            // Laid out on the swapped sheet and turned back: every box centre stays on the sheet.
+            var turned = NBaseSort.方案竖排(pair, 60, 100, 20, 10);
+            Assert.Equal(new[] { "270", "90" }, turned.Keys.OrderBy(k => k).ToArray());
+            Assert.Equal(30, turned.Values.Sum(v => v.Count));
+            Assert.All(turned.Values.SelectMany(v => v), p => Assert.True(p.X > 0 && p.X < 60 && p.Y > 0 && p.Y < 100, p.ToString()));
+        }
+
+        [Fact]
+        public void TextBeyondLatinIsWrittenWithTheFontOfTheProgramFolder()
+        {
+            string font = Directory.GetFiles("/usr/share/fonts", "DejaVuSans.ttf", SearchOption.AllDirectories).First();
+            string dir = EprConfig.PackMageDir + "\\Content\\Font";
+            Directory.CreateDirectory(dir);
+            File.Copy(font, dir + "\\Sans.ttf", true);
+            string file;
+            try
+            {
+                file = Write(pdf => pdf.DataInReport(new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Size", "\u0424 12") }));
+            }
+            finally
+            {
+                File.Delete(dir + "\\Sans.ttf");
+            }
+            byte[] data = File.ReadAllBytes(file);
+            File.Delete(file);
+            string text = new string(data.Select(b => (char)b).ToArray());
+            Assert.Contains("/Subtype /Type0", text);
+            Assert.Contains("/Encoding /Identity-H", text);
+            Assert.DoesNotContain("/BaseFont /Arial", text);
+            // The ToUnicode map (the stream after "/ToUnicode n 0 R"'s object header) names the Ф glyph.
+            int toUnicode = int.Parse(System.Text.RegularExpressions.Regex.Match(text, @"/ToUnicode (\d+) 0 R").Groups[1].Value);
+            int start = text.IndexOf("stream\n", text.IndexOf("\n" + toUnicode + " 0 obj")) + 7;
+            int length = int.Parse(System.Text.RegularExpressions.Regex.Match(text.Substring(text.IndexOf("\n" + toUnicode + " 0 obj")), @"/Length (\d+)").Groups[1].Value);
+            using (var z = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream(new MemoryStream(data, start, length)))
+            using (var r = new StreamReader(z))
+                Assert.Contains("<0424>", r.ReadToEnd());
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Design;
 using Xunit;
@@ -55,6 +56,7 @@ namespace Belvotra.PackMage.Tests
                 Assert.Equal(lists[0][i].Edp, lists[0][(i + 1) % lists[0].Count].Stp);
             Assert.Contains(lists[1], p => p.Attribute == LineAttribute.Dash);
         }
+
         [Fact]
         public void PbTextWrittenFromPartsIsReadBackWithKindsAndLineTypes()
         {
@@ -89,5 +91,120 @@ namespace Belvotra.PackMage.Tests
             foreach (var p in pb.PartsList().Values)
                 Assert.Contains(read.Values, q => q.PartsKind == p.PartsKind && q.Attribute == p.Attribute && StaticClasses.Equals2(q.Stp, p.Stp, 0.01f) && StaticClasses.Equals2(q.Edp, p.Edp, 0.01f));
         }
+
+        // The drawing control driven the way the design form does: tool switches and mouse events.
+        class Pic : PicDesign
+        {
+            public Pic() { Size = new Size(400, 300); }
+            public void Click(int x, int y)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            }
+            public void DoubleClick(int x, int y) { OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Left, 2, x, y, 0)); }
+            public void Move(int x, int y) { OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0)); }
+        }
+
+        static Parts Only(PicDesign pic, Kind k) { return pic.OutParts().Values.Single(p => p.PartsKind == k); }
+
+        [Fact]
+        public void LineAndArcAreDrawnByMouseAndUndoRedoWorksOnThem()
+        {
+            var pic = new Pic();
+            pic.LineButton = true;
+            pic.Click(50, 50);
+            pic.Move(150, 50);
+            pic.Click(150, 50);
+            var line = Only(pic, Kind.line);
+            Assert.Equal(100f, UiMath.GetLong(line.Stp, line.Edp), 3);
+
+            pic.LineButton = false;
+            pic.ArcTwoButton = true;
+            pic.Click(50, 200);
+            pic.Move(150, 200);
+            pic.Click(150, 200);
+            pic.Move(100, 150);
+            pic.Click(100, 150);
+            var arc = Only(pic, Kind.arc);
+            Assert.Equal(50f, arc.R, 2);
+            // At zoom 1 the model coordinates are the screen ones.
+            Assert.Equal(100f, arc.Ctp.X, 2);
+            Assert.Equal(200f, arc.Ctp.Y, 2);
+
+            pic.ArcTwoButton = false;
+            pic.CtrlButton = true;
+            pic.Undo();
+            Assert.Single(pic.OutParts());
+            pic.Redo();
+            Assert.Equal(2, pic.OutParts().Count);
+        }
+
+        [Fact]
+        public void CopiedPartsArePastedOnceAtTheMouse()
+        {
+            var pic = new Pic();
+            pic.LineButton = true;
+            pic.Click(50, 50);
+            pic.Move(150, 50);
+            pic.Click(150, 50);
+            pic.LineButton = false;
+            pic.CtrlButton = true;
+            pic.SelectAll();
+            pic.Copy();
+            pic.Move(200, 100);
+            pic.Paste();
+            pic.Paste();
+            var lines = pic.OutParts().Values.OrderBy(p => p.ID).ToList();
+            Assert.Equal(2, lines.Count);
+            Assert.Equal(new PointF(200, 100), lines[1].Stp);
+            Assert.Equal(UiMath.GetLong(lines[0].Stp, lines[0].Edp), UiMath.GetLong(lines[1].Stp, lines[1].Edp));
+        }
+
+        [Fact]
+        public void LengthSignMeasuresTheClickedSegment()
+        {
+            var pic = new Pic();
+            pic.SignLongButton = true;
+            pic.Click(50, 50);
+            pic.Move(130, 110);
+            pic.Click(130, 110);
+            pic.Move(160, 80);
+            pic.Click(160, 80);
+            var sign = pic.OutSigns().Single();
+            Assert.Equal(SignKind.Length, sign.SK);
+            Assert.Equal(StaticUnitsText(100f), sign.Data);
+        }
+
+        [Fact]
+        public void PickedFaceIsHandedToTheFormWithItsFoldedNeighbour()
+        {
+            var pic = new Pic();
+            pic.LineButton = true;
+            foreach (var pt in new[] { new Point(50, 50), new Point(250, 50), new Point(250, 150), new Point(50, 150), new Point(50, 50) })
+            {
+                pic.Move(pt.X, pt.Y);
+                pic.Click(pt.X, pt.Y);
+            }
+            pic.LineButton = false;
+            pic.LineButton = true;
+            pic.Click(150, 50);
+            pic.Move(150, 150);
+            pic.Click(150, 150);
+            pic.LineButton = false;
+            pic.CtrlButton = true;
+            pic.Click(150, 100);
+            pic.SetLineAttribute(LineAttribute.Dash);
+            pic.CtrlButton = false;
+            var faces = new System.Collections.Generic.List<SurfaceDefine>();
+            pic.InputFace = f => faces.Add(f);
+            pic.PickFaceButton = true;
+            using (var bmp = new Bitmap(400, 300)) pic.DrawToBitmap(bmp, new Rectangle(0, 0, 400, 300));
+            pic.Move(100, 100);
+            pic.DoubleClick(100, 100);
+            Assert.Equal(2, faces.Count);
+        }
+
+        static string StaticUnitsText(float v) { return Belvotra.PackMage.Common.StaticUnits.FormatUnit(v, false); }
     }
 }

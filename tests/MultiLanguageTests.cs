@@ -26,6 +26,9 @@ namespace Belvotra.PackMage.Tests
     {
         public MultiLangServer()
         {
+            // Under Mono a WCF call made on a thread that holds the WinForms synchronization context
+            // now and then waits for its whole timeout (the reply is posted to the blocked thread).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Program.Start();
             MulLanguageWcfClient.UriString = "http://localhost:4214/MultiLangSvc.svc";
         }

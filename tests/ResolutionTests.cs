@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Belvotra.PackMage.Tests
 {
+    [Collection("WcfServer")]
     public class ResolutionTests
     {
         // A 100 x 50 panel: four solid edges, a dashed crease and a hole of radius 5.
@@ -61,24 +62,13 @@ BoxName{0=Test}
             finally { File.Delete(file); }
         }
 
-        // The header operations of the stand-in server (IWcfService.BuildHeaderDetail and GetHeaderKeys):
-        // the header is the 8-digit length of the Base64 text "1{start,length}2{...}3{...}4{...}0{start}"
-        // followed by that text; the keys are {that length, 0}.
-        static string BuildHeaderDetail(string boxNo, long[] lengths)
-        {
-            var sb = new StringBuilder();
-            long start = 0;
-            for (int i = 0; i < lengths.Length; i++) { sb.AppendFormat("{0}{{{1},{2}}}", i + 1, start, lengths[i]); start += lengths[i]; }
-            sb.AppendFormat("0{{{0}}}", start);
-            string b64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(sb.ToString()));
-            return b64.Length.ToString("D8") + b64;
-        }
-
         [Fact]
         public void BoxLibraryFileReadsBackThroughTheHeader()
         {
-            BuildFormatFile.BuildHeaderDetail = BuildHeaderDetail;
-            BuildFormatFile.GetHeaderKeys = (boxNo, occupy) => new[] { int.Parse(occupy), 0 };
+            // The header comes from the server (the stand-in, started here), through the program's hooks.
+            Server.Program.Start();
+            Connect2WCF.WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+            Client.Program.InitHooks();
             string file = Path.GetTempFileName();
             try
             {

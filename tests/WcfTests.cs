@@ -95,6 +95,36 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
+        public void BoxesBoughtWithAPaidOrderGetTheirRightsAndThePollingLoopHearsOfIt()
+        {
+            NMessagge msg;
+            var alice = Connect2WCF.Connect2WCF.User = Login("alice", "alice123", out msg);
+            bool bought = true;
+            Connect2WcfEx.RunSync(sc => bought = sc.SetBoxSingleRight(alice, "TE0001"));
+            Assert.False(bought); // unpaid
+            Server.WcfService.GrantOrder("alice", 1);
+            Connect2WcfEx.RunSync(sc => sc.GetRightChangeByID(alice)); // no earlier change pending
+            var changed = new ManualResetEvent(false);
+            Connect2WCF.Connect2WCF.SetRightChange = r => changed.Set();
+            Connect2WCF.Connect2WCF.TurnDelayTime(true);
+            Connect2WCF.Connect2WCF.Go();
+            try
+            {
+                Connect2WcfEx.RunSync(sc => bought = sc.SetBoxSingleRight(alice, "TE0001"));
+                Assert.True(bought);
+                Assert.True(changed.WaitOne(30000));
+                Assert.True(Connect2WCF.Connect2WCF.HasRight2Use("TE0001", 1));
+                Connect2WcfEx.RunSync(sc => bought = sc.SetBoxSingleRight(alice, "CL0001"));
+                Assert.False(bought); // the order is spent
+            }
+            finally
+            {
+                Connect2WCF.Connect2WCF.Stop();
+                Connect2WCF.Connect2WCF.SetRightChange = null;
+            }
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             UserCode user = null;

@@ -153,6 +153,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
     [DataContract]
     public partial struct P_Get_Purchase_OrderResult
     {
+        [DataMember] public int Serial_No { get; set; }
         [DataMember] public int Unused_Box_Qty { get; set; }
     }
     [DataContract]
@@ -300,7 +301,7 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
         [DataMember] public string Who_Admin { get; set; }
         [DataMember] public bool? Allow_Translate { get; set; }
         [DataMember] public bool? Flag { get; set; }
-        [DataMember] public int? Sort { get; set; }
+        [DataMember] public double? Sort { get; set; }
         [DataMember] public DateTime? Create_Date { get; set; }
     }
     [DataContract]
@@ -314,7 +315,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
     [DataContract]
     public partial class Box_Info { }
     [DataContract]
-    public partial class Quot_Dictionary { }
+    public partial class Quot_Dictionary
+    {
+        [DataMember] public string Dic_Key { get; set; }
+        [DataMember] public string Name { get; set; }
+    }
     [DataContract]
     public partial class FreeBoxsConfig { }
     [DataContract]
@@ -322,25 +327,66 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
     [DataContract]
     public partial class PName_Language { }
     [DataContract]
-    public partial class Online { }
+    public partial class Online
+    {
+        [DataMember] public string User_ID { get; set; }
+        [DataMember] public string User_Name { get; set; }
+        [DataMember] public DateTime? Login_Time { get; set; }
+    }
     [DataContract]
     public partial class F_Get_LoadBox_AnaDataResult { }
     [DataContract]
-    public partial class Chat_Message { }
+    public partial class Chat_Message
+    {
+        [DataMember] public string Msg_From { get; set; }
+        [DataMember] public string Msg_To { get; set; }
+        [DataMember] public string Msg_Type { get; set; }
+        [DataMember] public string Message { get; set; }
+        [DataMember] public DateTime? Create_Time { get; set; }
+    }
     [DataContract]
-    public partial class OperateLogCondition { }
+    public partial class OperateLogCondition
+    {
+        [DataMember] public string User_ID { get; set; }
+        [DataMember] public DateTime? DateFrom { get; set; }
+        [DataMember] public DateTime? DateTo { get; set; }
+    }
     [DataContract]
-    public partial class ChatHistoryCondition { }
+    public partial class ChatHistoryCondition
+    {
+        [DataMember] public string Msg_From { get; set; }
+        [DataMember] public string Msg_To { get; set; }
+        [DataMember] public DateTime? DateFrom { get; set; }
+        [DataMember] public DateTime? DateTo { get; set; }
+    }
     [DataContract]
-    public partial class BoxLevelDic { }
+    public partial class BoxLevelDic
+    {
+        [DataMember] public string Level_NO { get; set; }
+        [DataMember] public string Box_ID { get; set; }
+    }
     [DataContract]
     public partial class WebUserCode { }
     [DataContract]
     public partial class SearchTargets { }
     [DataContract]
-    public partial class Sales_Promotion { }
+    public partial class Sales_Promotion
+    {
+        [DataMember] public int ID { get; set; }
+        [DataMember] public string Title { get; set; }
+        [DataMember] public string Description { get; set; }
+        [DataMember] public DateTime? Start_Date { get; set; }
+        [DataMember] public DateTime? End_Date { get; set; }
+    }
     [DataContract]
-    public partial class Operate_Log { }
+    public partial class Operate_Log
+    {
+        [DataMember] public string User_ID { get; set; }
+        [DataMember] public string Event_Code { get; set; }
+        [DataMember] public string Act_Name { get; set; }
+        [DataMember] public string Remark { get; set; }
+        [DataMember] public DateTime? Operate_Time { get; set; }
+    }
     [DataContract]
     public partial class ChatBoxSub { }
     public partial class LevelData

@@ -28,6 +28,26 @@ namespace Belvotra.PackMage.Design
             set { _zoom = value >= 1000 ? 1000 : value <= 0.01 ? 0.01F : value; }
         }
         /// <summary>
+        /// 画板中心（屏幕坐标），读入图档时以它为中心摆放
+        /// </summary>
+        public PointF CenterP { get { return _centerP; } }
+        /// <summary>
+        /// 显示线的箭头
+        /// </summary>
+        public bool ViewArrow
+        {
+            get { return _ViewArrow; }
+            set { _ViewArrow = value; Invalidate(); }
+        }
+        /// <summary>
+        /// 坐标以 zwBox 原点显示
+        /// </summary>
+        public bool ViewZwBoxOrgPoint
+        {
+            get { return _ViewZwBoxOrgPoint; }
+            set { _ViewZwBoxOrgPoint = value; Invalidate(); }
+        }
+        /// <summary>
         /// 点捕捉比线捕捉优先：点的距离减去 band*(√2-1)
         /// </summary>
         private float pdiagonal { get { return _band * 0.414f; } }

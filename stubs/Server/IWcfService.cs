@@ -78,5 +78,27 @@ namespace Belvotra.PackMage.Server
         [OperationContract] int FriendRequired(out DateTime SendTime, UserCode userCode, string friendID, string relation, string note, string identifyMsg);
         [OperationContract] int DeleteFriend(UserCode userCode, string friendID);
         [OperationContract] void SetChatOptions(UserCode userCode, bool on, int num);
+        [OperationContract] Chat_Box_Templates[] GetChatBoxData(out DateTime? loginTime, UserCode userCode, string friendID);
+        [OperationContract] Operate_Log[] GetUseLogBySearch(out int totalCount, UserCode userCode, OperateLogCondition con, int skipNum, int takeNum);
+        [OperationContract] Chat_Message[] GetChatAnaData(out int totalCount, UserCode userCode, ChatHistoryCondition con, int skipNum, int takeNum);
+        [OperationContract] Online[] GetOnlineTab(UserCode userCode);
+        [OperationContract] Online[] ForceLogout(out NMessagge msg, UserCode userCode, string targetID);
+        [OperationContract] P_Get_LoadBox_AnaData[] GetBoxAnaDataByAll(out int totalCount, out DateTime lmtTimeOut, UserCode userCode, DateTime lmtTime, int orderKey, int skipNum, int takeNum);
+        [OperationContract] void ToGetError(UserCode userCode, string targetID);
+        [OperationContract] void UpLoadError(UserCode userCode, byte[] error);
+        [OperationContract] byte[] DownError(UserCode userCode, string ph);
+        [OperationContract] Quot_Dictionary[] GetDictionaryValues(out NMessagge msg, UserCode userCode, string key);
+        [OperationContract] NMessagge ChangeDictionaryValue(UserCode userCode, Quot_Dictionary[] data, bool isSync, string c3);
+        [OperationContract] ChatBox[] GetMyBoxTemplates(UserCode userCode);
+        [OperationContract] P_Get_Purchase_OrderResult[] GetPurchaseOrder(UserCode userCode);
+        [OperationContract] void SetBoxAllRight(UserCode userCode, int serialNo);
+        [OperationContract] System.Xml.Linq.XElement GetUpdateBoxes(UserCode userCode, int updateBoxCode);
+        [OperationContract] bool SetSysBoxLevelLists(UserCode userCode, BoxLevelDic[] bld);
+        [OperationContract] string BuildHeaderDetail(UserCode userCode, string boxNo, long[] input);
+        [OperationContract] int[] GetHeaderKeys(UserCode userCode, string boxNo, string occupyDesc);
+        [OperationContract] NMessagge GetFreeBoxsConfig(out FreeBoxsConfig config, out string otherData, UserCode userCode, string filePath);
+        [OperationContract] NMessagge GetFreeBoxsHistory(out Dictionary<string, string> history, UserCode userCode, string filePath);
+        [OperationContract] NMessagge SetFreeBoxsConfig(UserCode userCode, string filePath, FreeBoxsConfig config);
+        [OperationContract] NMessagge GetFreeErrorLogs(out Dictionary<string, string> errLogs, UserCode userCode, string filePath);
     }
 }

@@ -35,7 +35,7 @@ namespace Belvotra.PackMage.Server
         [OperationContract] Tuple<List<List<string>>, List<List<string>>> GetTargetWorlds(string userID, string querylanguageName, string returnlanguageName, int currPage, int pageLength, string query, bool containBoxParams);
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
     public class MultiLangService : IMultiLangSvcHost
     {
         /// <summary>The user whose texts are the system language.</summary>

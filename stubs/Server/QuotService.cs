@@ -156,7 +156,8 @@ namespace Belvotra.PackMage.Server
                         Part_List = string.Join(",", _parts.Where(p => p.User_ID == c.User_ID && p.Count_Set_ID == c.Count_Set_ID).Select(p => p.Part_Name)),
                         // Each process as "module:name:in use".
                         Pcs_List = string.Join(",", _pcsMs.Where(p => p.User_ID == c.User_ID && p.Count_Set_ID == c.Count_Set_ID).Select(p => p.Process_Modular + ":" + p.Process_Name + ":" + (p.Flag ?? false))),
-                        Pdt_List = string.Join(",", _pdtMs.Where(p => p.User_ID == c.User_ID && p.Count_Set_ID == c.Count_Set_ID).Select(p => p.Product_Name)),
+                        // Each product model as "module:name".
+                        Pdt_List = string.Join(",", _pdtMs.Where(p => p.User_ID == c.User_ID && p.Count_Set_ID == c.Count_Set_ID).Select(p => p.Product_Modular + ":" + p.Product_Name)),
                         PrintLoss_Date = _losses.Where(p => p.User_ID == c.User_ID && p.Count_Set_ID == c.Count_Set_ID).Select(p => p.Create_Date).FirstOrDefault()
                     }).ToList();
             }

@@ -1,8 +1,10 @@
 // Server.exe: the stand-in for the suite's WCF service IWcfService (see README.md).
 // It keeps users, sessions, friends, messages, levels, materials, languages and logs in memory,
 // loaded from data.xml beside Server.exe. Sign-in is plain (users and passwords from the data
-// file). The rights answers (LoadDesign, GetRight*New) and SetBoxSingleRight say "no right"
-// unless a test's own call to Grant gives that right; no key is made for any licence check.
+// file). The rights answers (LoadDesign, GetRight*New) say "no right" unless a test's own call
+// to Grant gives that right; purchase orders exist only when a test's own call to GrantOrder
+// makes one, so SetBoxSingleRight/SetBoxAllRight buy nothing otherwise. No key is made for any
+// licence check.
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using System;
@@ -17,14 +19,14 @@ namespace Belvotra.PackMage.Server
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class WcfService : IWcfService
     {
-        class User { public string ID, Password, Name; public DateTime Registered, LastLogin; public int Logins; }
+        class User { public string ID, Password, Name, Sign; public DateTime Registered, LastLogin; public int Logins; }
         class Message { public string From, To, Type, Text; public DateTime Time; public bool Delivered; }
         class Log { public string UserID, Event, Act, Remark; public DateTime Time; }
         class Friend { public string Owner, FriendID, Relation, Note; }
 
         static readonly object _lock = new object();
         static readonly XElement _data = XElement.Load(Path.Combine(Path.GetDirectoryName(new Uri(typeof(WcfService).Assembly.CodeBase).LocalPath), "data.xml"));
-        static readonly Dictionary<string, User> _users = _data.Elements("user").Select(x => new User { ID = (string)x.Attribute("id"), Password = (string)x.Attribute("password"), Name = (string)x.Attribute("name"), Registered = DateTime.Now })
+        static readonly Dictionary<string, User> _users = _data.Elements("user").Select(x => new User { ID = (string)x.Attribute("id"), Password = (string)x.Attribute("password"), Name = (string)x.Attribute("name"), Sign = (string)x.Attribute("sign"), Registered = DateTime.Now })
             .ToDictionary(x => x.ID, StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, string> _sessions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         static readonly List<Friend> _friends = new List<Friend>();
@@ -36,6 +38,13 @@ namespace Belvotra.PackMage.Server
         static readonly Dictionary<string, MailState> _mailStates = new Dictionary<string, MailState>();
         static readonly Dictionary<string, string> _designs = new Dictionary<string, string>();
         static readonly HashSet<string> _grants = new HashSet<string>();
+        static readonly List<KeyValuePair<string, P_Get_Purchase_OrderResult>> _orders = new List<KeyValuePair<string, P_Get_Purchase_OrderResult>>();
+        static readonly List<Box_Level> _boxLevels = _data.Elements("box").Select(x => new Box_Level { Box_ID = (string)x.Attribute("id"), Level_NO = (string)x.Attribute("level") }).ToList();
+        static readonly List<KeyValuePair<string, Quot_Dictionary>> _dictionary = _data.Elements("dictionary").Select(x => new KeyValuePair<string, Quot_Dictionary>((string)x.Attribute("key"), new Quot_Dictionary { Dic_Key = (string)x.Attribute("dic_key"), Name = (string)x.Attribute("name") })).ToList();
+        static readonly HashSet<string> _errorAsked = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, FreeBoxsConfig> _freeConfigs = new Dictionary<string, FreeBoxsConfig>();
+        static readonly Dictionary<string, Dictionary<string, string>> _freeHistory = new Dictionary<string, Dictionary<string, string>>();
+        static readonly Dictionary<string, byte[]> _errorLogs = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         static readonly HashSet<string> _rightChanged = new HashSet<string>();
         static readonly Dictionary<string, int> _onlineSeen = new Dictionary<string, int>();
         static readonly List<Multi_Language_M> _langM = _data.Elements("language").Select((x, i) => new Multi_Language_M { Short_Name = (string)x.Attribute("id"), Chinese_Name = (string)x.Attribute("name"), English_Name = (string)x.Attribute("name"), Sort = i, Flag = true, Allow_Translate = true, Create_Date = DateTime.Now }).ToList();
@@ -56,6 +65,19 @@ namespace Belvotra.PackMage.Server
         public static void Grant(string userID, string kind, string boxNo)
         {
             lock (_lock) { _grants.Add(userID + "|" + kind + "|" + boxNo); _rightChanged.Add(userID); }
+        }
+
+        /// <summary>
+        /// For tests only: a paid purchase order of userID for boxQty boxes; returns its serial number.
+        /// </summary>
+        public static int GrantOrder(string userID, int boxQty)
+        {
+            lock (_lock)
+            {
+                var order = new P_Get_Purchase_OrderResult { Serial_No = _orders.Count + 1, Unused_Box_Qty = boxQty };
+                _orders.Add(new KeyValuePair<string, P_Get_Purchase_OrderResult>(userID, order));
+                return order.Serial_No;
+            }
         }
 
         static void AddFriend(string user, string friend, string relation, string note)
@@ -275,7 +297,7 @@ namespace Belvotra.PackMage.Server
                 var id = ok ? userCode.Code1 : null;
                 _settings.TryGetValue(id ?? "", out userSetting);
                 historyGroupList = new HistoryGroupInfo[0];
-                clientService = new ClientServiceInfo[0];
+                clientService = _users.Values.Where(u => u.Sign != null).Select(u => new ClientServiceInfo { User_ID = u.ID, True_Name = u.Name, Sign = u.Sign, IsOnline = _sessions.ContainsKey(u.ID) ? 1 : 0 }).ToArray();
                 useLog = Tuple.Create(_logs.Count(l => l.UserID == id), _boxUse.Count(l => l.UserID == id), _searches.Count(l => l.UserID == id));
                 if (!ok) return new P_Chat_Info[0];
                 var friends = _friends.Where(f => f.Owner == id).ToList();
@@ -330,7 +352,8 @@ namespace Belvotra.PackMage.Server
 
         public NMessagge GetSalesPromotions(out Sales_Promotion[] data, UserCode userCode)
         {
-            data = new Sales_Promotion[0];
+            data = _data.Elements("promotion").Select(x => new Sales_Promotion { ID = (int)x.Attribute("id"), Title = (string)x.Attribute("title"), Description = (string)x.Attribute("description"), Start_Date = (DateTime?)x.Attribute("start"), End_Date = (DateTime?)x.Attribute("end") })
+                .Where(x => x.Start_Date <= DateTime.Now && DateTime.Now <= x.End_Date).ToArray();
             lock (_lock) return Valid(userCode) ? NMessagge.OK : NMessagge.FAIL;
         }
         #endregion
@@ -546,7 +569,7 @@ namespace Belvotra.PackMage.Server
 
         public Box_Level[] GetBoxLevel(UserCode userCode)
         {
-            return _data.Elements("box").Select(x => new Box_Level { Box_ID = (string)x.Attribute("id"), Level_NO = (string)x.Attribute("level") }).ToArray();
+            lock (_lock) return _boxLevels.ToArray();
         }
 
         public BoxRight[] GetBoxesHistory(UserCode userCode)
@@ -580,12 +603,6 @@ namespace Belvotra.PackMage.Server
         {
             // The layout solver of the real service is not rebuilt: it answers with no solution.
             return "";
-        }
-
-        public bool SetBoxSingleRight(UserCode userCode, string order)
-        {
-            // Rights are bought from a purchase order: nothing is paid here, so nothing is granted.
-            return false;
         }
 
         public bool DeleteBox(UserCode userCode, string boxDescription)
@@ -627,6 +644,231 @@ namespace Belvotra.PackMage.Server
         public void SubSearchLog(string uid, string log)
         {
             lock (_lock) _searches.Add(new Log { UserID = uid, Remark = log, Time = DateTime.Now });
+        }
+        #endregion
+
+        #region Workbench (agents and administrator)
+        static T[] Page<T>(IEnumerable<T> all, out int totalCount, int skipNum, int takeNum)
+        {
+            var list = all.ToList();
+            totalCount = list.Count;
+            return list.Skip(skipNum).Take(takeNum).ToArray();
+        }
+
+        public Chat_Box_Templates[] GetChatBoxData(out DateTime? loginTime, UserCode userCode, string friendID)
+        {
+            // No box is ever sent through this stand-in, so a friend has sent none.
+            lock (_lock)
+            {
+                loginTime = Valid(userCode) ? _users[userCode.Code1].LastLogin : (DateTime?)null;
+                return new Chat_Box_Templates[0];
+            }
+        }
+
+        public Operate_Log[] GetUseLogBySearch(out int totalCount, UserCode userCode, OperateLogCondition con, int skipNum, int takeNum)
+        {
+            lock (_lock)
+                return Page(IsAdmin(userCode) ? _logs.Where(l => (con.User_ID == null || l.UserID.Equals(con.User_ID, StringComparison.OrdinalIgnoreCase)) && !(l.Time < con.DateFrom) && !(l.Time > con.DateTo))
+                    .OrderByDescending(l => l.Time).Select(l => new Operate_Log { User_ID = l.UserID, Event_Code = l.Event, Act_Name = l.Act, Remark = l.Remark, Operate_Time = l.Time }) : new Operate_Log[0], out totalCount, skipNum, takeNum);
+        }
+
+        public Chat_Message[] GetChatAnaData(out int totalCount, UserCode userCode, ChatHistoryCondition con, int skipNum, int takeNum)
+        {
+            lock (_lock)
+                return Page(IsAdmin(userCode) ? _messages.Where(m => (con.Msg_From == null || m.From.Equals(con.Msg_From, StringComparison.OrdinalIgnoreCase)) && (con.Msg_To == null || m.To.Equals(con.Msg_To, StringComparison.OrdinalIgnoreCase)) && !(m.Time < con.DateFrom) && !(m.Time > con.DateTo))
+                    .OrderByDescending(m => m.Time).Select(m => new Chat_Message { Msg_From = m.From, Msg_To = m.To, Msg_Type = m.Type, Message = m.Text, Create_Time = m.Time }) : new Chat_Message[0], out totalCount, skipNum, takeNum);
+        }
+
+        static Online[] Onlines() { return _sessions.Keys.Select(k => new Online { User_ID = k, User_Name = _users[k].Name, Login_Time = _users[k].LastLogin }).ToArray(); }
+
+        public Online[] GetOnlineTab(UserCode userCode) { lock (_lock) return IsAdmin(userCode) ? Onlines() : new Online[0]; }
+
+        public Online[] ForceLogout(out NMessagge msg, UserCode userCode, string targetID)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) { msg = NMessagge.AUTH_FAIL; return new Online[0]; }
+                msg = targetID != null && _sessions.Remove(targetID) ? NMessagge.Success : NMessagge.UserIDNotExist;
+                if (msg == NMessagge.Success) _onlineVersion++;
+                return Onlines();
+            }
+        }
+
+        public P_Get_LoadBox_AnaData[] GetBoxAnaDataByAll(out int totalCount, out DateTime lmtTimeOut, UserCode userCode, DateTime lmtTime, int orderKey, int skipNum, int takeNum)
+        {
+            // Nothing is paid through this stand-in, so the paid counts are 0. orderKey is the column sorted by.
+            lmtTimeOut = lmtTime;
+            lock (_lock)
+            {
+                var rows = IsAdmin(userCode) ? _boxUse.Where(l => l.Time >= lmtTime).GroupBy(l => l.Event)
+                    .Select(g => new P_Get_LoadBox_AnaData { BoxID = g.Key, PersonNum = g.Select(l => l.UserID).Distinct().Count(), ChargePersons = 0, UseTimes = g.Count(), ChargeTimes = 0 }) : new P_Get_LoadBox_AnaData[0];
+                Func<P_Get_LoadBox_AnaData, int?>[] keys = { x => x.PersonNum, x => x.ChargePersons, x => x.UseTimes, x => x.ChargeTimes };
+                return Page(rows.OrderByDescending(keys[Math.Max(0, Math.Min(orderKey, keys.Length - 1))]), out totalCount, skipNum, takeNum);
+            }
+        }
+
+        public void ToGetError(UserCode userCode, string targetID)
+        {
+            lock (_lock) if (IsAdmin(userCode) && targetID != null) _errorAsked.Add(targetID);
+        }
+
+        public void UpLoadError(UserCode userCode, byte[] error)
+        {
+            // A user's error log is taken only when an administrator asked for it.
+            lock (_lock) if (Valid(userCode) && _errorAsked.Remove(userCode.Code1)) _errorLogs[userCode.Code1] = error;
+        }
+
+        public byte[] DownError(UserCode userCode, string ph)
+        {
+            byte[] log;
+            lock (_lock) return IsAdmin(userCode) && ph != null && _errorLogs.TryGetValue(ph, out log) ? log : new byte[0];
+        }
+
+        public NMessagge GetFreeBoxsConfig(out FreeBoxsConfig config, out string otherData, UserCode userCode, string filePath)
+        {
+            lock (_lock)
+            {
+                config = null;
+                otherData = "";
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                if (!_freeConfigs.TryGetValue(filePath ?? "", out config)) return NMessagge.NO_EXIST;
+                otherData = filePath;
+                return NMessagge.OK;
+            }
+        }
+
+        public NMessagge SetFreeBoxsConfig(UserCode userCode, string filePath, FreeBoxsConfig config)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                _freeConfigs[filePath ?? ""] = config;
+                if (!_freeHistory.ContainsKey(filePath ?? "")) _freeHistory[filePath ?? ""] = new Dictionary<string, string>();
+                _freeHistory[filePath ?? ""][DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")] = userCode.Code1;
+                return NMessagge.OK;
+            }
+        }
+
+        public NMessagge GetFreeBoxsHistory(out Dictionary<string, string> history, UserCode userCode, string filePath)
+        {
+            lock (_lock)
+            {
+                history = IsAdmin(userCode) && _freeHistory.ContainsKey(filePath ?? "") ? new Dictionary<string, string>(_freeHistory[filePath ?? ""]) : new Dictionary<string, string>();
+                return IsAdmin(userCode) ? NMessagge.OK : NMessagge.AUTH_FAIL;
+            }
+        }
+
+        public NMessagge GetFreeErrorLogs(out Dictionary<string, string> errLogs, UserCode userCode, string filePath)
+        {
+            // Saving a configuration here cannot fail, so there is no error log.
+            errLogs = new Dictionary<string, string>();
+            lock (_lock) return IsAdmin(userCode) ? NMessagge.OK : NMessagge.AUTH_FAIL;
+        }
+
+        public Quot_Dictionary[] GetDictionaryValues(out NMessagge msg, UserCode userCode, string key)
+        {
+            lock (_lock)
+            {
+                msg = IsAdmin(userCode) ? NMessagge.Success : NMessagge.AUTH_FAIL;
+                return msg == NMessagge.Success ? _dictionary.Where(d => d.Key == key).Select(d => new Quot_Dictionary { Dic_Key = d.Value.Dic_Key, Name = d.Value.Name }).ToArray() : new Quot_Dictionary[0];
+            }
+        }
+
+        public NMessagge ChangeDictionaryValue(UserCode userCode, Quot_Dictionary[] data, bool isSync, string c3)
+        {
+            // c3 is the operation password: the administrator's own. There is one server, so isSync changes nothing more.
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                if (_users[userCode.Code1].Password != c3) return NMessagge.SVR_PASSWORD_ERROR;
+                foreach (var d in data ?? new Quot_Dictionary[0])
+                    foreach (var e in _dictionary.Where(e => e.Value.Dic_Key == d.Dic_Key)) e.Value.Name = d.Name;
+                return NMessagge.Success;
+            }
+        }
+        #endregion
+
+        #region Box library and box files
+        public ChatBox[] GetMyBoxTemplates(UserCode userCode)
+        {
+            // The user's boxes are the designs ReceiveDs stored.
+            lock (_lock)
+                return Valid(userCode) ? _designs.Where(d => d.Key.StartsWith(userCode.Code1 + "|")).Select(d => d.Key.Substring(userCode.Code1.Length + 1))
+                    .Select(b => new ChatBox { Box_ID = b, Description = b, Box_From = userCode.Code1, Box_To = userCode.Code1, Current_Params = _designs[userCode.Code1 + "|" + b] }).ToArray() : new ChatBox[0];
+        }
+
+        public P_Get_Purchase_OrderResult[] GetPurchaseOrder(UserCode userCode)
+        {
+            lock (_lock) return Valid(userCode) ? _orders.Where(o => o.Key == userCode.Code1).Select(o => o.Value).ToArray() : new P_Get_Purchase_OrderResult[0];
+        }
+
+        /// <summary>
+        /// Spends boxes.Length boxes of a paid order of the user on the rights to those boxes.
+        /// </summary>
+        static bool Buy(UserCode userCode, IEnumerable<string> boxes, Func<P_Get_Purchase_OrderResult, bool> which)
+        {
+            var list = boxes.Distinct().ToList();
+            var i = Valid(userCode) ? _orders.FindIndex(o => o.Key == userCode.Code1 && which(o.Value) && o.Value.Unused_Box_Qty >= list.Count) : -1;
+            if (i < 0 || list.Count == 0) return false;
+            var order = _orders[i].Value;
+            order.Unused_Box_Qty -= list.Count;
+            _orders[i] = new KeyValuePair<string, P_Get_Purchase_OrderResult>(userCode.Code1, order);
+            foreach (var b in list)
+                foreach (var kind in new[] { "Editbox", "ManualLayout", "Texture" }) _grants.Add(userCode.Code1 + "|" + kind + "|" + b);
+            _rightChanged.Add(userCode.Code1);
+            return true;
+        }
+
+        public bool SetBoxSingleRight(UserCode userCode, string order)
+        {
+            // order holds the box ids joined with '@'; nothing is granted without a paid order.
+            lock (_lock) return Buy(userCode, (order ?? "").Split(new[] { '@' }, StringSplitOptions.RemoveEmptyEntries), o => true);
+        }
+
+        public void SetBoxAllRight(UserCode userCode, int serialNo)
+        {
+            // The order serialNo pays for every box of the library, as far as it holds boxes.
+            lock (_lock)
+            {
+                var order = _orders.FirstOrDefault(o => o.Key == userCode.Code1 && o.Value.Serial_No == serialNo).Value;
+                Buy(userCode, _boxLevels.Select(b => b.Box_ID).Distinct().Take(order.Unused_Box_Qty), o => o.Serial_No == serialNo);
+            }
+        }
+
+        public System.Xml.Linq.XElement GetUpdateBoxes(UserCode userCode, int updateBoxCode)
+        {
+            // The boxes of this stand-in never change: the list of updated boxes is empty.
+            return new XElement("Update", new XElement("BoxUpdate"));
+        }
+
+        public bool SetSysBoxLevelLists(UserCode userCode, BoxLevelDic[] bld)
+        {
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode) || bld == null) return false;
+                foreach (var d in bld.Where(d => !_boxLevels.Any(b => b.Box_ID == d.Box_ID && b.Level_NO == d.Level_NO)))
+                    _boxLevels.Add(new Box_Level { Box_ID = d.Box_ID, Level_NO = d.Level_NO });
+                return true;
+            }
+        }
+
+        public string BuildHeaderDetail(UserCode userCode, string boxNo, long[] input)
+        {
+            // input: the lengths of the sections Bmp, BoxNo, BoxName, BoxMainParams (BuildFormatFile.IndexCode 1..4),
+            // each placed after the one before; the rest (0) starts after them all. Starts count from the end of the header.
+            var sb = new System.Text.StringBuilder();
+            long start = 0;
+            for (int i = 0; i < input.Length; start += input[i], i++)
+                sb.AppendFormat("{0}{{{1},{2}}}", i + 1, start, input[i]);
+            sb.AppendFormat("0{{{0}}}", start);
+            var header = Resolution.PubSecurity.ToBsae64(sb.ToString());
+            return header.Length.ToString("D8") + header;
+        }
+
+        public int[] GetHeaderKeys(UserCode userCode, string boxNo, string occupyDesc)
+        {
+            // occupyDesc: the first 8 characters of the file, the header's length.
+            return new[] { int.Parse(occupyDesc), 0 };
         }
         #endregion
     }

@@ -27,7 +27,7 @@ namespace Belvotra.Quotation.Modle
         /// Grade factors are numeric with a unit; Size, Case and Case_Group factors are built with
         /// an empty unit.
         /// </summary>
-        public enum FactorMode { Grade, Case, Size ,Case_Group}
+        public enum FactorMode { Grade, Case, Size ,Case_Group, Input}
 
         /// <summary>
         /// 相关因素构造函数

@@ -19,15 +19,15 @@ namespace Belvotra.Quotation.Modle
             /// All cache paths are built from the application base directory at each access. Cache
             /// files sit under "Cache", while user settings sit under "Info".
             /// </summary>
-            static string _pathList { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\StateList.xml"; } }
-            static string _pathPdt { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\PdtCache.xml"; } }
-            static string _pathPcs { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\PcsCache.xml"; } }
-            static string _pathPart { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\PartCache.xml"; } }
-            static string _pathPrintLoss { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\PrintLossCache.xml"; } }
-            static string _pathQuotRes { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\QuotResCache.xml"; } }
-            static string _pathQuotCfg { get { return AppDomain.CurrentDomain.BaseDirectory + @"Info\QuotCfg.cfg"; } }
-            static string _pathInstruction { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\InstructionCache.xml"; } }
-            static string _pathQuotBoxImg { get { return AppDomain.CurrentDomain.BaseDirectory + @"Cache\boxImg"; } }
+            static string _pathList { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "StateList.xml"); } }
+            static string _pathPdt { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "PdtCache.xml"); } }
+            static string _pathPcs { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "PcsCache.xml"); } }
+            static string _pathPart { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "PartCache.xml"); } }
+            static string _pathPrintLoss { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "PrintLossCache.xml"); } }
+            static string _pathQuotRes { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "QuotResCache.xml"); } }
+            static string _pathQuotCfg { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Info", "QuotCfg.cfg"); } }
+            static string _pathInstruction { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "InstructionCache.xml"); } }
+            static string _pathQuotBoxImg { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "boxImg"); } }
 
         #endregion end 各属性
 
@@ -800,7 +800,7 @@ namespace Belvotra.Quotation.Modle
             // three-digit number from 100 to 999, with no extension. Two saves in the same second
             // clash only when the numbers repeat.
             int random = new Random().Next(100, 1000);
-            string tarName = string.Format(@"{0}\{1}{2}_{3}{4}", _pathQuotBoxImg, _prefixImgName, orderID, DateTime.Now.ToString("yyyyMMddHHmmss"), random);
+            string tarName = System.IO.Path.Combine(_pathQuotBoxImg, string.Format("{0}{1}_{2}{3}", _prefixImgName, orderID, DateTime.Now.ToString("yyyyMMddHHmmss"), random));
             try
             {
                 if (pic != null) pic.Save(tarName);

@@ -47,6 +47,11 @@ namespace Belvotra.PackMage.Client
             Text = MultiLanguage.PackMage.Packmage;
             menuExit.Click += (s, e) => Close();
             menuTexture.Click += (s, e) => OpenTexture();
+            menuBoxLib.Click += (s, e) =>
+            {
+                BoxLibrary.Singleton.Show();
+                BoxLibrary.Singleton.Activate();
+            };
             // The box levels are read once after sign-in; the box library builds its tree from them.
             Load += (s, e) => Boxes2WCF.GetLevel(true);
         }

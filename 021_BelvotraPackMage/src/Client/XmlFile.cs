@@ -9,7 +9,7 @@ using Belvotra.PackMage.Chat;
 
 namespace Belvotra.PackMage.Client
 {
-    public class XmlFile
+    public partial class XmlFile
     {
         public static string Lang = "EN";
 

@@ -107,7 +107,7 @@ namespace Belvotra.PackMage.Chat
             {
                 menuCSInfo, menuAddFriend, menuBlackFriend, menuLastAddF, menuDeleteFriend,menuDeleteBlack, menuAddBlackList, menuFriendBlackList,menuLastBlack
             };
-            ExMulLanguage.ExGenerateLangConfig(this, controls, left: 145, right: 435, fields: fields, objects: objs);
+            ExMulLanguage.ExGenerateLangConfig(this, controls, 145, 435, fields, objs);
             ExMulLanguage.ExFillLang(this, controls);
             ExMulLanguage.ExSetRelation(this, fields, objs);
         }

@@ -45,7 +45,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                 rect.graphH = (int)page.Height_;
                 rect.SpaceX = 0;
                 rect.SpaceY = 0;
-                rect.layoutType = LayoutType.Auto;
+                rect.layoutType = LayoutType.HorOrVer;
                 rect.Calculate();
                 SortedList points = rect.GetPoints();
                 Tuple<int, int, bool>[] pointArr = new Tuple<int, int, bool>[points.Count];

@@ -2150,7 +2150,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                         IEnumerable<int> paperIdxList;
                         // When the division count N is 0 only the first paper index is tried, so
                         // such a division does not multiply the number of schemes.
-                        if (divSelfP.N == 0) { var temp = Enumerable.First(divSelfP.PaperIdxList); paperIdxList = new List<int>() { temp }; }
+                        if (divSelfP.Multiplier == 0) { var temp = Enumerable.First(divSelfP.PaperIdxList); paperIdxList = new List<int>() { temp }; }
                         else paperIdxList = divSelfP.PaperIdxList;
                         foreach (var paperIdx in paperIdxList)
                         {
@@ -2158,13 +2158,13 @@ namespace Belvotra.Quotation.Modle.ProductModle
                             IEnumerable<int> coll;
                             // Same rule for machines: with N of 0 only the first listed machine is
                             // used.
-                            if (divSelfP.N == 0) { var temp = Enumerable.First(thePaper.Machines); coll = new List<int>() { temp }; }
+                            if (divSelfP.Multiplier == 0) { var temp = Enumerable.First(thePaper.Machines); coll = new List<int>() { temp }; }
                             else coll = thePaper.Machines;
 
                             foreach (var idx in coll)
                             {
-                                var argSheet = getSheetDic(thePaper, idx, divSelfP.P, paperBothSide, papers[paperIdx].Item1);
-                                Tie tie = new Tie() { P = divSelfP.P, Paper = thePaper, N = divSelfP.N };
+                                var argSheet = getSheetDic(thePaper, idx, divSelfP.Divisor, paperBothSide, papers[paperIdx].Item1);
+                                Tie tie = new Tie() { P = divSelfP.Divisor, Paper = thePaper, N = divSelfP.Multiplier };
                                 tie.PrintName = getMcIDFromIdx(idx);
                                 tie.Init(_listChosenProcess, dicData, dicProduct, _dicPartData, argSheet);
                                 if (divSelfC.Length == 0) // 自贴没有分数
@@ -2214,9 +2214,9 @@ namespace Belvotra.Quotation.Modle.ProductModle
                                                 var paperChild = papers[childPaperIdx].Item2;
                                                 foreach (var idxChild in paperChild.Machines)
                                                 {
-                                                    var tieChild = new Tie() { P = divaChild.P, Paper = paperChild, N = divaChild.N };
+                                                    var tieChild = new Tie() { P = divaChild.Divisor, Paper = paperChild, N = divaChild.Multiplier };
                                                     tieChild.PrintName = getMcIDFromIdx(idxChild);
-                                                    var argsOffRight = getSheetDic(paperChild, idxChild, divaChild.P, paperBothSide, papers[childPaperIdx].Item1);
+                                                    var argsOffRight = getSheetDic(paperChild, idxChild, divaChild.Divisor, paperBothSide, papers[childPaperIdx].Item1);
                                                     tieChild.Init(_listChosenProcess, dicData, dicProduct, _dicPartData, argsOffRight);
                                                     for (var i = resCopyDistinct.Count - 1; i >= 0; i--)
                                                     {

@@ -18,7 +18,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
     /// </summary>
     public class ProcessChooser : Form
     {
-        QuotCode _quotCount = null;
+        QuotCode _quotCount;
 
         Tuple<List<string>, List<string>> listAll;       //数据库中存在的所有的（.Item1值类型的集合会以{}标识    .Item2其他的集合普通标识）
         Tuple<List<string>, List<string>> listCommon;    //常用工序列表

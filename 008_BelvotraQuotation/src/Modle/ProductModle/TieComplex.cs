@@ -324,8 +324,8 @@ namespace Belvotra.Quotation.Modle.ProductModle
         {
             // Sheet sizes are worked out separately for boards A and B, from each board's rows and
             // columns and the gripper and side-lay margins.
-            var boardXY   = new LayoutResoult(dad.Layout.Boards.Item1.Rows, dad.Layout.Boards.Item1.Columns, dad.Layout.LayoutType).PageSize(book, compos.Item1, compos.Item2);
-            var boardXY_B = new LayoutResoult(dad.Layout.Boards.Item2.Rows, dad.Layout.Boards.Item2.Columns, dad.Layout.LayoutType).PageSize(book, compos.Item1, compos.Item2);
+            var boardXY   = new LayoutResoult(dad.Layout.Boards.Item1.Rows, dad.Layout.Boards.Item1.Columns, dad.Layout.LayoutType).PageSize(book, compos.Item1, compos.Item2, 0, 0);
+            var boardXY_B = new LayoutResoult(dad.Layout.Boards.Item2.Rows, dad.Layout.Boards.Item2.Columns, dad.Layout.LayoutType).PageSize(book, compos.Item1, compos.Item2, 0, 0);
 
             var InfoSw_Os = this.GetLossQty(printName, printLossAlone).Item2;
             return string.Format("原纸信息:{0}   原纸尺寸:{1}*{2}", dad.OrgPaper.Item2.ToStringEx(), dad.OrgPaper.Item1.Width, dad.OrgPaper.Item1.Height)
@@ -388,7 +388,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
         public static TieComplex RenewFromXElement(XElement node)
         {
             // A missing P*N node gives Size.Empty, so P and N become 0.
-            var boardSize = XmlCenterExpond.ConvertXElementToSize(node, PN) ?? Size.Empty;
+            var boardSize = XmlCenterExpond.ConvertXElementToSize(node, PN) ?? System.Drawing.Size.Empty;
             bool IsBigSmallBoard = XmlCenterExpond.ConvertXElement(node, "IsBigSmallBoard", bool.Parse) ?? false;
             string dataKey = XmlCenterExpond.ConvertXElementToStr(node, "DataKey");
             int PaperQty = XmlCenterExpond.ConvertXElementToInt(node, "PaperQty") ?? 0;

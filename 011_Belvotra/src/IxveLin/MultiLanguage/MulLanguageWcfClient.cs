@@ -61,17 +61,13 @@ namespace Belvotra.PackMage.MultiLanguage
         }
 
         /// <summary>
-        /// The client is built from code, so no endpoint in a .config file is needed: the messages of
-        /// BasicHttpBinding, each request on its own connection (a reused keep-alive connection can
-        /// stall a request until the timeout under Mono).
+        /// The client is built from code, so no endpoint in a .config file is needed.
         /// </summary>
         static MultiLangSvcClient NewClient(Uri uri)
         {
-            var encoding = new TextMessageEncodingBindingElement(MessageVersion.Soap11, Encoding.UTF8);
-            encoding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-            encoding.ReaderQuotas.MaxArrayLength = int.MaxValue;
-            var binding = new CustomBinding(encoding,
-                new HttpTransportBindingElement { KeepAliveEnabled = false, MaxReceivedMessageSize = int.MaxValue });
+            var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+            binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+            binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
             return new MultiLangSvcClient(binding, new EndpointAddress(uri));
         }
 

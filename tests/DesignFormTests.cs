@@ -1,0 +1,223 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Belvotra.PackMage.BaseForDraw;
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.Connect2WCF;
+using Belvotra.PackMage.Connect2WCF.ServiceReference;
+using Belvotra.PackMage.Design;
+using Xunit;
+
+namespace Belvotra.PackMage.Tests
+{
+    // The design form (005) as a user drives it: menus, tool buttons, mouse on the drawing, typed
+    // lengths, files, and the dialogs its menus open.
+    [Collection("WcfServer")]
+    public class DesignFormTests : IDisposable
+    {
+        readonly PackMageDesign form;
+        readonly PicDesign pic;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "designform" + Guid.NewGuid().ToString("N"));
+
+        public DesignFormTests()
+        {
+            Directory.CreateDirectory(dir);
+            form = new PackMageDesign { Size = new System.Drawing.Size(900, 600) };
+            form.Show();
+            Application.DoEvents();
+            pic = (PicDesign)form.Controls.Find("picDesign", true).Single();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        ToolStripItem Item(string name)
+        {
+            Func<ToolStripItemCollection, ToolStripItem> find = null;
+            find = items => items.Cast<ToolStripItem>().Select(i => i.Name == name ? i
+                : i is ToolStripDropDownItem ? find(((ToolStripDropDownItem)i).DropDownItems) : null).FirstOrDefault(i => i != null);
+            return new[] { "menuStrip", "toolStrip" }.Select(n => find(((ToolStrip)form.Controls.Find(n, true).Single()).Items)).First(i => i != null);
+        }
+
+        // The form's own handler, as its event would call it.
+        void Handler(string name, params object[] args)
+        {
+            typeof(PackMageDesign).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        void Mouse(string ev, MouseButtons b, int x, int y)
+        {
+            typeof(Control).GetMethod("On" + ev, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(pic, new object[] { new MouseEventArgs(b, b == MouseButtons.None ? 0 : 1, x, y, 0) });
+        }
+
+        void Click(int x, int y)
+        {
+            Mouse("MouseMove", MouseButtons.None, x, y);
+            Mouse("MouseDown", MouseButtons.Left, x, y);
+            Mouse("MouseUp", MouseButtons.Left, x, y);
+        }
+
+        // Answers the next modal dialog of type T (its own OK button) once it is shown.
+        static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (a, b) =>
+            {
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null) return;
+                timer.Dispose();
+                act(f);
+            };
+            timer.Start();
+        }
+
+        static void PressOk(Form f)
+        {
+            ((Button)f.Controls.Find("btnOK", true).First()).PerformClick();
+        }
+
+        static void SignIn(string user)
+        {
+            Server.Program.Start();
+            WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+            var msg = NMessagge.None;
+            UserCode u = null;
+            Connect2WCF.Connect2WCF.RunSync(sc => u = sc.RegNowLogin(out msg, user, user + "123", "zh", "0.0.0.0"), 5);
+            Connect2WCF.Connect2WCF.User = u;
+            XmlCommon.UserCode1 = user;
+        }
+
+        [Fact]
+        public void DesignExeStartsUnderXvfbWithItsMenus()
+        {
+            var exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(PackMageDesign).Assembly.CodeBase).LocalPath), "Design.exe");
+            using (var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                Assert.False(p.WaitForExit(8000), p.HasExited ? p.StandardError.ReadToEnd() : "");
+                p.Kill();
+            }
+            Assert.Equal(new[] { "menuFile", "menuEdit", "menuTool", "menuSetting" },
+                form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Where(m => m.Visible).Select(m => m.Name).Take(4));
+        }
+
+        [Fact]
+        public void LineWithTypedLengthAndArcAreDrawnThenUndone()
+        {
+            Item("btnLine").PerformClick();
+            Click(100, 100);
+            Mouse("MouseMove", MouseButtons.None, 160, 100);
+            pic.Refresh();
+            var txt = (TextBox)form.Controls.Find("txtLength", true).Single();
+            Assert.True(txt.Visible);
+            Handler("TxtEnter", txt, EventArgs.Empty);
+            txt.Text = "80";
+            Handler("TxtValidating", txt, new System.ComponentModel.CancelEventArgs());
+            // The typed length is locked; the click gives the direction.
+            Click(160, 100);
+            var line = pic.OutParts().Values.Single();
+            Assert.Equal(80f, UiMath.GetLong(line.Stp, line.Edp), 2);
+
+            Item("btnArcTwo").PerformClick();
+            Click(50, 200);
+            Mouse("MouseMove", MouseButtons.None, 150, 200);
+            Click(150, 200);
+            Mouse("MouseMove", MouseButtons.None, 100, 150);
+            Click(100, 150);
+            Assert.Equal(Kind.arc, pic.OutParts().Values.Last().PartsKind);
+
+            Item("btnSelect").PerformClick();
+            Item("mUndo").PerformClick();
+            Assert.Single(pic.OutParts());
+        }
+
+        [Fact]
+        public void SavedPbOpensAgainOnlyOnceTheServerGrantsTheLoadRight()
+        {
+            SignIn("alice");
+            Item("btnLine").PerformClick();
+            Click(100, 100);
+            Mouse("MouseMove", MouseButtons.None, 200, 100);
+            Click(200, 100);
+            var file = Path.Combine(dir, "BOXD1.pb");
+            form.SaveFile(file);
+
+            Item("mNew").PerformClick();
+            Assert.False(form.OpenFile(file));
+            Server.WcfService.Grant("alice", "LoadDesign", "BOXD1");
+            Assert.True(form.OpenFile(file));
+            var line = pic.OutParts().Values.Single();
+            Assert.Equal(100f, UiMath.GetLong(line.Stp, line.Edp), 2);
+        }
+
+        [Fact]
+        public void PbMarkedSingleUserIsRefusedForAnotherUser()
+        {
+            SignIn("alice");
+            Server.WcfService.Grant("alice", "LoadDesign", "BOXD2");
+            Server.WcfService.Grant("bob", "LoadDesign", "BOXD2");
+            Item("btnLine").PerformClick();
+            Click(100, 100);
+            Mouse("MouseMove", MouseButtons.None, 200, 100);
+            Click(200, 100);
+            Item("mPbIsOnly").PerformClick();
+            var file = Path.Combine(dir, "BOXD2.pb");
+            form.SaveFile(file);
+
+            SignIn("bob");
+            Assert.False(form.OpenFile(file));
+            SignIn("alice");
+            Assert.True(form.OpenFile(file));
+        }
+
+        [Fact]
+        public void HandMadeDxfOpensInTheChosenUnit()
+        {
+            var file = Path.Combine(dir, "hand.dxf");
+            File.WriteAllText(file, string.Join("\r\n", new[] {
+                "  0", "SECTION", "  2", "ENTITIES",
+                "  0", "LINE", "  5", "2F", "100", "AcDbEntity", "  8", "0", "100", "AcDbLine",
+                " 10", "0.0", " 20", "0.0", " 30", "0.0", " 11", "30.0", " 21", "40.0", " 31", "0.0",
+                "  0", "ENDSEC", "  0", "EOF" }));
+            WhenShown<DxfInchSelecter>(f => PressOk(f));
+            Assert.True(form.OpenFile(file));
+            var line = pic.OutParts().Values.Single();
+            Assert.Equal(50f, UiMath.GetLong(line.Stp, line.Edp), 2);
+        }
+
+        [Fact]
+        public void BleedFromItsMenuAddsTheOffsetOutline()
+        {
+            Item("btnRect").PerformClick();
+            Click(100, 100);
+            Mouse("MouseMove", MouseButtons.None, 200, 160);
+            Click(200, 160);
+            Assert.Equal(4, pic.OutParts().Count);
+            WhenShown<BleedSetForm>(f => PressOk(f));
+            Item("mBleed").PerformClick();
+            Assert.Equal(8, pic.OutParts().Count);
+        }
+
+        [Fact]
+        public void EachDialogOpensFromItsMenu()
+        {
+            Item("mNewSurface").PerformClick();
+            Assert.Contains(Application.OpenForms.OfType<SurfaceDefining>(), f => f.Visible);
+            Item("mLineExp").PerformClick();
+            Assert.Contains(Application.OpenForms.OfType<DrawLineExp>(), f => f.Visible);
+            Assert.DoesNotContain(Application.OpenForms.OfType<Palette>(), f => f.Visible);
+            Item("mBackgroundColor").PerformClick();
+            Assert.Contains(Application.OpenForms.OfType<Palette>(), f => f.Visible);
+            bool preview = false;
+            WhenShown<Belvotra.PackMage.Design.ToolForm.OutputPreview>(f => { preview = true; f.Close(); });
+            Item("mPaint").PerformClick();
+            Assert.True(preview);
+        }
+    }
+}
