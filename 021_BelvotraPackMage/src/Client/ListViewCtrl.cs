@@ -206,7 +206,8 @@ namespace Belvotra.PackMage.Client
             }
             // Example: a 64x64 image list with the default 20x20 margin gives width 84 and height
             // 101, sent as 65536 * 101 + 84.
-            SendMessage(listView.Handle, LVM_SETICONSPACING, (int)0, (int)(65536 * size.Height + size.Width));
+            // Where User32 is missing (Mono on Linux) the list keeps its own spacing.
+            try { SendMessage(listView.Handle, LVM_SETICONSPACING, (int)0, (int)(65536 * size.Height + size.Width)); } catch (DllNotFoundException) { }
         }
         public static void SetMargain(ListView listView, Size margain)
         {

@@ -1,0 +1,187 @@
+using Login = Belvotra.PackMage.Chat.Login;
+using Belvotra.PackMage.Client;
+using Belvotra.PackMage.Common;
+using Belvotra.PackMage.Connect2WCF;
+using Belvotra.PackMage.Connect2WCF.ServiceReference;
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Belvotra.PackMage.Tests
+{
+    // The client program (021) against the stand-in server, started in this process. Its windows
+    // run on the test thread, whose message queue the tests pump, as Application.Run would.
+    [Collection("WcfServer")]
+    public class ClientTests : IDisposable
+    {
+        public ClientTests()
+        {
+            Server.Program.Start();
+            WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Program.InitPublicField();
+            Program.InitHooks();
+        }
+
+        // Each test signs out, so the next one's sign-in is not taken for a second session.
+        public void Dispose()
+        {
+            var user = Connect2WCF.Connect2WCF.User;
+            if (user != null) Connect2WcfEx.RunSync(sc => sc.Logout(user));
+            Connect2WCF.Connect2WCF.User = null;
+        }
+
+        static ApplicationContext App { get { return Program.App; } }
+
+        static bool Pump(Func<bool> done, int ms = 30000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        // Signs in as the Login window does on success, and opens the client's main window.
+        static MainForm SignIn(string id, string pw)
+        {
+            var m = NMessagge.None;
+            UserCode user = null;
+            Connect2WcfEx.RunSync(sc => user = sc.UserLogin(out m, id, pw, "zh", "0.0.0.0"));
+            Connect2WCF.Connect2WCF.User = user;
+            App.MainForm = null;
+            Program.OpenForm(new MainForm());
+            Assert.True(Pump(() => App.MainForm is MainForm && App.MainForm.Visible));
+            return (MainForm)App.MainForm;
+        }
+
+        // Signs in through the Login window as Main opens it.
+        [Fact]
+        public void SignInThroughTheLoginWindowOpensTheMainWindowAsTheSignedInUser()
+        {
+            Program.InitLogin();
+            var login = new Login();
+            App.MainForm = login;
+            login.Show();
+            Find<TextBox>(login, "txtAccount").Text = "alice";
+            Find<TextBox>(login, "txtPassword").Text = "alice123";
+            Find<Button>(login, "btnLoginPmg").PerformClick();
+            Assert.True(Pump(() => App.MainForm is MainForm && App.MainForm.Visible));
+            try
+            {
+                Assert.Equal("alice", Program.Data.User.Code1);
+            }
+            finally { App.MainForm.Close(); }
+        }
+
+        [Fact]
+        public void BoxLibraryListsTheBoxesOfALevelFromTheServer()
+        {
+            var main = SignIn("alice", "alice123");
+            try
+            {
+                Assert.True(Pump(() => Boxes2WCF.LvData != null && Boxes2WCF.BoxLv != null));
+                Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuBoxLib").PerformClick();
+                var lib = BoxLibrary.Singleton;
+                var tree = Find<TreeView>(lib, "tvBoxType");
+                TreeNode level = null;
+                Assert.True(Pump(() => (level = tree.Nodes.Find("0101", true).FirstOrDefault()) != null));
+                tree.SelectedNode = level;
+                var list = Find<ListView>(lib, "lvBoxList");
+                Assert.True(Pump(() => list.Items.Count > 0));
+                Assert.Equal(new[] { "TE0001" }, list.Items.OfType<ListViewItem>().Select(x => x.Text).ToArray());
+            }
+            finally
+            {
+                BoxLibrary.Singleton.Close();
+                main.Close();
+            }
+        }
+    
+        [Fact]
+        public void BoxLibraryDeletesTheUsersOwnBoxOnTheServer()
+        {
+            var main = SignIn("bob", "bob123");
+            Connect2WcfEx.RunSync(sc => sc.ReceiveDs(Connect2WCF.Connect2WCF.User, "BobBox1", "pb"));
+            try
+            {
+                var lib = BoxLibrary.Singleton;
+                lib.Show();
+                var tree = Find<TreeView>(lib, "tvBoxType");
+                Func<TreeNodeCollection, TreeNode> mine = null;
+                mine = ns => ns.OfType<TreeNode>().Select(n => "MYL".Equals(n.Tag) ? n : mine(n.Nodes)).FirstOrDefault(n => n != null);
+                Assert.True(Pump(() => Boxes2WCF.ChatBoxTemplates.ContainsKey("BobBox1") && mine(tree.Nodes) != null));
+                tree.SelectedNode = mine(tree.Nodes);
+                var list = Find<ListView>(lib, "lvBoxList");
+                Assert.True(Pump(() => list.Items.Count == 1 && "BobBox1".Equals(list.Items[0].Tag)));
+                list.Items[0].Selected = true;
+                list.ContextMenuStrip.Items.Find("mDelete", true).First().PerformClick();
+
+                Assert.True(Pump(() => list.Items.Count == 0));
+                ChatBox[] left = null;
+                Connect2WcfEx.RunSync(sc => left = sc.GetMyBoxTemplates(Connect2WCF.Connect2WCF.User));
+                Assert.DoesNotContain(left, b => b.Description == "BobBox1");
+            }
+            finally
+            {
+                BoxLibrary.Singleton.Close();
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TextureScreenOpensOnlyWithTheTextureRightForTheBoxInHand()
+        {
+            var main = SignIn("alice", "alice123");
+            var share = MainForm.MainShare;
+            try
+            {
+                var box = new BoxListStruct();
+                box.Box.NBox.BoxNo = "TX0001";
+                share.BoxExpList[0] = box;
+                share.NowIndex = 0;
+                var menu = Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuTexture");
+
+                // Without the right the screen stays shut (the refusal is shown in a message box,
+                // which the test closes as the user would).
+                CloseMessageBoxes();
+                menu.PerformClick();
+                Assert.False(Application.OpenForms.OfType<TextureSetting>().Any());
+
+                Server.WcfService.Grant("alice", "Texture", "TX0001");
+                menu.PerformClick();
+                Assert.True(Pump(() => Application.OpenForms.OfType<TextureSetting>().Any(f => f.Visible)));
+            }
+            finally
+            {
+                share.BoxExpList.Clear();
+                share.NowIndex = -1;
+                foreach (var f in Application.OpenForms.OfType<TextureSetting>().ToList()) f.Close();
+                main.Close();
+            }
+        }
+
+        // Closes the next message box the program shows, from a timer on this thread.
+        static void CloseMessageBoxes()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box == null) return;
+                timer.Stop();
+                box.Close();
+            };
+            timer.Start();
+        }
+    }
+}
