@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
@@ -10,7 +11,8 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// <summary>
         /// Under Mono a Begin/End call of an operation whose sync form has out parameters sends its
         /// inputs in the wrong places and loses the out values, so there the Begin/End pair runs the
-        /// sync operation on a task instead. Elsewhere the channel is used as it is.
+        /// sync operation on a task instead, and its completion runs in the caller's SynchronizationContext
+        /// (the UI thread), as the XxxAsync/XxxCompleted pattern does on .NET. Elsewhere the channel is used as it is.
         /// </summary>
         protected override IWcfService CreateChannel() {
             var channel = base.CreateChannel();
@@ -37,7 +39,8 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         foreach (var p in all.Where(x => !x.IsOut)) syncArgs[p.Position] = args[i++];
                         var callback = (AsyncCallback)args[i];
                         var task = Task.Factory.StartNew(state => new object[] { sync.Invoke(_channel, syncArgs), syncArgs }, args[i + 1]);
-                        if (callback != null) task.ContinueWith(t => callback(t));
+                        var ctx = SynchronizationContext.Current;
+                        if (callback != null) task.ContinueWith(t => { if (ctx == null) callback(t); else ctx.Post(_ => callback(t), null); });
                         return new ReturnMessage(task, null, 0, call.LogicalCallContext, call);
                     }
                     if (method.DeclaringType == typeof(IWcfService) && method.Name.StartsWith("End") && typeof(IWcfService).GetMethod("Begin" + method.Name.Substring(3)) != null) {

@@ -11,10 +11,10 @@ using System.Diagnostics;
 using Belvotra.PackMage.Client.ToolForm;
 using Belvotra.PackMage.Client.Edit;
 using System.Text.RegularExpressions;
-using Belvotra.PackMage.Common.Chat;
 using Belvotra.PackMage.ExtendMethod;
 using Belvotra.PackMage.Design;
 using BoxesEditor;
+using SilverLightDESC = Belvotra.PackMage.BoxEditor.SilverLightDESC;
 using System.Linq;
 using Belvotra.PackMage.Chat;
 using Belvotra.PackMage.Show3D;
@@ -24,12 +24,7 @@ using MathNet.Numerics.LinearAlgebra.Double;
 using netDxf;
 using netDxf.Entities;
 using GraphObject;
-using LyonBed;
-using MathObject;
 using MathNet.Numerics.LinearAlgebra;
-using MyCAD.Geometry;
-using MyCAD.Entity;
-using MyCAD.MathExtend;
 namespace Belvotra.PackMage.Client
 {
     public partial class EditBox : Form
@@ -70,6 +65,7 @@ namespace Belvotra.PackMage.Client
         public EditBox()
         {
             InitializeComponent();
+            WireMenus();
 
             #region 初始化
             menuRegnow.Visible = false;
@@ -95,37 +91,37 @@ namespace Belvotra.PackMage.Client
                         mRegnowTen, mRegnowMonthly, mRegnowYearly, mRegnowHelp, menuRegnow, menuCheckUpdate,
                         mRegnow4, mRegnow5, mRegnow6, menuMyOrder, btnSave, menuSave, btnSaveout, menuSaveout,   menuPms ,btnLayer,menuLayer
                              };
-                    var fileds = new List<MultiLanguage.Field> {PackMage.BoxLib,
-                            PackMage.Drag,
-                            PackMage.Edit,
-                            PackMage.Exit,
-                            PackMage.FullScreen,
-                            PackMage.Open,
-                            PackMage.Print,
-                            PackMage.Reset,
-                            PackMage.Sort,
-                            PackMage.Texture,
-                            PackMage.Zoom,
-                            PackMage.About,
-                            PackMage.BoxLib,
-                            PackMage.Drag,
-                            PackMage.Edit,
-                            PackMage.Exit,
-                            PackMage.File,
-                            PackMage.FullScreen,
-                            PackMage.Help,
-                            PackMage.Open,
-                            PackMage.Print,  PackMage.QuickLink,
-                            PackMage.Reset,
-                            PackMage.Sort,
-                            PackMage.Texture,
-                            PackMage.Tool,PackMage.Sort,
-                            PackMage.Window,
-                            PackMage.Zoom,
-                            Server.Logout,PackMage.ChangePwd,PackMage.Help,
-                            PackMage.BoxList,PackMage.AddBox,PackMage.Help,
-                            PackMage.Message,
-                            PackMage.Color};
+                    var fileds = new List<MultiLanguage.Field> {MultiLanguage.PackMage.BoxLib,
+                            MultiLanguage.PackMage.Drag,
+                            MultiLanguage.PackMage.Edit,
+                            MultiLanguage.PackMage.Exit,
+                            MultiLanguage.PackMage.FullScreen,
+                            MultiLanguage.PackMage.Open,
+                            MultiLanguage.PackMage.Print,
+                            MultiLanguage.PackMage.Reset,
+                            MultiLanguage.PackMage.Sort,
+                            MultiLanguage.PackMage.Texture,
+                            MultiLanguage.PackMage.Zoom,
+                            MultiLanguage.PackMage.About,
+                            MultiLanguage.PackMage.BoxLib,
+                            MultiLanguage.PackMage.Drag,
+                            MultiLanguage.PackMage.Edit,
+                            MultiLanguage.PackMage.Exit,
+                            MultiLanguage.PackMage.File,
+                            MultiLanguage.PackMage.FullScreen,
+                            MultiLanguage.PackMage.Help,
+                            MultiLanguage.PackMage.Open,
+                            MultiLanguage.PackMage.Print,  MultiLanguage.PackMage.QuickLink,
+                            MultiLanguage.PackMage.Reset,
+                            MultiLanguage.PackMage.Sort,
+                            MultiLanguage.PackMage.Texture,
+                            MultiLanguage.PackMage.Tool,MultiLanguage.PackMage.Sort,
+                            MultiLanguage.PackMage.Window,
+                            MultiLanguage.PackMage.Zoom,
+                            MultiLanguage.Server.Logout,MultiLanguage.PackMage.ChangePwd,MultiLanguage.PackMage.Help,
+                            MultiLanguage.PackMage.BoxList,MultiLanguage.PackMage.AddBox,MultiLanguage.PackMage.Help,
+                            MultiLanguage.PackMage.Message,
+                            MultiLanguage.PackMage.Color};
                     var controls = new List<object>() {
                         btnBoxLib,
                             btnDrag,
@@ -172,7 +168,7 @@ namespace Belvotra.PackMage.Client
                     #endregion
 
                     #region License显示控制
-                    if (Setting.IsAdmin)
+                    if (MultiLanguage.Setting.IsAdmin)
                     {
                         btnRelation.Visible = true;
                         menuInnerMaster.Visible = true;
@@ -194,8 +190,8 @@ namespace Belvotra.PackMage.Client
                         menuGap.Click += MenuGap_Click;
                     }
 
-                    if (Setting.UserID == "214" || Setting.UserID == "97" ||
-                        Setting.UserID == "138586106" || Setting.IsAdmin)
+                    if (MultiLanguage.Setting.UserID == "214" || MultiLanguage.Setting.UserID == "97" ||
+                        MultiLanguage.Setting.UserID == "138586106" || MultiLanguage.Setting.IsAdmin)
                     {
                         mTest.Enabled = true;
                         mTest.Visible = true;
@@ -243,7 +239,7 @@ namespace Belvotra.PackMage.Client
                         // Clicking the edit-tool button compares the digits gathered from the
                         // drag, zoom and reset clicks with a fixed sequence, then clears the
                         // buffer so every attempt starts from empty.
-                        Common.Setting.IsAromMode = pw.Equals("12112331");
+                        Belvotra.IxveLin.Common.Setting.IsAromMode = pw.Equals("12112331");
                         pw = "";
                     };
                     btnDrag.Click += (a, b) =>
@@ -694,7 +690,7 @@ namespace Belvotra.PackMage.Client
                     ManualLayout.ToTextureSetting = () => btnTexture_Click(null, null);
                     #endregion
 
-                    if (RegeditClass.IsRegnow())
+                    if (Belvotra.IxveLin.Common.RegeditClass.IsRegnow())
                         menuRegnow.Visible = true;
                     else
                    menuBuy.Visible = true;
@@ -762,7 +758,7 @@ namespace Belvotra.PackMage.Client
                         LoadNBox();
                         // The title is set through InvokeRun because the design module may call
                         // this delegate from another thread.
-                        StaticMethods.InvokeRun(() => Program.App.MainForm.Text = string.Format("{0} - [{1}]", PackMage.Packmage, name), this);
+                        StaticMethods.InvokeRun(() => Program.App.MainForm.Text = string.Format("{0} - [{1}]", MultiLanguage.PackMage.Packmage, name), this);
                         AddBoxToList(false);
                         #endregion
                     }
@@ -862,7 +858,7 @@ namespace Belvotra.PackMage.Client
                         // is never used.
                         Func<string, PointF[]> rr = (input) =>
                         {
-                            string ss = Plane.GetSplitLine(input);
+                            string ss = Plane.GetSplitLine(input, false);
                             res.AddRange(PlaneResolution.GetGapPts(ss));
                             return null;
                         };

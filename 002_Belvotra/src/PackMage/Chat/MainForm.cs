@@ -33,6 +33,24 @@ namespace Belvotra.PackMage.Chat
         /// </summary>
         [DllImport("User32.dll")]
         private static extern IntPtr GetForegroundWindow();
+
+        /// <summary>
+        /// Where user32 is missing (Mono), the active form stands for the foreground window and
+        /// flashing is left out.
+        /// </summary>
+        private static IntPtr ForegroundWindow()
+        {
+            try { return GetForegroundWindow(); }
+            catch (EntryPointNotFoundException) { return Form.ActiveForm == null ? IntPtr.Zero : Form.ActiveForm.Handle; }
+            catch (DllNotFoundException) { return Form.ActiveForm == null ? IntPtr.Zero : Form.ActiveForm.Handle; }
+        }
+
+        private static void Flash(IntPtr handle)
+        {
+            try { FlashWindow(handle, true); }
+            catch (EntryPointNotFoundException) { }
+            catch (DllNotFoundException) { }
+        }
         #endregion
         #region field
         private Timer tm;
@@ -62,16 +80,16 @@ namespace Belvotra.PackMage.Chat
                     {
                         // Flashing runs only while messages wait and another window has focus.
                         // Once this window has focus, the normal icon is put back.
-                        if (haveMsg && GetForegroundWindow() != this.Handle)
+                        if (haveMsg && ForegroundWindow() != this.Handle)
                         {
-                            FlashWindow(this.Handle, true);
+                            Flash(this.Handle);
                             if (will_flash)
                                 notifyIcon.Icon = iconShow;
                             else
                                 notifyIcon.Icon = iconHide;
                             will_flash = !will_flash;
                         }
-                        else if (GetForegroundWindow() == this.Handle)
+                        else if (ForegroundWindow() == this.Handle)
                         {
                             notifyIcon.Icon = iconShow;
                         }
