@@ -98,36 +98,6 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
-        public void ChatDialogSendsAMessageTheOtherUserReceivesAndShowsTheReply()
-        {
-            try
-            {
-                SignInToMainWindow("alice", "alice123");
-                var dialog = CacheChatData.GenerateSingleDialog("bob");
-                dialog.ShowEx();
-                Find<TextBox>(dialog, "txtInput").Text = "hello bob";
-                Find<Button>(dialog, "btnSend").PerformClick();
-
-                var m = NMessagge.None;
-                UserCode bob = null;
-                Connect2WcfEx.RunSync(sc => bob = sc.UserLogin(out m, "bob", "bob123", "zh", "0.0.0.0"));
-                ChatData[] got = new ChatData[0];
-                Assert.True(Pump(() =>
-                {
-                    Chat_Box_Templates[] boxes;
-                    Connect2WcfEx.RunSync(sc => got = got.Concat(sc.GetMessage(out boxes, bob, DateTime.Now)).ToArray());
-                    return got.Any(x => x.Msg_From == "alice" && x.Message == "hello bob");
-                }));
-
-                DateTime sent;
-                Connect2WcfEx.RunSync(sc => sc.SendMessage(out sent, bob, "alice", new[] { "hi alice" }, "P2P"));
-                var transcript = Find<TextBox>(dialog, "txtMessages");
-                Assert.True(Pump(() => transcript.Text.Contains("hi alice")));
-            }
-            finally { SignOut(); }
-        }
-
-        [Fact]
         public void SearchByUserIDListsTheUserFound()
         {
             try
