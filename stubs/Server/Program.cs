@@ -12,6 +12,7 @@ namespace Belvotra.PackMage.Server
     public static class Program
     {
         private static readonly List<ServiceHost> _hosts = new List<ServiceHost>();
+        private static bool _started;
 
         public static void Main(string[] args)
         {
@@ -27,7 +28,8 @@ namespace Belvotra.PackMage.Server
         {
             lock (_hosts)
             {
-                if (_hosts.Count > 0) return;
+                if (_started) return;
+                _started = true;
                 Host(typeof(WcfService), typeof(IWcfService), "http://localhost:4214/WcfService.svc");
                 Host(typeof(MultiLangService), typeof(IMultiLangSvcHost), "http://localhost:4214/MultiLangSvc.svc");
                 Host(typeof(QuotService), typeof(IQuotSvcHost), "http://localhost:4214/QuotSvc.svc");
