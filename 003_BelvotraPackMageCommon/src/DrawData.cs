@@ -625,7 +625,9 @@ namespace Belvotra.PackMage.Common
             if (formartW == input.Width && formartH == input.Height)
                 return input;
             Bitmap bmp = new Bitmap(formartW, formartH, input.PixelFormat);
-            bmp.SetResolution(input.HorizontalResolution, input.VerticalResolution);
+            // Mono gives new bitmaps resolution 0, which SetResolution refuses.
+            if (input.HorizontalResolution > 0 && input.VerticalResolution > 0)
+                bmp.SetResolution(input.HorizontalResolution, input.VerticalResolution);
             using (Graphics graph = Graphics.FromImage(bmp))
             {
                 Rectangle rect = new Rectangle(0, 0, formartW, formartH);
@@ -729,7 +731,9 @@ namespace Belvotra.PackMage.Common
                         coverPath.CloseFigure();
                     }
                 }
-                bmp4.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+                // Mono gives new bitmaps resolution 0, which SetResolution refuses.
+                if (bmp.HorizontalResolution > 0 && bmp.VerticalResolution > 0)
+                    bmp4.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
                 using (Graphics semaBmp = Graphics.FromImage(bmp4))
                 {
                     // Shifts the box image so the face's MinPoint lands on the bitmap origin. The

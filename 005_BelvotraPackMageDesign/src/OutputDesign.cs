@@ -696,6 +696,9 @@ namespace Belvotra.PackMage.Design
         /// 相交选择方式
         /// </summary>
         private void Intersect_MouseMove(object sender, MouseEventArgs e)
+        { IntersectBox(ref _edp, _mouseP, _stp, _partsList, _isCtrl, _pickedList, _tPickedList, NotZoomPoint, SetEnableLA, Invalidate); }
+        // 也供 PicDesign 使用：参数沿用字段名
+        internal static void IntersectBox(ref AttractPoint _edp, PointF _mouseP, AttractPoint _stp, Dictionary<int, Parts> _partsList, bool _isCtrl, List<int> _pickedList, List<int> _tPickedList, Func<PointF, PointF> NotZoomPoint, Action SetEnableLA, Action Invalidate)
         {
             _edp = _mouseP;
             //检测线段和选择框是否相交，相交就作为选中
@@ -1122,6 +1125,9 @@ namespace Belvotra.PackMage.Design
         /// 绘制交互部分
         /// </summary>
         private void CatchTargetPoint_Paint(object sender, PaintEventArgs e)
+        { PaintShowCatch(e, _showCatch, ColorAuxiliary, ColorCatchPt, _zoom, ZoomPoint); }
+        // 也供 PicDesign 使用：参数沿用字段名
+        internal static void PaintShowCatch(PaintEventArgs e, ConcurrentDictionary<string, ShowCatch> _showCatch, Color ColorAuxiliary, Color ColorCatchPt, float _zoom, Func<PointF, PointF> ZoomPoint)
         {
             // One pen is reused, so the dash style set for one entry carries over to later
             // entries.

@@ -70,24 +70,13 @@ namespace Belvotra.PackMage.Design
             }
             return res;
         }
-
-        /// <summary>
-        /// 新增一个零件并记入撤销
-        /// </summary>
-        private void AddNewParts(Parts p, double time)
-        {
-            _partsList.Add(p.ID, p);
-            _undo.Add(new OpsCAD(EOperationCAD.Paste, p, time));
-            _redo.Clear();
-        }
         #endregion
 
         #region 画圆
         private void Circle_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left) return;
-            PointF tp = e.Location;
-            if (!_attractP.IsEmpty) tp = ZoomPoint(_attractP);
+            PointF tp = Snap(e.Location);
             if (_isCreate)
             {
                 _edp = tp;
@@ -106,8 +95,7 @@ namespace Belvotra.PackMage.Design
         private void Circle_MouseMove(object sender, MouseEventArgs e)
         {
             if (!_isCreate) return;
-            _edp = _mouseP;
-            if (!_attractP.IsEmpty) _edp = ZoomPoint(_attractP);
+            _edp = Snap(_mouseP);
             _arcR = UiMath.GetLong(_ctp, _edp);
         }
 
@@ -135,7 +123,7 @@ namespace Belvotra.PackMage.Design
         {
             PointF cp = NotZoomPoint(_ctp);
             PointF sp = new PointF(cp.X + r, cp.Y);
-            AddNewParts(new Parts(_name++, sp, sp, cp, r, true), DateTime.Now.ToOADate());
+            AddParts(new Parts(0, sp, sp, cp, r, true), DateTime.Now.ToOADate());
             _isCreate = false;
             _arcR = 1;
             TxtLength?.Invoke("", PointF.Empty);
@@ -151,8 +139,7 @@ namespace Belvotra.PackMage.Design
         private void ArcTwo_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left) return;
-            PointF tp = e.Location;
-            if (!_attractP.IsEmpty) tp = ZoomPoint(_attractP);
+            PointF tp = Snap(e.Location);
             if (_isCreate)
             {
                 _edp = tp;
@@ -162,11 +149,10 @@ namespace Belvotra.PackMage.Design
             else if (_isMove)
             {
                 ArcTwoThrough(tp);
-                var i = _name++;
                 Parts ary = _isLargeArc
-                    ? new Parts(i, NotZoomPoint(_stp), NotZoomPoint(_edp), NotZoomPoint(_ctp), _arcR / _zoom, UiMath.IsItLargeArc(_ctp, _stp, _edp))
-                    : new Parts(i, NotZoomPoint(_edp), NotZoomPoint(_stp), NotZoomPoint(_ctp), _arcR / _zoom, UiMath.IsItLargeArc(_ctp, _edp, _stp));
-                AddNewParts(ary, DateTime.Now.ToOADate());
+                    ? new Parts(0, NotZoomPoint(_stp), NotZoomPoint(_edp), NotZoomPoint(_ctp), _arcR / _zoom, UiMath.IsItLargeArc(_ctp, _stp, _edp))
+                    : new Parts(0, NotZoomPoint(_edp), NotZoomPoint(_stp), NotZoomPoint(_ctp), _arcR / _zoom, UiMath.IsItLargeArc(_ctp, _edp, _stp));
+                AddParts(ary, DateTime.Now.ToOADate());
                 TxtLength?.Invoke("", PointF.Empty);
                 _isMove = false;
                 StatusBarVisible?.Invoke(msg8);
@@ -180,17 +166,8 @@ namespace Belvotra.PackMage.Design
 
         private void ArcTwo_MouseMove(object sender, MouseEventArgs e)
         {
-            PointF tp = _mouseP;
-            if (!_attractP.IsEmpty) tp = ZoomPoint(_attractP);
-            if (_isCreate)
-            {
-                if (_isF8)
-                {
-                    _edp.X = Math.Abs(tp.X - _stp.X) > Math.Abs(tp.Y - _stp.Y) ? tp.X : _stp.X;
-                    _edp.Y = Math.Abs(tp.X - _stp.X) > Math.Abs(tp.Y - _stp.Y) ? _stp.Y : tp.Y;
-                }
-                else _edp = tp;
-            }
+            PointF tp = Snap(_mouseP);
+            if (_isCreate) _edp = F8Point(_stp, tp);
             else if (_isMove) ArcTwoThrough(tp);
         }
 
@@ -273,9 +250,9 @@ namespace Belvotra.PackMage.Design
                 foreach (var k in cl.Kids)
                 {
                     if (p.PartsKind == Kind.Arc)
-                        AddNewParts(new Parts(_name++, k.Stp, k.Edp, p.Ctp, p.R, UiMath.IsItLargeArc(p.Ctp, k.Stp, k.Edp, p.IsLagArc), p.Attribute, p.Thick), time);
+                        AddParts(new Parts(0, k.Stp, k.Edp, p.Ctp, p.R, UiMath.IsItLargeArc(p.Ctp, k.Stp, k.Edp, p.IsLagArc), p.Attribute, p.Thick), time);
                     else
-                        AddNewParts(new Parts(_name++, k.Stp, k.Edp, p.Attribute, p.Thick), time);
+                        AddParts(new Parts(0, k.Stp, k.Edp, p.Attribute, p.Thick), time);
                 }
             }
             _cutList.Clear();
@@ -319,8 +296,7 @@ namespace Belvotra.PackMage.Design
         private void Mirror_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left) return;
-            PointF tp = e.Location;
-            if (!_attractP.IsEmpty) tp = ZoomPoint(_attractP);
+            PointF tp = Snap(e.Location);
             if (!_isCreate)
             {
                 if (TogglePick()) return;
@@ -336,15 +312,7 @@ namespace Belvotra.PackMage.Design
 
         private void Mirror_MouseMove(object sender, MouseEventArgs e)
         {
-            if (!_isCreate) return;
-            PointF tp = _mouseP;
-            if (!_attractP.IsEmpty) tp = ZoomPoint(_attractP);
-            if (_isF8)
-            {
-                tp.X = Math.Abs(tp.X - _stp.X) > Math.Abs(tp.Y - _stp.Y) ? tp.X : _stp.X;
-                tp.Y = Math.Abs(tp.X - _stp.X) > Math.Abs(tp.Y - _stp.Y) ? _stp.Y : tp.Y;
-            }
-            _edp = tp;
+            if (_isCreate) _edp = F8Point(_stp, Snap(_mouseP));
         }
 
         private void Mirror_Paint(object sender, PaintEventArgs e)
@@ -362,8 +330,7 @@ namespace Belvotra.PackMage.Design
         private void Rotation_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left) return;
-            PointF tp = e.Location;
-            if (!_attractP.IsEmpty) tp = ZoomPoint(_attractP);
+            PointF tp = Snap(e.Location);
             if (_isMove)
             {
                 _isMove = false;
@@ -387,9 +354,7 @@ namespace Belvotra.PackMage.Design
 
         private void Rotation_MouseMove(object sender, MouseEventArgs e)
         {
-            if (!_isCreate && !_isMove) return;
-            _edp = _mouseP;
-            if (!_attractP.IsEmpty) _edp = ZoomPoint(_attractP);
+            if (_isCreate || _isMove) _edp = Snap(_mouseP);
         }
 
         private void Rotation_Paint(object sender, PaintEventArgs e)
@@ -447,8 +412,8 @@ namespace Belvotra.PackMage.Design
             foreach (var id in picked)
             {
                 var p = _partsList[id];
-                var np = TransformParts(p, copy ? _name++ : id, f, mirror);
-                if (copy) AddNewParts(np, time);
+                var np = TransformParts(p, id, f, mirror);
+                if (copy) np.ID = AddParts(np, time);
                 else
                 {
                     _undo.Add(new OpsCAD(EOperationCAD.Change, p.NewParts(), time));

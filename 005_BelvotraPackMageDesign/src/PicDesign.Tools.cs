@@ -13,44 +13,51 @@ namespace Belvotra.PackMage.Design
     public partial class PicDesign
     {
         /// <summary>
+        /// 有捕捉点时取捕捉点（屏幕坐标），否则取给定点
+        /// </summary>
+        private PointF Snap(PointF p) { return _attractP.IsEmpty ? p : ZoomPoint(_attractP); }
+
+        /// <summary>
+        /// F8 时终点锁到水平或竖直，取位移较大的那条轴（相等时竖直）。例：起点 (0,0)、鼠标 (10,3) 得 (10,0)
+        /// </summary>
+        private PointF F8Point(PointF from, PointF to)
+        {
+            if (!_isF8) return to;
+            return Math.Abs(to.X - from.X) > Math.Abs(to.Y - from.Y) ? new PointF(to.X, from.Y) : new PointF(from.X, to.Y);
+        }
+
+        /// <summary>
+        /// 提交一段直线（图纸坐标），经 AddParts 记入撤销；长度、角度的锁定随之解除
+        /// </summary>
+        private void AddLine(PointF st, PointF ed)
+        {
+            _isLine = _isArc = false;
+            AddParts(new Parts(0, st, ed), DateTime.Now.ToOADate());
+        }
+
+        /// <summary>
         /// 画线MouseDown
         /// </summary>
         private void Line_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button != MouseButtons.Left) return;
-            System.Drawing.PointF point = _mouseP;
-            if (e != null) point = e.Location;
             // A pending snap point takes priority over the raw click. It is consumed here, so it
             // applies to one click only.
-            if (!_attractP.IsEmpty) {
-                point = ZoomPoint(_attractP);
-                _attractP.IsEmpty = true;
-            }
+            PointF point = Snap(e.Location);
+            _attractP.IsEmpty = true;
             // While a segment is in progress, this click commits it before starting the next one.
             if (_isCreate) {
-                _isLine = false;
-                _isArc = false;
-                int name = _name++;
                 PointF stp = NotZoomPoint(_stp);
                 // If the previous part is a line whose end lies within 1 unit of this start, the
-                // start is moved onto that exact end. Chained segments then share one point, not
-                // two nearly equal ones.
-                if (_partsList.ContainsKey(name - 1))//如果是在上一个点的子连续上.
-                    if (_partsList[name - 1].PartsKind == Kind.Line)
-                        if (StaticClasses.Equals2(stp, _partsList[name - 1].Edp, 1))
-                            stp = _partsList[name - 1].Edp;
+                // start is moved onto that exact end. Chained segments then share one point.
+                Parts last;
+                if (_partsList.TryGetValue(_name - 1, out last) && last.PartsKind == Kind.Line && StaticClasses.Equals2(stp, last.Edp, 1))
+                    stp = last.Edp;
                 // Parts are stored unzoomed, so they stay valid when the zoom changes.
-                Parts parts = new Parts(name, stp, NotZoomPoint(_edp));
-                _partsList.Add(name, parts);
-                // Every added part gets an OLE Automation timestamp in the undo list. Any new part
-                // clears redo, because the redo history no longer follows from it.
-                double time = System.DateTime.Now.ToOADate();
-                _undo.Add(new OpsCAD(EOperationCAD.Paste, parts, time));
-                _redo.Clear();
+                AddLine(stp, NotZoomPoint(_edp));
                 // The next segment starts where the committed one ended, not at the click.
                 point = _edp;
                 if (TxtLength != null) TxtLength("", PointF.Empty);
                 if (TxtAngle != null) TxtAngle("", PointF.Empty);
-                _isCreate = false;
             }
             // Start, control and end points all collapse onto the click, so the new segment begins
             // with zero length.
@@ -67,27 +74,12 @@ namespace Belvotra.PackMage.Design
             // move finds one again.
             _showCatch.TryRemove("LineCatch", out samll);
             if (e.Button != MouseButtons.None && e.Button != MouseButtons.Left) return;
+            PointF endP = Snap(_mouseP);
             if (_isLine) {
-                PointF endP = _mouseP;
-                if (!_attractP.IsEmpty) endP = ZoomPoint(_attractP);
-                // With F8 the line locks to its dominant axis. Example: start (0,0) and mouse
-                // (10,3) give end (10,0).
-                if (_isF8) {
-                    _edp.X = Math.Abs(endP.X - _stp.X) > Math.Abs(endP.Y - _stp.Y) ? endP.X : _stp.X;
-                    _edp.Y = Math.Abs(endP.X - _stp.X) > Math.Abs(endP.Y - _stp.Y) ? _stp.Y : endP.Y;
-                } else _edp = endP;
-                float tLen = (float)UiMath.GetLong(_stp, _edp);
-                // A zero-length direction cannot be scaled, so the end point is left unchanged.
-                if (0 == tLen) return;
-                // Once a length is typed, the mouse only sets the direction and the end is
-                // rescaled to length _arcR. Example: start (0,0), mouse (30,40), length 50, _arcR
-                // 100 gives ratio 2 and end (60,80).
-                float bili = _arcR / tLen;
-                _edp.X = bili * (_edp.X - _stp.X) + _stp.X;
-                _edp.Y = bili * (_edp.Y - _stp.Y) + _stp.Y;
+                // Once a length is typed, the mouse only sets the direction and the end is put at
+                // length _arcR. Example: start (0,0), mouse (30,40), _arcR 100 gives end (60,80).
+                _edp = UiMath.ExtensionRadiusPoint(_stp, F8Point(_stp, endP), _arcR);
             } else if (_isArc) {
-                PointF endP = _mouseP;
-                if (!_attractP.IsEmpty) endP = ZoomPoint(_attractP);
                 // Once an angle is fixed, the end slides only along that direction. Positions
                 // behind the start are ignored.
                 if (!UiMath.IsPositiveProjection(_stp, _ctp, endP)) return;
@@ -103,12 +95,7 @@ namespace Belvotra.PackMage.Design
                 // The chosen length is kept in _arcR so a later length step can reuse it.
                 _arcR = (float)UiMath.GetLong(_ctp, _edp);
             } else if (_isCreate) {//开始开
-                _edp = _mouseP;
-                if (!_attractP.IsEmpty) _edp = ZoomPoint(_attractP);
-                if (_isF8) {
-                    _edp.X = Math.Abs(_edp.X - _stp.X) > Math.Abs(_edp.Y - _stp.Y) ? _edp.X : _stp.X;
-                    _edp.Y = Math.Abs(_edp.X - _stp.X) > Math.Abs(_edp.Y - _stp.Y) ? _stp.Y : _edp.Y;
-                }
+                _edp = F8Point(_stp, endP);
             }
         }
 
@@ -140,25 +127,12 @@ namespace Belvotra.PackMage.Design
             // Typed values are in real units. They are scaled by _zoom to get screen
             // units.
             _arcR = data * _zoom;
-            _edp = _ctp = UiMath.ExtensionRadiusPoint(_stp, _edp, data * _zoom);
+            _edp = _ctp = UiMath.ExtensionRadiusPoint(_stp, _edp, _arcR);
             // If the direction is already fixed by a typed angle or by F8, the length completes
             // the segment. Otherwise only the length is locked and the mouse still picks the
             // direction.
-            if (_isArc || _isF8) {
-                _isLine = false;
-                _isArc = false;
-                int name = _name++;
-                Parts parts = new Parts(name, NotZoomPoint(_stp), NotZoomPoint(_ctp));
-                _partsList.Add(name, parts);
-                double time = System.DateTime.Now.ToOADate();
-                _undo.Add(new OpsCAD(EOperationCAD.Paste, parts, time));
-                _redo.Clear();
-                // The next segment is chained from the committed end.
-                _stp = _ctp;
-                _edp = _mouseP;
-            } else {
-                _isLine = true;
-            }
+            if (_isArc || _isF8) AddTypedLine();
+            else _isLine = true;
             if (TxtLength != null) TxtLength("", PointF.Empty);
             Invalidate();
         }
@@ -167,7 +141,6 @@ namespace Belvotra.PackMage.Design
         /// 画线控制角度键盘输入画线方法
         /// </summary>
         private void LineEnterAngle(double data) {
-            double tLen = UiMath.GetLong(_stp, _edp);
             float tag = UiMath.PointAngle(_stp, _edp);
             // The typed angle is taken relative to the nearest axis of the current direction and
             // mapped to an absolute angle. Example: a current direction of 100 degrees with 20
@@ -179,25 +152,22 @@ namespace Belvotra.PackMage.Design
             else if (tag >= 225 && tag < 270) data = 270 - data;
             else if (tag >= 270 && tag < 315) data = 270 + data;
             else if (tag >= 315) data = 360 - data;
-            _edp = _ctp = UiMath.AnglePoint(_stp, (float)tLen, (float)data);
+            _edp = _ctp = UiMath.AnglePoint(_stp, (float)UiMath.GetLong(_stp, _edp), (float)data);
             // If a length was typed earlier, the angle completes the segment. Otherwise the angle
             // is locked and the length is still to come.
-            if (_isLine) {
-                _isLine = false;
-                _isArc = false;
-                int name = _name++;
-                Parts parts = new Parts(name, NotZoomPoint(_stp), NotZoomPoint(_ctp));
-                _partsList.Add(name, parts);
-                double time = System.DateTime.Now.ToOADate();
-                _undo.Add(new OpsCAD(EOperationCAD.Paste, parts, time));
-                _redo.Clear();
-                _stp = _ctp;
-                _edp = _mouseP;
-            } else {
-                _isArc = true;
-            }
+            if (_isLine) AddTypedLine();
+            else _isArc = true;
             if (TxtAngle != null) TxtAngle("", PointF.Empty);
             Invalidate();
+        }
+
+        /// <summary>
+        /// 键入的长度和角度都有了：提交 _stp→_ctp，下一段从它的终点接着画
+        /// </summary>
+        private void AddTypedLine() {
+            AddLine(NotZoomPoint(_stp), NotZoomPoint(_ctp));
+            _stp = _ctp;
+            _edp = _mouseP;
         }
 
         /// <summary>
@@ -205,21 +175,13 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         private void Arc_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button != MouseButtons.Left) return;
-            System.Drawing.PointF point = _mouseP;
-            if (e != null) point = e.Location;
-            // A pending snap point overrides the click position.
-            if (!_attractP.IsEmpty) point = ZoomPoint(_attractP);
-            // The first click sets the centre. The second fixes the start on the circle and
-            // switches to choosing the end point.
+            // The first click sets the centre. The second fixes the start on the circle, at the
+            // radius from the centre, and switches to choosing the end point.
             if (_isCreate) {
-                _stp = _edp;
-                // The radius is fixed from the centre to the start.
-                _arcR = (float)UiMath.GetLong(_ctp, _stp);
-                ArcChildEvent();
-                // A typed angle now sets the arc's end, not its start.
-                EnterAngle = ArcEnterAngle3;
+                _arcR = (float)UiMath.GetLong(_ctp, _edp);
+                ArcStart(_edp);
             } else {
-                _edp = _ctp = point;
+                _edp = _ctp = Snap(e.Location);
                 _isCreate = true;
             }
         }
@@ -231,12 +193,7 @@ namespace Belvotra.PackMage.Design
             if (e.Button != MouseButtons.None && e.Button != MouseButtons.Left) return;
             // Nothing to preview until a centre exists.
             if (!_isCreate) return;
-            System.Drawing.PointF endP = e.Location;
-            if (!_attractP.IsEmpty) endP = ZoomPoint(_attractP);
-            if (_isF8) {
-                _edp.X = Math.Abs(endP.X - _ctp.X) > Math.Abs(endP.Y - _ctp.Y) ? endP.X : _ctp.X;
-                _edp.Y = Math.Abs(endP.X - _ctp.X) > Math.Abs(endP.Y - _ctp.Y) ? _ctp.Y : endP.Y;
-            } else _edp = endP;
+            _edp = F8Point(_ctp, Snap(e.Location));
             _arcR = (float)UiMath.GetLong(_ctp, _edp);
         }
 
@@ -244,21 +201,7 @@ namespace Belvotra.PackMage.Design
         /// 角度(画弧)MouseMove
         /// </summary>
         private void ArcAngle_MouseMove(object sender, MouseEventArgs e) {
-            if (e.Button != MouseButtons.None && e.Button != MouseButtons.Left) return;
-            if (!_isCreate) return;
-            System.Drawing.PointF endP = e.Location;
-            if (!_attractP.IsEmpty) endP = ZoomPoint(_attractP);
-            if (_isF8) {
-                _edp.X = Math.Abs(endP.X - _ctp.X) > Math.Abs(endP.Y - _ctp.Y) ? endP.X : _ctp.X;
-                _edp.Y = Math.Abs(endP.X - _ctp.X) > Math.Abs(endP.Y - _ctp.Y) ? _ctp.Y : endP.Y;
-            } else _edp = endP;
-            float tLen = (float)UiMath.GetLong(_ctp, _edp);
-            if (0 == tLen) return;
-            // Projects the mouse onto the fixed-radius circle around the centre. Same scaling as
-            // for lines.
-            float bili = _arcR / tLen;
-            _edp.X = bili * (_edp.X - _ctp.X) + _ctp.X;
-            _edp.Y = bili * (_edp.Y - _ctp.Y) + _ctp.Y;
+            if (_isCreate) ArcChildEvent_MouseMove(sender, e);
         }
 
         /// <summary>
@@ -267,8 +210,7 @@ namespace Belvotra.PackMage.Design
         private void ArcLength_MouseMove(object sender, MouseEventArgs e) {
             if (e.Button != MouseButtons.None && e.Button != MouseButtons.Left) return;
             if (!_isCreate) return;
-            System.Drawing.PointF endP = e.Location;
-            if (!_attractP.IsEmpty) endP = ZoomPoint(_attractP);
+            PointF endP = Snap(e.Location);
             // The start angle is fixed, so the mouse changes only the radius along that ray.
             // Positions behind the centre are ignored.
             if (!UiMath.IsPositiveProjection(_ctp, _stp, endP)) return;
@@ -282,16 +224,26 @@ namespace Belvotra.PackMage.Design
         private void ArcChildEvent_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button != MouseButtons.Left) return;//左键加点
             // Start equal to end means a full circle, which is stored as a large arc.
-            if (_stp == _edp) _isLargeArc = true;
-            else _isLargeArc = UiMath.IsItLargeArc(_ctp, _stp, _edp, false);
-            int name = _name++;//添加的图的编号默认
+            AddArc(_stp == _edp || UiMath.IsItLargeArc(_ctp, _stp, _edp, false));
+        }
+
+        /// <summary>
+        /// 弧添加子圆MouseMove
+        /// </summary>
+        private void ArcChildEvent_MouseMove(object sender, MouseEventArgs e) {
+            if (e.Button != MouseButtons.None && e.Button != MouseButtons.Left) return;
+            // The radius is fixed: the mouse is projected onto the circle of radius _arcR.
+            _edp = UiMath.ExtensionRadiusPoint(_ctp, F8Point(_ctp, Snap(e.Location)), _arcR);
+        }
+
+        /// <summary>
+        /// 提交 _stp→_edp 的弧（圆心 _ctp、半径 _arcR），再等下一个圆心
+        /// </summary>
+        private void AddArc(bool isLargeArc) {
+            _isLargeArc = isLargeArc;
             // The radius is divided by the same zoom factor used for the points, so it is stored
             // in real units like them.
-            Parts parts = new Parts(name, NotZoomPoint(_stp), NotZoomPoint(_edp), NotZoomPoint(_ctp), _arcR / (_zoom), _isLargeArc);
-            _partsList.Add(name, parts);
-            double time = System.DateTime.Now.ToOADate();
-            _undo.Add(new OpsCAD(EOperationCAD.Paste, parts, time));
-            _redo.Clear();
+            AddParts(new Parts(0, NotZoomPoint(_stp), NotZoomPoint(_edp), NotZoomPoint(_ctp), _arcR / (_zoom), _isLargeArc), DateTime.Now.ToOADate());
             // The radius resets to 1 for the next arc, and ArcEvent rebinds the handlers that wait
             // for a new centre.
             _arcR = 1;
@@ -300,82 +252,66 @@ namespace Belvotra.PackMage.Design
         }
 
         /// <summary>
-        /// 弧添加子圆MouseMove
+        /// 弧的起点定下（起点、终点先重合），改为选终点；键入的角度此后定终点
         /// </summary>
-        private void ArcChildEvent_MouseMove(object sender, MouseEventArgs e) {
-            if (e.Button != MouseButtons.None && e.Button != MouseButtons.Left) return;
-            System.Drawing.PointF endP = e.Location;
-            if (!_attractP.IsEmpty) endP = ZoomPoint(_attractP);
-            if (_isF8) {
-                _edp.X = Math.Abs(endP.X - _ctp.X) > Math.Abs(endP.Y - _ctp.Y) ? endP.X : _ctp.X;
-                _edp.Y = Math.Abs(endP.X - _ctp.X) > Math.Abs(endP.Y - _ctp.Y) ? _ctp.Y : endP.Y;
-            } else _edp = endP;
-            float tLen = (float)UiMath.GetLong(_ctp, _edp);
-            if (0 == tLen) return;
-            float bili = _arcR / tLen;
-            _edp.X = bili * (_edp.X - _ctp.X) + _ctp.X;
-            _edp.Y = bili * (_edp.Y - _ctp.Y) + _ctp.Y;
+        private void ArcStart(PointF stp) {
+            _edp = _stp = stp;
+            ArcChildEvent();
+            EnterAngle = ArcEnterAngle3;
+            Invalidate();
+        }
+
+        /// <summary>
+        /// 先键入半径或起点角度：不再随意改半径，换上该步的 MouseMove 与 Paint
+        /// </summary>
+        private void ArcFirstStep(MouseEventHandler move, PaintEventHandler paint) {
+            this.MouseMove -= Arc_MouseMove;
+            this.MouseMove -= move;
+            this.MouseMove += move;
+            this.Paint -= Arc_Paint;
+            this.Paint -= paint;
+            this.Paint += paint;
+            Invalidate();
         }
 
         /// <summary>
         /// 长度(画弧)键盘输入画弧方法
         /// </summary>
         private void ArcEnterLength(float data) {
-    // The radius is typed first here. The free-radius preview is dropped, and the mouse only
-    // chooses the angle on that circle.
-    this.MouseMove -= Arc_MouseMove;
-            _edp = UiMath.ExtensionRadiusPoint(_ctp, _edp, data * _zoom);
+            // The radius is typed first here. The mouse only chooses the angle on that circle, and
+            // the next typed angle sets the start point.
             _arcR = data * _zoom;
-    this.MouseMove -= ArcAngle_MouseMove;
-    this.MouseMove += ArcAngle_MouseMove;
-    this.Paint -= Arc_Paint;
-    this.Paint -= ArcAngle_Paint;
-            this.Paint += ArcAngle_Paint;
-            // The next typed angle sets the start point.
+            _edp = UiMath.ExtensionRadiusPoint(_ctp, _edp, _arcR);
             EnterAngle = ArcEnterAngle2;
             if (TxtLength != null) TxtLength("", PointF.Empty);
-            Invalidate();
+            ArcFirstStep(ArcAngle_MouseMove, ArcAngle_Paint);
         }
 
         /// <summary>
         /// 角度(画弧)键盘输入画弧方法
         /// </summary>
         private void ArcEnterAngle(double data) {
-            this.MouseMove -= Arc_MouseMove;
             // The angle is typed first here. It fixes the start on the current radius, and then
-            // the mouse or a typed value sets the length.
+            // the mouse or a typed length finishes the start point.
             _edp = _stp = UiMath.AnglePoint(_ctp, UiMath.GetLong(_ctp, _edp), (float)data);
-            this.MouseMove -= ArcLength_MouseMove;
-            this.MouseMove += ArcLength_MouseMove;
-            this.Paint -= Arc_Paint;
-            this.Paint -= ArcLength_Paint;
-            this.Paint += ArcLength_Paint;
-            // A typed length then finishes the start point and moves on to choosing the end.
             EnterLength = ArcEnterLength2;
             if (TxtAngle != null) TxtAngle("", PointF.Empty);
-            Invalidate();
+            ArcFirstStep(ArcLength_MouseMove, ArcLength_Paint);
         }
 
         /// <summary>
         /// 长度(画弧)键盘输入画弧方法2
         /// </summary>
         private void ArcEnterLength2(float data) {
-            // Start and end coincide until the end angle is chosen.
-            _edp = _stp = UiMath.ExtensionRadiusPoint(_ctp, _edp, data * _zoom);
             _arcR = data * _zoom;
-            ArcChildEvent();
-            EnterAngle = ArcEnterAngle3;
-            Invalidate();
+            ArcStart(UiMath.ExtensionRadiusPoint(_ctp, _edp, _arcR));
         }
 
         /// <summary>
         /// 角度(画弧)键盘输入画弧方法2
         /// </summary>
         private void ArcEnterAngle2(double data) {
-            _edp = _stp = UiMath.AnglePoint(_ctp, _arcR, (float)data);
-            ArcChildEvent();
-            EnterAngle = ArcEnterAngle3;
-            Invalidate();
+            ArcStart(UiMath.AnglePoint(_ctp, _arcR, (float)data));
         }
 
         /// <summary>
@@ -384,16 +320,7 @@ namespace Belvotra.PackMage.Design
         private void ArcEnterAngle3(double data) {
             // The final typed angle sets the end point and commits the arc right away.
             _edp = UiMath.AnglePoint(_ctp, _arcR, (float)data);
-            _isLargeArc = UiMath.IsItLargeArc(_ctp, _stp, _edp, false);
-            int name = _name++;
-            Parts parts = new Parts(name, NotZoomPoint(_stp), NotZoomPoint(_edp), NotZoomPoint(_ctp), _arcR / (_zoom), _isLargeArc);
-            _partsList.Add(name, parts);
-            double time = System.DateTime.Now.ToOADate();
-            _undo.Add(new OpsCAD(EOperationCAD.Paste, parts, time));
-            _redo.Clear();
-            _arcR = 1;
-            _isCreate = false;
-            ArcEvent();
+            AddArc(UiMath.IsItLargeArc(_ctp, _stp, _edp, false));
             Invalidate();
         }
 
@@ -401,170 +328,79 @@ namespace Belvotra.PackMage.Design
         /// Paint
         /// </summary>
         private void Arc_Paint(object sender, PaintEventArgs e) {
-            if (!_isCreate) return;
-            // The label shows the unzoomed radius.
-            float radius = (float)UiMath.GetLong(NotZoomPoint(_ctp), NotZoomPoint(_edp));
             // With no start point yet, the full circle is previewed with radius and angle labels.
             // Afterwards only the arc is drawn.
-            if (_stp.IsEmpty) {
-                if (!_isTargetPointInput) {
-                    DrawUI.UIEnterLength(e.Graphics, StaticUnits.FormatUnit(radius, false), _ctp, _edp, TxtLength, ColorString, ColorDrawSign);
-                    DrawUI.UIEnterAngle(e.Graphics, new PointF(_ctp.X + _arcR, _ctp.Y), _edp, _ctp, _arcR, TxtAngle, ColorString, ColorDrawSign);
-                }
-                e.Graphics.DrawEllipse(new Pen(ColorProcess), _ctp.X - _arcR, _ctp.Y - _arcR, _arcR * 2, _arcR * 2);
-            } else {
-                if (!_isTargetPointInput) DrawUI.UIEnterAngle(e.Graphics, new PointF(_ctp.X + _arcR, _ctp.Y), _edp, _ctp, _arcR, TxtAngle, ColorString, ColorDrawSign);
-                DrawUI.DrawArc(e.Graphics, new Pen(ColorProcess), _stp, _edp, _ctp, _arcR, true);
-            }
-            // The radius line from the centre to the current end is drawn in every state.
-            e.Graphics.DrawLine(new Pen(ColorProcess), _ctp, _edp);
+            if (_isCreate) ArcPreview(e.Graphics, _stp.IsEmpty, true, _stp.IsEmpty);
         }
 
         /// <summary>
         /// 角度(画弧)Paint
         /// </summary>
         private void ArcAngle_Paint(object sender, PaintEventArgs e) {
-            if (!_isCreate) return;
-            if (!_isTargetPointInput) DrawUI.UIEnterAngle(e.Graphics, new PointF(_ctp.X + _arcR, _ctp.Y), _edp, _ctp, _arcR, TxtAngle, ColorString, ColorDrawSign);
-            e.Graphics.DrawLine(new Pen(ColorProcess), _ctp, _edp);
-            e.Graphics.DrawEllipse(new Pen(ColorProcess), _ctp.X - _arcR, _ctp.Y - _arcR, _arcR * 2, _arcR * 2);
+            if (_isCreate) ArcPreview(e.Graphics, false, true, true);
         }
 
         /// <summary>
         /// 长度(画弧)Paint
         /// </summary>
         private void ArcLength_Paint(object sender, PaintEventArgs e) {
-            if (!_isCreate) return;
-            if (!_isTargetPointInput) {
-                float radius = (float)UiMath.GetLong(NotZoomPoint(_ctp), NotZoomPoint(_edp));
-                DrawUI.UIEnterLength(e.Graphics, StaticUnits.FormatUnit(radius, false), _ctp, _edp, TxtLength, ColorString, ColorDrawSign);
-            }
-            e.Graphics.DrawLine(new Pen(ColorProcess), _ctp, _edp);
-            e.Graphics.DrawEllipse(new Pen(ColorProcess), _ctp.X - _arcR, _ctp.Y - _arcR, _arcR * 2, _arcR * 2);
+            if (_isCreate) ArcPreview(e.Graphics, true, false, true);
         }
 
+        /// <summary>
+        /// 画弧过程的预览：半径（未缩放的实长）与角度标签，整圆或已定起点的弧，以及圆心到当前点的半径线
+        /// </summary>
+        private void ArcPreview(Graphics g, bool length, bool angle, bool circle) {
+            if (!_isTargetPointInput) {
+                if (length) DrawUI.UIEnterLength(g, StaticUnits.FormatUnit((float)UiMath.GetLong(NotZoomPoint(_ctp), NotZoomPoint(_edp)), false), _ctp, _edp, TxtLength, ColorString, ColorDrawSign);
+                if (angle) DrawUI.UIEnterAngle(g, new PointF(_ctp.X + _arcR, _ctp.Y), _edp, _ctp, _arcR, TxtAngle, ColorString, ColorDrawSign);
+            }
+            var pen = new Pen(ColorProcess);
+            if (circle) g.DrawEllipse(pen, _ctp.X - _arcR, _ctp.Y - _arcR, _arcR * 2, _arcR * 2);
+            else DrawUI.DrawArc(g, pen, _stp, _edp, _ctp, _arcR, true);
+            g.DrawLine(pen, _ctp, _edp);
+        }
+
+        //捕捉随机抓一条线段  线的选择处理部分
         private void Crtl_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left) return;
-            Action fup = null;
-            //选择线的距离判断
-            var curP = _mouseP;
-            if (e != null)
-                curP = e.Location;
-            //以zoom来控制抓取范围
-            float zearth = (_band * 0.414f);
-            float zearth1 = _band;
-            float zdist = 0;
-            //用相对距离判断单选的线 取最近那个
+            PointF curP = e.Location;
+            // The nearest part within the capture band (screen pixels) is picked. Polylines,
+            // ellipses and curves are hit-tested by their point lists, one segment at a time.
+            int? hit = null;
+            float best = _band, zdist;
             foreach (var item in _partsList)
             {
-                switch (item.Value.PartsKind)
+                var p = item.Value;
+                switch (p.PartsKind)
                 {
                     case Kind.LineSLine:
-                        if (_band > (zdist = MouseControls.CatchLineDist(
-                             ZoomPoint(item.Value.Stp),ZoomPoint(item.Value.Edp), curP, _band)))
-                        {
-                            if (zdist < zearth1)
-                            {
-                                zearth1 = zdist;
-                                int tkey = item.Key;
-                                // The toggle runs only for the final nearest hit. Clicking an
-                                // already picked part removes it only while Ctrl is held,
-                                // otherwise it stays picked.
-                                fup = delegate
-                                {
-
-                                    if (!_pickedList.Contains(tkey))
-                                        _pickedList.Add(tkey);
-                                    else
-                                    {
-                                        if (_isCtrl)
-                                            _pickedList.Remove(tkey);
-                                    }
-
-                                };
-
-                            }
-                        }
+                        zdist = MouseControls.CatchLineDist(ZoomPoint(p.Stp), ZoomPoint(p.Edp), curP, _band);
                         break;
                     case Kind.LineSArc:
-
-                        if (_band > (zdist = MouseControls.CatchSLArcDist(
-                            ZoomPoint(item.Value.Edp), ZoomPoint(item.Value.Stp), ZoomPoint(item.Value.Ctp), curP, item.Value.IsLagArc, item.Value.R * _zoom, _band)))
-                        {
-                            if (zdist < zearth1)
-                            {
-                                zearth1 = zdist;
-                                int tkey = item.Key;
-
-                                fup = delegate
-                                {
-                                    if (!_pickedList.Contains(tkey))
-                                        _pickedList.Add(tkey);
-                                    else
-                                    {
-                                        if (_isCtrl)
-                                            _pickedList.Remove(tkey);
-                                    }
-
-                                };
-                            }
-                        }
+                        zdist = MouseControls.CatchSLArcDist(ZoomPoint(p.Edp), ZoomPoint(p.Stp), ZoomPoint(p.Ctp), curP, p.IsLagArc, p.R * _zoom, _band);
                         break;
                     case Kind.LineMLine:
                     case Kind.LineEllipse:
                     case Kind.LineCurve:
-                        // Polylines, ellipses and curves are hit-tested by their point lists, one
-                        // segment at a time.
-                        var al = item.Value.Points.ToList();
-                        for (int i = 1; i < al.Count; i++)
-                        {
-
-                            #region 线段控制
-
-
-                            if (_band > (zdist = MouseControls.CatchLineDist(
-                                ZoomPoint(al[i - 1]), ZoomPoint(al[i]), curP, _band)))
-                            {
-                                if (zdist < zearth1)
-                                {
-                                    zearth1 = zdist;
-                                    int tkey = item.Key;
-                                    var tp1 = al[i - 1];
-                                    var tp2 = al[i];
-                                    fup = delegate
-                                    {
-
-                                        if (!_pickedList.Contains(tkey))
-                                        {
-                                            _pickedList.Add(tkey);
-                                        }
-                                        else
-                                        {
-                                            if (_isCtrl)
-                                                _pickedList.Remove(tkey);
-                                        }
-
-                                    };
-
-                                }
-                            }
-                            #endregion
-
-                        }
+                        zdist = _band;
+                        for (int i = 1; i < p.Points.Length; i++)
+                            zdist = Math.Min(zdist, MouseControls.CatchLineDist(ZoomPoint(p.Points[i - 1]), ZoomPoint(p.Points[i]), curP, _band));
                         break;
-
+                    default: continue;
                 }
+                if (zdist < best) { best = zdist; hit = item.Key; }
             }
-            if (fup != null)
+            if (hit != null)
             {
-                fup();
-                SetEnableLA();
+                // Clicking an already picked part removes it only while Ctrl is held, otherwise it
+                // stays picked.
+                if (!_pickedList.Contains(hit.Value)) _pickedList.Add(hit.Value);
+                else if (_isCtrl) _pickedList.Remove(hit.Value);
             }
-            else//没有捕捉到线段的情况，就直接画选击框  //如果没有选中的线就触发画选择框
+            else//没有捕捉到线段的情况，就直接画选击框
             {
-                #region 没有捕捉到线段的情况，就直接画选击框
-
                 // A click with no hit starts a box select. Snap and idle move handlers are swapped
                 // for the box handler until mouse-up or mouse-leave puts them back.
                 _showCatch.Clear();
@@ -574,9 +410,8 @@ namespace Belvotra.PackMage.Design
                 this.MouseMove += Intersect_MouseMove;
                 // Both box corners start at the click, so the box is empty until the mouse moves.
                 _edp = _stp = curP;
-                SetEnableLA();
-                #endregion
             }
+            SetEnableLA();
         }
 
         /// <summary>
@@ -587,19 +422,36 @@ namespace Belvotra.PackMage.Design
 
         }
 
+        //Ctrl键模式下可选择多条线段
         private void Crtl_MouseUp(object sender, MouseEventArgs e)
+        {
+            EndCtrlBox(true);
+        }
+
+        /// <summary>
+        /// 鼠标离开窗口范围
+        /// </summary>
+        private void Ctrl_MouseLeave(object sender, EventArgs e)
+        {
+            // Leaving the control ends the box in the same way as mouse-up, so the box handler
+            // never stays attached.
+            EndCtrlBox(false);
+        }
+
+        /// <summary>
+        /// 结束框选：按住 Ctrl 时框中的逐个切换选中（松开时再更新编辑按钮），换回捕捉的 MouseMove，清掉框
+        /// </summary>
+        private void EndCtrlBox(bool mouseUp)
         {
             if (_isCtrl)
             {
                 //把本次操作选择的全部放在选择队列中欲批量操作，关于线条选择始终固定下来
-                for (int i = 0; i < _tPickedList.Count; i++)
+                foreach (var k in _tPickedList)
                 {
-                    if (!_pickedList.Contains(_tPickedList[i]))
-                        _pickedList.Add(_tPickedList[i]);
-                    else
-                        _pickedList.Remove(_tPickedList[i]);
+                    if (!_pickedList.Contains(k)) _pickedList.Add(k);
+                    else _pickedList.Remove(k);
                 }
-                SetEnableLA();//考虑堆栈以后的处理优化,可能是连续交换
+                if (mouseUp) SetEnableLA();
             }
             // Remove before add, so Catch and Ctrl move handlers are attached once each.
             this.MouseMove -= Intersect_MouseMove;
@@ -607,7 +459,6 @@ namespace Belvotra.PackMage.Design
             this.MouseMove -= Ctrl_MouseMove;
             this.MouseMove += Catch_MouseMove;
             this.MouseMove += Ctrl_MouseMove;
-
             _showCatch.Clear();
             _tPickedList.Clear();
             // Clearing the markers makes Ctrl_Paint stop drawing the box.
@@ -618,112 +469,38 @@ namespace Belvotra.PackMage.Design
         }
 
         /// <summary>
-        /// 鼠标离开窗口范围
-        /// </summary>
-        private void Ctrl_MouseLeave(object sender, EventArgs e)
-        {
-            // Leaving the control ends the box in the same way as mouse-up, so the box handler
-            // never stays attached.
-            if (_isCtrl)
-            {
-                //把本次操作选择的全部放在选择队列中欲批量操作，关于线条选择始终固定下来
-                for (int i = 0; i < _tPickedList.Count; i++)
-                {
-                    if (!_pickedList.Contains(_tPickedList[i]))
-                        _pickedList.Add(_tPickedList[i]);
-                    else
-                        _pickedList.Remove(_tPickedList[i]);
-                }
-
-            }
-            this.MouseMove -= Intersect_MouseMove;
-            this.MouseMove -= Catch_MouseMove;
-            this.MouseMove -= Ctrl_MouseMove;
-            this.MouseMove += Catch_MouseMove;
-            this.MouseMove += Ctrl_MouseMove;
-
-
-            _showCatch.Clear();
-            _tPickedList.Clear();
-            _stp.IsEmpty = true;
-            _edp.IsEmpty = true;
-            _ctp.IsEmpty = true;
-            Invalidate();
-        }
-
-        /// <summary>
         /// 形状集合的绘制方式
         /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
         private void Ctrl_Paint(object sender, PaintEventArgs e)
         {
-
- 
-            for (int i = 0; i < _pickedList.Count; i++)
-            {
-                //线段被切割了，对这种情况要考虑
-
-                if (!_partsList.ContainsKey(_pickedList[i])) continue;
-
-                switch (_partsList[_pickedList[i]].PartsKind)
-                {
-                    case Kind.LineSLine:
-                        
-                        DrawParts.DrawLine(e.Graphics, _partsList[_pickedList[i]], ColorSelect, pt => ZoomPoint(pt));
-                        break;
-
-                    case Kind.LineSArc:
-                        DrawParts.DrawArc(e.Graphics, _partsList[_pickedList[i]], ColorSelect, _zoom, pt => ZoomPoint(pt));
-                        Belvotra.IxveLin.Common.TestClass.DrawPoint(e.Graphics,Pens.Yellow, ZoomPoint(_partsList[_pickedList[i]].Ctp));
-                            break;
-
-                    case Kind.LineMLine:
-                        DrawParts.DrawPolyline(e.Graphics, _partsList[_pickedList[i]], ColorSelect, pt => ZoomPoint(pt));
-                            break;
-
-                    case Kind.LineCurve:
-                        DrawParts.DrawBezier(e.Graphics, _partsList[_pickedList[i]], ColorSelect, pt => ZoomPoint(pt));
-                            break;
-                    case Kind.LineEllipse:
-                        DrawParts.DrawEllipse(e.Graphics, _partsList[_pickedList[i]], ColorSelect, pt => ZoomPoint(pt));
-                        break;
-
-                }
-            }
-            // Temporary Ctrl hits are drawn in the second colour over the normal picks.
-            for (int i = 0; i < _tPickedList.Count; i++)
-            {
-                //线段被切割了，对这种情况要考虑
-
-                if (!_partsList.ContainsKey(_tPickedList[i])) continue;
-
-                switch (_partsList[_tPickedList[i]].PartsKind)
-                {
-                    case Kind.LineSLine:
-                        DrawParts.DrawLine(e.Graphics, _partsList[_tPickedList[i]], ColorSelect2, pt => ZoomPoint(pt));
-                        break;
-
-                    case Kind.LineSArc:
-                        DrawParts.DrawArc(e.Graphics, _partsList[_tPickedList[i]], ColorSelect2, _zoom, pt => ZoomPoint(pt));
-                            break;
-
-                    case Kind.LineMLine:
-                        DrawParts.DrawPolyline(e.Graphics, _partsList[_tPickedList[i]], ColorSelect2,pt=> ZoomPoint(pt));
-                            break;
-
-                    case Kind.LineCurve:
-                        DrawParts.DrawBezier(e.Graphics, _partsList[_tPickedList[i]], ColorSelect2, pt => ZoomPoint(pt));
-                        break;
-                    case Kind.LineEllipse:
-                        DrawParts.DrawEllipse(e.Graphics, _partsList[_tPickedList[i]], ColorSelect2, pt => ZoomPoint(pt));
-                        break;
-
-                }
-            }
+            // Picks are drawn in ColorSelect with arc centres marked; temporary Ctrl hits in the
+            // second colour over them.
+            DrawPicked(e.Graphics, _pickedList, ColorSelect, true);
+            DrawPicked(e.Graphics, _tPickedList, ColorSelect2, false);
             // The box is drawn only when its corners differ, so a plain click draws nothing.
             if (!SpecialPointStaticClasses.IsEquals(_stp, _edp))
                 DrawUI.UIRedRectangle(e.Graphics, _stp, _edp);//绘制选择框
+        }
+
+        private void DrawPicked(Graphics g, List<int> keys, Color color, bool markCentre)
+        {
+            foreach (var k in keys)
+            {
+                Parts p;
+                //线段被切割了，对这种情况要考虑
+                if (!_partsList.TryGetValue(k, out p)) continue;
+                switch (p.PartsKind)
+                {
+                    case Kind.LineSLine: DrawParts.DrawLine(g, p, color, pt => ZoomPoint(pt)); break;
+                    case Kind.LineSArc:
+                        DrawParts.DrawArc(g, p, color, _zoom, pt => ZoomPoint(pt));
+                        if (markCentre) Belvotra.IxveLin.Common.TestClass.DrawPoint(g, Pens.Yellow, ZoomPoint(p.Ctp));
+                        break;
+                    case Kind.LineMLine: DrawParts.DrawPolyline(g, p, color, pt => ZoomPoint(pt)); break;
+                    case Kind.LineCurve: DrawParts.DrawBezier(g, p, color, pt => ZoomPoint(pt)); break;
+                    case Kind.LineEllipse: DrawParts.DrawEllipse(g, p, color, pt => ZoomPoint(pt)); break;
+                }
+            }
         }
 
         /// <summary>
@@ -731,48 +508,7 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         private void CatchTargetPoint_Paint(object sender, PaintEventArgs e)
         {
-            // One pen is reused, so the dash style set for one entry carries over to later
-            // entries.
-            Pen tsc = new Pen(ColorAuxiliary,1);//辅助背景线条 背景工具主要用于寻找特殊部位时导航用
-            foreach (var item in _showCatch)
-            {
-                switch (item.Value.Type)
-                {
-                    case ShowCatchType.DashLine:
-                        tsc.DashStyle = DashStyle.Dash;
-                        e.Graphics.DrawLine(tsc, ZoomPoint(item.Value.Stp), ZoomPoint(item.Value.Edp));
-                        break;
-                    case ShowCatchType.DashArc:
-                        tsc.DashStyle = DashStyle.Dash;
-                        DrawUI.DrawArc(e.Graphics,tsc, ZoomPoint(item.Value.Stp),
-                            ZoomPoint(item.Value.Edp),ZoomPoint(item.Value.Ctp),
-                            item.Value.R*_zoom,true);
-                        break;
-                    case ShowCatchType.LittleX:
-                        DrawUI.UILittleX(e.Graphics,ZoomPoint(item.Value.Stp), ColorCatchPt);
-                        break;
-                    case ShowCatchType.LittleCross:
-                        DrawUI.UILittleCross(e.Graphics,ZoomPoint(item.Value.Stp), ColorCatchPt);
-                        break;
-                    case ShowCatchType.PointSquare:
-                        DrawUI.UIPointSquare(e.Graphics,ZoomPoint(item.Value.Stp), ColorCatchPt);
-                        break;
-                    case ShowCatchType.OnLineHourglass:
-                         DrawUI.UIOnLineHourglass(e.Graphics,ZoomPoint(item.Value.Stp), ColorCatchPt);
-                        break;
-                    case ShowCatchType.BigX:
-                        DrawUI.UIBigX(e.Graphics,ZoomPoint(item.Value.Stp), ColorCatchPt);
-                        break;
-                    case ShowCatchType.Pedal:
-                        DrawUI.UIPedal(e.Graphics,ZoomPoint(item.Value.Stp), ColorCatchPt);
-                        break;
-                    case ShowCatchType.DrawPoint:
-                        DrawUI.UILittleX(e.Graphics,ZoomPoint(item.Value.Stp), ColorCatchPt);//绘制捕捉点
-                       TestClass.DrawString(e.Graphics,item.Value.Name+ StaticClasses.ToStringP(item.Value.Stp, "", 0, 0), ZoomPoint(item.Value.Stp));//绘-制坐标点
-                        break;
-
-                }
-            }
+            OutputDesign.PaintShowCatch(e, _showCatch, ColorAuxiliary, ColorCatchPt, _zoom, ZoomPoint);
         }
 
         /// <summary>
@@ -960,45 +696,7 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         private void Intersect_MouseMove(object sender, MouseEventArgs e)
         {
-            _edp = _mouseP;
-            //检测线段和选择框是否相交，相交就作为选中
-            try
-            {
-                foreach (var item in _partsList)
-                {
-                    PointF[] tpf = item.Value.Points;
-
-                    // Box corners are screen points, taken to model space before being tested
-                    // against part points. Hits only ever add: with Ctrl they go to the temporary
-                    // list, otherwise straight to the picks.
-                    if (MouseControls.IntersectLine(tpf, 
-                        NotZoomPoint(_stp), NotZoomPoint(_edp)))
-                    {
-                        if (_isCtrl)
-                        {
-                            if (!_tPickedList.Contains(item.Key))
-                                _tPickedList.Add(item.Key);
-                        }
-                        else
-                        {
-                            if (!_pickedList.Contains(item.Key))
-                                _pickedList.Add(item.Key);
-                        }
-
-                    }
-
-
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("-->Intersect_MouseMove 线条:" + ex.Message);
-
-            }
-            SetEnableLA();
-            Invalidate();
-
+            OutputDesign.IntersectBox(ref _edp, _mouseP, _stp, _partsList, _isCtrl, _pickedList, _tPickedList, NotZoomPoint, SetEnableLA, Invalidate);
         }
-
-}
+    }
 }

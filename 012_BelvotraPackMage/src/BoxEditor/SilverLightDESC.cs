@@ -77,14 +77,19 @@ namespace Belvotra.PackMage.BoxEditor
         public enum OperateType
         {
             Encrypt,
-            Decrypt
+            Decrypt,
+            /// The text is already in the form a .pb file holds (the Design form's plain body): it
+            /// is handed on as it is.
+            SaveToFile
         }
 
 
         /// 签名加解密的处理，要求key1和key2需要对应一致。
         public static string ToSLDesc(this string input, string key1, string key2, OperateType operateType)
         {
-            // Any value other than Decrypt encrypts.
+            // SaveToFile hands the text on unchanged; Encrypt encrypts.
+            if (operateType == OperateType.SaveToFile)
+                return input;
             if (operateType == OperateType.Decrypt)
                 return Decrypt(input, key1, key2);
             else

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
+using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Resolution;
 
 namespace Belvotra.PackMage.Client
@@ -19,6 +22,15 @@ namespace Belvotra.PackMage.Client
         public float DiffOut;
         public float Width;
         public float Height;
+        /// <summary>The box's file and its current parameters (NBox.ParamListExp).</summary>
+        public string BoxPath;
+        public string CurrentPL;
+        /// <summary>The box's faces, fold lines, extent and holes, as the texture drawing finds them.</summary>
+        public List<SPlane> Surface;
+        public List<IFoldLine> FoldLine;
+        public PointF BoxMinPoint;
+        public PointF BoxMaxPoint;
+        public List<PointF[]> HolePoints;
 
         public BoxListStruct(string boxName, string boxExp, BoxComeWay comeWay)
         {
@@ -30,6 +42,20 @@ namespace Belvotra.PackMage.Client
             ExpBox exp = new ExpBox(boxName, boxExp);
             Width = exp.Width;
             Height = exp.Height;
+            BoxPath = null;
+            CurrentPL = null;
+            Surface = new List<SPlane>();
+            FoldLine = new List<IFoldLine>();
+            BoxMinPoint = PointF.Empty;
+            BoxMaxPoint = PointF.Empty;
+            HolePoints = new List<PointF[]>();
+        }
+
+        /// <summary>HolePoints: the holes, measured from the centre of the box (BoxMinPoint to BoxMaxPoint).</summary>
+        public void Hole2CenterPoints(PointF[][] holes)
+        {
+            float cx = (BoxMinPoint.X + BoxMaxPoint.X) / 2, cy = (BoxMinPoint.Y + BoxMaxPoint.Y) / 2;
+            HolePoints = (holes ?? new PointF[0][]).Select(h => h.Select(p => new PointF(p.X - cx, p.Y - cy)).ToArray()).ToList();
         }
 
         /// <summary>The picture of the box with its bleed, at 300 dpi.</summary>

@@ -751,6 +751,7 @@ namespace Belvotra.PackMage.Client
                         bls.NBox.BoxNo = Getlast8string(bls.NBox.BoxNo).ToUpper();
                         bls.NBox.BoxPath = path;
                         ShareEditItems.BoxStruct = bls;
+                        ShareEditItems.Pb = s;
 
                         // IsFirst is set before LoadNBox so the load treats this as a fresh box.
                         // The box is then added to the list without replacing the current one.
@@ -873,9 +874,9 @@ namespace Belvotra.PackMage.Client
 
                             try
                             {
-                                // Line, Curve and Combine planes are handled in the same way.
-                                // Planes of any other type add no gap points.
-                                if (plane.PlaneType == NPlaneType.Line || plane.PlaneType == NPlaneType.Curve)
+                                // Main, Side and Hole planes (the faces) are handled in the same
+                                // way. Other planes (line-type planes) add no gap points.
+                                if (plane.PlaneType == NPlaneType.Main || plane.PlaneType == NPlaneType.Side)
                                 {
                                     for (int i = 0; i < plane.ContantList.Count; i++)
                                     {
@@ -883,7 +884,7 @@ namespace Belvotra.PackMage.Client
                                         PointF[] rsB = rr(input);
                                     }
                                 }
-                                else if (plane.PlaneType == NPlaneType.Combine)
+                                else if (plane.PlaneType == NPlaneType.Hole)
                                 {
                                     for (int i = 0; i < plane.ContantList.Count; i++)
                                     {

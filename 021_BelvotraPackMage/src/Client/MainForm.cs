@@ -49,11 +49,32 @@ namespace Belvotra.PackMage.Client
             menuTexture.Click += (s, e) => OpenTexture();
             menuBoxLib.Click += (s, e) =>
             {
+                BoxLibrary.Singleton.OpenBox = OpenEditBox;
                 BoxLibrary.Singleton.Show();
                 BoxLibrary.Singleton.Activate();
             };
             // The box levels are read once after sign-in; the box library builds its tree from them.
             Load += (s, e) => Boxes2WCF.GetLevel(true);
+            // A box file given on the command line opens in the box editor.
+            Load += (s, e) => { if (!string.IsNullOrWhiteSpace(Program.DoubleClickOpenFilePath)) OpenEditBox(null); };
+        }
+
+        /// <summary>
+        /// Opens the box editor, wired to the screens it switches to, on box <paramref name="boxId"/>
+        /// of the box library (only with the right to edit it), or on its own when none is given.
+        /// </summary>
+        void OpenEditBox(string boxId)
+        {
+            EditBox edit = EditBox.Singleton;
+            edit.ToTextureForm = OpenTexture;
+            edit.ToDesign = edit.EditInDesign;
+            if (boxId != null)
+            {
+                edit.OpenLibraryBox(boxId);
+                return;
+            }
+            edit.Show();
+            edit.Activate();
         }
 
         MultiLanguage.Field msgMustBuyTexture = "你好，需要购买授权才能使用贴图功能！";

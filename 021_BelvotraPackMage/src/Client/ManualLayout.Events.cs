@@ -14,8 +14,6 @@ using Belvotra.PackMage.MultiLanguage;
 using Belvotra.PackMage.Resolution;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
-using Belvotra.PackMage.Common.CommonItem;
-using Belvotra.PackMage.Components;
 
 namespace Belvotra.PackMage.Client
 {
@@ -104,7 +102,7 @@ namespace Belvotra.PackMage.Client
             }
 
             var sb = new System.Text.StringBuilder();
-            for (int i = 1; i < idList.Count; i++)
+            for (int i = 0; i < idList.Count; i++)
             {
                 if (Boxes2WCF._boxDataItem.ContainsKey(idList[i]))
                 {

@@ -428,10 +428,10 @@ namespace Belvotra.PackMage.Client
                         if ((boxStruct.Box.NBox.BoxNo != null) && Boxes2WCF._boxDataItem.ContainsKey(boxStruct.Box.NBox.BoxNo))
                         {
                             BoxDataItem item = Boxes2WCF._boxDataItem[boxStruct.Box.NBox.BoxNo];
-                            // A box is shown gray, and cannot stay selected, when it is not a
-                            // Worker pay type, has no Invalidation_Sort, and the language is not
+                            // A box is shown gray, and cannot stay selected, when it is not
+                            // free (PayType.Free), has no Invalidation_Sort, and the language is not
                             // ZH-CN.
-                            if (((item.PayType != BoxWorder.Worker) && !item.Invalidation_Sort.HasValue) && (Setting.Icon != "ZH-CN"))
+                            if (((item.PayType != PayType.Free) && !item.Invalidation_Sort.HasValue) && (Setting.Icon != "ZH-CN"))
                             {
                                 if (list[i] == _mainExpBox._sortIndex)
                                 {

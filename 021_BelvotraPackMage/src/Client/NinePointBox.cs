@@ -39,6 +39,12 @@ namespace Belvotra.PackMage.Client
             _box = new ExpBox(boxKey.ToString(), lineExp, Pt);
         }
 
+        /// <summary>Draws the copy (as ExpBox.DrowBox does) with lines <paramref name="penW"/> wide.</summary>
+        public void DrowBox(Graphics graphics, float zoom, PointF mMouseMove, PointF centerP, bool drawDash, float penW)
+        {
+            _box.DrowBox(graphics, penW, zoom, mMouseMove, centerP, drawDash);
+        }
+
         public AllLines BoxAllLines()
         {
             return _box.BoxAllLines();

@@ -154,6 +154,19 @@ namespace Belvotra.PackMage.Client
             this.KeyPreview = true;
             this.Name = "TextureSetting";
             this.Text = "TextureSetting";
+            // Mapping a picture
+            this.picTextureSetting.Paint += new System.Windows.Forms.PaintEventHandler(this.picTextureSetting_Paint);
+            this.btnImport.Click += new System.EventHandler(this.btnImport_Click);
+            this.ImportToolStripMenuItem.Click += new System.EventHandler(this.btnImport_Click);
+            this.btn3D.Click += new System.EventHandler(this.btn3D_Click);
+            this.btnPicList.Click += (s, e) => this.picList.Show(this);
+            this.btnSurfaceList.Click += (s, e) => this.surfaceList.Show(this);
+            this.picList.listViewPic.LargeImageList = this.imageListPic;
+            this.picList.listViewPic.ContextMenuStrip = this.contextMenuLVPic;
+            this.picList.listViewPic.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.listViewPic_ItemSelectionChanged);
+            this.picList.listViewPic.ItemChecked += (s, e) => this.picTextureSetting.Invalidate();
+            this.surfaceList.listViewSurface.ItemChecked += (s, e) => this.picTextureSetting.Invalidate();
+            this.Shown += (s, e) => this.RefreshThis();
             this.toolStripContainer1.ResumeLayout(false);
             this.toolStripContainer1.PerformLayout();
             this.ResumeLayout(false);

@@ -11,6 +11,8 @@ namespace Belvotra.PackMage.Client
         {
             Name = "PicList";
             Controls.Add(listViewPic);
+            // Closing the list only hides it; the texture screen keeps using it.
+            FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
         }
     }
 
@@ -23,6 +25,7 @@ namespace Belvotra.PackMage.Client
         {
             Name = "SurfaceList";
             Controls.Add(listViewSurface);
+            FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
         }
     }
 }

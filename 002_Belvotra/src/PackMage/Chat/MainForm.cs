@@ -249,7 +249,7 @@ namespace Belvotra.PackMage.Chat
                 // The connection is stopped before the logout request. Failures are swallowed so
                 // that re-login or exit still goes ahead.
                 Connect2WCF.Connect2WCF.Stop();
-                Action<Belvotra.PackMage.Connect2WCF.ServiceReference.WcfServiceClient> logout=(sc)=>sc.LogoutAsync(Connect2WCF.Connect2WCF.User);
+                Action<Belvotra.PackMage.Connect2WCF.ServiceReference.WcfServiceClient> logout=(sc)=>sc.Logout(Connect2WCF.Connect2WCF.User);
                 logout.RunSync();
             }
             catch { }

@@ -53,6 +53,8 @@ namespace Belvotra.PackMage.Chat
             // The read time of system notices is kept per user in Info.xml.
             Setting.WriteSystemMsgDate = XmlFile.SaveSystemMsgDate;
             Setting.LastReadSystemMsgDate = XmlFile.LoadSystemMsgDate;
+            // System messages and language copies go to the server chosen at login.
+            Setting.GetCurrentServerList = () => new List<string> { Connect2WCF.WcfClient.UriString };
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             App.MainForm = new Login();

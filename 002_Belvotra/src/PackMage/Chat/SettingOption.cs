@@ -43,7 +43,7 @@ namespace Belvotra.PackMage.Chat
                 {
                     Action<WcfServiceClient> run = sc =>
                     {
-                        sc.SetChatOptionsAsync(Connect2WCF.Connect2WCF.User, strangerMessage, strangerRequest);
+                        sc.SetChatOptions(Connect2WCF.Connect2WCF.User, strangerMessage, strangerRequest);
                     };
                     run.RunSync();
                     // The cache is written only after RunSync returns. If the call throws, the
