@@ -12,7 +12,8 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// Under Mono a Begin/End call of an operation whose sync form has out parameters sends its
         /// inputs in the wrong places and loses the out values, so there the Begin/End pair runs the
         /// sync operation on a task instead, and its completion runs in the caller's SynchronizationContext
-        /// (the UI thread), as the XxxAsync/XxxCompleted pattern does on .NET. Elsewhere the channel is used as it is.
+        /// (the UI thread), as the XxxAsync/XxxCompleted pattern does on .NET; a sync call runs without the
+        /// caller's context. Elsewhere the channel is used as it is.
         /// </summary>
         protected override IWcfService CreateChannel() {
             var channel = base.CreateChannel();
@@ -53,8 +54,15 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         outs.Add(task);
                         return new ReturnMessage(res[0], outs.ToArray(), outs.Count, call.LogicalCallContext, call);
                     }
-                    var ret = method.Invoke(_channel, args);
-                    return new ReturnMessage(ret, args, args.Length, call.LogicalCallContext, call);
+                    // A sync call waits for Mono's own async request, whose steps would be posted to the
+                    // caller's SynchronizationContext (the blocked UI thread) and wait out the timeout.
+                    var caller = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(null);
+                    try {
+                        var ret = method.Invoke(_channel, args);
+                        return new ReturnMessage(ret, args, args.Length, call.LogicalCallContext, call);
+                    }
+                    finally { SynchronizationContext.SetSynchronizationContext(caller); }
                 }
                 catch (TargetInvocationException e) {
                     return new ReturnMessage(e.InnerException, call);
