@@ -4,7 +4,6 @@ using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using System;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,41 +16,26 @@ namespace Belvotra.PackMage.Tests
     {
         static readonly Type ProgramType = typeof(MainForm).Assembly.GetType("Belvotra.PackMage.Chat.Program");
 
-        internal static void T(string m) { try { System.IO.File.AppendAllText("/tmp/chatruns/trace." + System.Diagnostics.Process.GetCurrentProcess().Id, DateTime.Now.ToString("HH:mm:ss.fff") + " t" + Thread.CurrentThread.ManagedThreadId + " " + m + "\n"); } catch { } }
         public ChatTests()
         {
-            T("ctor " + SynchronizationContext.Current);
             Server.Program.Start();
             WcfClient.UriString = "http://localhost:4214/WcfService.svc";
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // What Main does before it opens Login.
             ProgramType.GetMethod("InitPublicField").Invoke(null, null);
             ProgramType.GetMethod("SetLoginHooks", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
-            T("ctor end");
         }
 
         static ApplicationContext App { get { return (ApplicationContext)ProgramType.GetField("App").GetValue(null); } }
 
         static bool Pump(Func<bool> done, int ms = 30000)
         {
-            T("pump");
             var end = DateTime.Now.AddMilliseconds(ms);
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            T("pump end");
             return done();
-        }
-
-        // A call to the stand-in made on a pool thread while this thread pumps the windows: under Mono
-        // a synchronous WCF call made on the forms thread at times waits out its whole timeout, and
-        // the answer of a call the server did carry out is then lost.
-        static void Call(Action<WcfServiceClient> act)
-        {
-            var call = Task.Run(() => Connect2WcfEx.RunSync(act));
-            Assert.True(Pump(() => call.IsCompleted, 90000));
         }
 
         static T Find<T>(Control parent, string name) where T : Control
@@ -62,19 +46,19 @@ namespace Belvotra.PackMage.Tests
         // Signs in through the Login window as Main opens it.
         static Login SignIn(string id, string pw)
         {
+            // The windows' server calls complete on this thread, as under Application.Run. Set here,
+            // not in the constructor: there xunit's own context would wrap it, count the calls the
+            // program leaves running and, after the test, wait for them on a queue no one pumps.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // Ends a session another test left open, so Login does not ask to force the sign-in.
             var m = NMessagge.None;
-            T("signin " + id);
-            Call(sc => sc.Logout(sc.UserLogin(out m, id, pw, "zh", "0.0.0.0")));
-            T("new login");
+            Connect2WcfEx.RunSync(sc => sc.Logout(sc.UserLogin(out m, id, pw, "zh", "0.0.0.0")));
             var login = new Login();
             App.MainForm = login;
             login.Show();
             Find<TextBox>(login, "txtAccount").Text = id;
             Find<TextBox>(login, "txtPassword").Text = pw;
-            T("click");
             Find<Button>(login, "btnLoginPmg").PerformClick();
-            T("clicked");
             return login;
         }
 
@@ -87,11 +71,9 @@ namespace Belvotra.PackMage.Tests
         // The program's forced logout: back to a new Login window, which is then closed.
         static void SignOut()
         {
-            T("signout");
             foreach (var f in Application.OpenForms.OfType<Form>().Where(x => !(x is MainForm) && !(x is Login)).ToList()) f.Close();
             if (App.MainForm is MainForm) MainForm.TaskLogout("");
             App.MainForm.Close();
-            T("signout end");
         }
 
         [Fact]
@@ -129,30 +111,26 @@ namespace Belvotra.PackMage.Tests
                 dialog.ShowEx();
                 Find<TextBox>(dialog, "txtInput").Text = "hello bob";
                 Find<Button>(dialog, "btnSend").PerformClick();
-                T("sent");
 
                 var m = NMessagge.None;
-                Call(sc => bob = sc.UserLogin(out m, "bob", "bob123", "zh", "0.0.0.0"));
-                T("bob in " + bob.Code2);
+                Connect2WcfEx.RunSync(sc => bob = sc.UserLogin(out m, "bob", "bob123", "zh", "0.0.0.0"));
                 ChatData[] got = new ChatData[0];
                 Assert.True(Pump(() =>
                 {
                     Chat_Box_Templates[] boxes;
-                    T("getmsg");
-                    Call(sc => got = got.Concat(sc.GetMessage(out boxes, bob, DateTime.Now)).ToArray());
-                    T("getmsg end " + got.Length);
+                    Connect2WcfEx.RunSync(sc => got = got.Concat(sc.GetMessage(out boxes, bob, DateTime.Now)).ToArray());
                     return got.Any(x => x.Msg_From == "alice" && x.Message == "hello bob");
                 }));
 
                 DateTime sent;
-                Call(sc => sc.SendMessage(out sent, bob, "alice", new[] { "hi alice" }, "P2P"));
+                Connect2WcfEx.RunSync(sc => sc.SendMessage(out sent, bob, "alice", new[] { "hi alice" }, "P2P"));
                 var transcript = Find<TextBox>(dialog, "txtMessages");
                 Assert.True(Pump(() => transcript.Text.Contains("hi alice")));
             }
             finally
             {
                 SignOut();
-                if (bob != null) Call(sc => sc.Logout(bob));
+                if (bob != null) Connect2WcfEx.RunSync(sc => sc.Logout(bob));
             }
         }
 

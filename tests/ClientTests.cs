@@ -20,7 +20,6 @@ namespace Belvotra.PackMage.Tests
         {
             Server.Program.Start();
             WcfClient.UriString = "http://localhost:4214/WcfService.svc";
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Program.InitPublicField();
             Program.InitHooks();
         }
@@ -54,6 +53,9 @@ namespace Belvotra.PackMage.Tests
         // Signs in as the Login window does on success, and opens the client's main window.
         static MainForm SignIn(string id, string pw)
         {
+            // The windows' calls complete on this thread (set in the test: set in the constructor, xunit
+            // would wrap it and wait after the test for calls left running, on a queue no one pumps).
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var m = NMessagge.None;
             UserCode user = null;
             Connect2WcfEx.RunSync(sc => user = sc.UserLogin(out m, id, pw, "zh", "0.0.0.0"));
@@ -68,6 +70,7 @@ namespace Belvotra.PackMage.Tests
         [Fact]
         public void SignInThroughTheLoginWindowOpensTheMainWindowAsTheSignedInUser()
         {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Program.InitLogin();
             var login = new Login();
             App.MainForm = login;

@@ -26,7 +26,6 @@ namespace Belvotra.PackMage.Tests
         {
             Server.Program.Start();
             WcfClient.UriString = "http://localhost:4214/WcfService.svc";
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Client.Program.InitPublicField();
             Client.Program.InitHooks();
         }
@@ -99,6 +98,9 @@ namespace Belvotra.PackMage.Tests
 
         static MainForm SignIn(string id, string pw)
         {
+            // The windows' calls complete on this thread (set in the test: set in the constructor, xunit
+            // would wrap it and wait after the test for calls left running, on a queue no one pumps).
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var m = NMessagge.None;
             UserCode user = null;
             Connect2WcfEx.RunSync(sc => user = sc.UserLogin(out m, id, pw, "zh", "0.0.0.0"));

@@ -1,3 +1,4 @@
+using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Client;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF;
@@ -20,13 +21,11 @@ namespace Belvotra.PackMage.Tests
     public class TextureTests : IDisposable
     {
         readonly string _dir = Path.Combine(Path.GetTempPath(), "TextureTests" + Guid.NewGuid().ToString("N"));
-        MainForm _main;
 
         public TextureTests()
         {
             Server.Program.Start();
             WcfClient.UriString = "http://localhost:4214/WcfService.svc";
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Program.InitPublicField();
             Program.InitHooks();
             Directory.CreateDirectory(_dir);
@@ -34,8 +33,9 @@ namespace Belvotra.PackMage.Tests
 
         public void Dispose()
         {
-            foreach (var f in Application.OpenForms.OfType<TextureSetting>().ToList()) f.Close();
-            if (_main != null) _main.Close();
+            foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is TextureSetting || f is EditBox || f is MainForm).ToList())
+                f.Close();
+            Program.DoubleClickOpenFilePath = null;
             MainForm.MainShare.BoxExpList.Clear();
             MainForm.MainShare.NowIndex = -1;
             var user = Connect2WCF.Connect2WCF.User;
@@ -55,36 +55,50 @@ namespace Belvotra.PackMage.Tests
             return done();
         }
 
-        // Signs in, takes a box of two faces side by side (A: 0..50, B: 50..100, 40 high) in
-        // hand as the box editor hands it over, and opens the texture screen from the main menu.
+        static ToolStripItem Item(Control form, string name)
+        {
+            return form.Controls.Find(name.StartsWith("label") ? "statusStrip1" : "toolStrip1", true).OfType<ToolStrip>()
+                .SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
+        }
+
+        // Opens a box file (100 x 50: face M0 left of the crease at x = 50, S1 right of it) in the box editor as the
+        // program does for a file given on its command line, and from there the texture screen,
+        // with the rights granted to the signed-in user.
         TextureSetting OpenTexture(string boxNo)
         {
+            // The windows' calls complete on this thread (set in the test: set in the constructor, xunit
+            // would wrap it and wait after the test for calls left running, on a queue no one pumps).
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var parts = new Dictionary<int, Parts>
+            {
+                { 0, new Parts(0, new PointF(0, 0), new PointF(50, 0), LineAttribute.Solid) },
+                { 1, new Parts(1, new PointF(50, 0), new PointF(100, 0), LineAttribute.Solid) },
+                { 2, new Parts(2, new PointF(100, 0), new PointF(100, 50), LineAttribute.Solid) },
+                { 3, new Parts(3, new PointF(100, 50), new PointF(50, 50), LineAttribute.Solid) },
+                { 4, new Parts(4, new PointF(50, 50), new PointF(0, 50), LineAttribute.Solid) },
+                { 5, new Parts(5, new PointF(0, 50), new PointF(0, 0), LineAttribute.Solid) },
+                { 6, new Parts(6, new PointF(50, 0), new PointF(50, 50), LineAttribute.Dash) },
+            };
+            string file = Path.Combine(_dir, boxNo + ".pb");
+            File.WriteAllText(file, Parts.OutPut(parts, PointF.Empty, out Dictionary<int, int> trans)
+                + "$\r\nID{M0}Contant{0,6,4,5}$\r\nID{S1}Base{M0}Contant{1,2,3,6}$\r\nBoxID{" + boxNo + "}\r\n$\r\n");
+            Server.WcfService.Grant("alice", "Editbox", boxNo);
+            Server.WcfService.Grant("alice", "Texture", boxNo);
+            Program.DoubleClickOpenFilePath = file;
+
             var m = NMessagge.None;
             UserCode user = null;
             Connect2WcfEx.RunSync(sc => user = sc.UserLogin(out m, "alice", "alice123", "zh", "0.0.0.0"));
             Connect2WCF.Connect2WCF.User = user;
             Program.App.MainForm = null;
-            Program.OpenForm(_main = new MainForm());
-            Assert.True(Pump(() => _main.Visible));
-            var box = new BoxListStruct();
-            box.Box.NBox.BoxNo = boxNo;
-            MainForm.MainShare.BoxExpList[0] = box;
-            MainForm.MainShare.NowIndex = 0;
-            Server.WcfService.Grant("alice", "Texture", boxNo);
-            var data = new DrawData { MinBoxPt = new PointF(0, 0), MaxBoxPt = new PointF(100, 40) };
-            data.Planes.Add(Face("A", 0, 50));
-            data.Planes.Add(Face("B", 50, 100));
-            TextureSetting.Singleton.shareTextureSetting = data;
-            _main.MainMenuStrip.Items.Find("menuTexture", false)[0].PerformClick();
+            Program.OpenForm(new MainForm());
+            EditBox edit = null;
+            Assert.True(Pump(() => (edit = Application.OpenForms.OfType<EditBox>().FirstOrDefault(f => f.Visible)) != null
+                && edit.ShareEditItems.BoxStruct.NBox.BoxNo == boxNo));
+            Item(edit, "btnTexture").PerformClick();
             // Once shown, the screen takes the faces of the box in hand.
-            Assert.True(Pump(() => TextureSetting.Singleton._surface.Count == 2));
+            Assert.True(Pump(() => TextureSetting.Singleton.Visible && TextureSetting.Singleton._surface.Count == 2));
             return TextureSetting.Singleton;
-        }
-
-        static SPlane Face(string id, float x0, float x1)
-        {
-            var outline = new List<PointF> { new PointF(x0, 0), new PointF(x1, 0), new PointF(x1, 40), new PointF(x0, 40) };
-            return new SPlane(id, new PointF(x0, 0), new PointF(x1, 40), new List<List<PointF>> { outline }, new List<List<PointF>>());
         }
 
         // A picture of w x h pixels at 96 dpi (4 pixels a millimetre less 4%), red on its left
@@ -112,7 +126,7 @@ namespace Belvotra.PackMage.Tests
         {
             var screen = OpenTexture("TX0002");
             // 200 x 160 pixels at 96 dpi print 52.9 x 42.3 mm from the box's corner: all of face
-            // A (red, then blue from 26.5 mm) and the first 2.9 mm of face B.
+            // M0 (red, then blue from 26.5 mm) and the first 2.9 mm of face S1.
             Assert.True(screen.ImportPicture(Picture(200, 160)));
 
             var canvas = (PictureBox)screen.Controls.Find("picTextureSetting", true)[0];
@@ -120,15 +134,16 @@ namespace Belvotra.PackMage.Tests
             {
                 canvas.DrawToBitmap(shot, new Rectangle(0, 0, canvas.Width, canvas.Height));
                 // At scale 1 the box sits in the middle of the canvas.
-                float dx = canvas.Width / 2f - 50, dy = canvas.Height / 2f - 20;
+                float dx = canvas.Width / 2f - 50, dy = canvas.Height / 2f - 25;
                 Assert.Equal(Color.Red.ToArgb(), At(shot, 10 + dx, 20 + dy).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), At(shot, 45 + dx, 20 + dy).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), At(shot, 80 + dx, 20 + dy).ToArgb());
             }
 
             var data = screen.shareTextureSetting;
-            ((ToolStrip)screen.Controls.Find("toolStrip1", true)[0]).Items["btn3D"].PerformClick();
-            Assert.Equal(new[] { "A", "B" }, data.dicPlaneIdx.Keys.ToArray());
+            Item(screen, "btn3D").PerformClick();
+            // Both faces and the crease have their textures.
+            Assert.Equal(new[] { "M0", "S1", "6" }, data.dicPlaneIdx.Keys.ToArray());
             using (var texture = data.GetOutImage())
             {
                 float z = data.Zoom;
@@ -145,10 +160,10 @@ namespace Belvotra.PackMage.Tests
             var screen = OpenTexture("TX0003");
             // 10 x 10 pixels print 2.6 mm, under the 20 mm least side: it is told and grows to 20 mm.
             Assert.True(screen.ImportPicture(Picture(10, 10)));
-            var state = ((StatusStrip)screen.Controls.Find("statusStrip1", true)[0]).Items["labelState"];
+            var state = Item(screen, "labelState");
             Assert.NotEmpty(state.Text);
 
-            ((ToolStrip)screen.Controls.Find("toolStrip1", true)[0]).Items["btn3D"].PerformClick();
+            Item(screen, "btn3D").PerformClick();
             var data = screen.shareTextureSetting;
             using (var texture = data.GetOutImage())
             {

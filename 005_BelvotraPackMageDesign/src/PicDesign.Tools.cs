@@ -9,7 +9,7 @@ using Belvotra.PackMage.Common;
 
 namespace Belvotra.PackMage.Design
 {
-    // 画线、画弧、文字标注、Esc 的处理照 021 PdfPicBox 的同名处理写成；选择(Ctrl)、捕捉点显示照 OutputDesign 写成
+    // 画线、画弧、文字标注、Esc 的处理照 021 PdfPicBox 的同名处理写成；选择(Ctrl)照 OutputDesign 写成，其捕捉点显示与框选相交直接用 OutputDesign 的同一份代码
     public partial class PicDesign
     {
         /// <summary>
@@ -482,6 +482,9 @@ namespace Belvotra.PackMage.Design
                 DrawUI.UIRedRectangle(e.Graphics, _stp, _edp);//绘制选择框
         }
 
+        /// <summary>
+        /// 用 color 画出 keys 里的零件，markCentre 时标出弧的圆心
+        /// </summary>
         private void DrawPicked(Graphics g, List<int> keys, Color color, bool markCentre)
         {
             foreach (var k in keys)

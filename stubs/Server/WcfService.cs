@@ -599,10 +599,52 @@ namespace Belvotra.PackMage.Server
             lock (_lock) if (Valid(userCode)) _boxUse.Add(new Log { UserID = userCode.Code1, Event = boxNo, Act = actName, Time = DateTime.Now });
         }
 
+        /// <summary>
+        /// Sort solutions for a box given by its cut lines ("line:x1,y1,x2,y2;", lower corner at
+        /// 0,0), '#'-separated, each "T|U|x1|y1|x2|y2" (方案): the plain grid, and the box beside
+        /// ("y") or under ("x") a copy turned by 180°, moved as close as the two outlines allow
+        /// (found from the outlines' profiles). Best use of the sheet first.
+        /// </summary>
         public string GetSortSolution(UserCode userCode, string boxNo, string input)
         {
-            // The layout solver of the real service is not rebuilt: it answers with no solution.
-            return "";
+            var lines = (input ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(l => l.Substring(l.IndexOf(':') + 1).Split(',').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray())
+                .Where(v => v.Length == 4).ToList();
+            lock (_lock) if (!Valid(userCode) || lines.Count == 0) return "";
+            double w = lines.Max(v => Math.Max(v[0], v[2])), h = lines.Max(v => Math.Max(v[1], v[3]));
+            var turned = lines.Select(v => new[] { w - v[0], h - v[1], w - v[2], h - v[3] }).ToList();
+            // The edge of an outline met by the line across it at t: along y (a=0) the x values, along x (a=1) the y values.
+            Func<List<double[]>, int, double, bool, double?> edge = (ls, a, t, far) =>
+            {
+                double? best = null;
+                foreach (var v in ls)
+                {
+                    double t1 = v[1 - a], t2 = v[3 - a];
+                    if (t < Math.Min(t1, t2) || t > Math.Max(t1, t2) || t1 == t2) continue;
+                    double x = v[a] + (v[2 + a] - v[a]) * (t - t1) / (t2 - t1);
+                    if (best == null || (far ? x > best : x < best)) best = x;
+                }
+                return best;
+            };
+            // How far the turned copy must stand from the box (beside it: a=0, under it: a=1).
+            Func<int, double> gap = a =>
+            {
+                double size = a == 0 ? h : w, need = 0;
+                for (int i = 0; i < 400; i++)
+                {
+                    double t = (i + 0.5) * size / 400;
+                    double? far = edge(lines, a, t, true), near = edge(turned, a, t, false);
+                    if (far != null && near != null) need = Math.Max(need, far.Value - near.Value);
+                }
+                return Math.Round(need, 1);
+            };
+            var all = new List<Client.方案>
+            {
+                new Client.方案 { T = "0", U = "y", x1 = w, y1 = h },
+                new Client.方案 { T = "180", U = "y", x1 = gap(0), y1 = h },
+                new Client.方案 { T = "180", U = "x", x1 = w, y1 = gap(1) },
+            };
+            return string.Join("#", all.OrderBy(s => s.OccupyRate(w, h)).Select(s => s.ToString()).Distinct());
         }
 
         public bool DeleteBox(UserCode userCode, string boxDescription)
@@ -624,7 +666,8 @@ namespace Belvotra.PackMage.Server
 
         public string GetRightEditboxNew(UserCode userCode, string boxNo) { return userCode == null ? "" : Right(userCode, "Editbox", boxNo, (userCode.Code1 + "trUe" + boxNo + "Editbox").ToMD5()); }
 
-        public string GetRightManualLayoutNew(UserCode userCode, string boxNo) { return userCode == null ? "" : Right(userCode, "ManualLayout", boxNo, (userCode.Code1 + "trUe" + boxNo + "ManualLayout").ToMD5()); }
+        // The layout asks once for all its boxes ("A|B"): the right holds when each box has it.
+        public string GetRightManualLayoutNew(UserCode userCode, string boxNo) { return userCode == null || boxNo == null || boxNo.Split('|').Any(b => Right(userCode, "ManualLayout", b, "1") == "") ? "" : (userCode.Code1 + "trUe" + boxNo + "ManualLayout").ToMD5(); }
 
         public string GetRightDesignNew(UserCode userCode) { return userCode == null ? "" : Right(userCode, "Design", "", (userCode.Code1 + "trUeDesign").ToMD5()); }
 

@@ -210,7 +210,6 @@ namespace Belvotra.PackMage.Client
                 Math.Max(1, (int)((data.MaxBoxPt.X - data.MinBoxPt.X) * zoom + 0.5f)),
                 Math.Max(1, (int)((data.MaxBoxPt.Y - data.MinBoxPt.Y) * zoom + 0.5f)),
                 PixelFormat.Format32bppArgb);
-            bmp.SetResolution(data.Dpi, data.Dpi);
             using (Graphics g = Graphics.FromImage(bmp))
                 DrawPictures(g, zoom, new PointF(-data.MinBoxPt.X, -data.MinBoxPt.Y), PointF.Empty);
             return bmp;
@@ -218,7 +217,7 @@ namespace Belvotra.PackMage.Client
 
         /// <summary>
         /// Maps the pictures onto the box: each face's texture is cut from the pictures on it and
-        /// loaded as a 3D texture; the texture names follow the 3D view's own one.
+        /// loaded as a 3D texture (the texture names follow the 3D view's own one).
         /// </summary>
         private void btn3D_Click(object sender, EventArgs e)
         {

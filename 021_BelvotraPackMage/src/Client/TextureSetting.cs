@@ -25,9 +25,14 @@ namespace Belvotra.PackMage.Client
             get
             {
                 // A new window is created on first use and again after the previous one has been
-                // closed and disposed, so callers never get a disposed form back.
+                // closed and disposed, so callers never get a disposed form back. The new one keeps
+                // the box data the box editor handed to the first one.
                 if (_Singleton == null || _Singleton.IsDisposed)
+                {
+                    DrawData share = _Singleton == null ? null : _Singleton.shareTextureSetting;
                     _Singleton = new TextureSetting();
+                    _Singleton.shareTextureSetting = share;
+                }
                 return TextureSetting._Singleton;
             }
         }

@@ -41,12 +41,7 @@ namespace Belvotra.PackMage.Chat
             {
                 sc.GetDictionaryValuesCompleted += (a, b) =>
                 {
-                    if (b.Error != null)
-                    {
-                        MessageBox.Show("错啦！" + b.Error.Message);
-                        ifError(true);
-                        return;
-                    }
+                    if (Failed(b, ifError)) return;
                     if (b.msg != NMessagge.OK && b.msg != NMessagge.Success)
                         ChatEx.DealWithMsgFromServer(b.msg);
                     _data = (b.Result ?? new Quot_Dictionary[0]).ToList();
@@ -68,12 +63,7 @@ namespace Belvotra.PackMage.Chat
             {
                 sc.ChangeDictionaryValueCompleted += (a, b) =>
                 {
-                    if (b.Error != null)
-                    {
-                        MessageBox.Show("错啦！" + b.Error.Message);
-                        ifError(true);
-                        return;
-                    }
+                    if (Failed(b, ifError)) return;
                     if (b.Result == NMessagge.OK || b.Result == NMessagge.Success) MessageBox.Show("保存成功！");
                     else ChatEx.DealWithMsgFromServer(b.Result);
                     ifError(false);

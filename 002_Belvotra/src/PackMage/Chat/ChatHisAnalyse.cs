@@ -12,12 +12,10 @@ namespace Belvotra.PackMage.Chat
     public class ChatHisAnalyse : GridForm
     {
         public static ChatHisAnalyse SingleTon;
-        private const int _pageLength = 100;
         private TextBox txtFrom = new TextBox { Width = 90 };
         private TextBox txtTo = new TextBox { Width = 90 };
         private DateTimePicker dtpFrom = new DateTimePicker { Width = 150, Value = DateTime.Today.AddDays(-7) };
         private DateTimePicker dtpTo = new DateTimePicker { Width = 150, Value = DateTime.Today.AddDays(1) };
-        private int _page = 0, _total = 0;
 
         public ChatHisAnalyse()
         {
@@ -26,9 +24,7 @@ namespace Belvotra.PackMage.Chat
             AddInput("接收者：", txtTo);
             AddInput("从：", dtpFrom);
             AddInput("到：", dtpTo);
-            AddButton("查询", () => Search(0));
-            AddButton("上一页", () => Search(_page - 1));
-            AddButton("下一页", () => Search(_page + 1));
+            AddPaging(Search);
             panTools.Controls.Add(lblInfo);
         }
 
@@ -39,7 +35,6 @@ namespace Belvotra.PackMage.Chat
 
         private void Search(int page)
         {
-            if (page < 0 || page > 0 && page * _pageLength >= _total) return;
             var con = new ChatHistoryCondition
             {
                 Msg_From = string.IsNullOrWhiteSpace(txtFrom.Text) ? null : txtFrom.Text.Trim(),
@@ -51,15 +46,8 @@ namespace Belvotra.PackMage.Chat
             {
                 sc.GetChatAnaDataCompleted += (a, b) =>
                 {
-                    if (b.Error != null)
-                    {
-                        MessageBox.Show("错啦！" + b.Error.Message);
-                        ifError(true);
-                        return;
-                    }
-                    _page = page;
-                    _total = b.totalCount;
-                    ShowRows(b.Result, b.totalCount);
+                    if (Failed(b, ifError)) return;
+                    ShowPage(page, b.Result, b.totalCount);
                     ifError(false);
                 };
             };

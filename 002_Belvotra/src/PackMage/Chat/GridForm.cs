@@ -63,6 +63,46 @@ namespace Belvotra.PackMage.Chat
         }
 
         /// <summary>
+        /// The page shown (of _pageLength rows) and the rows the last search found.
+        /// </summary>
+        protected const int _pageLength = 100;
+        protected int _page = 0, _total = 0;
+
+        /// <summary>
+        /// The 查询, 上一页 and 下一页 buttons: search(page) for the first page, or the one before or
+        /// after the page shown while it lies within the rows found.
+        /// </summary>
+        protected void AddPaging(Action<int> search)
+        {
+            Action<int> go = page => { if (page == 0 || page > 0 && page * _pageLength < _total) search(page); };
+            AddButton("查询", () => go(0));
+            AddButton("上一页", () => go(_page - 1));
+            AddButton("下一页", () => go(_page + 1));
+        }
+
+        /// <summary>
+        /// Shows one page of rows that a search returned, and keeps its number and the total.
+        /// </summary>
+        protected void ShowPage<T>(int page, IEnumerable<T> rows, int total)
+        {
+            _page = page;
+            _total = total;
+            ShowRows(rows, total);
+        }
+
+        /// <summary>
+        /// In a server call's Completed handler: shows the call's error and reports it to ifError;
+        /// false when the call went through.
+        /// </summary>
+        protected static bool Failed(System.ComponentModel.AsyncCompletedEventArgs b, Action<bool> ifError)
+        {
+            if (b.Error == null) return false;
+            MessageBox.Show("错啦！" + b.Error.Message);
+            ifError(true);
+            return true;
+        }
+
+        /// <summary>
         /// The value of a column in the selected row, or null.
         /// </summary>
         protected string SelectedValue(string column)

@@ -12,9 +12,7 @@ namespace Belvotra.PackMage.Chat
     public class LoadBoxAnalyse : GridForm
     {
         public static LoadBoxAnalyse SingleTon;
-        private const int _pageLength = 100;
         private ComboBox cbOrder = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 110 };
-        private int _page = 0, _total = 0;
 
         public LoadBoxAnalyse()
         {
@@ -23,9 +21,7 @@ namespace Belvotra.PackMage.Chat
             cbOrder.Items.AddRange(new object[] { "使用人数", "付费人数", "使用次数", "付费次数" });
             cbOrder.SelectedIndex = 0;
             AddInput("排序：", cbOrder);
-            AddButton("查询", () => Search(0));
-            AddButton("上一页", () => Search(_page - 1));
-            AddButton("下一页", () => Search(_page + 1));
+            AddPaging(Search);
             panTools.Controls.Add(lblInfo);
         }
 
@@ -38,21 +34,13 @@ namespace Belvotra.PackMage.Chat
 
         private void Search(int page)
         {
-            if (page < 0 || page > 0 && page * _pageLength >= _total) return;
             int orderKey = cbOrder.SelectedIndex;
             Action<WcfServiceClient, Action<bool>> act = (sc, ifError) =>
             {
                 sc.GetBoxAnaDataByAllCompleted += (a, b) =>
                 {
-                    if (b.Error != null)
-                    {
-                        MessageBox.Show("错啦！" + b.Error.Message);
-                        ifError(true);
-                        return;
-                    }
-                    _page = page;
-                    _total = b.totalCount;
-                    ShowRows(b.Result, b.totalCount);
+                    if (Failed(b, ifError)) return;
+                    ShowPage(page, b.Result, b.totalCount);
                     ifError(false);
                 };
             };

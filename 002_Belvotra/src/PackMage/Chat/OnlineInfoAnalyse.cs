@@ -41,12 +41,7 @@ namespace Belvotra.PackMage.Chat
             {
                 sc.GetOnlineTabCompleted += (a, b) =>
                 {
-                    if (b.Error != null)
-                    {
-                        MessageBox.Show("错啦！" + b.Error.Message);
-                        ifError(true);
-                        return;
-                    }
+                    if (Failed(b, ifError)) return;
                     ShowRows(b.Result);
                     ifError(false);
                 };
@@ -63,12 +58,7 @@ namespace Belvotra.PackMage.Chat
             {
                 sc.ForceLogoutCompleted += (a, b) =>
                 {
-                    if (b.Error != null)
-                    {
-                        MessageBox.Show("错啦！" + b.Error.Message);
-                        ifError(true);
-                        return;
-                    }
+                    if (Failed(b, ifError)) return;
                     if (b.msg != NMessagge.OK && b.msg != NMessagge.Success)
                         ChatEx.DealWithMsgFromServer(b.msg);
                     ShowRows(b.Result);

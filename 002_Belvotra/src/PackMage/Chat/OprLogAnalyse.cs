@@ -12,11 +12,9 @@ namespace Belvotra.PackMage.Chat
     public class OprLogAnalyse : GridForm
     {
         public static OprLogAnalyse SingleTon;
-        private const int _pageLength = 100;
         private TextBox txtUserID = new TextBox { Width = 100 };
         private DateTimePicker dtpFrom = new DateTimePicker { Width = 150, Value = DateTime.Today.AddDays(-7) };
         private DateTimePicker dtpTo = new DateTimePicker { Width = 150, Value = DateTime.Today.AddDays(1) };
-        private int _page = 0, _total = 0;
 
         public OprLogAnalyse()
         {
@@ -24,9 +22,7 @@ namespace Belvotra.PackMage.Chat
             AddInput("用户ID：", txtUserID);
             AddInput("从：", dtpFrom);
             AddInput("到：", dtpTo);
-            AddButton("查询", () => Search(0));
-            AddButton("上一页", () => Search(_page - 1));
-            AddButton("下一页", () => Search(_page + 1));
+            AddPaging(Search);
             panTools.Controls.Add(lblInfo);
         }
 
@@ -49,7 +45,6 @@ namespace Belvotra.PackMage.Chat
 
         private void Search(int page)
         {
-            if (page < 0 || page > 0 && page * _pageLength >= _total) return;
             var con = new OperateLogCondition
             {
                 User_ID = string.IsNullOrWhiteSpace(txtUserID.Text) ? null : txtUserID.Text.Trim(),
@@ -60,15 +55,8 @@ namespace Belvotra.PackMage.Chat
             {
                 sc.GetUseLogBySearchCompleted += (a, b) =>
                 {
-                    if (b.Error != null)
-                    {
-                        MessageBox.Show("错啦！" + b.Error.Message);
-                        ifError(true);
-                        return;
-                    }
-                    _page = page;
-                    _total = b.totalCount;
-                    ShowRows(b.Result, b.totalCount);
+                    if (Failed(b, ifError)) return;
+                    ShowPage(page, b.Result, b.totalCount);
                     ifError(false);
                 };
             };
