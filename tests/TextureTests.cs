@@ -3,7 +3,6 @@ using Belvotra.PackMage.Client;
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
-using Belvotra.PackMage.Show3D.Control;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -34,7 +33,7 @@ namespace Belvotra.PackMage.Tests
 
         public void Dispose()
         {
-            foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is Box3DForm || f is TextureSetting || f is EditBox || f is MainForm).ToList())
+            foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is TextureSetting || f is EditBox || f is MainForm).ToList())
                 f.Close();
             Program.DoubleClickOpenFilePath = null;
             MainForm.MainShare.BoxExpList.Clear();
@@ -143,9 +142,8 @@ namespace Belvotra.PackMage.Tests
 
             var data = screen.shareTextureSetting;
             Item(screen, "btn3D").PerformClick();
-            // Both faces and the crease have their textures, and the box is shown folded in 3D.
+            // Both faces and the crease have their textures.
             Assert.Equal(new[] { "M0", "S1", "6" }, data.dicPlaneIdx.Keys.ToArray());
-            Assert.True(Pump(() => Application.OpenForms.OfType<Box3DForm>().Any(f => f.Visible && f.View3D.Faces.Count == 2 && f.View3D.Faces.All(x => x.Data.PData.Count > 0))));
             using (var texture = data.GetOutImage())
             {
                 float z = data.Zoom;

@@ -288,16 +288,14 @@ namespace Belvotra.PackMage.Client
             var res = new Dictionary<string, FaceData>();
             foreach (NPlane plane in nbox.Planes)
             {
-                // Each outline as the 3D view's polygon text (FaceData.Init reads it).
-                var contours = plane.ContantList.Select(c => Points(Plane.GetSplitLine(nbox.GetLineExpress(values, c, false), false)))
-                    .Where(c => c.Count > 0).ToList();
-                var pts = contours.SelectMany(c => c).ToList();
+                string exp = string.Concat(plane.ContantList.Select(c => nbox.GetLineExpress(values, c, false)));
+                var pts = Points(Plane.GetSplitLine(exp, false));
                 if (pts.Count == 0) continue;
                 var fd = new FaceData
                 {
                     ID = plane.Id,
                     BaseID = string.IsNullOrEmpty(plane.Base) ? null : plane.Base,
-                    Exp = string.Concat(contours.Select(c => New3DString.DataString(c, true))),
+                    Exp = exp,
                     MinPt = new PointF(pts.Min(p => p.X), pts.Min(p => p.Y)),
                     MaxPt = new PointF(pts.Max(p => p.X), pts.Max(p => p.Y)),
                 };

@@ -159,7 +159,6 @@ namespace Belvotra.PackMage.Client
             this.btnImport.Click += new System.EventHandler(this.btnImport_Click);
             this.ImportToolStripMenuItem.Click += new System.EventHandler(this.btnImport_Click);
             this.btn3D.Click += new System.EventHandler(this.btn3D_Click);
-            this.Open3D = this.ShowTexture3D;
             this.btnPicList.Click += (s, e) => this.picList.Show(this);
             this.btnSurfaceList.Click += (s, e) => this.surfaceList.Show(this);
             this.picList.listViewPic.LargeImageList = this.imageListPic;

@@ -1,6 +1,4 @@
 using Belvotra.PackMage.Common;
-using Belvotra.PackMage.Design;
-using Belvotra.PackMage.Resolution;
 using Belvotra.PackMage.Show3D;
 using Belvotra.PackMage.Show3D.Control;
 using System;
@@ -219,8 +217,7 @@ namespace Belvotra.PackMage.Client
 
         /// <summary>
         /// Maps the pictures onto the box: each face's texture is cut from the pictures on it and
-        /// loaded as a 3D texture (the texture names follow the 3D view's own one); then the box
-        /// is shown in 3D.
+        /// loaded as a 3D texture (the texture names follow the 3D view's own one).
         /// </summary>
         private void btn3D_Click(object sender, EventArgs e)
         {
@@ -243,18 +240,6 @@ namespace Belvotra.PackMage.Client
             labelState.Text = msgDone.Text;
             if (Open3D != null)
                 Open3D();
-        }
-
-        /// <summary>
-        /// Shows the box in hand folded up in 3D with the pictures on its faces, through the 3D
-        /// view that the box editor hands the design form (Texture3D).
-        /// </summary>
-        void ShowTexture3D()
-        {
-            BoxListStruct box;
-            Action<NBox, bool, float, Bitmap> show = PackMageDesign.Singleton.Texture3D;
-            if (show != null && MainForm.MainShare.BoxExpList.TryGetValue(MainForm.MainShare.NowIndex, out box))
-                show(box.Box.NBox, true, 90, GetOutImage());
         }
 
         /// <summary>The picture list's selection is the pictures' selection (moved by drag and arrow keys).</summary>
