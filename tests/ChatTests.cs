@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Belvotra.PackMage.Tests.Forms;
 
 namespace Belvotra.PackMage.Tests
 {
@@ -26,22 +27,6 @@ namespace Belvotra.PackMage.Tests
         }
 
         static ApplicationContext App { get { return (ApplicationContext)ProgramType.GetField("App").GetValue(null); } }
-
-        static bool Pump(Func<bool> done, int ms = 30000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return parent.Controls.Find(name, true).OfType<T>().First();
-        }
 
         // Signs in through the Login window as Main opens it.
         static Login SignIn(string id, string pw)

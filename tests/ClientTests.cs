@@ -8,6 +8,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Belvotra.PackMage.Tests.Forms;
 
 namespace Belvotra.PackMage.Tests
 {
@@ -33,38 +34,6 @@ namespace Belvotra.PackMage.Tests
         }
 
         static ApplicationContext App { get { return Program.App; } }
-
-        static bool Pump(Func<bool> done, int ms = 30000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return parent.Controls.Find(name, true).OfType<T>().First();
-        }
-
-        // Signs in as the Login window does on success, and opens the client's main window.
-        static MainForm SignIn(string id, string pw)
-        {
-            // The windows' calls complete on this thread (set in the test: set in the constructor, xunit
-            // would wrap it and wait after the test for calls left running, on a queue no one pumps).
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var m = NMessagge.None;
-            UserCode user = null;
-            Connect2WcfEx.RunSync(sc => user = sc.UserLogin(out m, id, pw, "zh", "0.0.0.0"));
-            Connect2WCF.Connect2WCF.User = user;
-            App.MainForm = null;
-            Program.OpenForm(new MainForm());
-            Assert.True(Pump(() => App.MainForm is MainForm && App.MainForm.Visible));
-            return (MainForm)App.MainForm;
-        }
 
         // Signs in through the Login window as Main opens it.
         [Fact]
@@ -171,20 +140,6 @@ namespace Belvotra.PackMage.Tests
                 foreach (var f in Application.OpenForms.OfType<TextureSetting>().ToList()) f.Close();
                 main.Close();
             }
-        }
-
-        // Closes the next message box the program shows, from a timer on this thread.
-        static void CloseMessageBoxes()
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box == null) return;
-                timer.Stop();
-                box.Close();
-            };
-            timer.Start();
         }
     }
 }

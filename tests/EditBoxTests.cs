@@ -11,9 +11,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Belvotra.PackMage.Tests.Forms;
 
 namespace Belvotra.PackMage.Tests
 {
@@ -63,22 +63,6 @@ namespace Belvotra.PackMage.Tests
             return box.Body.Count;
         }
 
-        static bool Pump(Func<bool> done, int ms = 20000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return parent.Controls.Find(name, true).OfType<T>().First();
-        }
-
         static ToolStripItem Item(Form form, string name)
         {
             Func<ToolStripItemCollection, ToolStripItem> find = null;
@@ -94,21 +78,6 @@ namespace Belvotra.PackMage.Tests
                 yield return x;
                 foreach (var y in Descendants(x)) yield return y;
             }
-        }
-
-        static MainForm SignIn(string id, string pw)
-        {
-            // The windows' calls complete on this thread (set in the test: set in the constructor, xunit
-            // would wrap it and wait after the test for calls left running, on a queue no one pumps).
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var m = NMessagge.None;
-            UserCode user = null;
-            Connect2WcfEx.RunSync(sc => user = sc.UserLogin(out m, id, pw, "zh", "0.0.0.0"));
-            Connect2WCF.Connect2WCF.User = user;
-            Client.Program.App.MainForm = null;
-            Client.Program.OpenForm(new MainForm());
-            Assert.True(Pump(() => Client.Program.App.MainForm is MainForm && Client.Program.App.MainForm.Visible));
-            return (MainForm)Client.Program.App.MainForm;
         }
 
         // Closes each message box the program shows, from a timer on this thread, until stopped.
@@ -132,14 +101,14 @@ namespace Belvotra.PackMage.Tests
         [Fact]
         public void BoxFromTheLibraryOpensInTheEditorOnlyWithTheEditRight()
         {
-            var main = SignIn("alice", "alice123");
+            var main = SignIn("alice", "alice123", 20000);
             Connect2WcfEx.RunSync(sc => sc.ReceiveDs(Connect2WCF.Connect2WCF.User, "EB01", Pb("EB01")));
             var timer = CloseMessageBoxes();
             try
             {
                 Item(main, "menuBoxLib").PerformClick();
                 var lib = BoxLibrary.Singleton;
-                Assert.True(Pump(() => Boxes2WCF.ChatBoxTemplates.ContainsKey("EB01")));
+                Assert.True(Pump(() => Boxes2WCF.ChatBoxTemplates.ContainsKey("EB01"), 20000));
                 Find<TextBox>(lib, "txtBoxName").Text = "EB01";
                 var open = Find<Button>(lib, "btnOpen");
 
@@ -149,7 +118,7 @@ namespace Belvotra.PackMage.Tests
 
                 Server.WcfService.Grant("alice", "Editbox", "EB01");
                 open.PerformClick();
-                Assert.True(Pump(() => ShownEditBox() != null));
+                Assert.True(Pump(() => ShownEditBox() != null, 20000));
                 Assert.Equal("EB01", ShownEditBox().ShareEditItems.BoxStruct.NBox.BoxNo);
                 Assert.Equal(4, ShownEditBox().ShareEditItems.BoxStruct.NBox.Body.Count);
             }
@@ -167,16 +136,16 @@ namespace Belvotra.PackMage.Tests
             var timer = CloseMessageBoxes();
             try
             {
-                SignIn("alice", "alice123");
-                Assert.True(Pump(() => ShownEditBox() != null && ShownEditBox().ShareEditItems.BoxStruct.NBox.BoxNo == "EB02"));
+                SignIn("alice", "alice123", 20000);
+                Assert.True(Pump(() => ShownEditBox() != null && ShownEditBox().ShareEditItems.BoxStruct.NBox.BoxNo == "EB02", 20000));
                 var edit = ShownEditBox();
 
                 Item(edit, "btnDesign").PerformClick();
                 var design = PackMageDesign.Singleton;
-                Assert.True(Pump(() => design.Visible));
+                Assert.True(Pump(() => design.Visible, 20000));
                 design.AddParts(new Parts(9, new PointF(50, 0), new PointF(50, 50), LineAttribute.Dash));
                 Item(design, "mSaveAndBack").PerformClick();
-                Assert.True(Pump(() => edit.ShareEditItems.BoxStruct.NBox.Body.Count == 5));
+                Assert.True(Pump(() => edit.ShareEditItems.BoxStruct.NBox.Body.Count == 5, 20000));
 
                 Item(edit, "btnSave").PerformClick();
                 ChatBox[] mine = null;

@@ -1,5 +1,4 @@
 using Belvotra.PackMage.Client;
-using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using Belvotra.PackMage.PdfReference.Read;
@@ -11,6 +10,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Belvotra.PackMage.Tests.Forms;
 
 namespace Belvotra.PackMage.Tests
 {
@@ -68,22 +68,6 @@ namespace Belvotra.PackMage.Tests
             share.NowIndex = -1;
         }
 
-        static bool Pump(Func<bool> done, int ms = 30000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return parent.Controls.Find(name, true).OfType<T>().First();
-        }
-
         static void Click(ManualLayout form, string menu, string item)
         {
             var strip = Find<MenuStrip>(form, "menuStripMain");
@@ -116,21 +100,6 @@ namespace Belvotra.PackMage.Tests
             Find<NumericUpDown>(form, "numCols").Value = 2;
             using (CloseMessageBoxes()) Find<Button>(form, "btnAarrange").PerformClick();
             return form;
-        }
-
-        // Closes the next message box the program shows, from a timer on this thread, which then stops.
-        static System.Windows.Forms.Timer CloseMessageBoxes()
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box == null) return;
-                timer.Stop();
-                box.Close();
-            };
-            timer.Start();
-            return timer;
         }
 
         /// <summary>The paths of one PDF layer (/MCn ... EMC), each as its points in millimetres, y down.</summary>

@@ -1,17 +1,15 @@
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Client;
-using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF;
-using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Belvotra.PackMage.Tests.Forms;
 
 namespace Belvotra.PackMage.Tests
 {
@@ -44,17 +42,6 @@ namespace Belvotra.PackMage.Tests
             Directory.Delete(_dir, true);
         }
 
-        static bool Pump(Func<bool> done, int ms = 30000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
         static ToolStripItem Item(Control form, string name)
         {
             return form.Controls.Find(name.StartsWith("label") ? "statusStrip1" : "toolStrip1", true).OfType<ToolStrip>()
@@ -66,9 +53,6 @@ namespace Belvotra.PackMage.Tests
         // with the rights granted to the signed-in user.
         TextureSetting OpenTexture(string boxNo)
         {
-            // The windows' calls complete on this thread (set in the test: set in the constructor, xunit
-            // would wrap it and wait after the test for calls left running, on a queue no one pumps).
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var parts = new Dictionary<int, Parts>
             {
                 { 0, new Parts(0, new PointF(0, 0), new PointF(50, 0), LineAttribute.Solid) },
@@ -86,12 +70,7 @@ namespace Belvotra.PackMage.Tests
             Server.WcfService.Grant("alice", "Texture", boxNo);
             Program.DoubleClickOpenFilePath = file;
 
-            var m = NMessagge.None;
-            UserCode user = null;
-            Connect2WcfEx.RunSync(sc => user = sc.UserLogin(out m, "alice", "alice123", "zh", "0.0.0.0"));
-            Connect2WCF.Connect2WCF.User = user;
-            Program.App.MainForm = null;
-            Program.OpenForm(new MainForm());
+            OpenMainForm("alice", "alice123");
             EditBox edit = null;
             Assert.True(Pump(() => (edit = Application.OpenForms.OfType<EditBox>().FirstOrDefault(f => f.Visible)) != null
                 && edit.ShareEditItems.BoxStruct.NBox.BoxNo == boxNo));
