@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Drawing;
+using Belvotra.PackMage.Resolution;
 
 namespace FileGraph
 {
@@ -15,7 +16,7 @@ namespace FileGraph
 		{
 			Zoom = zoom;
 		}
-		private DrawGraph2 dg = new DrawGraph2();
+		private DrawGraph dg = new DrawGraph();
 		private float _zoom = 1.0f;
 		private SortedList slMinPoint = new SortedList();
 		private SortedList slAreaPoint = new SortedList();
@@ -1208,7 +1209,7 @@ namespace FileGraph
 			{
 				string thisBlockExpress = blockMatches[ blockConner ].Value;
 				string blockPreName = "";
-				AcDbBlockStruct2 execBlock = new AcDbBlockStruct2();
+				AcDbBlockStruct execBlock = new AcDbBlockStruct();
 				// A block is named by the first word that starts with BlockPreName. Blocks where
 				// no such word is found are skipped.
 				patt = execBlock.BlockPreName + @"[\w]*";

@@ -2,6 +2,7 @@ using System.Collections;
 using System;
 using System.Drawing;
 using System.Text.RegularExpressions;
+using Belvotra.PackMage.Resolution;
 
 namespace FileGraph
 {
@@ -21,7 +22,7 @@ namespace FileGraph
         /// <summary>
         /// Conver类
         /// </summary>
-        private ConvertCenter2 cc = new ConvertCenter2();
+        private ConvertCenter cc = new ConvertCenter();
 
         /// <summary>
         /// 是否保持精度
@@ -33,7 +34,7 @@ namespace FileGraph
         }
         private bool _keepPrecision= true;
 
-        private DrawGraph2 dg = new DrawGraph2();
+        private DrawGraph dg = new DrawGraph();
         /// <summary>
         /// 原点平移量
         /// </summary>
@@ -134,7 +135,7 @@ namespace FileGraph
                 string strBasePoint = "";
                 string strSize = "";
 
-                AcDbBlockStruct2 blockPre = new AcDbBlockStruct2();
+                AcDbBlockStruct blockPre = new AcDbBlockStruct();
                 // The lookbehind drops the BlockPreName prefix from Id, so only the remainder is
                 // used as the shape id.
                 string strId_reg = @"(?<=Id=" + blockPre.BlockPreName + @")[^\s^>]*";
@@ -238,7 +239,7 @@ namespace FileGraph
             string strLayer = CreateLayer();
             string strObj = GetObjectScript(strExpArray);
 
-            AcDbBlockStruct2 block = new AcDbBlockStruct2();
+            AcDbBlockStruct block = new AcDbBlockStruct();
             block.ShapeId = strShapeId;
 
             // The block selection window is the shape's extent padded by 10 units on each side,
@@ -272,7 +273,7 @@ namespace FileGraph
 
             string strObj = GetObjectScript(strExpArray);
 
-            AcDbBlockStruct2 block = new AcDbBlockStruct2();
+            AcDbBlockStruct block = new AcDbBlockStruct();
             block.ShapeId = strShapeId;
 
             PointF minPoint = new PointF(centerPt.X - pointWidth.X / 2 - 10, centerPt.Y - pointWidth.Y / 2 - 10);
@@ -302,7 +303,7 @@ namespace FileGraph
 
             string strObj = GetObjectScript(strExpArray);
 
-            AcDbBlockStruct2 block = new AcDbBlockStruct2();
+            AcDbBlockStruct block = new AcDbBlockStruct();
             block.ShapeId = strShapeId;
 
             PointF minPoint = new PointF(centerPt.X - pointWidth.X / 2 - 10, centerPt.Y - pointWidth.Y / 2 - 10);
@@ -341,7 +342,7 @@ namespace FileGraph
             string strInsert = "";
 
             //块名、变换矩阵等信息
-            AcDbBlockStruct2 block;
+            AcDbBlockStruct block;
             SetAcDbBlockStruct(l, t, w, h, strExp, out block);
             block.ShapeId = strShapeId;
 
@@ -600,7 +601,7 @@ namespace FileGraph
                         endAngle = 360f - endAngle;
                     }
                     //求起始点角度
-                    DrawGraph2 dg = new DrawGraph2();
+                    DrawGraph dg = new DrawGraph();
                     dg.GetRotationAngle(ptEnd.X, ptEnd.Y, out angle);
                     raian = angle * Math.Abs(fRadio);
 
@@ -689,9 +690,9 @@ namespace FileGraph
         /// <param name="h"></param>
         /// <param name="strExpress"></param>
         /// <param name="block"></param>
-        public void SetAcDbBlockStruct(double l, double t, double w, double h, string strExpress, out AcDbBlockStruct2 block)
+        public void SetAcDbBlockStruct(double l, double t, double w, double h, string strExpress, out AcDbBlockStruct block)
         {
-            block = new AcDbBlockStruct2();
+            block = new AcDbBlockStruct();
             // Transform tokens are upper-cased so "x" and "y" match the mirror cases. They are
             // applied in list order, so "X,90" and "90,X" can give different rotations.
             string strBlockExpress = strExpress.ToUpper();
@@ -713,7 +714,7 @@ namespace FileGraph
         /// </summary>
         /// <param name="block"></param>
         /// <param name="strSingleExp"></param>
-        public void BlockTransfer(ref AcDbBlockStruct2 block, string strSingleExp)
+        public void BlockTransfer(ref AcDbBlockStruct block, string strSingleExp)
         {
             if (strSingleExp == "")
                 return;

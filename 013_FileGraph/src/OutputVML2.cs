@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Collections;
+using Belvotra.PackMage.Resolution;
 
 namespace FileGraph
 {
@@ -22,9 +23,9 @@ namespace FileGraph
         }
 
         //R3角度转换中心
-        private ConvertCenter2 cc = new ConvertCenter2();
+        private ConvertCenter cc = new ConvertCenter();
         //R3矢量输出
-        private DrawGraph2 dg = new DrawGraph2();
+        private DrawGraph dg = new DrawGraph();
         private bool _keepPrecision = true;
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using Belvotra.Quotation.DBUtility;
 
 namespace Belvotra.Quotation.Modle.ProductModle
 {
