@@ -28,6 +28,8 @@ namespace Belvotra.PackMage.Tests
         // Each test signs out, so the next one's sign-in is not taken for a second session.
         public void Dispose()
         {
+            // The box library keeps the signed-in user's boxes in a static list; the next test's user starts without them.
+            Boxes2WCF.ChatBoxTemplates.Clear();
             var user = Connect2WCF.Connect2WCF.User;
             if (user != null) Connect2WcfEx.RunSync(sc => sc.Logout(user));
             Connect2WCF.Connect2WCF.User = null;
@@ -79,6 +81,45 @@ namespace Belvotra.PackMage.Tests
             }
         }
     
+        [Fact]
+        public void BoxLibraryOpensAtItsDesignedSizeWithItsButtonsInView()
+        {
+            var main = SignIn("alice", "alice123");
+            try
+            {
+                Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuBoxLib").PerformClick();
+                var lib = BoxLibrary.Singleton;
+                Assert.True(Pump(() => lib.Visible));
+                Pump(() => false, 500);
+                Assert.True(lib.Width > 300 && lib.Height > 300, lib.Size.ToString());
+                foreach (var name in new[] { "btnOpen", "btnUpdataBox", "txtName" })
+                {
+                    var c = Find<Control>(lib, name);
+                    var r = lib.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+                    Assert.True(lib.ClientRectangle.Contains(r), name + " at " + r + " in " + lib.ClientRectangle);
+                }
+            }
+            finally
+            {
+                BoxLibrary.Singleton.Close();
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ExitSignsOutSoTheNextStartIsNotTakenForASecondSession()
+        {
+            var main = SignIn("alice", "alice123");
+            Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuExit").PerformClick();
+            Assert.True(main.IsDisposed);
+
+            var m = NMessagge.None;
+            UserCode again = null;
+            Connect2WcfEx.RunSync(sc => again = sc.UserRequestLogin(out m, "alice", "alice123", "zh", "0.0.0.0"));
+            Connect2WCF.Connect2WCF.User = again ?? Connect2WCF.Connect2WCF.User;
+            Assert.Equal(NMessagge.Success, m);
+        }
+
         [Fact]
         public void BoxLibraryDeletesTheUsersOwnBoxOnTheServer()
         {

@@ -64,13 +64,13 @@ namespace Belvotra.PackMage.Tests
             Mouse("MouseUp", MouseButtons.Left, x, y);
         }
 
-        // Answers the next modal dialog of type T (its own OK button) once it is shown.
-        static void WhenShown<T>(Action<T> act) where T : Form
+        // Answers the next modal dialog of type T (the first that `which` accepts) once it is shown.
+        static void WhenShown<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (a, b) =>
             {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (which == null || which(x)));
                 if (f == null) return;
                 timer.Dispose();
                 act(f);
@@ -89,9 +89,11 @@ namespace Belvotra.PackMage.Tests
             WcfClient.UriString = "http://localhost:4214/WcfService.svc";
             var msg = NMessagge.None;
             UserCode u = null;
-            Connect2WCF.Connect2WCF.RunSync(sc => u = sc.RegNowLogin(out msg, user, user + "123", "zh", "0.0.0.0"), 5);
+            Connect2WCF.Connect2WCF.RunSync(sc => u = sc.UserLogin(out msg, user, user + "123", "zh", "0.0.0.0"), 5);
             Connect2WCF.Connect2WCF.User = u;
             XmlCommon.UserCode1 = user;
+            // As the contact list would set it for this user (an earlier test class may have signed in an agent).
+            PackMage.Chat.CacheChatData._IsClientService = false;
         }
 
         [Fact]
@@ -135,6 +137,32 @@ namespace Belvotra.PackMage.Tests
             Item("btnSelect").PerformClick();
             Item("mUndo").PerformClick();
             Assert.Single(pic.OutParts());
+        }
+
+        [Fact]
+        public void LengthsAreShownAndTypedInTheUnitChosenInTheSettings()
+        {
+            var unit = (ToolStripComboBox)((ToolStrip)form.Controls.Find("toolStripEdit", true).Single()).Items["comboxUnit"];
+            unit.SelectedIndex = 0; // Inch
+            try
+            {
+                Item("btnLine").PerformClick();
+                Click(100, 100);
+                Mouse("MouseMove", MouseButtons.None, 160, 100);
+                pic.Refresh();
+                var txt = (TextBox)form.Controls.Find("txtLength", true).Single();
+                Assert.Equal("2.3622", txt.Text);
+                Handler("TxtEnter", txt, EventArgs.Empty);
+                txt.Text = "2";
+                Handler("TxtValidating", txt, new System.ComponentModel.CancelEventArgs());
+                Click(160, 100);
+                var line = pic.OutParts().Values.Single();
+                Assert.Equal(50.8f, UiMath.GetLong(line.Stp, line.Edp), 2);
+            }
+            finally
+            {
+                unit.SelectedIndex = 2; // back to mm for the other tests
+            }
         }
 
         [Fact]
@@ -218,6 +246,51 @@ namespace Belvotra.PackMage.Tests
             WhenShown<Belvotra.PackMage.Design.ToolForm.OutputPreview>(f => { preview = true; f.Close(); });
             Item("mPaint").PerformClick();
             Assert.True(preview);
+        }
+
+        [Fact]
+        public void PreviewShowsTheBoxAndExportsItsLineSetsWithTheQrToPdf()
+        {
+            Item("btnRect").PerformClick();
+            Click(100, 100);
+            Mouse("MouseMove", MouseButtons.None, 200, 160);
+            Click(200, 160);
+            Item("btnLine").PerformClick();
+            Click(100, 130);
+            Mouse("MouseMove", MouseButtons.None, 200, 130);
+            Click(200, 130);
+            Item("btnSelect").PerformClick();
+            Click(150, 130);
+            Item("mDash").PerformClick();
+            var file = Path.Combine(dir, "box.pdf");
+            int shown = 0;
+            WhenShown<Belvotra.PackMage.Design.ToolForm.OutputPreview>(f =>
+            {
+                shown = ((OutputDesign)f.Controls.Find("picOutDesign", true).Single()).OutputParts().Count;
+                ((CheckBox)f.Controls.Find("cbQr", true).Single()).Checked = true;
+                f.Controls.Find("txtQr", true).Single().Text = "BOX-Q1";
+                // The save dialog (Mono's own window) takes the file name and saves.
+                WhenShown<Form>(d =>
+                {
+                    Forms.TypeFileName(d, file);
+                    ((Button)d.AcceptButton).PerformClick();
+                }, d => d.GetType().Name == "DialogForm");
+                ((Button)f.Controls.Find("btnSave", true).Single()).PerformClick();
+                f.Close();
+            });
+            Item("mPaint").PerformClick();
+            Assert.Equal(5, shown);
+            // Each line set is a layer in its colour (10 mm margin, y down): the box's outline in
+            // blue, the fold made dashed in red; the QR code sits in the first layer.
+            Func<string, string[]> layer = l => ManualLayoutTests.Paths(file, l).Select(p => string.Join(" ", p.Select(pt => pt.X + "," + pt.Y))).ToArray();
+            Assert.Equal(new[] { "10,10 110,10", "10,10 10,70", "110,10 110,70", "10,70 110,70" }, layer("/MC1"));
+            Assert.Equal(new[] { "10,40 110,40" }, layer("/MC2"));
+            var tokens = new System.Collections.Generic.List<string>();
+            var reader = new Belvotra.PackMage.PdfReference.Read.PdfReader(file);
+            try { reader.StepReadLineExp = (t, h) => tokens.Add(t); reader.ReadData(true); } finally { reader.CloseFile(); }
+            Assert.Equal("0 0 1 RG", string.Join(" ", tokens.Skip(tokens.IndexOf("/MC1") + 3).Take(4)));
+            Assert.Equal("1 0 0 RG", string.Join(" ", tokens.Skip(tokens.IndexOf("/MC2") + 3).Take(4)));
+            Assert.Contains("/qr", tokens.Skip(tokens.IndexOf("/MC0")).TakeWhile(t => t != "EMC"));
         }
     }
 }

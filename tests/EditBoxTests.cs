@@ -126,6 +126,38 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
+        public void SystemBoxOfTheLibraryOpensFromItsFileOnlyWithTheEditRight()
+        {
+            var main = SignIn("alice", "alice123", 20000);
+            // Not in the local library yet: the file comes from the server.
+            File.Delete(BoxLibrary.SysBoxFilePath("TE0001"));
+            var timer = CloseMessageBoxes();
+            try
+            {
+                Item(main, "menuBoxLib").PerformClick();
+                var lib = BoxLibrary.Singleton;
+                Find<TextBox>(lib, "txtBoxName").Text = "TE0001";
+                var open = Find<Button>(lib, "btnOpen");
+
+                open.PerformClick();
+                Pump(() => false, 500);
+                Assert.Null(ShownEditBox());
+                Assert.True(File.Exists(BoxLibrary.SysBoxFilePath("TE0001")), "fetched to " + BoxLibrary.SysBoxFilePath("TE0001"));
+
+                Server.WcfService.Grant("alice", "Editbox", "TE0001");
+                open.PerformClick();
+                Assert.True(Pump(() => ShownEditBox() != null, 20000));
+                var box = ShownEditBox().ShareEditItems.BoxStruct.NBox;
+                Assert.Equal("TE0001", box.BoxNo);
+                // The tuck end box of the stand-in's file: 28 lines, 8 of them folds, drawn.
+                Assert.Equal(28, box.Body.Count);
+                Assert.Equal(8, box.Body.Count(b => b.ShapeProperty == "D"));
+                Assert.Equal(28, MainForm.MainShare.BoxExpList[MainForm.MainShare.NowIndex].BoxExp.Split('|')[1].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Length);
+            }
+            finally { timer.Stop(); }
+        }
+
+        [Fact]
         public void BoxEditedInTheDesignFormComesBackToTheEditorAndIsSavedOnTheServer()
         {
             string file = Path.Combine(Path.GetTempPath(), "EB02.pb");

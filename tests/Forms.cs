@@ -51,6 +51,16 @@ namespace Belvotra.PackMage.Tests
             return (MainForm)Client.Program.App.MainForm;
         }
 
+        // Types a file's full path into Mono's file dialog. The dialog opens in the last folder any dialog
+        // chose (~/.mono/mwf_config), else on the Desktop, and refuses the name while that folder is
+        // missing: the user's own folder is chosen first, as a user would.
+        public static void TypeFileName(Form dialog, string file)
+        {
+            var home = dialog.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(c => c.Text == "Personal");
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(home, new object[] { EventArgs.Empty });
+            dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+        }
+
         // Closes the next message box the program shows, from a timer on this thread, which then stops.
         public static System.Windows.Forms.Timer CloseMessageBoxes()
         {

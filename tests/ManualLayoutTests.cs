@@ -103,7 +103,7 @@ namespace Belvotra.PackMage.Tests
         }
 
         /// <summary>The paths of one PDF layer (/MCn ... EMC), each as its points in millimetres, y down.</summary>
-        static List<List<System.Drawing.PointF>> Paths(string file, string layer)
+        internal static List<List<System.Drawing.PointF>> Paths(string file, string layer)
         {
             var tokens = new List<string>();
             float height = 0;
@@ -180,6 +180,43 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal(16 * 17, boxes.Count);
             Assert.All(boxes, b => Assert.Equal(1, b.BoxKey));
             Assert.All(boxes, b => Assert.True(b.Pt.X >= 10 && b.Pt.Y >= 10 && b.Pt.X + b.Width <= 990.01 && b.Pt.Y + b.Height <= 690.01, b.Pt.ToString()));
+        }
+
+        [Fact]
+        public void BoxOpenedFromTheLibraryIsCalculatedOnTheSheet()
+        {
+            // The box goes from the library through the box editor, as the user takes it; the
+            // library's box data are read at sign-in.
+            Clear(MainForm.MainShare);
+            Common.Boxes2WCF.LvData = null;
+            Common.Boxes2WCF._boxDataItem.Clear();
+            var main = SignIn("alice", "alice123");
+            Assert.True(Pump(() => Common.Boxes2WCF.LvData != null));
+            Server.WcfService.Grant("alice", "Editbox", "CL0001");
+            try
+            {
+                Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuBoxLib").PerformClick();
+                Find<TextBox>(BoxLibrary.Singleton, "txtBoxName").Text = "CL0001";
+                Find<Button>(BoxLibrary.Singleton, "btnOpen").PerformClick();
+                EditBox edit = null;
+                Assert.True(Pump(() => (edit = Application.OpenForms.OfType<EditBox>().FirstOrDefault(f => f.Visible)) != null));
+                Find<ToolStrip>(edit, "toolStrip1").Items["btnSort"].PerformClick();
+                var form = ManualLayout.Singleton;
+                Assert.True(Pump(() => form.Visible));
+
+                var combo = Find<ComboBox>(form, "comboComposing");
+                using (CloseMessageBoxes())
+                {
+                    Find<Button>(form, "btnCalculate").PerformClick();
+                    Assert.True(Pump(() => combo.Items.Count > 0), "solutions: " + combo.Items.Count);
+                }
+                Assert.All(Sheet(form)._npBox, b => Assert.Equal(MainForm.MainShare.NowIndex, b.BoxKey));
+            }
+            finally
+            {
+                foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is EditBox || f is BoxLibrary).ToList()) f.Close();
+                main.Close();
+            }
         }
 
         [Fact]

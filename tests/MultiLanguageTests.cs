@@ -26,9 +26,6 @@ namespace Belvotra.PackMage.Tests
     {
         public MultiLangServer()
         {
-            // Under Mono a WCF call made on a thread that holds the WinForms synchronization context
-            // now and then waits for its whole timeout (the reply is posted to the blocked thread).
-            WindowsFormsSynchronizationContext.AutoInstall = false;
             Program.Start();
             MulLanguageWcfClient.UriString = "http://localhost:4214/MultiLangSvc.svc";
         }
@@ -43,23 +40,37 @@ namespace Belvotra.PackMage.Tests
         public MultiLanguageTests(MultiLangServer server) { }
 
         /// <summary>
-        /// Runs open (which shows a dialog) and, once the ChooseLanguage dialog is up, clicks the
-        /// language with that description.
+        /// Runs open (which shows a dialog T) and, once the dialog is up, act in it; then closes it.
+        /// What act throws is thrown here, and so does a dialog that took its server calls' timeout to come up.
         /// </summary>
-        static void Choose(Action open, string description)
+        static void InDialog<T>(Action open, Action<T> act) where T : Form
         {
+            Exception error = null;
+            var watch = System.Diagnostics.Stopwatch.StartNew();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (a, b) =>
             {
-                var chooser = Application.OpenForms.OfType<ChooseLanguage>().FirstOrDefault();
-                var btn = chooser?.Controls.OfType<Button>().FirstOrDefault(x => x.Text == description);
-                if (btn == null) return;
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (dialog == null) return;
                 timer.Stop();
-                btn.PerformClick();
+                try
+                {
+                    Assert.InRange(watch.Elapsed.TotalSeconds, 0, 30);
+                    act(dialog);
+                }
+                catch (Exception e) { error = e; }
+                finally { dialog.Close(); }
             };
             timer.Start();
             open();
             timer.Dispose();
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>Runs open, which shows the ChooseLanguage dialog, and clicks the language with that description.</summary>
+        static void Choose(Action open, string description)
+        {
+            InDialog<ChooseLanguage>(open, chooser => chooser.Controls.OfType<Button>().First(x => x.Text == description).PerformClick());
         }
 
         static T Find<T>(Control form, string name) where T : Control
@@ -94,35 +105,44 @@ namespace Belvotra.PackMage.Tests
         [Fact]
         public void LanguageConfigPagesEditsAndSavesATranslation()
         {
-            Setting.UserID = "97";
-            var config = new LanguageConfig(Mode.AllForm);
+            // Chat as a user starts it (its Login's language box ticked, the WinForms context on):
+            // the contact list's translation menu opens LanguageConfig.
+            new ChatTests();
             try
             {
-                config.Show();
-                Choose(Find<Button>(config, "btnTarget").PerformClick, "English (UK)");
-                Assert.Equal("2", Find<Label>(config, "lblAllStep").Text);
+                ChatTests.SignInToMainWindow("admin", "admin");
+                var menu = (ToolStripMenuItem)Find<MenuStrip>(Belvotra.PackMage.Chat.List.Singleton, "menuHigh").Items["menuSaveFields"];
+                Action open = menu.DropDownItems["menuAll"].PerformClick;
+                string id = null;
+                InDialog<LanguageConfig>(open, config =>
+                {
+                    Choose(Find<Button>(config, "btnTarget").PerformClick, "English (UK)");
+                    Assert.Equal("2", Find<Label>(config, "lblAllStep").Text);
+                    Find<Button>(config, "btnNext").PerformClick();
+                    Assert.Equal("2", Find<TextBox>(config, "txtCurrent").Text);
+                    var rows = Find<Panel>(config, "panItems").Controls.OfType<ComboBox>().ToList();
+                    Assert.Equal(9, rows.Count);
+                    id = rows[1].Name;
+                    rows[1].Text = "Saved by the test";
+                    Find<Button>(config, "btnSaveAll").PerformClick();
+                });
 
-                Find<Button>(config, "btnNext").PerformClick();
-                Assert.Equal("2", Find<TextBox>(config, "txtCurrent").Text);
-                var rows = Find<Panel>(config, "panItems").Controls.OfType<ComboBox>().ToList();
-                Assert.Equal(9, rows.Count);
-                string id = rows[1].Name;
-                rows[1].Text = "Saved by the test";
-                Find<Button>(config, "btnSaveAll").PerformClick();
-
-                Find<Button>(config, "btnPre").PerformClick();
-                Find<Button>(config, "btnNext").PerformClick();
-                rows = Find<Panel>(config, "panItems").Controls.OfType<ComboBox>().ToList();
-                Assert.Equal(id, rows[1].Name);
-                Assert.Equal("Saved by the test", rows[1].Text);
-
+                // Opened again, it reads the text back from the server, as the signed-in user's.
+                InDialog<LanguageConfig>(open, config =>
+                {
+                    Choose(Find<Button>(config, "btnTarget").PerformClick, "English (UK)");
+                    Find<Button>(config, "btnNext").PerformClick();
+                    var rows = Find<Panel>(config, "panItems").Controls.OfType<ComboBox>().ToList();
+                    Assert.Equal(id, rows[1].Name);
+                    Assert.Equal("Saved by the test", rows[1].Text);
+                });
                 List<Multi_Language_D> mine = null;
-                MultiLanguage.Connect2WCF.RunSync(sc => mine = sc.GetOneLanguageDs("97", "英国", "CS.Chat.Login", null));
-                Assert.Contains(mine, x => x.User_ID == "97" && x.Control_ID == id && x.Detail == "Saved by the test");
+                MultiLanguage.Connect2WCF.RunSync(sc => mine = sc.GetOneLanguageDs("admin", "英国", "CS.Chat.Login", null));
+                Assert.Contains(mine, x => x.User_ID == "admin" && x.Control_ID == id && x.Detail == "Saved by the test");
             }
             finally
             {
-                config.Dispose();
+                ChatTests.SignOut();
                 Setting.UserID = null;
             }
         }

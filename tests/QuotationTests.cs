@@ -1,3 +1,4 @@
+using Login = Belvotra.PackMage.Chat.Login;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -27,8 +28,6 @@ namespace Belvotra.PackMage.Tests
                     System.Threading.Tasks.Task.Run(() => Server.Program.Host(typeof(Server.QuotService), typeof(Server.IQuotSvcHost), Uri)).Wait();
                     _hosted = true;
                 }
-            // As in MultiLangServer: a WCF call from a thread holding the WinForms context may wait out its timeout under Mono.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
             WcfClient.UriString = Uri;
             Models.UserCode = new UserCode("demo");
             Models.Default.LoadAllDataAfterChangeSet(Count);
@@ -146,7 +145,7 @@ namespace Belvotra.PackMage.Tests
             return quote;
         }
 
-        static double QuotedTotal(PartModel quote)
+        static double QuotedTotal(Form quote)
         {
             Find<Button>(quote, "btnQuot").PerformClick();
             var desc = Find<Label>(quote, "lblResultDesc").Text;
@@ -188,30 +187,107 @@ namespace Belvotra.PackMage.Tests
             }
         }
 
+        static System.Drawing.PointF Pt(float x, float y) { return new System.Drawing.PointF(x, y); }
+
         [Fact]
-        public void BoxFromTheMainProgramIsQuotedToAPrice()
+        public void BoxChosenThroughSelectBoxIsPricedForTwoQuantities()
+        {
+            Server.Program.Start();
+            Belvotra.PackMage.Connect2WCF.WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+            // alice's own 300 x 200 box in the box library, and her right to open it (given by the test).
+            var lines = new Dictionary<int, BaseForDraw.Parts>
+            {
+                { 0, new BaseForDraw.Parts(0, Pt(0, 0), Pt(300, 0), BaseForDraw.LineAttribute.Solid) },
+                { 1, new BaseForDraw.Parts(1, Pt(300, 0), Pt(300, 200), BaseForDraw.LineAttribute.Solid) },
+                { 2, new BaseForDraw.Parts(2, Pt(300, 200), Pt(0, 200), BaseForDraw.LineAttribute.Solid) },
+                { 3, new BaseForDraw.Parts(3, Pt(0, 200), Pt(0, 0), BaseForDraw.LineAttribute.Solid) },
+            };
+            string pb = BaseForDraw.Parts.OutPut(lines, System.Drawing.PointF.Empty, out Dictionary<int, int> trans) + "$\r\nBoxID{QB01}\r\n$\r\n";
+            var m = Connect2WCF.ServiceReference.NMessagge.None;
+            Connect2WCF.ServiceReference.UserCode alice = null;
+            Connect2WCF.Connect2WcfEx.RunSync(sc => alice = sc.UserLogin(out m, "alice", "alice123", "zh", "0.0.0.0"));
+            Connect2WCF.Connect2WcfEx.RunSync(sc => sc.ReceiveDs(alice, "QB01", pb));
+            Connect2WCF.Connect2WcfEx.RunSync(sc => sc.Logout(alice));
+            Server.WcfService.Grant("alice", "Editbox", "QB01");
+            // The notice before the box choice is closed as the user would.
+            var notice = new Timer { Interval = 200 };
+            notice.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<NoticeBoxQuotProgress>().ToList()) f.Close(); };
+            notice.Start();
+            try
+            {
+                using (var main = new MainForm())
+                {
+                    main.Show();
+                    Menu(main, "mnuNewBox").PerformClick();
+                    Application.DoEvents();
+                    var quote = main.MdiChildren.OfType<PartModelForBox>().Single();
+                    Find<Button>(quote, "btnToPM").PerformClick();
+                    // The client's sign-in, then its box editor with the box library.
+                    Login login = null;
+                    Assert.True(Forms.Pump(() => (login = Application.OpenForms.OfType<Login>().FirstOrDefault(f => f.Visible)) != null), "sign-in");
+                    Find<TextBox>(login, "txtAccount").Text = "alice";
+                    Find<TextBox>(login, "txtPassword").Text = "alice123";
+                    Find<Button>(login, "btnLoginPmg").PerformClick();
+                    Assert.True(Forms.Pump(() => Application.OpenForms.OfType<Client.BoxLibrary>().Any(f => f.Visible)
+                        && Common.Boxes2WCF.ChatBoxTemplates.ContainsKey("QB01")), "box library");
+                    var lib = Application.OpenForms.OfType<Client.BoxLibrary>().First();
+                    Find<TextBox>(lib, "txtBoxName").Text = "QB01";
+                    Find<Button>(lib, "btnOpen").PerformClick();
+                    // The box comes back to the quote window that asked for it, at its spread size.
+                    Assert.True(Forms.Pump(() => Find<TextBox>(quote, "txtW").Text == "300"), "box back: " + Find<TextBox>(quote, "txtW").Text);
+                    Assert.Equal("200", Find<TextBox>(quote, "txtH").Text);
+
+                    CheckAllPrints(quote);
+                    Find<TextBox>(quote, "txtPdtQty").Text = "5000";
+                    double total = QuotedTotal(quote);
+                    Assert.True(Find<Control>(quote, "flpQuotResult").Controls.Count > 0);
+                    Find<TextBox>(quote, "txtPdtQty").Text = "10000";
+                    double twice = QuotedTotal(quote);
+                    // Twice the boxes cost more, but less than twice: the plates are paid once.
+                    Assert.InRange(twice, total * 1.05, total * 2);
+                }
+            }
+            finally
+            {
+                notice.Stop();
+                foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is Client.EditBox || f is Client.BoxLibrary || f is Client.MainForm || f is Login).ToList())
+                    f.Close();
+                if (Connect2WCF.Connect2WCF.User != null) Connect2WCF.Connect2WcfEx.RunSync(sc => sc.Logout(Connect2WCF.Connect2WCF.User));
+                Connect2WCF.Connect2WCF.User = null;
+                Client.Program.QuotationIntPtr = System.IntPtr.Zero;
+                Client.Program.App.MainForm = null;
+                Common.Boxes2WCF.ChatBoxTemplates.Clear();
+                Client.MainForm.MainShare.BoxExpList.Clear();
+            }
+        }
+
+        [Fact]
+        public void ProductWithDoubleSidedTapeIsPriced()
         {
             using (var main = new MainForm())
             {
                 main.Show();
-                var box = new BoxPartElement
+                var quote = NewProductQuote(main, "210", "285", "10000");
+                double plain = QuotedTotal(quote);
+                // The user chooses 贴双面胶 among the processes, ticks it and gives its two strips.
+                var chooser = new Timer { Interval = 200 };
+                chooser.Tick += (s, e) =>
                 {
-                    SpreadSize = new System.Drawing.Size(300, 200),
-                    SheetSize = new System.Drawing.Size(700, 500),
-                    Compositions = { new BoxComposition { BoxCount = 4, CompositionImageInSmall = new System.Drawing.Bitmap(8, 8), CompositionImageInBig = new System.Drawing.Bitmap(8, 8) } }
+                    var dlg = Application.OpenForms.OfType<ProcessChooser>().FirstOrDefault();
+                    if (dlg == null) return;
+                    chooser.Stop();
+                    Find<ListView>(dlg, "lvwAll").Items.Cast<ListViewItem>().Single(x => x.Text == "贴双面胶").Selected = true;
+                    Find<Button>(dlg, "btnAdd2Common").PerformClick();
+                    Find<Button>(dlg, "btnOK").PerformClick();
                 };
-                // The entry the main program calls with a laid-out box (no quote window yet: a new one).
-                Setting.BoxQuotationToQuot(System.IntPtr.Zero, box);
-                Application.DoEvents();
-                var quote = main.MdiChildren.OfType<PartModelForBox>().Single();
-                Assert.Equal("300", Find<TextBox>(quote, "txtW").Text);
-                CheckAllPrints(quote);
-
-                quote.Quot(new Dictionary<string, dynamic> { { "产品数量", 5000 } });
-                quote.InitcomResultList(Fraction.Zero);
-                var desc = Find<Label>(quote, "lblResultDesc").Text;
-                Assert.True(double.Parse(desc.Substring(desc.IndexOf("总费用:") + 4)) > 0);
-                Assert.True(Find<Control>(quote, "flpQuotResult").Controls.Count > 0);
+                chooser.Start();
+                Find<Button>(quote, "btnCommon").PerformClick();
+                chooser.Stop();
+                var tick = Find<CheckBox>(quote, "chkgs1503");
+                typeof(CheckBox).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tick, new object[] { System.EventArgs.Empty });
+                Find<Control>(quote, "pan双面胶长度").Controls.OfType<ComboBox>().Single().Text = "30;20";
+                // The stand-in's 贴双面胶: 10000 parts, the first strip at 0.01 and the other at half of it.
+                Assert.Equal(plain + 150, QuotedTotal(quote), 6);
             }
         }
     }

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Belvotra.PackMage.Client;
+using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Show3D;
 using Belvotra.PackMage.Show3D.Control;
 using TessBed;
@@ -9,6 +13,7 @@ using Xunit;
 
 namespace Belvotra.PackMage.Tests
 {
+    [Collection("WcfServer")]
     public class Show3DTests
     {
         static string Rect(float x0, float y0, float x1, float y1, string dir = "ccw")
@@ -49,59 +54,72 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal(75, plane.ShapeVertex.Sum(t => Math.Abs((t[1].x - t[0].x) * (t[2].y - t[0].y) - (t[2].x - t[0].x) * (t[1].y - t[0].y)) / 2), 3);
         }
 
-        /// <summary>A base, a side folded on x=10 by 90 degrees, and a flap on the side folded on x=20 by 45.</summary>
-        static Dictionary<string, FaceData> FoldedBox()
-        {
-            Func<string, string, float, float, string, FaceData> face = (id, baseId, x0, x1, angles) => new FaceData()
-            {
-                ID = id,
-                BaseID = baseId,
-                Exp = Rect(x0, 0, x1, 10),
-                FoldFrom = new PointF(x0, 0),
-                FoldTo = new PointF(x0, baseId == null ? 0 : 10),
-                AngleExp = angles,
-                CutLines = new List<Tuple<PointF, PointF>>(),
-                FoldLines = new List<Tuple<PointF, PointF>>() { Tuple.Create(new PointF(x1, 0), new PointF(x1, 10)) },
-            };
-            return new Dictionary<string, FaceData>()
-            {
-                { "B", face("B", null, 0, 10, "") },
-                { "S", face("S", "B", 10, 20, "0|90") },
-                { "F", face("F", "S", 20, 25, "0|45") },
-            };
-        }
-
+        // A strip drawn and its faces defined in the Design form (its pb text): the base M0
+        // (0..50), the side S1 folded on x = 50 by 0|90 and the flap S2 on S1 folded on x = 100
+        // by 0|45; opened in the box editor (with the edit right) and shown in 3D from its button.
         [Fact]
-        public void FoldedBoxFacesComeOutOfFaceDataWithTheirFoldAngles()
+        public void EditBoxs3DButtonShowsTheBoxFoldedOnTheFacesDefinedInDesign()
         {
-            var faces = Box3DView.BuildFaces(FoldedBox()).ToDictionary(f => f.Data.ID);
-
-            Assert.Empty(faces["B"].Folds);
-            var flap = faces["F"].Folds;
-            Assert.Equal(2, flap.Count);
-            Assert.Equal(new[] { 90f, 45f }, flap.Select(f => f.GetCurrentAngle(1, 0)));
-            Assert.Equal(new[] { 45f, 22.5f }, flap.Select(f => f.GetCurrentAngle(0.5f, 0)));
-            Assert.Equal(10, flap[0].Line[0].x);
-            Assert.Equal(20, flap[1].Line[0].x);
-            // Each fold line runs so that its face lies on its right.
-            var side = faces["S"].Folds.Single().Line;
-            Assert.True((side[1].x - side[0].x) * (5 - side[0].y) - (side[1].y - side[0].y) * (15 - side[0].x) < 0);
-            // The side's fold line x=20 is found on its triangles.
-            Assert.NotEmpty(faces["S"].Data.FoldLinesSplit);
-            Assert.All(faces["S"].Data.FoldLinesSplit, l => Assert.True(l[0].X == 20 && l[1].X == 20));
-        }
-
-        [Fact]
-        public void BoxIsDrawnThroughTheGlStandIn()
-        {
-            using (var view = new Box3DView() { Size = new Size(200, 150) })
-            using (var bmp = new Bitmap(8, 8))
+            Server.Program.Start();
+            WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+            Client.Program.InitPublicField();
+            Client.Program.InitHooks();
+            var xs = new float[] { 0, 50, 100, 120 };
+            var parts = new Dictionary<int, BaseForDraw.Parts>();
+            Action<PointF, PointF, BaseForDraw.LineAttribute> line = (a, b, kind) => parts.Add(parts.Count, new BaseForDraw.Parts(parts.Count, a, b, kind));
+            for (int i = 0; i < 3; i++) line(new PointF(xs[i], 0), new PointF(xs[i + 1], 0), BaseForDraw.LineAttribute.Solid);      // 0-2
+            line(new PointF(120, 0), new PointF(120, 50), BaseForDraw.LineAttribute.Solid);                                        // 3
+            for (int i = 3; i > 0; i--) line(new PointF(xs[i], 50), new PointF(xs[i - 1], 50), BaseForDraw.LineAttribute.Solid);   // 4-6
+            line(new PointF(0, 50), new PointF(0, 0), BaseForDraw.LineAttribute.Solid);                                            // 7
+            line(new PointF(50, 0), new PointF(50, 50), BaseForDraw.LineAttribute.Dash);                                           // 8
+            line(new PointF(100, 50), new PointF(100, 0), BaseForDraw.LineAttribute.Dash);                                         // 9
+            Func<int[], List<List<int>>> contain = ids => new List<List<int>> { ids.ToList() };
+            var faces = new Dictionary<string, BaseForDraw.SurfaceDefine>
             {
-                view.SetFaces(FoldedBox());
-                view.SetTexture(bmp);
-                view.Percent = 0.5f;
-                view.Render();
-                view.Render();
+                { "M0", new BaseForDraw.SurfaceDefine("M0", "M0", "", contain(new[] { 0, 8, 6, 7 }), new List<List<int>>(), null, "", "") },
+                // The lines as picked, in any order and direction.
+                { "S1", new BaseForDraw.SurfaceDefine("S1", "S1", "M0", contain(new[] { 5, 1, 8, 9 }), new List<List<int>>(), new[] { new PointF(50, 0), new PointF(50, 50) }, "0|90", "") },
+                { "S2", new BaseForDraw.SurfaceDefine("S2", "S2", "S1", contain(new[] { 9, 2, 3, 4 }), new List<List<int>>(), new[] { new PointF(100, 0), new PointF(100, 50) }, "0|45", "") },
+            };
+            string pb = BaseForDraw.Parts.OutPut(parts, PointF.Empty, out Dictionary<int, int> trans) + "$\r\n"
+                + BaseForDraw.SurfaceDefine.OutPut(faces, faces.Keys.ToList(), PointF.Empty, trans) + "BoxID{F3D01}\r\n$\r\n";
+            string file = Path.Combine(Path.GetTempPath(), "F3D01.pb");
+            File.WriteAllText(file, pb);
+            Server.WcfService.Grant("alice", "Editbox", "F3D01");
+            Client.Program.DoubleClickOpenFilePath = file;
+            var opened = Application.OpenForms.OfType<Form>().ToList();
+            try
+            {
+                Forms.SignIn("alice", "alice123");
+                EditBox edit = null;
+                Assert.True(Forms.Pump(() => (edit = Application.OpenForms.OfType<EditBox>().FirstOrDefault(f => f.Visible)) != null
+                    && edit.ShareEditItems.BoxStruct.NBox.BoxNo == "F3D01"));
+                edit.Controls.Find("toolStrip1", true).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>())
+                    .First(i => i.Name == "btnShow3D").PerformClick();
+
+                var view = Application.OpenForms.OfType<Box3DForm>().Single(f => !opened.Contains(f)).View3D;
+                var folded = view.Faces.ToDictionary(f => f.Data.ID);
+                Assert.Equal(new[] { "M0", "S1", "S2" }, folded.Keys.OrderBy(k => k));
+                Assert.All(folded.Values, f => Assert.NotEmpty(f.Data.PData));
+                // Each face turns by the folds from the base face to itself, to their last angles.
+                Assert.Empty(folded["M0"].Folds);
+                Assert.Equal(new[] { 90f }, folded["S1"].Folds.Select(f => f.GetCurrentAngle(1, 0)));
+                Assert.Equal(new[] { 90f, 45f }, folded["S2"].Folds.Select(f => f.GetCurrentAngle(1, 0)));
+                Assert.Equal(new[] { 50f, 100f }, folded["S2"].Folds.Select(f => f.Line[0].x));
+                // The side's triangles cover it (50 x 50), not the strip's other faces.
+                Assert.Equal(2500, folded["S1"].Data.PData.Sum(Area), 1);
+            }
+            finally
+            {
+                foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is Box3DForm || f is EditBox || f is MainForm).Except(opened).ToList())
+                    f.Close();
+                Client.Program.DoubleClickOpenFilePath = null;
+                MainForm.MainShare.BoxExpList.Clear();
+                MainForm.MainShare.NowIndex = -1;
+                var user = Connect2WCF.Connect2WCF.User;
+                if (user != null) Connect2WcfEx.RunSync(sc => sc.Logout(user));
+                Connect2WCF.Connect2WCF.User = null;
+                File.Delete(file);
             }
         }
     }

@@ -131,6 +131,67 @@ namespace Belvotra.PackMage.Tests
                 Assert.Equal(Color.Blue.ToArgb(), At(texture, 51 * z, 20 * z).ToArgb());
                 Assert.Equal(0, At(texture, 80 * z, 20 * z).A);
             }
+            // The faces' own textures, as the screen's cut hands them to the 3D view (cut again, kept):
+            // each 50 mm face is one 512-pixel tile after its whole-face texture.
+            var tiles = new Dictionary<int, Bitmap>();
+            var fill = Common.DrawData.FillTexture;
+            Common.DrawData.FillTexture = (bmp, i) => { tiles[i] = (Bitmap)bmp.Clone(); fill(bmp, i); };
+            try { data.SetDrawData(); } finally { Common.DrawData.FillTexture = fill; }
+            Bitmap m0 = tiles[data.dicPlaneIdx["M0"].Start + 1], s1 = tiles[data.dicPlaneIdx["S1"].Start + 1];
+            float r = data.Zoom;
+            Assert.Equal(Color.Red.ToArgb(), At(m0, 10 * r, 20 * r).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), At(m0, 45 * r, 20 * r).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), At(s1, 1 * r, 20 * r).ToArgb());
+            Assert.Equal(0, At(s1, 30 * r, 20 * r).A);
+        }
+
+        // The canvas's own mouse handlers, as its events call them.
+        static void Mouse(PictureBox canvas, string ev, MouseButtons b, float x, float y)
+        {
+            typeof(Control).GetMethod("On" + ev, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(canvas, new object[] { new MouseEventArgs(b, b == MouseButtons.None ? 0 : 1, (int)x, (int)y, 0) });
+        }
+
+        static Color Shot(PictureBox canvas, float x, float y)
+        {
+            using (var shot = new Bitmap(canvas.Width, canvas.Height))
+            {
+                canvas.DrawToBitmap(shot, new Rectangle(0, 0, canvas.Width, canvas.Height));
+                return At(shot, x, y);
+            }
+        }
+
+        [Fact]
+        public void ABoxDrawnWithTheZoomToolZoomsTheCanvasAndOffItTheLeftButtonDragsThePicture()
+        {
+            var screen = OpenTexture("TX0004");
+            Assert.True(screen.ImportPicture(Picture(200, 160)));
+            var canvas = (PictureBox)screen.Controls.Find("picTextureSetting", true)[0];
+            float cx = canvas.Width / 2f, cy = canvas.Height / 2f, dx = cx - 50, dy = cy - 25;
+            // At scale 1, 300 pixels right of the middle is past the box: blank.
+            Assert.Equal(Color.White.ToArgb(), Shot(canvas, cx + 300, cy).ToArgb());
+
+            // A 10-pixel box round the point (10, 20) of face M0 zooms the canvas to its most (30),
+            // that point in the middle: 300 pixels right of it is (20, 20), still red.
+            Item(screen, "btnZoomLikeBox").PerformClick();
+            Mouse(canvas, "MouseDown", MouseButtons.Left, dx + 5, dy + 15);
+            Mouse(canvas, "MouseMove", MouseButtons.Left, dx + 15, dy + 25);
+            Mouse(canvas, "MouseUp", MouseButtons.Left, dx + 15, dy + 25);
+            Assert.Equal(Color.Red.ToArgb(), Shot(canvas, cx, cy).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), Shot(canvas, cx + 300, cy).ToArgb());
+
+            // Off again, the left button drags the picture 10 mm left (its blue half from 16.5 mm)
+            // and the canvas is repainted on release.
+            Item(screen, "btnZoomLikeBox").PerformClick();
+            bool painted = false;
+            canvas.Paint += (s, e) => painted = true;
+            Mouse(canvas, "MouseDown", MouseButtons.Left, cx, cy);
+            Mouse(canvas, "MouseMove", MouseButtons.Left, cx - 300, cy);
+            Assert.True(Pump(() => painted));
+            painted = false;
+            Mouse(canvas, "MouseUp", MouseButtons.Left, cx - 300, cy);
+            Assert.True(Pump(() => painted, 3000));
+            Assert.Equal(Color.Blue.ToArgb(), Shot(canvas, cx + 300, cy).ToArgb());
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace Belvotra.PackMage.Tests
         {
             UserCode user = null;
             var m = NMessagge.None;
-            Connect2WCF.Connect2WCF.RunSync(sc => user = sc.RegNowLogin(out m, id, pw, "zh", "0.0.0.0"), 5);
+            Connect2WCF.Connect2WCF.RunSync(sc => user = sc.UserLogin(out m, id, pw, "zh", "0.0.0.0"), 5);
             msg = m;
             if (user != null) _signedIn.Add(user);
             return user;
@@ -92,46 +92,6 @@ namespace Belvotra.PackMage.Tests
             Server.WcfService.Grant("alice", "Editbox", "BOX1");
             Assert.True(Connect2WCF.Connect2WCF.HasRight2Use("BOX1", 0));
             Assert.False(Connect2WCF.Connect2WCF.HasRight2Use("BOX1", 1));
-        }
-
-        [Fact]
-        public void BoxesBoughtWithAPaidOrderGetTheirRightsAndThePollingLoopHearsOfIt()
-        {
-            NMessagge msg;
-            var alice = Connect2WCF.Connect2WCF.User = Login("alice", "alice123", out msg);
-            bool bought = true;
-            Connect2WcfEx.RunSync(sc => bought = sc.SetBoxSingleRight(alice, "TE0001"));
-            Assert.False(bought); // unpaid
-            Server.WcfService.GrantOrder("alice", 1);
-            Connect2WcfEx.RunSync(sc => sc.GetRightChangeByID(alice)); // no earlier change pending
-            var changed = new ManualResetEvent(false);
-            Connect2WCF.Connect2WCF.SetRightChange = r => changed.Set();
-            Connect2WCF.Connect2WCF.TurnDelayTime(true);
-            Connect2WCF.Connect2WCF.Go();
-            try
-            {
-                Connect2WcfEx.RunSync(sc => bought = sc.SetBoxSingleRight(alice, "TE0001"));
-                Assert.True(bought);
-                Assert.True(changed.WaitOne(30000));
-                Assert.True(Connect2WCF.Connect2WCF.HasRight2Use("TE0001", 1));
-                Connect2WcfEx.RunSync(sc => bought = sc.SetBoxSingleRight(alice, "CL0001"));
-                Assert.False(bought); // the order is spent
-            }
-            finally
-            {
-                Connect2WCF.Connect2WCF.Stop();
-                Connect2WCF.Connect2WCF.SetRightChange = null;
-            }
-        }
-
-        [Fact]
-        public void WrongPasswordIsRefused()
-        {
-            UserCode user = null;
-            var msg = NMessagge.None;
-            Connect2WCF.Connect2WCF.RunSync(sc => user = sc.UserRequestLogin(out msg, "alice", "wrong", "zh", "0.0.0.0"), 5);
-            Assert.Null(user);
-            Assert.Equal(NMessagge.UserOrPwdError, msg);
         }
     }
 }

@@ -256,7 +256,8 @@ namespace Belvotra.PackMage.Common
                             // bitmap's own zoom. RePaperColor later refills this same Start index.
                             FillTexture(semaBmp, dicPlaneIdx[Planes[i].Id].Start);
                         }
-                        using (Bitmap semaBmp0 = CreatePlaneBmp(tianchongBmp, MinBoxPt, Planes[i], ratio))
+                        // The tiles are cut from the artwork, which GetOutImage draws at ratio.
+                        using (Bitmap semaBmp0 = CreatePlaneBmp(finalBmp, MinBoxPt, Planes[i], ratio))
                         {
                             for (int textureIdx = dicPlaneIdx[Planes[i].Id].Start + 1; textureIdx < dicPlaneIdx[Planes[i].Id].End + 1; textureIdx++)
                             {

@@ -313,7 +313,14 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
         [DataMember] public string Description { get; set; }
     }
     [DataContract]
-    public partial class Box_Info { }
+    public partial class Box_Info
+    {
+        [DataMember] public string Box_ID { get; set; }
+        [DataMember] public bool Flag { get; set; }
+        [DataMember] public string Sort_Str { get; set; }
+        [DataMember] public Belvotra.PackMage.Common.PayType Pay_Type { get; set; }
+        [DataMember] public int? Invalidation_Sort { get; set; }
+    }
     [DataContract]
     public partial class Quot_Dictionary
     {
@@ -321,7 +328,11 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
         [DataMember] public string Name { get; set; }
     }
     [DataContract]
-    public partial class FreeBoxsConfig { }
+    public partial class FreeBoxsConfig
+    {
+        // The boxes offered free: their numbers, separated by commas (edited in 免费盒型管理).
+        [DataMember] public string Box_IDs { get; set; }
+    }
     [DataContract]
     public partial class Box_Params { }
     [DataContract]

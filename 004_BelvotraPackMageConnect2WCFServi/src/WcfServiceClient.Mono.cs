@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
@@ -13,26 +14,34 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
         /// inputs in the wrong places and loses the out values, so there the Begin/End pair runs the
         /// sync operation on a task instead, and its completion runs in the caller's SynchronizationContext
         /// (the UI thread), as the XxxAsync/XxxCompleted pattern does on .NET; a sync call runs without the
-        /// caller's context. Elsewhere the channel is used as it is.
+        /// caller's context. Elsewhere the channel is used as it is. The language and quotation clients
+        /// (011, 008) use the same channel.
         /// </summary>
         protected override IWcfService CreateChannel() {
-            var channel = base.CreateChannel();
-            return Type.GetType("Mono.Runtime") == null ? channel : (IWcfService)new SyncBackedChannel(channel).GetTransparentProxy();
+            return SyncBackedChannel<IWcfService>.Wrap(base.CreateChannel());
         }
 
-        class SyncBackedChannel : RealProxy {
-            private readonly IWcfService _channel;
+        public class SyncBackedChannel<T> : RealProxy, IRemotingTypeInfo {
+            private readonly T _channel;
 
-            public SyncBackedChannel(IWcfService channel) : base(typeof(IWcfServiceChannel)) {
+            SyncBackedChannel(T channel) : base(typeof(T)) {
                 _channel = channel;
             }
+
+            public static T Wrap(T channel) {
+                return Type.GetType("Mono.Runtime") == null ? channel : (T)new SyncBackedChannel<T>(channel).GetTransparentProxy();
+            }
+
+            // The proxy casts to what the channel is (IClientChannel too, which ClientBase asks for).
+            public string TypeName { get; set; }
+            public bool CanCastTo(Type type, object o) { return type.IsInstanceOfType(_channel); }
 
             public override IMessage Invoke(IMessage msg) {
                 var call = (IMethodCallMessage)msg;
                 var method = (MethodInfo)call.MethodBase;
                 var args = call.Args;
                 try {
-                    var sync = method.DeclaringType == typeof(IWcfService) && method.Name.StartsWith("Begin") ? typeof(IWcfService).GetMethod(method.Name.Substring(5)) : null;
+                    var sync = method.DeclaringType == typeof(T) && method.Name.StartsWith("Begin") ? typeof(T).GetMethod(method.Name.Substring(5)) : null;
                     if (sync != null) {
                         var all = sync.GetParameters();
                         var syncArgs = new object[all.Length];
@@ -44,13 +53,13 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference {
                         if (callback != null) task.ContinueWith(t => { if (ctx == null) callback(t); else ctx.Post(_ => callback(t), null); });
                         return new ReturnMessage(task, null, 0, call.LogicalCallContext, call);
                     }
-                    if (method.DeclaringType == typeof(IWcfService) && method.Name.StartsWith("End") && typeof(IWcfService).GetMethod("Begin" + method.Name.Substring(3)) != null) {
+                    if (method.DeclaringType == typeof(T) && method.Name.StartsWith("End") && typeof(T).GetMethod("Begin" + method.Name.Substring(3)) != null) {
                         var task = (Task<object[]>)args[args.Length - 1];
                         object[] res;
                         try { res = task.Result; }
                         catch (AggregateException e) { throw e.InnerException; }
                         var syncArgs = (object[])res[1];
-                        var outs = typeof(IWcfService).GetMethod(method.Name.Substring(3)).GetParameters().Where(x => x.IsOut).Select(x => syncArgs[x.Position]).ToList();
+                        var outs = typeof(T).GetMethod(method.Name.Substring(3)).GetParameters().Where(x => x.IsOut).Select(x => syncArgs[x.Position]).ToList();
                         outs.Add(task);
                         return new ReturnMessage(res[0], outs.ToArray(), outs.Count, call.LogicalCallContext, call);
                     }

@@ -226,6 +226,11 @@ namespace Belvotra.PackMage.Design
                 _tp.ShowForm(partsListForm.Name);
             };
             menuGap.Click += btnFindGap_Click;
+            // 单位（设置-杂项）：从程序当前的单位开始
+            comboxUnit.SelectedIndexChanged += (a, e) => SetUnits();
+            comboxFormat.SelectedIndexChanged += (a, e) => SetUnits();
+            comboxUnit.SelectedIndex = Units.UnitIndex;
+            comboxFormat.SelectedIndex = 0;
             // 盒型材质：登录时从服务器取得的材质表
             Load += (a, e) =>
             {

@@ -9,6 +9,9 @@ using System.Windows.Forms;
 using Belvotra.PackMage.BaseForDraw;
 using Belvotra.PackMage.Design.ToolForm;
 using Belvotra.PackMage.Common;
+using Belvotra.PackMage.Resolution;
+using Belvotra.PackMage.ExtendMethod;
+using QRCoder;
 
 namespace Belvotra.PackMage.Design
 {
@@ -266,7 +269,40 @@ namespace Belvotra.PackMage.Design
                 { "Dash", LineAttributeToString.ColorDash },
             };
             using (var f = new OutputPreview(GetPb(), _boxName, colors))
+            {
+                f.OutputFile = OutputFile;
                 f.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// 输出预览的导出：各线集按其颜色写成 PDF（.ai 亦同，PdfCreate 所写的 PDF 带 AI 的图层数据），
+        /// 勾选二维码时二维码印在盒型下方
+        /// </summary>
+        private void OutputFile(List<Parts> parts, Dictionary<string, List<int>> dicLine, Dictionary<string, Color> dicColor, string name, string qrText)
+        {
+            var file = AskFile(new SaveFileDialog { FileName = name }, "pdf|*.pdf|ai|*.ai");
+            if (file == null) return;
+            // 线条写成 zwBox 的盒体再读成盒型，线集里的线号换成盒体的序号
+            Dictionary<int, int> trans;
+            var values = new List<float>();
+            string body = Parts.OutPutZwB(parts.ToDictionary(p => p.ID), out trans, ref values);
+            var box = new BoxLibStruct { NBox = new NBox() };
+            box.NBox.ReadDescription(body + "ValueCodes{" + string.Join(",", values) + "}");
+            box.NBox.ReadyBodyValues();
+            var lines = dicLine.ToDictionary(l => l.Key, l => l.Value.Where(trans.ContainsKey).Select(i => trans[i]).ToList());
+            Bitmap qr = null;
+            if (!string.IsNullOrEmpty(qrText))
+                using (var gen = new QRCodeGenerator())
+                using (var data = gen.CreateQrCode(qrText, QRCodeGenerator.ECCLevel.M))
+                using (var code = new QRCode(data))
+                    qr = code.GetGraphic(4);
+            const float margin = 10f;
+            float w = box.NBox.MaxPoint.X - box.NBox.MinPoint.X, h = box.NBox.MaxPoint.Y - box.NBox.MinPoint.Y;
+            var pdf = new PdfCreate(file, w + 2 * margin, h + 2 * margin + (qr != null ? 20 : 0));
+            pdf.DataInFreeColor(box, lines, dicColor, margin, margin, margin + w, margin + h, false, qr);
+            pdf.PdfOutput();
+            txtDescription.Text = file;
         }
 
         private void picClose_Click(object sender, EventArgs e)
@@ -450,6 +486,31 @@ namespace Belvotra.PackMage.Design
         private void mEdit_Click(object sender, EventArgs e)
         {
             toolStripEdit.Visible = mEdit.Checked;
+        }
+
+        /// <summary>
+        /// 单位：0 = Inch、1 = cm、2 = mm。长度以 mm 计，显示与输入按所选单位换算，英寸按所选格式（小数或几分之一）
+        /// </summary>
+        private void SetUnits()
+        {
+            string format = comboxFormat.SelectedIndex < 0 ? "0.000#" : comboxFormat.SelectedItem.ToString();
+            Units.UnitIndex = comboxUnit.SelectedIndex;
+            switch (Units.UnitIndex)
+            {
+                case 0:
+                    Units.FormatUnit = f => f.mm2Inch().ToInchString(format);
+                    Units.FormatUnit2mm = s => s.StringToInch().Inch2mm();
+                    break;
+                case 1:
+                    Units.FormatUnit = f => f.mm2cm().ToStringF("0.000#");
+                    Units.FormatUnit2mm = s => s.ToFloat().cm2mm();
+                    break;
+                default:
+                    Units.FormatUnit = f => f.ToStringF("0.000#");
+                    Units.FormatUnit2mm = s => s.ToFloat();
+                    break;
+            }
+            picDesign.Invalidate();
         }
 
         private void mSolid_Click(object sender, EventArgs e) { picDesign.SetLineAttribute(LineAttribute.Solid); }

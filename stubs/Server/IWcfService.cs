@@ -48,6 +48,7 @@ namespace Belvotra.PackMage.Server
         [OperationContract] BoxRight[] GetBoxesHistory(UserCode userCode);
         [OperationContract] LevelData[] GetLevelList(UserCode userCode);
         [OperationContract] Box_Level[] GetBoxLevel(UserCode userCode);
+        [OperationContract] Box_Info[] GetBoxInfo(out DateTime serverTime, UserCode userCode);
         [OperationContract] Right_Change_Track[] GetRightChangeByID(UserCode userCode);
         [OperationContract] Box_Material[] GetBoxMaterial(out int maxMaterialNum, UserCode userCode);
         [OperationContract] Box_Material_Level[] GetBoxMaterialLevel(UserCode userCode);

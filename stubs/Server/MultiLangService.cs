@@ -42,6 +42,9 @@ namespace Belvotra.PackMage.Server
         const string System = "_default";
         const string BoxPrefix = "CS.Box.";
 
+        /// <summary>The one instance Program.Start hosts; the workbench (WcfService) copies, backs up and restores its texts.</summary>
+        public static readonly MultiLangService Hosted = new MultiLangService();
+
         readonly object _lock = new object();
         readonly List<Multi_Language_M> _languages = new List<Multi_Language_M>();
         readonly List<Multi_Language_Fields> _fields = new List<Multi_Language_Fields>();
@@ -229,6 +232,28 @@ namespace Belvotra.PackMage.Server
                 _texts.AddRange(from.Select(x => Copy(x, toID)));
             }
             return true;
+        }
+
+        /// <summary>For the workbench's language copy and backups (WcfService): the system texts of a language, as copies.</summary>
+        public List<Multi_Language_D> LanguageTexts(string languageName)
+        {
+            lock (_lock) return _texts.Where(x => x.User_ID == System && x.Language_Name == languageName).Select(x => Copy(x, System)).ToList();
+        }
+
+        /// <summary>For the workbench: the system texts of a language replaced by copies of texts, changed now.</summary>
+        public void ReplaceLanguage(string languageName, IEnumerable<Multi_Language_D> texts)
+        {
+            lock (_lock)
+            {
+                _texts.RemoveAll(x => x.User_ID == System && x.Language_Name == languageName);
+                foreach (var d in texts.Select(x => Copy(x, System)).ToList())
+                {
+                    d.Language_Name = languageName;
+                    d.Serial_No = ++_serial;
+                    d.Modify_Date = DateTime.Now;
+                    _texts.Add(d);
+                }
+            }
         }
 
         /// <summary>The system's and the user's texts of one modular (all when none) changed after mdDate.</summary>

@@ -31,17 +31,19 @@ namespace Belvotra.PackMage.Server
                 if (_started) return;
                 _started = true;
                 Host(typeof(WcfService), typeof(IWcfService), "http://localhost:4214/WcfService.svc");
-                Host(typeof(MultiLangService), typeof(IMultiLangSvcHost), "http://localhost:4214/MultiLangSvc.svc");
+                Host(new ServiceHost(MultiLangService.Hosted), typeof(IMultiLangSvcHost), "http://localhost:4214/MultiLangSvc.svc");
                 Host(typeof(QuotService), typeof(IQuotSvcHost), "http://localhost:4214/QuotSvc.svc");
+                BoxFiles.Start("http://localhost:4214/Boxes/");
             }
         }
 
         /// <summary>
         /// Hosts one service implementation for its contract at address.
         /// </summary>
-        public static void Host(Type impl, Type contract, string address)
+        public static void Host(Type impl, Type contract, string address) { Host(new ServiceHost(impl), contract, address); }
+
+        static void Host(ServiceHost host, Type contract, string address)
         {
-            var host = new ServiceHost(impl);
             var binding = new BasicHttpBinding
             {
                 MaxReceivedMessageSize = int.MaxValue,

@@ -1,18 +1,23 @@
 // Server.exe: the stand-in for the suite's WCF service IWcfService (see README.md).
-// It keeps users, sessions, friends, messages, levels, materials, languages and logs in memory,
-// loaded from data.xml beside Server.exe. Sign-in is plain (users and passwords from the data
+// It keeps users, sessions, friends, messages, levels, materials and logs in memory, loaded from
+// data.xml beside Server.exe; the workbench's languages and their texts are those of the language
+// stand-in (MultiLangService.Hosted). Sign-in is plain (users and passwords from the data
 // file). The rights answers (LoadDesign, GetRight*New) say "no right" unless a test's own call
 // to Grant gives that right; purchase orders exist only when a test's own call to GrantOrder
-// makes one, so SetBoxSingleRight/SetBoxAllRight buy nothing otherwise. No key is made for any
-// licence check.
+// makes one, so SetBoxSingleRight/SetBoxAllRight buy nothing otherwise; the pay analysis and the
+// order lookups answer from those orders. The licence buyers' sign-in (RegNowLogin) always
+// refuses. No key is made for any licence check.
 using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Diagnostics;
 using System.Linq;
 using System.ServiceModel;
+using System.Text;
 using System.Xml.Linq;
+using LangText = Belvotra.PackMage.MultiLanguage.ServiceReference.Multi_Language_D;
 
 namespace Belvotra.PackMage.Server
 {
@@ -23,6 +28,7 @@ namespace Belvotra.PackMage.Server
         class Message { public string From, To, Type, Text; public DateTime Time; public bool Delivered; }
         class Log { public string UserID, Event, Act, Remark; public DateTime Time; }
         class Friend { public string Owner, FriendID, Relation, Note; }
+        class Order { public string UserID; public int Serial_No, BoxQty; public DateTime Time; public Dictionary<string, DateTime> Boxes = new Dictionary<string, DateTime>(); }
 
         static readonly object _lock = new object();
         static readonly XElement _data = XElement.Load(Path.Combine(Path.GetDirectoryName(new Uri(typeof(WcfService).Assembly.CodeBase).LocalPath), "data.xml"));
@@ -39,16 +45,17 @@ namespace Belvotra.PackMage.Server
         static readonly Dictionary<string, string> _designs = new Dictionary<string, string>();
         static readonly HashSet<string> _grants = new HashSet<string>();
         static readonly List<KeyValuePair<string, P_Get_Purchase_OrderResult>> _orders = new List<KeyValuePair<string, P_Get_Purchase_OrderResult>>();
+        static readonly List<Order> _paid = new List<Order>();
         static readonly List<Box_Level> _boxLevels = _data.Elements("box").Select(x => new Box_Level { Box_ID = (string)x.Attribute("id"), Level_NO = (string)x.Attribute("level") }).ToList();
         static readonly List<KeyValuePair<string, Quot_Dictionary>> _dictionary = _data.Elements("dictionary").Select(x => new KeyValuePair<string, Quot_Dictionary>((string)x.Attribute("key"), new Quot_Dictionary { Dic_Key = (string)x.Attribute("dic_key"), Name = (string)x.Attribute("name") })).ToList();
         static readonly HashSet<string> _errorAsked = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        static readonly Dictionary<string, FreeBoxsConfig> _freeConfigs = new Dictionary<string, FreeBoxsConfig>();
+        static readonly Dictionary<string, FreeBoxsConfig> _freeConfigs = _data.Elements("freeBoxs").ToDictionary(x => (string)x.Attribute("file") ?? "", x => new FreeBoxsConfig { Box_IDs = (string)x.Attribute("boxes") });
         static readonly Dictionary<string, Dictionary<string, string>> _freeHistory = new Dictionary<string, Dictionary<string, string>>();
         static readonly Dictionary<string, byte[]> _errorLogs = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         static readonly HashSet<string> _rightChanged = new HashSet<string>();
         static readonly Dictionary<string, int> _onlineSeen = new Dictionary<string, int>();
-        static readonly List<Multi_Language_M> _langM = _data.Elements("language").Select((x, i) => new Multi_Language_M { Short_Name = (string)x.Attribute("id"), Chinese_Name = (string)x.Attribute("name"), English_Name = (string)x.Attribute("name"), Sort = i, Flag = true, Allow_Translate = true, Create_Date = DateTime.Now }).ToList();
-        static readonly Dictionary<string, Dictionary<DateTime, int>> _langBaks = new Dictionary<string, Dictionary<DateTime, int>>();
+        static readonly List<Multi_Language_M> _langM = MultiLangService.Hosted.GetRelatedLangMsByUserID(null, 0).Select(m => new Multi_Language_M { Short_Name = m.Short_Name, Chinese_Name = m.Chinese_Name, English_Name = m.English_Name, Description = m.Description, Who_Admin = m.Who_Admin, Sort = m.Sort, Flag = m.Flag, Allow_Translate = m.Allow_Translate, Create_Date = m.Create_Date }).ToList();
+        static readonly Dictionary<string, Dictionary<DateTime, List<LangText>>> _langBaks = new Dictionary<string, Dictionary<DateTime, List<LangText>>>();
         static string _demoID, _version = (string)_data.Attribute("version"), _toolVersion = (string)_data.Attribute("toolVersion");
         static int _onlineVersion;
 
@@ -76,6 +83,7 @@ namespace Belvotra.PackMage.Server
             {
                 var order = new P_Get_Purchase_OrderResult { Serial_No = _orders.Count + 1, Unused_Box_Qty = boxQty };
                 _orders.Add(new KeyValuePair<string, P_Get_Purchase_OrderResult>(userID, order));
+                _paid.Add(new Order { UserID = userID, Serial_No = order.Serial_No, BoxQty = boxQty, Time = DateTime.Now });
                 return order.Serial_No;
             }
         }
@@ -92,7 +100,8 @@ namespace Belvotra.PackMage.Server
             return u != null && u.Code1 != null && _sessions.TryGetValue(u.Code1, out token) && token == u.Code2;
         }
 
-        static bool IsAdmin(UserCode u) { return Valid(u) && u.Code1.Equals("admin", StringComparison.OrdinalIgnoreCase); }
+        // An administrator is an agent whose sign begins with "[a]" or "[s,a]", as the chat program tells one.
+        static bool IsAdmin(UserCode u) { return Valid(u) && new[] { "[a]", "[s,a]" }.Any((_users[u.Code1].Sign ?? "").StartsWith); }
 
         static string Right(UserCode u, string kind, string boxNo, string answer)
         {
@@ -135,7 +144,12 @@ namespace Belvotra.PackMage.Server
             return SignIn(out msg, name_ID_Email, pw, true) ?? new UserCode { Code1 = name_ID_Email };
         }
 
-        public UserCode RegNowLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version) { return SignIn(out msg, name_ID_Email, pw, true); }
+        // The sign-in of licence buyers (IDs beginning with '@'): a licence server's, which this stand-in always refuses.
+        public UserCode RegNowLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version)
+        {
+            msg = NMessagge.UserOrPwdError;
+            return null;
+        }
 
         public void Logout(UserCode userCode)
         {
@@ -371,7 +385,12 @@ namespace Belvotra.PackMage.Server
             }
         }
 
-        public RegAnalyseData[] GetPayAnalyseData(UserCode userCode) { return new RegAnalyseData[0]; }
+        public RegAnalyseData[] GetPayAnalyseData(UserCode userCode)
+        {
+            // The paid orders by day (50). The orders of this stand-in carry no fee: a day's figure is the boxes paid for.
+            lock (_lock)
+                return IsAdmin(userCode) ? _paid.GroupBy(o => o.Time.Date).Select(g => new RegAnalyseData { ID = 50, AnaStyle = string.Format("{0}.{1}({2})", g.Key.Month, g.Key.Day, g.Key.DayOfWeek), CountNum = g.Sum(o => o.BoxQty) }).ToArray() : new RegAnalyseData[0];
+        }
 
         public RegAnalyseData[] GetRreqAnalyseDataByRegion(UserCode userCode, string sql, DateTime? dt) { return new RegAnalyseData[0]; }
 
@@ -427,23 +446,41 @@ namespace Belvotra.PackMage.Server
             }
         }
 
+        static IEnumerable<Order> PaidOrders(UserCode userCode, string targetUserID) { return IsAdmin(userCode) ? _paid.Where(o => o.UserID == targetUserID) : new Order[0]; }
+
         public NMessagge GetOrdersListByUserID(out F_Get_OrdersByUserIDResult[] data, UserCode userCode, string targetUserID)
         {
-            data = new F_Get_OrdersByUserIDResult[0];
-            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            // One plan an order, paid ("1"), for the rights a bought box gets (0 design, 1 layout, 2 3D); "0" while boxes are left.
+            lock (_lock)
+            {
+                data = PaidOrders(userCode, targetUserID).Select(o => new { o, left = _orders.First(x => x.Value.Serial_No == o.Serial_No).Value.Unused_Box_Qty })
+                    .Select(x => new F_Get_OrdersByUserIDResult { Order_ID = x.o.Serial_No.ToString(), Create_Date = x.o.Time, orderStatus = "1", Project_ID = x.o.Serial_No.ToString(), Purchase_Qty = x.o.BoxQty, Func_List = "0,1,2", Func_Box_Qty = x.left, projStatus = x.left > 0 ? "0" : "1" }).ToArray();
+                return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            }
         }
 
         public NMessagge GetPayedBoxesByUserID(out F_Get_PayedBoxesByUserIDResult[] data, out int totalCount, UserCode userCode, string targetUserID, int skipNum, int takeNum)
         {
-            data = new F_Get_PayedBoxesByUserIDResult[0];
-            totalCount = 0;
-            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            // A page of the boxes bought, each with its three rights, from when it was bought.
+            lock (_lock)
+            {
+                var boxes = PaidOrders(userCode, targetUserID).SelectMany(o => o.Boxes.Select(b => new { o.Serial_No, Box = b.Key, From = b.Value })).ToList();
+                totalCount = boxes.Count;
+                data = boxes.Skip(skipNum).Take(takeNum).SelectMany(b => new[] { "0", "1", "2" }.Select(f => new F_Get_PayedBoxesByUserIDResult { Box_ID = b.Box, Func_ID = f, FromDate = b.From, Project_ID = b.Serial_No.ToString() })).ToArray();
+                return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            }
         }
 
         public NMessagge GetChargeBoxUseByUserID(out F_Get_ChargeBoxes_UseAnaResult[] data, UserCode userCode, string targetUserID)
         {
-            data = new F_Get_ChargeBoxes_UseAnaResult[0];
-            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            // How often the user used each box bought.
+            lock (_lock)
+            {
+                var boxes = new HashSet<string>(PaidOrders(userCode, targetUserID).SelectMany(o => o.Boxes.Keys));
+                data = _boxUse.Where(l => l.UserID == targetUserID && boxes.Contains(l.Event)).GroupBy(l => l.Event)
+                    .Select(g => new F_Get_ChargeBoxes_UseAnaResult { BoxID = g.Key, UseTimes = g.Count(), LastUseDate = g.Max(l => l.Time) }).ToArray();
+                return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            }
         }
 
         static bool Newer(string version, string than)
@@ -513,23 +550,61 @@ namespace Belvotra.PackMage.Server
             }
         }
 
-        public NMessagge CopyLangFromAnother(UserCode userCode, string originLang, string targetLang, string c3, int copyOption)
+        /// <summary>
+        /// Texts converted by Debian's opencc with config (t2s.json traditional to simplified,
+        /// s2t.json the other way); null when it cannot run.
+        /// </summary>
+        static string[] OpenCC(string config, IEnumerable<string> texts)
         {
-            lock (_lock)
-                return !IsAdmin(userCode) ? NMessagge.AUTH_FAIL : _langM.Any(m => m.Chinese_Name == originLang) && _langM.Any(m => m.Chinese_Name == targetLang) ? NMessagge.SUCCESS : NMessagge.NO_EXIST;
+            const char Separator = '\uE000';
+            string input = Path.GetTempFileName(), output = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(input, string.Join(Separator.ToString(), texts), new UTF8Encoding(false));
+                using (var p = Process.Start(new ProcessStartInfo("opencc", string.Format("-c {0} -i \"{1}\" -o \"{2}\"", config, input, output)) { UseShellExecute = false, CreateNoWindow = true }))
+                {
+                    p.WaitForExit();
+                    return p.ExitCode == 0 ? File.ReadAllText(output, Encoding.UTF8).Split(Separator) : null;
+                }
+            }
+            catch (System.ComponentModel.Win32Exception) { return null; }
+            finally { File.Delete(input); File.Delete(output); }
         }
 
-        Dictionary<DateTime, int> Baks(string lang)
+        public NMessagge CopyLangFromAnother(UserCode userCode, string originLang, string targetLang, string c3, int copyOption)
         {
-            if (!_langBaks.ContainsKey(lang ?? "")) _langBaks[lang ?? ""] = new Dictionary<DateTime, int>();
+            // The system texts of targetLang become those of originLang (the same language: converted in place); users' own texts stay.
+            // c3 is the operation password: the administrator's own. copyOption: 0 a plain copy, 1 traditional to simplified, 2 simplified to traditional.
+            lock (_lock)
+            {
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                if (_users[userCode.Code1].Password != c3) return NMessagge.SVR_PASSWORD_ERROR;
+                if (!_langM.Any(m => m.Chinese_Name == originLang) || !_langM.Any(m => m.Chinese_Name == targetLang)) return NMessagge.NO_EXIST;
+                var texts = MultiLangService.Hosted.LanguageTexts(originLang);
+                if (texts.Count == 0) return NMessagge.COUNT_IS_ZORE;
+                if (copyOption != 0)
+                {
+                    var details = OpenCC(copyOption == 1 ? "t2s.json" : "s2t.json", texts.Select(t => t.Detail));
+                    if (details == null) return NMessagge.ERR_SQ;
+                    for (int i = 0; i < texts.Count; i++) texts[i].Detail = details[i];
+                }
+                MultiLangService.Hosted.ReplaceLanguage(targetLang, texts);
+                return NMessagge.SUCCESS;
+            }
+        }
+
+        Dictionary<DateTime, List<LangText>> Baks(string lang)
+        {
+            if (!_langBaks.ContainsKey(lang ?? "")) _langBaks[lang ?? ""] = new Dictionary<DateTime, List<LangText>>();
             return _langBaks[lang ?? ""];
         }
 
         public NMessagge GetLangBackupList(out Dictionary<DateTime, int> bakList, UserCode userCode, string langChineseName)
         {
+            // A backup's size is the number of texts it holds.
             lock (_lock)
             {
-                bakList = new Dictionary<DateTime, int>(Baks(langChineseName));
+                bakList = Baks(langChineseName).ToDictionary(b => b.Key, b => b.Value.Count);
                 return IsAdmin(userCode) ? NMessagge.SUCCESS : NMessagge.AUTH_FAIL;
             }
         }
@@ -541,9 +616,10 @@ namespace Belvotra.PackMage.Server
             lock (_lock)
             {
                 if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
-                if (!_langM.Any(m => m.Chinese_Name == langChineseName)) return NMessagge.COUNT_IS_ZORE;
-                bakLength = 1;
-                Baks(langChineseName)[bakDate] = bakLength;
+                var texts = MultiLangService.Hosted.LanguageTexts(langChineseName);
+                if (texts.Count == 0) return NMessagge.COUNT_IS_ZORE;
+                Baks(langChineseName)[bakDate] = texts;
+                bakLength = texts.Count;
                 return NMessagge.SUCCESS;
             }
         }
@@ -551,7 +627,13 @@ namespace Belvotra.PackMage.Server
         public NMessagge RecoveryLanguageBak(UserCode userCode, string langChineseName, DateTime bakVersion)
         {
             lock (_lock)
-                return !IsAdmin(userCode) ? NMessagge.AUTH_FAIL : Baks(langChineseName).ContainsKey(bakVersion) ? NMessagge.SUCCESS : NMessagge.COUNT_IS_ZORE;
+            {
+                List<LangText> bak;
+                if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
+                if (!Baks(langChineseName).TryGetValue(bakVersion, out bak)) return NMessagge.COUNT_IS_ZORE;
+                MultiLangService.Hosted.ReplaceLanguage(langChineseName, bak);
+                return NMessagge.SUCCESS;
+            }
         }
 
         public NMessagge DeleteLanguageBak(UserCode userCode, string langChineseName, DateTime bakVersion)
@@ -570,6 +652,24 @@ namespace Belvotra.PackMage.Server
         public Box_Level[] GetBoxLevel(UserCode userCode)
         {
             lock (_lock) return _boxLevels.ToArray();
+        }
+
+        /// <summary>
+        /// Each box of the data file as this user may use it: its sort key, pay type and invalidation
+        /// sort from the data file; usable when it is free or the user holds its edit right.
+        /// </summary>
+        public Box_Info[] GetBoxInfo(out DateTime serverTime, UserCode userCode)
+        {
+            serverTime = DateTime.Now;
+            lock (_lock)
+                return Valid(userCode) ? _data.Elements("box").Select(x => new Box_Info
+                {
+                    Box_ID = (string)x.Attribute("id"),
+                    Sort_Str = (string)x.Attribute("sort"),
+                    Pay_Type = (PayType)Enum.Parse(typeof(PayType), (string)x.Attribute("pay") ?? "Charge"),
+                    Invalidation_Sort = (int?)x.Attribute("invalidation"),
+                    Flag = (string)x.Attribute("pay") == "Free" || _grants.Contains(userCode.Code1 + "|Editbox|" + (string)x.Attribute("id")),
+                }).ToArray() : new Box_Info[0];
         }
 
         public BoxRight[] GetBoxesHistory(UserCode userCode)
@@ -856,6 +956,7 @@ namespace Belvotra.PackMage.Server
             var order = _orders[i].Value;
             order.Unused_Box_Qty -= list.Count;
             _orders[i] = new KeyValuePair<string, P_Get_Purchase_OrderResult>(userCode.Code1, order);
+            list.ForEach(b => _paid.First(o => o.Serial_No == order.Serial_No).Boxes[b] = DateTime.Now);
             foreach (var b in list)
                 foreach (var kind in new[] { "Editbox", "ManualLayout", "Texture" }) _grants.Add(userCode.Code1 + "|" + kind + "|" + b);
             _rightChanged.Add(userCode.Code1);
@@ -880,8 +981,19 @@ namespace Belvotra.PackMage.Server
 
         public System.Xml.Linq.XElement GetUpdateBoxes(UserCode userCode, int updateBoxCode)
         {
-            // The boxes of this stand-in never change: the list of updated boxes is empty.
-            return new XElement("Update", new XElement("BoxUpdate"));
+            // Every box of the library that has a file (BoxFiles): its id, the file's date and the
+            // address it is served at, as the client's XmlFile.LoadBoxUpdate reads them. The files
+            // do not change while the stand-in runs, so updateBoxCode (the client's last update)
+            // changes nothing.
+            var list = new XElement("BoxUpdate");
+            lock (_lock)
+                foreach (var file in _boxLevels.Select(b => new FileInfo(Path.Combine(BoxFiles.Dir, b.Box_ID + ".zwBox"))).Where(f => f.Exists))
+                    if (list.Element("UPDATE" + Path.GetFileNameWithoutExtension(file.Name)) == null)
+                        list.Add(new XElement("UPDATE" + Path.GetFileNameWithoutExtension(file.Name),
+                            new XElement("BoxID", Path.GetFileNameWithoutExtension(file.Name)),
+                            new XElement("DateTime", file.LastWriteTime.ToString()),
+                            new XElement("Path", UrlDescClass.UrlDesc(BoxFiles.Prefix + file.Name, true))));
+            return new XElement("Update", list);
         }
 
         public bool SetSysBoxLevelLists(UserCode userCode, BoxLevelDic[] bld)

@@ -23,20 +23,23 @@ namespace Belvotra.PackMage.Show3D.Control
         /// <summary>
         /// 动画步数
         /// </summary>
-        public const int FoldSteps = 25;
+        private const int FoldSteps = 25;
         public const int TextureId = 1;
 
-        private List<Face> _faces = new List<Face>();
+        /// <summary>
+        /// 画出的各面
+        /// </summary>
+        public List<Face> Faces = new List<Face>();
         private RectangleF _bounds;
         private bool _hasTexture;
         private float _rotX = -30, _rotY = 0;
         private Point _lastMouse;
 
-        public Movie Movie = new Movie();
+        private Movie Movie = new Movie();
         /// <summary>
         /// 折叠进度，0 为展开，1 为折好
         /// </summary>
-        public float Percent = 1f;
+        private float Percent = 1f;
 
         public Box3DView()
         {
@@ -49,30 +52,19 @@ namespace Belvotra.PackMage.Show3D.Control
             };
         }
 
-        public IList<Face> Faces { get { return _faces; } }
-
         /// <summary>
         /// 设置要显示的面；没有折叠角度的面按 0 到 maxAngle 折
         /// </summary>
         public void SetFaces(IDictionary<string, FaceData> faces, float maxAngle = 90)
         {
-            _faces = BuildFaces(faces, maxAngle);
+            Faces = BuildFaces(faces, maxAngle);
             _bounds = RectangleF.Empty;
             foreach (var f in faces.Values)
             {
-                RectangleF r;
-                if (f.BoxMinMaxPt != null)
-                {
-                    var mm = f.BoxMinMaxPt();
-                    r = RectangleF.FromLTRB(mm.Item1.X, mm.Item1.Y, mm.Item2.X, mm.Item2.Y);
-                }
-                else
-                {
-                    float x0, y0, x1, y1;
-                    f.PData.GetMinMax(out x0, out y0, out x1, out y1);
-                    if (x0 > x1) continue;
-                    r = RectangleF.FromLTRB(x0, y0, x1, y1);
-                }
+                float x0, y0, x1, y1;
+                f.PData.GetMinMax(out x0, out y0, out x1, out y1);
+                if (x0 > x1) continue;
+                var r = RectangleF.FromLTRB(x0, y0, x1, y1);
                 _bounds = _bounds.IsEmpty ? r : RectangleF.Union(_bounds, r);
             }
             Invalidate();
@@ -81,14 +73,13 @@ namespace Belvotra.PackMage.Show3D.Control
         /// <summary>
         /// 由面数据生成各面的折线链
         /// </summary>
-        public static List<Face> BuildFaces(IDictionary<string, FaceData> faces, float maxAngle = 90)
+        private static List<Face> BuildFaces(IDictionary<string, FaceData> faces, float maxAngle = 90)
         {
             var own = new Dictionary<string, FoldLine?>();
             foreach (var item in faces)
             {
                 var fd = item.Value;
                 if (fd.PData == null) fd.Init();
-                if (fd.CutLines != null && fd.FoldLines != null && fd.FoldLinesSplit == null) fd.InitSplitLines();
                 own[item.Key] = GetFoldLine(fd, maxAngle);
             }
 
@@ -164,7 +155,7 @@ namespace Belvotra.PackMage.Show3D.Control
             Movie.IsRunning = true;
         }
 
-        public void Render()
+        private void Render()
         {
             View.Init(new Size(Math.Max(1, ClientSize.Width), Math.Max(1, ClientSize.Height)));
             View.SetBackColor(BackColor);
@@ -182,7 +173,7 @@ namespace Belvotra.PackMage.Show3D.Control
             Gl.glScalef(s, -s, s);
             Gl.glTranslatef(-(_bounds.Left + _bounds.Right) / 2 + Settings.Offset.x, -(_bounds.Top + _bounds.Bottom) / 2 + Settings.Offset.y, Settings.Offset.z);
 
-            foreach (var face in _faces)
+            foreach (var face in Faces)
             {
                 Gl.glPushMatrix();
                 foreach (var f in face.Folds)
@@ -202,27 +193,11 @@ namespace Belvotra.PackMage.Show3D.Control
                 Gl.glEnd();
 
                 Texture.Off();
-                DrawLines(face.Data.CutLinesSplit, 0f, 0f, 0f);
-                DrawLines(face.Data.FoldLinesSplit, 0.8f, 0f, 0f);
                 Gl.glPopMatrix();
             }
             Light.Off();
             Gl.glFlush();
             if (Settings.Render3D != null) Settings.Render3D();
-        }
-
-        private static void DrawLines(PointF[][] lines, float r, float g, float b)
-        {
-            if (lines == null || lines.Length == 0) return;
-            Gl.glLineWidth(Settings.Thickness * 2);
-            Gl.glColor4f(r, g, b, 1f);
-            Gl.glBegin(Gl.GL_LINES);
-            foreach (var l in lines)
-            {
-                Gl.glVertex3f(l[0].X, l[0].Y, 0f);
-                Gl.glVertex3f(l[1].X, l[1].Y, 0f);
-            }
-            Gl.glEnd();
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -23,7 +23,8 @@ namespace Belvotra.Quotation.Modle
     /// </summary>
     public class BoxPartElement
     {
-        public Size SpreadSize;
+        /// <summary>A SizeF, as the processes read the part's spread size (部件展开尺寸).</summary>
+        public SizeF SpreadSize;
         public Size SheetSize;
         public LayoutType GrainType = LayoutType.HorOrVer;
         public List<BoxComposition> Compositions = new List<BoxComposition>();

@@ -23,6 +23,7 @@ namespace Belvotra.Quotation.Modle
             MainMenuStrip = _menu;
             Controls.Add(_menu);
             Models.Default.MDIParentForm = this;
+            BoxChoice.Join();
 
             var set = Add(null, "设置", "mnuSetting");
             Add(set, "核价方案", "mnuCountSet", () => new CountSetting().ShowDialog(this));

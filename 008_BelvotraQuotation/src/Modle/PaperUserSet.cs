@@ -595,6 +595,8 @@ namespace Belvotra.Quotation.Modle
             Quot_Paper_M paperMByUserID = Models.Default.GetPaperMByUserID(this._userID);
             this._brandLst = ExpondFunc.ToListEx(paperMByUserID.Brand, ",");
             this._customTypes = new List<string>();
+            // The user's paper settings are loaded: the set-up flow's paper steps open them from now on.
+            InitDiagramAction(this._userID);
             this.toolTip1.SetToolTip(this.txtBrand, "* 注：限制输入汉字/字母/数字/(),长度范围1~" + _brandLen.ToString());
             this.toolTip1.SetToolTip(this.txtCustomType, "* 注：限制输入汉字/字母/数字/(),长度范围1~" + _typeLen.ToString());
             foreach (PaperType type in Models.Default.SystemPaperInfo)

@@ -77,11 +77,11 @@ namespace Belvotra.Quotation.Modle
     {
       #region 加载查询报价程序静态构造函数中
 			// A zero handle is ignored and no native call is made.
-			// Where User32 is missing (Mono on Linux) the window is activated through WinForms.
-			SetFrontWindow = (IntPtr ip) => { if (ip != IntPtr.Zero) { try { SetForegroundWindow(ip); } catch (DllNotFoundException) { var f = Control.FromHandle(ip) as Form; if (f != null) f.Activate(); } } };
+			// Where User32 is missing (Mono on Linux: no library or no entry point) the window is activated through WinForms.
+			SetFrontWindow = (IntPtr ip) => { if (ip != IntPtr.Zero) { try { SetForegroundWindow(ip); } catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) { var f = Control.FromHandle(ip) as Form; if (f != null) f.Activate(); } } };
 			// The 8 passed to ShowWindow is the SW_SHOWNA value, which shows the window without
 			// activating it.
-			ShowWinForm = (IntPtr ip) => { try { ShowWindow(ip, 8); } catch (DllNotFoundException) { var c = Control.FromHandle(ip); if (c != null) c.Show(); } };
+			ShowWinForm = (IntPtr ip) => { try { ShowWindow(ip, 8); } catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) { var c = Control.FromHandle(ip); if (c != null) c.Show(); } };
       // Stores the user given by the main program in the shared Models fields for the quote
       // screens to read.
       InitUserInfo = (UserCode userCode, string userName) => { Models.UserCode = userCode; Models.UserName = userName; };

@@ -291,7 +291,7 @@ namespace  Belvotra.PackMage.Resolution
             {
                 case "0":
                     //原来结构
-                    break;
+                    goto default;
                 // For "X", the mirror line is the vertical line through the centre (mpx,
                 // MinY)-(mpx, MaxY). So x is reflected about mpx and y stays the same.
                 case "X":

@@ -101,7 +101,5 @@ namespace Belvotra.PackMage.Client
         private Panel pRight;
         private Panel panel2;
         private GraphObject.LoadingCircle loadingCircle1;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
     }
 }

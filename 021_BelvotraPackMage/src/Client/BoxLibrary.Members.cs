@@ -480,17 +480,42 @@ namespace Belvotra.PackMage.Client
             StaticMethods.RunTask(SetSelectedBoxMenu);
         }
 
-        /// <summary>Fetches the boxes changed on the server and keeps their list in my library.</summary>
+        /// <summary>Fetches the files of the boxes changed on the server into the local library.</summary>
         private void btnUpdataBox_Click(object sender, EventArgs e)
+        {
+            int count = UpdateBoxes(t => true);
+            if (count < 0) { MessageBox.Show(msgError.Text); return; }
+            lblUpdataBox.Text = count.ToString();
+            RefalshLevelNO();
+        }
+
+        /// <summary>The file of system box <paramref name="boxId"/> in the local library.</summary>
+        public static string SysBoxFilePath(string boxId)
+        {
+            return string.Format("{0}\\{1}.zwBox", EprConfig.BoxLibDir, boxId);
+        }
+
+        /// <summary>
+        /// Downloads the files of the boxes that the service lists as updated (those
+        /// <paramref name="which"/> takes) into the local library, and keeps each one's date and
+        /// address in the update list; returns how many came, -1 when the service gave no list.
+        /// </summary>
+        public static int UpdateBoxes(Func<string, bool> which)
         {
             System.Xml.Linq.XElement updates = null;
             Connect2WcfEx.RunSync(sc => updates = sc.GetUpdateBoxes(Program.Data.User, 0), 5);
-            if (updates == null) { MessageBox.Show(msgError.Text); return; }
-            var boxes = XmlFile.LoadBoxUpdate(updates);
-            foreach (var box in boxes)
-                XmlFile.SaveBoxUpdate(box, EprConfig.BoxMyLibDir);
-            lblUpdataBox.Text = boxes.Count.ToString();
-            RefalshLevelNO();
+            if (updates == null) return -1;
+            int count = 0;
+            foreach (var box in XmlFile.LoadBoxUpdate(updates).Where(t => which(t.Key)))
+                try
+                {
+                    using (var web = new System.Net.WebClient())
+                        web.DownloadFile(box.Value.Value, SysBoxFilePath(box.Key));
+                    XmlFile.SaveBoxUpdate(box, EprConfig.CfgDir + "\\BoxUpdateFile.xml");
+                    count++;
+                }
+                catch (Exception ex) { FileWriteClass.AddError(ex, "UpdateBoxes"); }
+            return count;
         }
     }
 }

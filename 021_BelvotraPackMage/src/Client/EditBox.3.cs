@@ -64,7 +64,12 @@ namespace Belvotra.PackMage.Client
         /// </summary>
         public bool OpenBox(string name, string pb, string path)
         {
-            BoxLibStruct bls = IndependentBox(name, pb);
+            return OpenBox(name, IndependentBox(name, pb), pb, path);
+        }
+
+        /// <summary>Opens box <paramref name="bls"/> (of pb text <paramref name="pb"/>, if it has one) as OpenBox above.</summary>
+        bool OpenBox(string name, BoxLibStruct bls, string pb, string path)
+        {
             bls.NBox.BoxNo = Getlast8string(bls.NBox.BoxNo).ToUpper();
             if (!Connect2WCF.Connect2WCF.HasRight2Use(bls.NBox.BoxNo, 0))
             {
@@ -84,20 +89,46 @@ namespace Belvotra.PackMage.Client
             return true;
         }
 
-        /// <summary>Opens box <paramref name="id"/> of the box library (one of the user's own) in the editor.</summary>
+        /// <summary>
+        /// Opens box <paramref name="id"/> of the box library in the editor: one of the user's own,
+        /// or a system box from its file in the local library, fetched from the service when it is
+        /// not there yet.
+        /// </summary>
         public bool OpenLibraryBox(string id)
         {
             ChatBox cb;
-            return Boxes2WCF.ChatBoxTemplates.TryGetValue(id, out cb) && OpenBox(id, cb.Current_Params, "");
+            if (Boxes2WCF.ChatBoxTemplates.TryGetValue(id, out cb)) return OpenBox(id, cb.Current_Params, "");
+            string path = BoxLibrary.SysBoxFilePath(id);
+            if (!File.Exists(path)) BoxLibrary.UpdateBoxes(t => t.Equals(id, StringComparison.OrdinalIgnoreCase));
+            return File.Exists(path) && OpenBox(id, ReadBoxFile(path), "", path);
+        }
+
+        /// <summary>
+        /// The box of a box library file (BuildFormatFile's sections, the picture left out) at its
+        /// default parameters.
+        /// </summary>
+        static BoxLibStruct ReadBoxFile(string path)
+        {
+            var detail = BuildFormatFile.GetDetail(BuildFormatFile.GetExceptQuery(BuildFormatFile.IndexCode.Bmp), File.ReadAllBytes(path));
+            BoxLibStruct bls = new BoxLibStruct();
+            bls.NBox = new NBox();
+            bls.NBox.ReadDescription(string.Join("\r\n", detail.Values.Select(d => PubSecurity.FromBsae64(System.Text.Encoding.Default.GetString(d)))));
+            if (bls.NBox.ValueCodes.Count != 0)
+                bls.ResolutionValue = bls.NBox.ValueList(bls.NBox.CurrentParamList);
+            return bls;
         }
 
         /// <summary>
         /// Opens in the editor the box of the user's own that the box library hands over, as the
-        /// quotation program asks.
+        /// quotation program asks; the box opened goes back to the quotation window that asked.
         /// </summary>
-        void BoxLibraryReadBoxInfo()
+        public void BoxLibraryReadBoxInfo()
         {
-            BoxLibrary.Singleton.OpenBox = id => OpenLibraryBox(id);
+            BoxLibrary.Singleton.OpenBox = id =>
+            {
+                if (OpenLibraryBox(id) && Program.QuotationIntPtr != IntPtr.Zero && Program.BoxToQuotation != null)
+                    Program.BoxToQuotation(Program.QuotationIntPtr, MainForm.MainShare.BoxExpList[MainForm.MainShare.NowIndex]);
+            };
             BoxLibrary.Singleton.Show();
         }
 
@@ -278,37 +309,43 @@ namespace Belvotra.PackMage.Client
 
         #region 3D
         /// <summary>
-        /// The faces of box <paramref name="box"/> at its current parameters, keyed by plane id:
-        /// each face's outline, the face it hangs on, and the crease it shares with that face.
+        /// The faces (main and side planes) of box <paramref name="box"/> at its current
+        /// parameters, keyed by plane id, as the 3D view reads them: each face's outlines as
+        /// polygon text with the hole faces' outlines to cut out, the face it hangs on, and the
+        /// fold line and angles it was defined with in the Design form.
         /// </summary>
         static Dictionary<string, FaceData> GetFaceDataDic(BoxLibStruct box)
         {
             NBox nbox = box.NBox;
             List<float> values = nbox.ValueList(nbox.CurrentParamList);
+            // The outline traced round the lines of a contour, whatever their order and direction.
+            Func<List<int>, List<PointF>> outline = c => new PlaneResolution(Plane.GetSplitLine(nbox.GetLineExpress(values, c, false), false))
+                .GetVertex().Select(v => v.ToPointf).ToList();
+            string holes = string.Concat(nbox.Planes.Where(p => p.PlaneType == NPlaneType.Hole)
+                .SelectMany(p => p.ContantList).Select(c => New3DString.DataString(outline(c), false)));
             var res = new Dictionary<string, FaceData>();
             foreach (NPlane plane in nbox.Planes)
             {
-                string exp = string.Concat(plane.ContantList.Select(c => nbox.GetLineExpress(values, c, false)));
-                var pts = Points(Plane.GetSplitLine(exp, false));
+                if (plane.PlaneType != NPlaneType.Main && plane.PlaneType != NPlaneType.Side) continue;
+                var contours = plane.ContantList.Select(outline).Where(c => c.Count > 0).ToList();
+                var pts = contours.SelectMany(c => c).ToList();
                 if (pts.Count == 0) continue;
                 var fd = new FaceData
                 {
                     ID = plane.Id,
                     BaseID = string.IsNullOrEmpty(plane.Base) ? null : plane.Base,
-                    Exp = exp,
+                    Exp = string.Concat(contours.Select(c => New3DString.DataString(c, true))),
+                    OuterHole = () => holes,
+                    AngleExp = string.Join("|", plane.AngleExp(nbox.CurrentParamList)),
                     MinPt = new PointF(pts.Min(p => p.X), pts.Min(p => p.Y)),
                     MaxPt = new PointF(pts.Max(p => p.X), pts.Max(p => p.Y)),
                 };
-                // The crease is the shape that this face and its base face both hold.
-                NPlane basePlane = nbox.Planes.FirstOrDefault(p => p.Id == plane.Base);
-                if (fd.BaseID != null && basePlane.Id != null)
+                // No fold line (-1) on the face that the others hang on.
+                NFoldLine fold = plane.FoldLine;
+                if (fold.CoordinateX1 != -1)
                 {
-                    int shared = plane.Contant.Intersect(basePlane.Contant).DefaultIfEmpty(-1).First();
-                    if (shared != -1)
-                    {
-                        var fold = Points(Plane.GetSplitLine(nbox.GetLineExpress(values, new List<int> { shared }, false), false));
-                        if (fold.Count > 1) { fd.FoldFrom = fold.First(); fd.FoldTo = fold.Last(); }
-                    }
+                    fd.FoldFrom = new PointF(values[fold.CoordinateX1], values[fold.CoordinateY1]);
+                    fd.FoldTo = new PointF(values[fold.CoordinateX2], values[fold.CoordinateY2]);
                 }
                 res[plane.Id] = fd;
             }
@@ -397,7 +434,7 @@ namespace Belvotra.PackMage.Client
             EventHandler lib = (s, e) => BoxLibraryReadBoxInfo();
             btnBoxLib.Click += lib;
             menuBoxLib.Click += lib;
-            EventHandler show3D = (s, e) => Independent3D(ShareEditItems.BoxStruct);
+            EventHandler show3D = (s, e) => { if (ShareEditItems.BoxStruct.NBox.Planes != null) Independent3D(ShareEditItems.BoxStruct); };
             btnShow3D.Click += show3D;
             menuShow3D.Click += show3D;
             ToManualLayoutForm = () => ManualLayout.Singleton.ShowLayout();

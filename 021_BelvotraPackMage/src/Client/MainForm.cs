@@ -46,6 +46,9 @@ namespace Belvotra.PackMage.Client
             _this = this;
             Text = MultiLanguage.PackMage.Packmage;
             menuExit.Click += (s, e) => Close();
+            // Closing the main window ends the program: the user is signed out first, as Chat's
+            // MainForm.Logout does, so the next start is not refused as still online.
+            FormClosed += (s, e) => Logout();
             menuTexture.Click += (s, e) => OpenTexture();
             menuBoxLib.Click += (s, e) =>
             {
@@ -55,8 +58,9 @@ namespace Belvotra.PackMage.Client
             };
             // The box levels are read once after sign-in; the box library builds its tree from them.
             Load += (s, e) => Boxes2WCF.GetLevel(true);
-            // A box file given on the command line opens in the box editor.
-            Load += (s, e) => { if (!string.IsNullOrWhiteSpace(Program.DoubleClickOpenFilePath)) OpenEditBox(null); };
+            // A box file given on the command line opens in the box editor, and so does a box
+            // asked for by the quotation program (the editor then opens the box library).
+            Load += (s, e) => { if (!string.IsNullOrWhiteSpace(Program.DoubleClickOpenFilePath) || Program.QuotationIntPtr != IntPtr.Zero) OpenEditBox(null); };
         }
 
         /// <summary>
@@ -93,6 +97,17 @@ namespace Belvotra.PackMage.Client
             }
             TextureSetting.Singleton.Show();
             TextureSetting.Singleton.Activate();
+        }
+
+        /// <summary>Signs the user out; a failure is swallowed so that the exit still goes ahead.</summary>
+        static void Logout()
+        {
+            try
+            {
+                Connect2WCF.Connect2WCF.Stop();
+                Connect2WCF.Connect2WCF.RunSync(sc => sc.Logout(Connect2WCF.Connect2WCF.User));
+            }
+            catch { }
         }
 
         /// <summary>Closes the main window, and with it the program.</summary>

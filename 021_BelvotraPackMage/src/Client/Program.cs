@@ -14,7 +14,7 @@ namespace Belvotra.PackMage.Client
     /// <summary>
     /// The client program's start: sign-in through the suite's Login form, then the main form.
     /// </summary>
-    static partial class Program
+    public static partial class Program
     {
         /// <summary>The signed-in user; the same value as Connect2WCF.User.</summary>
         public static class Data
@@ -31,6 +31,9 @@ namespace Belvotra.PackMage.Client
 
         /// <summary>The window of the quotation program that started this one, if any.</summary>
         public static IntPtr QuotationIntPtr = IntPtr.Zero;
+
+        /// <summary>Hands the box chosen for that window back to it (set by the quotation program).</summary>
+        public static Action<IntPtr, BoxListStruct> BoxToQuotation = null;
 
         public static List<object> AllPublicField = null;
 

@@ -441,6 +441,7 @@ namespace Belvotra.PackMage.Client
                     _endPos =
                     _startPos = PointF.Empty;
                     _bmpControl.ChangeMode = 0;
+                    picTextureSetting.Invalidate();
                     break;
             }
             pic_MouseMove(sender,

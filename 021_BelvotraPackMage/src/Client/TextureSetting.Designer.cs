@@ -99,6 +99,8 @@ namespace Belvotra.PackMage.Client
             SetButton(this.btnBleed, "btnBleed", "出血");
             this.btnBleed.CheckOnClick = true;
             this.btnY.Click += new System.EventHandler(this.btnY_Click);
+            this.btnZoomLikeBox.CheckOnClick = true;
+            this.btnZoomLikeBox.Click += new System.EventHandler(this.btnZoomLikeBox_Click);
             this.droTexturePX.Name = "droTexturePX";
             this.droTexturePX.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.toolStripSeparator4.Text = "|";
@@ -159,6 +161,8 @@ namespace Belvotra.PackMage.Client
             this.btnImport.Click += new System.EventHandler(this.btnImport_Click);
             this.ImportToolStripMenuItem.Click += new System.EventHandler(this.btnImport_Click);
             this.btn3D.Click += new System.EventHandler(this.btn3D_Click);
+            // The box in hand folded in 3D with the pictures on it, through the 3D view that the box editor hands the Design form.
+            this.Open3D = () => { var show = Design.PackMageDesign.Singleton.Texture3D; if (show != null) show(MainForm.MainShare.BoxExpList[MainForm.MainShare.NowIndex].Box.NBox, true, 90, GetOutImage()); };
             this.btnPicList.Click += (s, e) => this.picList.Show(this);
             this.btnSurfaceList.Click += (s, e) => this.surfaceList.Show(this);
             this.picList.listViewPic.LargeImageList = this.imageListPic;

@@ -64,6 +64,24 @@ namespace Belvotra.PackMage.Client
             picTextureSetting.Invalidate();
         }
 
+        /// <summary>
+        /// While the zoom-by-box button is down, the canvas's left button draws the box to zoom to
+        /// (zoomLikeBox_*) instead of moving the pictures (pic_*); the middle button still pans.
+        /// </summary>
+        private void btnZoomLikeBox_Click(object sender, EventArgs e)
+        {
+            bool on = btnZoomLikeBox.Checked;
+            picTextureSetting.MouseDown -= on ? (MouseEventHandler)pic_MouseDown : zoomLikeBox_MouseDown;
+            picTextureSetting.MouseUp -= on ? (MouseEventHandler)pic_MouseUp : zoomLikeBox_MouseUp;
+            picTextureSetting.MouseMove -= on ? (MouseEventHandler)pic_MouseMove : zoomLikeBox_MouseMove;
+            picTextureSetting.MouseDown += on ? (MouseEventHandler)zoomLikeBox_MouseDown : pic_MouseDown;
+            picTextureSetting.MouseUp += on ? (MouseEventHandler)zoomLikeBox_MouseUp : pic_MouseUp;
+            picTextureSetting.MouseMove += on ? (MouseEventHandler)zoomLikeBox_MouseMove : pic_MouseMove;
+            picTextureSetting.Paint -= zoomLikeBox_Paint;
+            if (on) picTextureSetting.Paint += zoomLikeBox_Paint;
+            picTextureSetting.Cursor = on ? Cursors.Cross : Cursors.Default;
+        }
+
         /// <summary>Back to scale 1 and no pan.</summary>
         private void btnReset_Click(object sender, EventArgs e)
         {

@@ -319,18 +319,19 @@ namespace Belvotra.PackMage.Chat
             // 
             // lblID
             // 
-            this.lblID.Location = new Point(9, 36);
+            // The labels are as high as the boxes beside them: Mono draws no line that a label cannot hold.
+            this.lblID.Location = new Point(9, 32);
             this.lblID.Name = "lblID";
-            this.lblID.Size = new Size(100, 12);
+            this.lblID.Size = new Size(100, 21);
             this.lblID.TabIndex = 8;
             this.lblID.Text = "用户名：";
             this.lblID.TextAlign = ContentAlignment.MiddleRight;
             // 
             // lblPassword
             // 
-            this.lblPassword.Location = new Point(9, 64);
+            this.lblPassword.Location = new Point(9, 60);
             this.lblPassword.Name = "lblPassword";
-            this.lblPassword.Size = new Size(100, 12);
+            this.lblPassword.Size = new Size(100, 21);
             this.lblPassword.TabIndex = 9;
             this.lblPassword.Text = "密码：";
             this.lblPassword.TextAlign = ContentAlignment.MiddleRight;
@@ -381,9 +382,9 @@ namespace Belvotra.PackMage.Chat
             // 
             // label1
             // 
-            this.label1.Location = new Point(9, 92);
+            this.label1.Location = new Point(9, 88);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(100, 12);
+            this.label1.Size = new Size(100, 20);
             this.label1.TabIndex = 10;
             this.label1.Text = "语言：";
             this.label1.TextAlign = ContentAlignment.MiddleRight;
@@ -422,9 +423,9 @@ namespace Belvotra.PackMage.Chat
             // 
             // lblServer
             // 
-            this.lblServer.Location = new Point(9, 120);
+            this.lblServer.Location = new Point(9, 116);
             this.lblServer.Name = "lblServer";
-            this.lblServer.Size = new Size(100, 12);
+            this.lblServer.Size = new Size(100, 20);
             this.lblServer.TabIndex = 11;
             this.lblServer.Text = "服务器：";
             this.lblServer.TextAlign = ContentAlignment.MiddleRight;

@@ -43,6 +43,9 @@ namespace Belvotra.PackMage.Chat
                 sc.GetFreeBoxsConfigCompleted += (a, b) =>
                 {
                     if (b.Error != null) { MessageBox.Show("错啦！" + b.Error.Message); ifError(true); return; }
+                    // The server's refusal is told: no such config file, or no right.
+                    if (b.Result == NMessagge.NO_EXIST) MessageBox.Show("找不到此配置文件！");
+                    else if (b.Result != NMessagge.OK) b.Result.DealWithMsgFromServer();
                     _config = b.config;
                     StaticMethods.InvokeRun(() => { pgConfig.SelectedObject = _config; lblInfo.Text = b.otherData; }, this);
                     ifError(false);
@@ -53,7 +56,7 @@ namespace Belvotra.PackMage.Chat
 
         private void SaveConfig()
         {
-            if (_config == null) return;
+            if (_config == null) { MessageBox.Show("请先读取配置！"); return; }
             string path = txtPath.Text.Trim();
             var config = _config;
             Action<WcfServiceClient, Action<bool>> act = (sc, ifError) =>

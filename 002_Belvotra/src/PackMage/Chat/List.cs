@@ -816,6 +816,14 @@ namespace Belvotra.PackMage.Chat
 
             Action<TableLayoutPanel, IEnumerable<FriendRelation>> refreshByList = (tlp, userList) =>
                 {
+                    // Rows of users who have left the list (a deleted friend, the last one too) are
+                    // taken out; the user's own row at the top of the online tab stays.
+                    var ids = userList.Select(x => x.FriendID).Concat(new[] { Connect2WCF.Connect2WCF.User.Code1 }).ToList();
+                    StaticMethods.InvokeRun(() =>
+                    {
+                        foreach (var c in tlp.Controls.Cast<Control>().Where(c => !ids.Contains(c.Name.Substring(4))).ToList())
+                            c.Dispose();
+                    }, this);
                     if (userList.Count() == 0)
                         return;
                     var ff = userList.ToList();

@@ -128,7 +128,7 @@ namespace Belvotra.PackMage.Chat
                             Connect2WCF.Connect2WCF.RunSync(sc =>msg = sc.UpdateMailState(Connect2WCF.Connect2WCF.User, subData, state));
                             if (msg == NMessagge.FailToAuthority) MessageBox.Show("没权限？");
                             else if (msg == NMessagge.FailToSave) MessageBox.Show("保存失败了？详情可以查数据库日志表");
-                            else if(msg==NMessagge.FaileToLogin)
+                            else if(msg==NMessagge.Success)
                                 Array.ForEach(subData, one => _emails[one] = true);
                             StaticMethods.InvokeRun(() => txtEmails.Text = string.Join("\r\n", _emails.Where(x=>!x.Value).Select(x => x.Key).ToArray()), this);
                             _bar.SignalAndWait();
@@ -377,7 +377,7 @@ namespace Belvotra.PackMage.Chat
             this.Controls.Add(this.panel2);
             this.Name = "MailManager";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "用户使用日志追踪";
+            this.Text = "用户注册邮箱状态管理";
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();

@@ -35,6 +35,8 @@ namespace Belvotra.PackMage.Chat
         {
             Login.AllPublicField = AllPublicField;
             Login.OpenMainForm = () => CacheChatData.LoadChatBatchInfo(() => OpenForm(new MainForm()), null);
+            // System messages and language copies go to the server chosen at login.
+            Setting.GetCurrentServerList = () => new List<string> { Connect2WCF.WcfClient.UriString };
         }
 
         /// <summary>
@@ -48,13 +50,22 @@ namespace Belvotra.PackMage.Chat
             // Invariant culture keeps number and date formatting the same on every machine.
             Application.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             MultiLanguage.Setting.IsAdmin = false;
-            Setting.SetForegroundWindow = pt => SetForegroundWindow(pt);
-            Setting.FlashWindow = form => FlashWindow(form.Handle, true);
+            // Where User32 is missing (Mono) the window is activated through WinForms, and flashing is left out.
+            Setting.SetForegroundWindow = pt =>
+            {
+                try { SetForegroundWindow(pt); }
+                catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException) { (Control.FromHandle(pt) as Form)?.Activate(); }
+            };
+            Setting.FlashWindow = form =>
+            {
+                try { FlashWindow(form.Handle, true); }
+                catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException) { }
+            };
+            // The version that 版本发布 checks and publishes: this program's own.
+            Setting.GetClientVersion = () => Application.ProductVersion;
             // The read time of system notices is kept per user in Info.xml.
             Setting.WriteSystemMsgDate = XmlFile.SaveSystemMsgDate;
             Setting.LastReadSystemMsgDate = XmlFile.LoadSystemMsgDate;
-            // System messages and language copies go to the server chosen at login.
-            Setting.GetCurrentServerList = () => new List<string> { Connect2WCF.WcfClient.UriString };
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             App.MainForm = new Login();

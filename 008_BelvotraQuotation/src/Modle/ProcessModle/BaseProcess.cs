@@ -36,10 +36,7 @@ namespace Belvotra.Quotation.Modle.ProcessModle
             Text = text; Tip = tip; Name = name; Value = value; ProcessName = pName; Mode = mode;
         }
 
-        /// <summary>The key of the input: the process name (when given) and the name.</summary>
-        public string Key { get { return (ProcessName ?? "") + Name; } }
-
-        /// <summary>The typed text as the value kind wants it: a number, a size ("W x H"), a list of numbers, a yes/no or a text.</summary>
+        /// <summary>The typed text as the value kind wants it: a number, a size ("W x H"), a yes/no or a text (numbers parted by ';' stay a text, as their process reads them).</summary>
         public object Parse(string text)
         {
             Func<string[]> parts = () => (text ?? "").Split(new[] { 'x', 'X', '*', '×' }, StringSplitOptions.RemoveEmptyEntries);
@@ -47,7 +44,6 @@ namespace Belvotra.Quotation.Modle.ProcessModle
             {
                 case ProcessParams.ParamValueMode.IntNumberic: return text.ToInt();
                 case ProcessParams.ParamValueMode.FloatNumeric: return text.ToFloat();
-                case ProcessParams.ParamValueMode.MultiFloat: return (text ?? "").ToListEx(",;").Select(x => x.ToFloat()).ToList();
                 case ProcessParams.ParamValueMode.Size: { var p = parts(); return p.Length == 2 ? new Size(p[0].ToInt(), p[1].ToInt()) : Size.Empty; }
                 case ProcessParams.ParamValueMode.SizeF: { var p = parts(); return p.Length == 2 ? new SizeF(p[0].ToFloat(), p[1].ToFloat()) : SizeF.Empty; }
                 case ProcessParams.ParamValueMode.WhetherOrNot: return text.ToBool();
@@ -160,7 +156,9 @@ namespace Belvotra.Quotation.Modle.ProcessModle
                 {
                     try
                     {
-                        var input = boxes.ToDictionary(x => x.Key.Key, x => x.Key.Parse(x.Value.Text));
+                        // A value of the process's own (an editor names it by its shown name) is keyed by
+                        // the process as the quote keys it, and as GetFee reads it (ProcessName).
+                        var input = boxes.ToDictionary(x => string.IsNullOrEmpty(x.Key.ProcessName) ? x.Key.Name : ProcessName + x.Key.Name, x => x.Key.Parse(x.Value.Text));
                         result.Text = FuncGetFee(ProcessName, GetDataSet(), new[] { input });
                     }
                     catch (Exception ex) { result.Text = ex.Message; }

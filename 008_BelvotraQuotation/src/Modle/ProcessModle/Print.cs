@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 
 namespace Belvotra.Quotation.Modle.ProcessModle
 {
@@ -13,6 +14,78 @@ namespace Belvotra.Quotation.Modle.ProcessModle
     {
         /// <summary>The table of a print machine's setting (MaxColor, Splitable, ...).</summary>
         public const string Print_M = "Print_M";
+
+        /// <summary>The machine's setting: one row, a column per box of the editor.</summary>
+        private readonly DataTable M = new DataTable();
+        /// <summary>The editor's boxes by the column they show.</summary>
+        private readonly Dictionary<string, Control> _boxes = new Dictionary<string, Control>();
+
+        /// <summary>
+        /// The editor of a print machine: a box for each value of Print_M that the machine check
+        /// and the fee read; a new machine (name "-1") takes the name typed in.
+        /// </summary>
+        public Print()
+        {
+            var pan = new TableLayoutPanel { Name = "panPrint", Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(10) };
+            M.Rows.Add();
+            EventHandler changed = (s, e) => IsEditting = true;
+            Action<string, string, string> row = (text, col, value) =>
+            {
+                Control box = col == "Splitable" ? new CheckBox { AutoSize = true } : (Control)new TextBox { Width = 160 };
+                if (col != "Splitable" && col != "Papers") InputFormatMgr.BindingKeyPress(box, DigitType.UFloat);
+                box.Name = (box is CheckBox ? "chk" : "txt") + col;
+                box.TextChanged += changed;
+                if (box is CheckBox) ((CheckBox)box).CheckedChanged += changed;
+                M.Columns.Add(col);
+                M.Rows[0][col] = value;
+                _boxes.Add(col, box);
+                pan.Controls.Add(new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left });
+                pan.Controls.Add(box);
+            };
+            row("（2）色组数：", "MaxColor", "4");
+            row("色数超过色组时分次印刷：", "Splitable", "True");
+            row("（3）最大上机宽(mm)：", "MaxW", "0");
+            row("最大上机高(mm)：", "MaxH", "0");
+            row("最小上机宽(mm)：", "MinW", "0");
+            row("最小上机高(mm)：", "MinH", "0");
+            row("最小克重(g)：", "MinWeight", "0");
+            row("最大克重(g)：", "MaxWeight", "0");
+            row("可印纸类(逗号分隔，空为不限)：", "Papers", "");
+            row("（4）印版单价(元/块)：", "PlatePrice", "0");
+            row("印工单价(元/色/千张)：", "PrintPrice", "0");
+            row("损耗(张/色)：", "Loss", "0");
+            Controls.Add(pan);
+            // Docked below the name line.
+            pan.BringToFront();
+            Load += (s, e) =>
+            {
+                BaseLoad();
+                txtName.ReadOnly = !IsNew;
+                if (IsNew) txtName.Text = string.Empty;
+                Tables = new[] { M };
+                Models.Default.SetTablesName(Tables, new[] { Print_M });
+                if (!IsNew) btnRead_Click(null, null);
+                else { DoAfterLoadM(); TablesBindingEditting(); }
+            };
+        }
+
+        /// <summary>The boxes show the setting.</summary>
+        protected override void DoAfterLoadM()
+        {
+            foreach (var kv in _boxes)
+            {
+                if (kv.Value is CheckBox) ((CheckBox)kv.Value).Checked = M.GetB(kv.Key);
+                else kv.Value.Text = M.GetS(kv.Key);
+            }
+        }
+
+        /// <summary>The setting takes the boxes; a new machine is saved under the name typed in.</summary>
+        protected override void DoSubmitChanges()
+        {
+            foreach (var kv in _boxes)
+                M.Rows[0][kv.Key] = kv.Value is CheckBox ? ((CheckBox)kv.Value).Checked.ToString() : kv.Value.Text;
+            if (IsNew && txtName.Text.Trim().Length > 0) ProcessName = txtName.Text.Trim();
+        }
 
         /// <summary>
         /// The passes that print the colours (process colours, spot colours) on a machine with
@@ -50,7 +123,7 @@ namespace Belvotra.Quotation.Modle.ProcessModle
         /// colour plates on this paper; focus is the largest sheet it takes, zip the smallest, and
         /// reason tells why not.
         /// </summary>
-        public static bool VerifyMachine(DataSet printDS, int colors, string paperType, float paperWeight, System.Drawing.Size spread,
+        public static bool VerifyMachine(DataSet printDS, int colors, string paperType, float paperWeight, System.Drawing.SizeF spread,
             out System.Drawing.Size focus, out System.Drawing.Size zip, out string reason)
         {
             var m = printDS == null ? null : printDS.Tables[Print_M];

@@ -453,7 +453,8 @@ namespace Belvotra.Quotation.Modle.ProductModle
             else _dicPartData.Clear();
             _dicPartData.Add("部件数量", productQty * Math.Max(1, txtPartRate.Text.ToInt()));
             _dicPartData.Add("部件类型", this.PartName);
-            _dicPartData.Add("部件展开尺寸", new Size(txtW.Text.ToInt(), txtH.Text.ToInt()));
+            // A SizeF, as the processes read it (PastedForBox, Past2SidedTape).
+            _dicPartData.Add("部件展开尺寸", new SizeF(txtW.Text.ToInt(), txtH.Text.ToInt()));
             var color = this.GetPartColor();
             _dicPartData.Add("正面印色", Tuple.Create(color.FrontBaseColor, color.FrontSpotColor));
             _dicPartData.Add("背面印色", Tuple.Create(color.BackBaseColor, color.BackSpotColor));
@@ -518,7 +519,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
             this.FillPartDic((int)dicProduct["产品数量"]);
             bool paperFromCustomer = _dicPartData["自来纸"];
             bool printLossAlone = _dicPartData["印刷损耗独算"];
-            Size spread = _dicPartData["部件展开尺寸"];
+            Size spread = Size.Truncate((SizeF)_dicPartData["部件展开尺寸"]);
             this.InitChosenProcess();
             var dicData = new Dictionary<string, DataSet>();
             var listChosenPrint = this.GetChosenPrint();

@@ -1347,6 +1347,24 @@ namespace Belvotra.Quotation.Modle.ProductModle
                     Setting.BoxQuotationToPM(this.Handle);
                 }
             };
+
+            // The product screen that gave the box its quantity and quoted it is not in the tree:
+            // the quantity and the quote button stand beside the box's own inputs.
+            var txtPdtQty = new TextBox { Name = "txtPdtQty", Location = new Point(440, 3), Width = 60 };
+            var btnQuot = new Button { Name = "btnQuot", Text = "核价", Location = new Point(505, 2), Size = new Size(50, 23) };
+            InputFormatMgr.BindingKeyPress(txtPdtQty, DigitType.UInt);
+            btnQuot.Click += (a, b) =>
+            {
+                try
+                {
+                    int qty = txtPdtQty.Text.ToInt();
+                    if (qty <= 0) throw new ArgumentException("请输入产品数量！");
+                    this.Quot(new Dictionary<string, dynamic> { { "产品数量", qty } });
+                    this.InitcomResultList(Fraction.Zero);
+                }
+                catch (ArgumentException err) { MessageBox.Show(err.Message); }
+            };
+            flpItemOption.Controls.AddRange(new Control[] { new Label { Text = "产品数量", Location = new Point(384, 7), AutoSize = true }, txtPdtQty, btnQuot });
         }
 
         #region 非设计器代码

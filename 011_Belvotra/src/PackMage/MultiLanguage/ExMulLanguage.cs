@@ -294,8 +294,9 @@ namespace Belvotra.PackMage.MultiLanguage
                     data = form.ExRefreshLang();
                     // Refills only if the user has not switched language during the wait;
                     // otherwise the older refresh would overwrite the newly chosen language's
-                    // labels.
-                    if (Setting.Icon.Equals(tc))
+                    // labels. A form closed meanwhile (Login after a sign-in) has no window thread
+                    // left to take the texts: under Mono InvokeRun then waits and logs an error.
+                    if (Setting.Icon.Equals(tc) && !form.IsDisposed)
                         StaticMethods.InvokeRun(go, form);
                 });
             }

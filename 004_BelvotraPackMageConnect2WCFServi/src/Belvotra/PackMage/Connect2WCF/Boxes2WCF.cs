@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Belvotra.PackMage.Common
 {
-    public enum PayType { Free }
+    public enum PayType { Free, Charge }
 
     /// <summary>
     /// What the box library knows of one box of the stock: usable or not, its sort key and how it is paid.
@@ -45,6 +45,12 @@ namespace Belvotra.PackMage.Common
                     var boxLv = new Box_Level[0];
                     Connect2WcfEx.RunSync(x => boxLv = x.GetBoxLevel(Connect2WCF.Connect2WCF.User), 5);
                     BoxLv = boxLv;
+                    // What the service says of each box for this user: usable, sort key, pay type.
+                    Box_Info[] info = null;
+                    DateTime serverTime;
+                    Connect2WcfEx.RunSync(x => info = x.GetBoxInfo(out serverTime, Connect2WCF.Connect2WCF.User), 5);
+                    foreach (var t in info ?? new Box_Info[0])
+                        _boxDataItem[t.Box_ID] = new BoxDataItem { Flag = t.Flag, SortSrt = t.Sort_Str, PayType = t.Pay_Type, Invalidation_Sort = t.Invalidation_Sort };
                     LvData = b.Result;
                     ifError(false);
                 };

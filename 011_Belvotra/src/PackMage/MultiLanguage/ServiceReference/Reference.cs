@@ -1045,7 +1045,7 @@ namespace Belvotra.PackMage.MultiLanguage.ServiceReference {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class MultiLangSvcClient : System.ServiceModel.ClientBase<ServiceReference.IMultiLangSvc>, ServiceReference.IMultiLangSvc {
+    public partial class MultiLangSvcClient : System.ServiceModel.ClientBase<ServiceReference.IMultiLangSvc>, ServiceReference.IMultiLangSvc {
         
         private BeginOperationDelegate onBeginGetRelatedLangMsByUserIDDelegate;
         

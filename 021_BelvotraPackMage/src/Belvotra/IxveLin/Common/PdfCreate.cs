@@ -723,12 +723,12 @@ namespace Belvotra.PackMage.Common
             // is the xref start offset, not an object.
             _doc.Append("xref\r\n0 ");
             _doc.Append(_xref.Count);
-            _doc.Append("\r\n0000000000 65535 f \r\n");
+            _doc.Append("\r\n0000000000 65535 f\r\n");
             for (int k = 0; k < _xref.Count - 1; k++)
             {
                 // A zero offset is written as a free entry.
                 if (_xref[k] == 0)
-                    _doc.Append("0000000000 00000 f \r\n");
+                    _doc.Append("0000000000 00000 f\r\n");
                 else
                 {
                     // Pads each offset with zeros to the fixed 10 digits. For example, 1234
@@ -736,7 +736,7 @@ namespace Belvotra.PackMage.Common
                     for (int n = 0; n < 10 - _xref[k].ToString().Length; n++)
                         _doc.Append("0");
                     _doc.Append(_xref[k]);
-                    _doc.Append(" 00000 n \r\n");
+                    _doc.Append(" 00000 n\r\n");
                 }
             }
             _doc.Append("trailer\r\n<<\n/Size ");

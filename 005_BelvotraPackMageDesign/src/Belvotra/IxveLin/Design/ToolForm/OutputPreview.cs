@@ -295,7 +295,8 @@ namespace Belvotra.PackMage.Design.ToolForm
             }
             catch
             {
-                return "";
+                // A body that is not encrypted (the design form writes its pb bodies plain) is read as it is.
+                return PbBody.GetPbBody(x);
             }
         }
         #endregion
