@@ -57,6 +57,15 @@ namespace Belvotra.PackMage.Tests
                 .Invoke(pic, new object[] { new MouseEventArgs(b, b == MouseButtons.None ? 0 : 1, x, y, 0) });
         }
 
+        // Draws with a tool from one click to the next, as the user does.
+        void Draw(string tool, int x1, int y1, int x2, int y2)
+        {
+            Item(tool).PerformClick();
+            Click(x1, y1);
+            Mouse("MouseMove", MouseButtons.None, x2, y2);
+            Click(x2, y2);
+        }
+
         void Click(int x, int y)
         {
             Mouse("MouseMove", MouseButtons.None, x, y);
@@ -126,10 +135,7 @@ namespace Belvotra.PackMage.Tests
             var line = pic.OutParts().Values.Single();
             Assert.Equal(80f, UiMath.GetLong(line.Stp, line.Edp), 2);
 
-            Item("btnArcTwo").PerformClick();
-            Click(50, 200);
-            Mouse("MouseMove", MouseButtons.None, 150, 200);
-            Click(150, 200);
+            Draw("btnArcTwo", 50, 200, 150, 200);
             Mouse("MouseMove", MouseButtons.None, 100, 150);
             Click(100, 150);
             Assert.Equal(Kind.arc, pic.OutParts().Values.Last().PartsKind);
@@ -169,10 +175,7 @@ namespace Belvotra.PackMage.Tests
         public void SavedPbOpensAgainOnlyOnceTheServerGrantsTheLoadRight()
         {
             SignIn("alice");
-            Item("btnLine").PerformClick();
-            Click(100, 100);
-            Mouse("MouseMove", MouseButtons.None, 200, 100);
-            Click(200, 100);
+            Draw("btnLine", 100, 100, 200, 100);
             var file = Path.Combine(dir, "BOXD1.pb");
             form.SaveFile(file);
 
@@ -190,10 +193,7 @@ namespace Belvotra.PackMage.Tests
             SignIn("alice");
             Server.WcfService.Grant("alice", "LoadDesign", "BOXD2");
             Server.WcfService.Grant("bob", "LoadDesign", "BOXD2");
-            Item("btnLine").PerformClick();
-            Click(100, 100);
-            Mouse("MouseMove", MouseButtons.None, 200, 100);
-            Click(200, 100);
+            Draw("btnLine", 100, 100, 200, 100);
             Item("mPbIsOnly").PerformClick();
             var file = Path.Combine(dir, "BOXD2.pb");
             form.SaveFile(file);
@@ -222,10 +222,7 @@ namespace Belvotra.PackMage.Tests
         [Fact]
         public void BleedFromItsMenuAddsTheOffsetOutline()
         {
-            Item("btnRect").PerformClick();
-            Click(100, 100);
-            Mouse("MouseMove", MouseButtons.None, 200, 160);
-            Click(200, 160);
+            Draw("btnRect", 100, 100, 200, 160);
             Assert.Equal(4, pic.OutParts().Count);
             WhenShown<BleedSetForm>(f => PressOk(f));
             Item("mBleed").PerformClick();
@@ -251,14 +248,8 @@ namespace Belvotra.PackMage.Tests
         [Fact]
         public void PreviewShowsTheBoxAndExportsItsLineSetsWithTheQrToPdf()
         {
-            Item("btnRect").PerformClick();
-            Click(100, 100);
-            Mouse("MouseMove", MouseButtons.None, 200, 160);
-            Click(200, 160);
-            Item("btnLine").PerformClick();
-            Click(100, 130);
-            Mouse("MouseMove", MouseButtons.None, 200, 130);
-            Click(200, 130);
+            Draw("btnRect", 100, 100, 200, 160);
+            Draw("btnLine", 100, 130, 200, 130);
             Item("btnSelect").PerformClick();
             Click(150, 130);
             Item("mDash").PerformClick();
