@@ -339,5 +339,33 @@ namespace Belvotra.PackMage.Tests
             }
             finally { SignOut(); }
         }
+
+        [Fact]
+        public void WorkbenchUserTrackListsThePaidUsersAndAClickOnOneShowsItsOrders()
+        {
+            try
+            {
+                // alice and bob have paid orders, admin none.
+                int alice = Server.WcfService.GrantOrder("alice", 5), bob = Server.WcfService.GrantOrder("bob", 3);
+                SignInToMainWindow("97", "op97");
+                OpenWorkbenchTool("btnUserTrack");
+                UserTrack track = null;
+                Assert.True(Pump(() => (track = Application.OpenForms.OfType<UserTrack>().FirstOrDefault()) != null && track.Visible));
+                var grid = Find<DataGridView>(track, "dgvData");
+                Find<RadioButton>(track, "rdoPayOrders").Checked = true;
+                Find<Button>(track, "btnGetList").PerformClick();
+                Assert.True(Pump(() => grid.Rows.Count > 0));
+                var rows = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["col_UserID"].Value);
+                Assert.Equal(new[] { "alice", "bob" }, new[] { "admin", "alice", "bob" }.Where(rows.ContainsKey));
+                Assert.Equal(alice.ToString(), rows["alice"].Cells["lastActiveOrderDataGridViewTextBoxColumn"].Value);
+                Assert.Matches(@"^(\d+) / \1$", rows["bob"].Cells["orderNumDataGridViewTextBoxColumn"].FormattedValue.ToString());
+
+                // A click on bob's ID shows his track and orders, as typing it does.
+                Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, rows["bob"].Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                var orders = Find<ListView>(track, "listOrders");
+                Assert.True(Pump(() => orders.Groups.Cast<ListViewGroup>().Any(g => g.Header.StartsWith("订单:" + bob.ToString().PadRight(8) + " | 状态:支付"))));
+            }
+            finally { SignOut(); }
+        }
     }
 }

@@ -4,6 +4,8 @@ using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -57,10 +59,19 @@ namespace Belvotra.PackMage.Tests
             finally { App.MainForm.Close(); }
         }
 
+        // True when the picture shows a box's lines (red or blue), not only the blank square.
+        static bool Drawn(Image img)
+        {
+            using (var bmp = new Bitmap(img))
+                return Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => bmp.GetPixel(i % bmp.Width, i / bmp.Width)).Any(c => c.R != c.G || c.G != c.B);
+        }
+
         [Fact]
         public void BoxLibraryListsTheBoxesOfALevelFromTheServer()
         {
             var main = SignIn("alice", "alice123");
+            // Not in the local library yet: its picture stays blank until 更新盒型 fetches its file.
+            File.Delete(BoxLibrary.SysBoxFilePath("TE0001"));
             try
             {
                 Assert.True(Pump(() => Boxes2WCF.LvData != null && Boxes2WCF.BoxLv != null));
@@ -73,6 +84,14 @@ namespace Belvotra.PackMage.Tests
                 var list = Find<ListView>(lib, "lvBoxList");
                 Assert.True(Pump(() => list.Items.Count > 0));
                 Assert.Equal(new[] { "TE0001" }, list.Items.OfType<ListViewItem>().Select(x => x.Text).ToArray());
+
+                Func<Image> picture = () => list.Items.Count == 1 && list.Items[0].ImageIndex > 0 ? list.LargeImageList.Images[list.Items[0].ImageIndex] : null;
+                Assert.True(Pump(() => picture() != null));
+                Assert.False(Drawn(picture()));
+                Find<Button>(lib, "btnUpdataBox").PerformClick();
+                Assert.True(Pump(() => picture() != null && Drawn(picture())));
+                list.Items[0].Selected = true;
+                Assert.True(Drawn(Find<PictureBox>(lib, "pictboxImg2").Image));
             }
             finally
             {
@@ -101,6 +120,59 @@ namespace Belvotra.PackMage.Tests
             }
             finally
             {
+                BoxLibrary.Singleton.Close();
+                main.Close();
+            }
+        }
+
+        // 选定盒型 spends the user's paid order on the rights to the boxes selected; without one it is off
+        // and the box stays shut.
+        [Fact]
+        public void SelectedBoxIsActivatedOnlyWithAPaidOrder()
+        {
+            var main = SignIn("carol", "carol123");
+            var user = Connect2WCF.Connect2WCF.User;
+            Func<P_Get_Purchase_OrderResult[]> orders = () => { P_Get_Purchase_OrderResult[] o = null; Connect2WcfEx.RunSync(sc => o = sc.GetPurchaseOrder(user)); return o; };
+            Func<bool, ToolStripItem> selectTE0001 = enabled =>
+            {
+                Assert.True(Pump(() => Boxes2WCF.LvData != null && Boxes2WCF.BoxLv != null));
+                Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuBoxLib").PerformClick();
+                var lib = BoxLibrary.Singleton;
+                var tree = Find<TreeView>(lib, "tvBoxType");
+                TreeNode level = null;
+                Assert.True(Pump(() => (level = tree.Nodes.Find("0101", true).FirstOrDefault()) != null));
+                tree.SelectedNode = level;
+                var list = Find<ListView>(lib, "lvBoxList");
+                Assert.True(Pump(() => list.Items.Count == 1 && "TE0001".Equals(list.Items[0].Tag)));
+                list.Items[0].Selected = true;
+                var menu = list.ContextMenuStrip.Items.Find("mSelectedBox", true).First();
+                Assert.True(Pump(() => menu.Enabled == enabled));
+                return menu;
+            };
+            Func<EditBox> shown = () => Application.OpenForms.OfType<EditBox>().FirstOrDefault(f => f.Visible);
+            try
+            {
+                selectTE0001(false);
+                var closer = CloseMessageBoxes();
+                Find<Button>(BoxLibrary.Singleton, "btnOpen").PerformClick();
+                Assert.False(closer.Enabled);
+                Assert.Null(shown());
+                BoxLibrary.Singleton.Close();
+
+                Server.WcfService.GrantOrder("carol", 1);
+                var selected = selectTE0001(true);
+                closer = CloseMessageBoxes();
+                selected.PerformClick();
+                Assert.True(Pump(() => !closer.Enabled && !selected.Enabled));
+                Assert.Equal(0, orders().Sum(o => o.Unused_Box_Qty));
+                Find<Button>(BoxLibrary.Singleton, "btnOpen").PerformClick();
+                Assert.True(Pump(() => shown() != null));
+                Assert.Equal("TE0001", shown().ShareEditItems.BoxStruct.NBox.BoxNo);
+            }
+            finally
+            {
+                foreach (var f in Application.OpenForms.OfType<EditBox>().ToList()) f.Close();
+                MainForm.MainShare.BoxExpList.Clear();
                 BoxLibrary.Singleton.Close();
                 main.Close();
             }

@@ -192,6 +192,10 @@ namespace Belvotra.PackMage.Tests
             Mouse(canvas, "MouseUp", MouseButtons.Left, cx - 300, cy);
             Assert.True(Pump(() => painted, 3000));
             Assert.Equal(Color.Blue.ToArgb(), Shot(canvas, cx + 300, cy).ToArgb());
+
+            // 复位 takes the canvas back to scale 1: 300 pixels right of the middle is past the box again.
+            Item(screen, "btnReset").PerformClick();
+            Assert.Equal(Color.White.ToArgb(), Shot(canvas, cx + 300, cy).ToArgb());
         }
 
         [Fact]

@@ -242,10 +242,26 @@ namespace Belvotra.PackMage.Connect2WCF.ServiceReference
     [DataContract]
     public partial class P_Get_Client_List
     {
+        [DataMember] public string UserID { get; set; }
+        [DataMember] public string UserName { get; set; }
+        [DataMember] public string UserLang { get; set; }
+        [DataMember] public DateTime? RegisterDate { get; set; }
         [DataMember] public DateTime? FirstLogin { get; set; }
+        [DataMember] public DateTime? LastLogin { get; set; }
         [DataMember] public DateTime? FirstPayDate { get; set; }
         [DataMember] public int? OrderNum { get; set; }
         [DataMember] public int? ActiveOrderNum { get; set; }
+        [DataMember] public int? PurchaseBoxNum { get; set; }
+        [DataMember] public DateTime? LastActiveOrderTime { get; set; }
+        [DataMember] public string LastActiveOrder { get; set; }
+        [DataMember] public decimal? LastActiveOrderMoney { get; set; }
+        [DataMember] public decimal? ActiveOrderMoney { get; set; }
+        [DataMember] public DateTime? DisablingLastTime { get; set; }
+        [DataMember] public int? TestCount { get; set; }
+        [DataMember] public double? TestPeriod { get; set; }
+        [DataMember] public int? TestBoxCount { get; set; }
+        [DataMember] public decimal? FirstPayMoney { get; set; }
+        [DataMember] public string FirstPayDetail { get; set; }
     }
     [DataContract]
     public partial class F_Get_OrdersByUserIDResult

@@ -24,7 +24,7 @@ namespace Belvotra.PackMage.Server
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class WcfService : IWcfService
     {
-        class User { public string ID, Password, Name, Sign; public DateTime Registered, LastLogin; public int Logins; }
+        class User { public string ID, Password, Name, Sign, Lang; public DateTime Registered, LastLogin; public DateTime? FirstLogin; public int Logins; }
         class Message { public string From, To, Type, Text; public DateTime Time; public bool Delivered; }
         class Log { public string UserID, Event, Act, Remark; public DateTime Time; }
         class Friend { public string Owner, FriendID, Relation, Note; }
@@ -113,7 +113,7 @@ namespace Belvotra.PackMage.Server
 
         public DateTime GetServerTime() { return DateTime.Now; }
 
-        UserCode SignIn(out NMessagge msg, string id, string pw, bool force)
+        UserCode SignIn(out NMessagge msg, string id, string pw, bool force, string lang)
         {
             lock (_lock)
             {
@@ -130,6 +130,8 @@ namespace Belvotra.PackMage.Server
                 }
                 _sessions[user.ID] = Guid.NewGuid().ToString("N");
                 user.LastLogin = DateTime.Now;
+                user.FirstLogin = user.FirstLogin ?? user.LastLogin;
+                user.Lang = lang;
                 user.Logins++;
                 _onlineVersion++;
                 msg = NMessagge.Success;
@@ -137,11 +139,11 @@ namespace Belvotra.PackMage.Server
             }
         }
 
-        public UserCode UserRequestLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version) { return SignIn(out msg, name_ID_Email, pw, false); }
+        public UserCode UserRequestLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version) { return SignIn(out msg, name_ID_Email, pw, false, lang); }
 
         public UserCode UserLogin(out NMessagge msg, string name_ID_Email, string pw, string lang, string version)
         {
-            return SignIn(out msg, name_ID_Email, pw, true) ?? new UserCode { Code1 = name_ID_Email };
+            return SignIn(out msg, name_ID_Email, pw, true, lang) ?? new UserCode { Code1 = name_ID_Email };
         }
 
         // The sign-in of licence buyers (IDs beginning with '@'): a licence server's, which this stand-in always refuses.
@@ -424,10 +426,27 @@ namespace Belvotra.PackMage.Server
 
         public NMessagge GetOrderUsersList(out int totalCount, out P_Get_Client_List[] data, UserCode userCode, bool? payOrNot, bool timeByOrderOrRegist, DateTime? dateFrom, DateTime? dateTo, int takeNum, int currPage, string langWhere)
         {
-            // No orders: nothing is sold through this stand-in.
-            totalCount = 0;
-            data = new P_Get_Client_List[0];
-            lock (_lock) return IsAdmin(userCode) ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            // The users with orders, all of them paid here (so "unpaid" lists none), by the time of an order or of the
+            // registration, and by the language of the last sign-in (langWhere "='zh'" or "<>'zh'"). The orders carry
+            // no fee and the sign-ins between the first and the last are not kept: money and trial time stay empty.
+            lock (_lock)
+            {
+                bool admin = IsAdmin(userCode);
+                // By day, as the screen's date pickers give them (the end is a day with the time the picker was made).
+                Func<DateTime, bool> inRange = t => !(t.Date < dateFrom?.Date) && !(t.Date > dateTo?.Date);
+                var list = _paid.Where(o => admin && payOrNot != false && _users.ContainsKey(o.UserID)).GroupBy(o => _users[o.UserID])
+                    .Where(g => (timeByOrderOrRegist ? g.Any(o => inRange(o.Time)) : inRange(g.Key.Registered))
+                        && (langWhere == null || g.Key.Lang != null && (g.Key.Lang == langWhere.Trim('<', '>', '=', '\'')) != langWhere.StartsWith("<>"))).ToList();
+                totalCount = list.Count;
+                data = list.Skip((currPage - 1) * takeNum).Take(takeNum).Select(g => new P_Get_Client_List
+                {
+                    UserID = g.Key.ID, UserName = g.Key.Name, UserLang = g.Key.Lang, RegisterDate = g.Key.Registered, FirstLogin = g.Key.FirstLogin,
+                    LastLogin = g.Key.Logins > 0 ? g.Key.LastLogin : (DateTime?)null, OrderNum = g.Count(), ActiveOrderNum = g.Count(), PurchaseBoxNum = g.Sum(o => o.Boxes.Count),
+                    FirstPayDate = g.First().Time, LastActiveOrderTime = g.Last().Time, LastActiveOrder = g.Last().Serial_No.ToString(),
+                    TestBoxCount = _boxUse.Where(l => l.UserID == g.Key.ID && l.Time < g.First().Time).Select(l => l.Event).Distinct().Count()
+                }).ToArray();
+                return admin ? NMessagge.Msg10 : NMessagge.AUTH_FAIL;
+            }
         }
 
         public NMessagge GetUseTrackByUserID(out F_Get_UseTrackResult[] data, UserCode userCode, string targetUserID)
@@ -439,7 +458,7 @@ namespace Belvotra.PackMage.Server
                 if (!IsAdmin(userCode)) return NMessagge.AUTH_FAIL;
                 if (targetUserID == null || !_users.TryGetValue(targetUserID, out u)) return NMessagge.UserIDNotExist;
                 var track = new List<F_Get_UseTrackResult> { new F_Get_UseTrackResult { code = 10, occurTime = u.Registered } };
-                if (u.Logins > 0) track.Add(new F_Get_UseTrackResult { code = 20, occurTime = u.LastLogin });
+                if (u.FirstLogin != null) track.Add(new F_Get_UseTrackResult { code = 20, occurTime = u.FirstLogin.Value });
                 track.AddRange(_logs.Where(l => l.UserID == u.ID).Select(l => new F_Get_UseTrackResult { code = 30, occurTime = l.Time, note = l.Event + " " + l.Act }));
                 data = track.ToArray();
                 return NMessagge.Msg10;

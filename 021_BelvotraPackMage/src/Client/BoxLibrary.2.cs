@@ -138,6 +138,7 @@ namespace Belvotra.PackMage.Client
                 var sc1 = WcfClient.GetService();
                 sc1.SetBoxSingleRightCompleted += (p, q) =>
                     {
+                        LoadFinish();
                         int x = 1;
                         if (q.Error != null)
                         {

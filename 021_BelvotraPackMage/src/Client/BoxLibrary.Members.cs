@@ -2,6 +2,7 @@ using Belvotra.PackMage.Common;
 using Belvotra.PackMage.Connect2WCF;
 using Belvotra.PackMage.Connect2WCF.ServiceReference;
 using Belvotra.PackMage.MultiLanguage;
+using Belvotra.PackMage.Resolution;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -113,7 +114,14 @@ namespace Belvotra.PackMage.Client
                 Instance = this.lvBoxList,
                 Loading = new Bitmap(96, 96),
                 DrawImg = DrawBoxImage,
-                ModifyItem = item => item.Tag = item.Name,
+                ModifyItem = item =>
+                {
+                    item.Tag = item.Name;
+                    // 选定盒型 reads each box's licence, its pay type, at sub-item 8.
+                    BoxDataItem data;
+                    while (item.SubItems.Count < 9) item.SubItems.Add("");
+                    item.SubItems[8].Text = Boxes2WCF._boxDataItem.TryGetValue(item.Name, out data) ? data.PayType.ToString() : "";
+                },
             };
             btForm.tvBoxType.AfterSelect += this.tvBoxType_AfterSelect;
             btForm.tvBoxType.AfterLabelEdit += this.tvBoxType_AfterLabelEdit;
@@ -126,7 +134,10 @@ namespace Belvotra.PackMage.Client
             };
         }
 
-        /// <summary>The picture of a box in the list: its line drawing when its file is at hand.</summary>
+        /// <summary>
+        /// The picture of a box in the list: its line drawing when it is at hand, read as the box
+        /// editor opens it.
+        /// </summary>
         Image DrawBoxImage(DataItem item)
         {
             Bitmap bmp = new Bitmap(96, 96);
@@ -134,6 +145,17 @@ namespace Belvotra.PackMage.Client
             {
                 g.Clear(Color.White);
                 g.DrawRectangle(Pens.Gray, 0, 0, 95, 95);
+                try
+                {
+                    BoxLibStruct? bls = EditBox.ReadLibraryBox(item.BoxID);
+                    if (bls == null) return bmp;
+                    NBox nb = bls.Value.NBox;
+                    var box = new BoxListStruct(item.BoxID, nb.FullExp(nb.ValueList(nb.CurrentParamList)), BoxComeWay.EnableEdit);
+                    // The box at the resolution that fits it in the square, in the middle.
+                    using (Bitmap lines = box.GetOutManualImage(0, Math.Max(1, (int)(90 * 25.4f / Math.Max(box.Width, box.Height))), true, 0, false))
+                        g.DrawImage(lines, (96 - lines.Width) / 2, (96 - lines.Height) / 2, lines.Width, lines.Height);
+                }
+                catch (Exception ex) { FileWriteClass.AddError(ex, "DrawBoxImage"); }
             }
             return bmp;
         }
@@ -203,6 +225,7 @@ namespace Belvotra.PackMage.Client
             {
                 lblLicenseCount.Text = count.ToString();
                 plLicense.Visible = count > 0;
+                btnActivation.Visible = Boxes2WCF.PurchaseOrders.Count > 0;
                 mSelectedBox.Enabled = count > 0;
             }, this);
         }
@@ -251,6 +274,7 @@ namespace Belvotra.PackMage.Client
             string boxId = item.Tag as string;
             txtName.Text = boxId;
             txtBoxName.Text = boxId;
+            pictboxImg2.Image = DrawBoxImage(new DataItem() { BoxID = boxId });
             ChatBox cb;
             if (boxId != null && Boxes2WCF.ChatBoxTemplates.TryGetValue(boxId, out cb))
             {

@@ -21,7 +21,7 @@ namespace Belvotra.PackMage.Client
         /// The box that the pb text <paramref name="s"/> describes, worked out at its current
         /// parameters, without touching the box in the editor.
         /// </summary>
-        BoxLibStruct IndependentBox(string name, string s)
+        static BoxLibStruct IndependentBox(string name, string s)
         {
             // The Design form's pb is its header and the plain text of the box (PackMageDesign.3).
             ReadFildSL fileByte = new ReadFildSL(PbBody.GetPbBody(s));
@@ -101,6 +101,19 @@ namespace Belvotra.PackMage.Client
             string path = BoxLibrary.SysBoxFilePath(id);
             if (!File.Exists(path)) BoxLibrary.UpdateBoxes(t => t.Equals(id, StringComparison.OrdinalIgnoreCase));
             return File.Exists(path) && OpenBox(id, ReadBoxFile(path), "", path);
+        }
+
+        /// <summary>
+        /// Box <paramref name="id"/> of the box library as OpenLibraryBox reads it, when it is at
+        /// hand (one of the user's own, or a system box whose file is in the local library); else
+        /// null.
+        /// </summary>
+        public static BoxLibStruct? ReadLibraryBox(string id)
+        {
+            ChatBox cb;
+            if (Boxes2WCF.ChatBoxTemplates.TryGetValue(id, out cb)) return IndependentBox(id, cb.Current_Params);
+            string path = BoxLibrary.SysBoxFilePath(id);
+            return File.Exists(path) ? ReadBoxFile(path) : (BoxLibStruct?)null;
         }
 
         /// <summary>

@@ -101,6 +101,7 @@ namespace Belvotra.PackMage.Client
             this.btnY.Click += new System.EventHandler(this.btnY_Click);
             this.btnZoomLikeBox.CheckOnClick = true;
             this.btnZoomLikeBox.Click += new System.EventHandler(this.btnZoomLikeBox_Click);
+            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
             this.droTexturePX.Name = "droTexturePX";
             this.droTexturePX.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.toolStripSeparator4.Text = "|";
