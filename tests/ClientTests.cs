@@ -66,6 +66,18 @@ namespace Belvotra.PackMage.Tests
                 return Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => bmp.GetPixel(i % bmp.Width, i / bmp.Width)).Any(c => c.R != c.G || c.G != c.B);
         }
 
+        // Opens the box library from the main menu at a level of the tree, and gives its box list.
+        static ListView OpenLevel(MainForm main, string levelNo)
+        {
+            Assert.True(Pump(() => Boxes2WCF.LvData != null && Boxes2WCF.BoxLv != null));
+            Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuBoxLib").PerformClick();
+            var tree = Find<TreeView>(BoxLibrary.Singleton, "tvBoxType");
+            TreeNode level = null;
+            Assert.True(Pump(() => (level = tree.Nodes.Find(levelNo, true).FirstOrDefault()) != null));
+            tree.SelectedNode = level;
+            return Find<ListView>(BoxLibrary.Singleton, "lvBoxList");
+        }
+
         [Fact]
         public void BoxLibraryListsTheBoxesOfALevelFromTheServer()
         {
@@ -74,14 +86,8 @@ namespace Belvotra.PackMage.Tests
             File.Delete(BoxLibrary.SysBoxFilePath("TE0001"));
             try
             {
-                Assert.True(Pump(() => Boxes2WCF.LvData != null && Boxes2WCF.BoxLv != null));
-                Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuBoxLib").PerformClick();
+                var list = OpenLevel(main, "0101");
                 var lib = BoxLibrary.Singleton;
-                var tree = Find<TreeView>(lib, "tvBoxType");
-                TreeNode level = null;
-                Assert.True(Pump(() => (level = tree.Nodes.Find("0101", true).FirstOrDefault()) != null));
-                tree.SelectedNode = level;
-                var list = Find<ListView>(lib, "lvBoxList");
                 Assert.True(Pump(() => list.Items.Count > 0));
                 Assert.Equal(new[] { "TE0001" }, list.Items.OfType<ListViewItem>().Select(x => x.Text).ToArray());
 
@@ -135,14 +141,7 @@ namespace Belvotra.PackMage.Tests
             Func<P_Get_Purchase_OrderResult[]> orders = () => { P_Get_Purchase_OrderResult[] o = null; Connect2WcfEx.RunSync(sc => o = sc.GetPurchaseOrder(user)); return o; };
             Func<bool, ToolStripItem> selectTE0001 = enabled =>
             {
-                Assert.True(Pump(() => Boxes2WCF.LvData != null && Boxes2WCF.BoxLv != null));
-                Find<ToolStrip>(main, "menuStrip1").Items.OfType<ToolStripMenuItem>().First(x => x.Name == "menuBoxLib").PerformClick();
-                var lib = BoxLibrary.Singleton;
-                var tree = Find<TreeView>(lib, "tvBoxType");
-                TreeNode level = null;
-                Assert.True(Pump(() => (level = tree.Nodes.Find("0101", true).FirstOrDefault()) != null));
-                tree.SelectedNode = level;
-                var list = Find<ListView>(lib, "lvBoxList");
+                var list = OpenLevel(main, "0101");
                 Assert.True(Pump(() => list.Items.Count == 1 && "TE0001".Equals(list.Items[0].Tag)));
                 list.Items[0].Selected = true;
                 var menu = list.ContextMenuStrip.Items.Find("mSelectedBox", true).First();
