@@ -158,15 +158,20 @@ namespace Belvotra.PackMage.Tests
                 Assert.Null(shown());
                 BoxLibrary.Singleton.Close();
 
-                Server.WcfService.GrantOrder("carol", 1);
+                Server.WcfService.GrantOrder("carol", 2);
                 var selected = selectTE0001(true);
                 closer = CloseMessageBoxes();
                 selected.PerformClick();
-                Assert.True(Pump(() => !closer.Enabled && !selected.Enabled));
-                Assert.Equal(0, orders().Sum(o => o.Unused_Box_Qty));
+                Assert.True(Pump(() => !closer.Enabled && orders().Sum(o => o.Unused_Box_Qty) == 1));
                 Find<Button>(BoxLibrary.Singleton, "btnOpen").PerformClick();
                 Assert.True(Pump(() => shown() != null));
                 Assert.Equal("TE0001", shown().ShareEditItems.BoxStruct.NBox.BoxNo);
+
+                // 全盒型年授权激活 spends the licence left on CL0001, not again on TE0001.
+                Find<Button>(BoxLibrary.Singleton, "btnActivation").PerformClick();
+                string right = "";
+                Assert.True(Pump(() => { Connect2WcfEx.RunSync(sc => right = sc.GetRightEditboxNew(user, "CL0001")); return right != ""; }));
+                Assert.Equal(0, orders().Sum(o => o.Unused_Box_Qty));
             }
             finally
             {

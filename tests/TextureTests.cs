@@ -145,11 +145,11 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal(0, At(s1, 30 * r, 20 * r).A);
         }
 
-        // The canvas's own mouse handlers, as its events call them.
-        static void Mouse(PictureBox canvas, string ev, MouseButtons b, float x, float y)
+        // The canvas's (or the screen's) own mouse handlers, as its events call them.
+        static void Mouse(Control canvas, string ev, MouseButtons b, float x, float y, int delta = 0)
         {
             typeof(Control).GetMethod("On" + ev, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(canvas, new object[] { new MouseEventArgs(b, b == MouseButtons.None ? 0 : 1, (int)x, (int)y, 0) });
+                .Invoke(canvas, new object[] { new MouseEventArgs(b, b == MouseButtons.None ? 0 : 1, (int)x, (int)y, delta) });
         }
 
         static Color Shot(PictureBox canvas, float x, float y)
@@ -196,6 +196,17 @@ namespace Belvotra.PackMage.Tests
             // 复位 takes the canvas back to scale 1: 300 pixels right of the middle is past the box again.
             Item(screen, "btnReset").PerformClick();
             Assert.Equal(Color.White.ToArgb(), Shot(canvas, cx + 300, cy).ToArgb());
+
+            // After 复位 the box's corner is the canvas's corner; the picture now spans -10 to 42.9 mm,
+            // blue from 16.5. The wheel on the screen (where Mono sends it) zooms about the middle,
+            // by 1.03³ a step: one up, then three down, then 复位 draw the box at these scales.
+            Func<float, float, int> at = (z, x) => Shot(canvas, cx - z * (cx - x), cy - z * (cy - 30)).ToArgb();
+            Mouse(screen, "MouseWheel", MouseButtons.None, cx, cy, 120);
+            Assert.Equal(new[] { Color.Blue.ToArgb(), Color.White.ToArgb() }, new[] { at(1.093f, 40), at(1.093f, 45) });
+            for (int i = 0; i < 3; i++) Mouse(screen, "MouseWheel", MouseButtons.None, cx, cy, -120);
+            Assert.Equal(new[] { Color.Red.ToArgb(), Color.Blue.ToArgb() }, new[] { at(0.831f, 10), at(0.831f, 30) });
+            Item(screen, "btnReset").PerformClick();
+            Assert.Equal(new[] { Color.Red.ToArgb(), Color.Blue.ToArgb() }, new[] { at(1, 10), at(1, 30) });
         }
 
         [Fact]

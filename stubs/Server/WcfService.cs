@@ -990,11 +990,12 @@ namespace Belvotra.PackMage.Server
 
         public void SetBoxAllRight(UserCode userCode, int serialNo)
         {
-            // The order serialNo pays for every box of the library, as far as it holds boxes.
+            // The order serialNo pays for every box of the library the user has no rights to yet,
+            // as far as it holds boxes.
             lock (_lock)
             {
                 var order = _orders.FirstOrDefault(o => o.Key == userCode.Code1 && o.Value.Serial_No == serialNo).Value;
-                Buy(userCode, _boxLevels.Select(b => b.Box_ID).Distinct().Take(order.Unused_Box_Qty), o => o.Serial_No == serialNo);
+                Buy(userCode, _boxLevels.Select(b => b.Box_ID).Distinct().Where(b => !_grants.Contains(userCode.Code1 + "|Editbox|" + b)).Take(order.Unused_Box_Qty), o => o.Serial_No == serialNo);
             }
         }
 

@@ -172,6 +172,7 @@ namespace Belvotra.PackMage.Client
             this.picList.listViewPic.ItemChecked += (s, e) => this.picTextureSetting.Invalidate();
             this.surfaceList.listViewSurface.ItemChecked += (s, e) => this.picTextureSetting.Invalidate();
             this.Shown += (s, e) => this.RefreshThis();
+            this.MouseWheel += (s, e) => this.ZoomChange(e.Delta);
             this.toolStripContainer1.ResumeLayout(false);
             this.toolStripContainer1.PerformLayout();
             this.ResumeLayout(false);
