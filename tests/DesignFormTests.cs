@@ -73,6 +73,28 @@ namespace Belvotra.PackMage.Tests
             Mouse("MouseUp", MouseButtons.Left, x, y);
         }
 
+        // A line from (100, 100) towards (160, 100): the length box its move shows.
+        TextBox StartLine()
+        {
+            Item("btnLine").PerformClick();
+            Click(100, 100);
+            Mouse("MouseMove", MouseButtons.None, 160, 100);
+            pic.Refresh();
+            return (TextBox)form.Controls.Find("txtLength", true).Single();
+        }
+
+        // Types the line's length; it is locked, and the click gives the direction. Returns the
+        // length of the line drawn.
+        float TypeLength(TextBox txt, string length)
+        {
+            Handler("TxtEnter", txt, EventArgs.Empty);
+            txt.Text = length;
+            Handler("TxtValidating", txt, new System.ComponentModel.CancelEventArgs());
+            Click(160, 100);
+            var line = pic.OutParts().Values.Single();
+            return UiMath.GetLong(line.Stp, line.Edp);
+        }
+
         // Answers the next modal dialog of type T (the first that `which` accepts) once it is shown.
         static void WhenShown<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
@@ -121,19 +143,9 @@ namespace Belvotra.PackMage.Tests
         [Fact]
         public void LineWithTypedLengthAndArcAreDrawnThenUndone()
         {
-            Item("btnLine").PerformClick();
-            Click(100, 100);
-            Mouse("MouseMove", MouseButtons.None, 160, 100);
-            pic.Refresh();
-            var txt = (TextBox)form.Controls.Find("txtLength", true).Single();
+            var txt = StartLine();
             Assert.True(txt.Visible);
-            Handler("TxtEnter", txt, EventArgs.Empty);
-            txt.Text = "80";
-            Handler("TxtValidating", txt, new System.ComponentModel.CancelEventArgs());
-            // The typed length is locked; the click gives the direction.
-            Click(160, 100);
-            var line = pic.OutParts().Values.Single();
-            Assert.Equal(80f, UiMath.GetLong(line.Stp, line.Edp), 2);
+            Assert.Equal(80f, TypeLength(txt, "80"), 2);
 
             Draw("btnArcTwo", 50, 200, 150, 200);
             Mouse("MouseMove", MouseButtons.None, 100, 150);
@@ -152,18 +164,9 @@ namespace Belvotra.PackMage.Tests
             unit.SelectedIndex = 0; // Inch
             try
             {
-                Item("btnLine").PerformClick();
-                Click(100, 100);
-                Mouse("MouseMove", MouseButtons.None, 160, 100);
-                pic.Refresh();
-                var txt = (TextBox)form.Controls.Find("txtLength", true).Single();
+                var txt = StartLine();
                 Assert.Equal("2.3622", txt.Text);
-                Handler("TxtEnter", txt, EventArgs.Empty);
-                txt.Text = "2";
-                Handler("TxtValidating", txt, new System.ComponentModel.CancelEventArgs());
-                Click(160, 100);
-                var line = pic.OutParts().Values.Single();
-                Assert.Equal(50.8f, UiMath.GetLong(line.Stp, line.Edp), 2);
+                Assert.Equal(50.8f, TypeLength(txt, "2"), 2);
             }
             finally
             {
