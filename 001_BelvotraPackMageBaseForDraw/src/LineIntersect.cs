@@ -133,12 +133,15 @@ namespace Belvotra.PackMage.BaseForDraw
             // Compares the cross products of the two direction vectors exactly, with no tolerance,
             // so segments that are nearly parallel are still rejected.
             if (k1 * b2 != b1 * k2) return false;   //不平行返回false
+            if (k1 * ((double)st2.X - st1.X) + b1 * ((double)st2.Y - st1.Y) != 0 ||
+                k2 * ((double)st1.X - st2.X) + b2 * ((double)st1.Y - st2.Y) != 0) return false;   //不共线返回false
 
             //快速排斥试验：以两线段为对角线的矩形是否相交
-            bool acd = (Math.Max(st1.X, ed1.X) > Math.Min(st2.X, ed2.X)) &&
-                        (Math.Max(st2.X, ed2.X) > Math.Min(st1.X, ed1.X)) &&
-                        (Math.Max(st1.Y, ed1.Y) > Math.Min(st2.Y, ed2.Y)) &&
+            bool xo = (Math.Max(st1.X, ed1.X) > Math.Min(st2.X, ed2.X)) &&
+                        (Math.Max(st2.X, ed2.X) > Math.Min(st1.X, ed1.X));
+            bool yo = (Math.Max(st1.Y, ed1.Y) > Math.Min(st2.Y, ed2.Y)) &&
                         (Math.Max(st2.Y, ed2.Y) > Math.Min(st1.Y, ed1.Y));
+            bool acd = (xo && yo) || (xo && st1.Y == ed1.Y && st2.Y == ed2.Y) || (yo && st1.X == ed1.X && st2.X == ed2.X);
 
 
             Func<PointF, PointF, PointF, PointF, bool> pd = (p1, p2, q1, q2) => {
