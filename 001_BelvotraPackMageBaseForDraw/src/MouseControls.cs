@@ -774,10 +774,10 @@ namespace Belvotra.PackMage.BaseForDraw
                         {
                             if (st.Y < cp.Y)
                             {
-                                return (mousePt.X >= cp.X);
+                                return (true);
                             }
                             else
-                                return false;
+                                return (mousePt.X >= cp.X);
                         }
                     }
                     else if (ed.Y > cp.Y)
@@ -1799,11 +1799,11 @@ namespace Belvotra.PackMage.BaseForDraw
                 return false;
             else
             {
-                // Example: st (0,0), ed (10,10) and mouse (20,21) give k = 1 and m = 0, so the
-                // distance is |20 - 21| / sqrt(2) ≈ 0.71. With band 2 the pointer is outside the
+                // Example: st (0,0), ed (10,10) and mouse (20,21) give a distance of
+                // |200 - 210| / sqrt(200) ≈ 0.71. With band 2 the pointer is outside the
                 // segment's banded box, so isNotOnline does not reject it, and it is a hit.
-                float distance = Math.Abs((st.Y - ed.Y) / (st.X - ed.X) * mousePt.X - mousePt.Y + (ed.Y * st.X - st.Y * ed.X) / (st.X - ed.X)) /
-                    (float)Math.Sqrt(Math.Pow((st.Y - ed.Y) / (st.X - ed.X), 2) + 1);
+                float distance = Math.Abs((ed.Y - st.Y) * mousePt.X - (ed.X - st.X) * mousePt.Y + ed.X * st.Y - ed.Y * st.X) /
+                    (float)Math.Sqrt((ed.X - st.X) * (ed.X - st.X) + (ed.Y - st.Y) * (ed.Y - st.Y));
                 // Strict <, so a distance equal to band misses.
                 return distance < band;
             }
@@ -1822,8 +1822,8 @@ namespace Belvotra.PackMage.BaseForDraw
             else if (isNotOnline && CatchLine(st, ed, mousePt, band))
                 return band + band + 1;
             else
-                return Math.Abs((st.Y - ed.Y) / (st.X - ed.X) * mousePt.X - mousePt.Y + (ed.Y * st.X - st.Y * ed.X) / (st.X - ed.X)) /
-                    (float)Math.Sqrt(Math.Pow((st.Y - ed.Y) / (st.X - ed.X), 2) + 1);
+                return Math.Abs((ed.Y - st.Y) * mousePt.X - (ed.X - st.X) * mousePt.Y + ed.X * st.Y - ed.Y * st.X) /
+                    (float)Math.Sqrt((ed.X - st.X) * (ed.X - st.X) + (ed.Y - st.Y) * (ed.Y - st.Y));
         }
 
         /// <summary>
@@ -1832,10 +1832,10 @@ namespace Belvotra.PackMage.BaseForDraw
         /// </summary>
         public static bool CatchPerpendicular(PointF st, PointF ed, PointF pt, PointF mousePt, float band)
         {
-            // Example: st (0,0), ed (0,10), pt (3,4) and mouse (7,6) give a dx/dy ratio of 0, so
-            // the perpendicular is the horizontal y = 4. The distance is |0 - 6 + 4 + 0| / 1 = 2.
-            float distance = Math.Abs(-(st.X - ed.X) / (st.Y - ed.Y) * mousePt.X - mousePt.Y + pt.Y + pt.X * (st.X - ed.X) / (st.Y - ed.Y)) /
-                (float)Math.Sqrt(Math.Pow((st.X - ed.X) / (st.Y - ed.Y), 2) + 1);
+            // Example: st (0,0), ed (0,10), pt (3,4) and mouse (7,6) give a direction of (0,10), so
+            // the perpendicular is the horizontal y = 4. The distance is |4 * 0 + 2 * 10| / 10 = 2.
+            float distance = Math.Abs((mousePt.X - pt.X) * (ed.X - st.X) + (mousePt.Y - pt.Y) * (ed.Y - st.Y)) /
+                (float)Math.Sqrt((ed.X - st.X) * (ed.X - st.X) + (ed.Y - st.Y) * (ed.Y - st.Y));
             return distance < band;
         }
 
@@ -1844,8 +1844,8 @@ namespace Belvotra.PackMage.BaseForDraw
         /// </summary>
         public static float CatchPerpendicularDist(PointF st, PointF ed, PointF pt, PointF mousePt)
         {
-            return Math.Abs(-(st.X - ed.X) / (st.Y - ed.Y) * mousePt.X - mousePt.Y + pt.Y + pt.X * (st.X - ed.X) / (st.Y - ed.Y)) /
-                (float)Math.Sqrt(Math.Pow((st.X - ed.X) / (st.Y - ed.Y), 2) + 1);
+            return Math.Abs((mousePt.X - pt.X) * (ed.X - st.X) + (mousePt.Y - pt.Y) * (ed.Y - st.Y)) /
+                (float)Math.Sqrt((ed.X - st.X) * (ed.X - st.X) + (ed.Y - st.Y) * (ed.Y - st.Y));
         }
 
         /// <summary>
