@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Drawing;
+using System.Globalization;
 
 namespace Belvotra.PackMage.BaseForDraw
 {
@@ -562,7 +563,7 @@ namespace Belvotra.PackMage.BaseForDraw
         }
         /// <summary>
         /// Scales every point about np by zoom. For zoom 2 and np (1,1), the point (3,1) goes to
-        /// (5,1). R is scaled too, but Thick is not.
+        /// (5,1). R is scaled too, except an ellipse's axis ratio, but Thick is not.
         /// </summary>
         public Parts NewParts(float zoom, PointF np)
         {
@@ -585,9 +586,9 @@ namespace Belvotra.PackMage.BaseForDraw
                 Stp = tpn(this.Stp),
                 Edp = tpn(this.Edp),
                 Ctp = tpn(this.Ctp),
-                C1 = tpn(this.C1),
+                C1 = this.PartsKind == Kind.ellipse ? new PointF(this.C1.X * zoom, this.C1.Y * zoom) : tpn(this.C1),
                 C2 = tpn(this.C2),
-                R = this.R * zoom,
+                R = this.PartsKind == Kind.ellipse ? this.R : this.R * zoom,
                 IsLagArc = this.IsLagArc,
                 Attribute = this.Attribute,
                 Thick = this.Thick,
@@ -926,23 +927,21 @@ namespace Belvotra.PackMage.BaseForDraw
                 // the try, so one such line aborts the whole read.
                 int ix = xstr.IndexOf(':');
                 string kind = xstr.Substring(0, ix);
-                // Values are read with float.Parse and Convert.ToSingle under the current culture;
-                // where the culture uses a comma as the decimal mark, the comma separators here
-                // break them.
+                // Values are read with the invariant culture, since ',' separates them.
                 string[] xdata = xstr.Substring(ix + 1).Split(new char[] { ',' });
                 try
                 {
                     switch (kind)
                     {
                         case "line":
-                            lps.Add(new Parts(i++, new PointF(float.Parse(xdata[0]), float.Parse(xdata[1])), new PointF(float.Parse(xdata[2]), float.Parse(xdata[3]))));
+                            lps.Add(new Parts(i++, new PointF(float.Parse(xdata[0], CultureInfo.InvariantCulture), float.Parse(xdata[1], CultureInfo.InvariantCulture)), new PointF(float.Parse(xdata[2], CultureInfo.InvariantCulture), float.Parse(xdata[3], CultureInfo.InvariantCulture))));
                             break;
                         case "polyline":
                             List<PointF> pf = new List<PointF>();
                             // Values are taken in X,Y pairs; a trailing unpaired value is ignored.
                             for (int j = 1; j < xdata.Length; j += 2)
                             {
-                                pf.Add(new PointF(float.Parse(xdata[j - 1]), float.Parse(xdata[j])));
+                                pf.Add(new PointF(float.Parse(xdata[j - 1], CultureInfo.InvariantCulture), float.Parse(xdata[j], CultureInfo.InvariantCulture)));
                             }
                             lps.Add(new Parts(i++, pf.ToArray(), Kind.polyline));
                             break;
@@ -950,18 +949,18 @@ namespace Belvotra.PackMage.BaseForDraw
                             // The "curve" entry carries the base point, then start, control 1,
                             // control 2 and end as offsets from it. These are the same ten values
                             // OutPut writes after "CUR:", where the start offset is always 0,0.
-                            float xBasepos = Convert.ToSingle(xdata[0]),
-                                yBasepos = Convert.ToSingle(xdata[1]);
+                            float xBasepos = Convert.ToSingle(xdata[0], CultureInfo.InvariantCulture),
+                                yBasepos = Convert.ToSingle(xdata[1], CultureInfo.InvariantCulture);
                             lps.Add(new Parts(i++,
-                                new PointF(Convert.ToSingle(xdata[2]) + xBasepos, Convert.ToSingle(xdata[3]) + yBasepos),
-                                new PointF(Convert.ToSingle(xdata[8]) + xBasepos, Convert.ToSingle(xdata[9]) + yBasepos),
-                                new PointF(Convert.ToSingle(xdata[4]) + xBasepos, Convert.ToSingle(xdata[5]) + yBasepos),
-                                new PointF(Convert.ToSingle(xdata[6]) + xBasepos, Convert.ToSingle(xdata[7]) + yBasepos)));
+                                new PointF(Convert.ToSingle(xdata[2], CultureInfo.InvariantCulture) + xBasepos, Convert.ToSingle(xdata[3], CultureInfo.InvariantCulture) + yBasepos),
+                                new PointF(Convert.ToSingle(xdata[8], CultureInfo.InvariantCulture) + xBasepos, Convert.ToSingle(xdata[9], CultureInfo.InvariantCulture) + yBasepos),
+                                new PointF(Convert.ToSingle(xdata[4], CultureInfo.InvariantCulture) + xBasepos, Convert.ToSingle(xdata[5], CultureInfo.InvariantCulture) + yBasepos),
+                                new PointF(Convert.ToSingle(xdata[6], CultureInfo.InvariantCulture) + xBasepos, Convert.ToSingle(xdata[7], CultureInfo.InvariantCulture) + yBasepos)));
                             break;
                         case "acdbellipse":
-                            float ex = Convert.ToSingle(xdata[0]), ey = Convert.ToSingle(xdata[1]), erx = Convert.ToSingle(xdata[2]),
-                                ery = -Convert.ToSingle(xdata[3]), er = Convert.ToSingle(xdata[4]), esa = Convert.ToSingle(xdata[5]),
-                                eea = Convert.ToSingle(xdata[6]), ezw = Convert.ToSingle(xdata[7]);
+                            float ex = Convert.ToSingle(xdata[0], CultureInfo.InvariantCulture), ey = Convert.ToSingle(xdata[1], CultureInfo.InvariantCulture), erx = Convert.ToSingle(xdata[2], CultureInfo.InvariantCulture),
+                                ery = -Convert.ToSingle(xdata[3], CultureInfo.InvariantCulture), er = Convert.ToSingle(xdata[4], CultureInfo.InvariantCulture), esa = Convert.ToSingle(xdata[5], CultureInfo.InvariantCulture),
+                                eea = Convert.ToSingle(xdata[6], CultureInfo.InvariantCulture), ezw = Convert.ToSingle(xdata[7], CultureInfo.InvariantCulture);
                             lps.Add(new Parts(i++, ex, ey, erx, ery, er, esa, eea, ezw));
                             break;
                         // Entries of kind "arc" are accepted but produce no part; circles and arcs
@@ -969,10 +968,10 @@ namespace Belvotra.PackMage.BaseForDraw
                         case "arc":
                             break;
                         case "acdbcircle":
-                            PointF xcp = new PointF(Convert.ToSingle(xdata[0]), Convert.ToSingle(xdata[1]));
-                            float xr = Convert.ToSingle(xdata[2]);
-                            PointF xsp = UiMath.AnglePoint(xcp, xr, Convert.ToSingle(xdata[3]));
-                            PointF xep = UiMath.AnglePoint(xcp, xr, Convert.ToSingle(xdata[4]));
+                            PointF xcp = new PointF(Convert.ToSingle(xdata[0], CultureInfo.InvariantCulture), Convert.ToSingle(xdata[1], CultureInfo.InvariantCulture));
+                            float xr = Convert.ToSingle(xdata[2], CultureInfo.InvariantCulture);
+                            PointF xsp = UiMath.AnglePoint(xcp, xr, Convert.ToSingle(xdata[3], CultureInfo.InvariantCulture));
+                            PointF xep = UiMath.AnglePoint(xcp, xr, Convert.ToSingle(xdata[4], CultureInfo.InvariantCulture));
                             // Whether the angle strings differ is passed as text comparison, so
                             // "0" and "0.0" count as different angles.
                             bool xlg = UiMath.IsItLargeArc(xcp, xsp, xep, xdata[3] != xdata[4]);
@@ -996,6 +995,7 @@ namespace Belvotra.PackMage.BaseForDraw
             List<Parts> res = new List<Parts>();
             List<Parts> tempData = new List<Parts>();
             PointF recordPoint = PointF.Empty;
+            PointF subpathStart = PointF.Empty;
             List<float> record = new List<float>();
             //a.基础数据
             float aMatrix = 1;
@@ -1004,6 +1004,7 @@ namespace Belvotra.PackMage.BaseForDraw
             float dMatrix = 1;
             float eMatrix = 0;
             float fMatrix = 0;
+            Stack<float[]> matrixStack = new Stack<float[]>();
             float paperHeight = 0;
             float XRatio = 1;
             //b.基础函数
@@ -1014,25 +1015,32 @@ namespace Belvotra.PackMage.BaseForDraw
                 switch (step)
                 {
                     case "q":
-                        // "q" and "Q" both reset the matrix to identity; no saved matrix stack is
-                        // kept, so a "cm" nested inside "q"/"Q" replaces the outer transform
-                        // rather than combining with it.
-                        aMatrix = 1; bMatrix = 0; cMatrix = 0; dMatrix = 1; eMatrix = 0; fMatrix = 0;
+                        // "q" saves the current matrix and "Q" restores it; a "Q" with nothing
+                        // saved resets the matrix to identity.
+                        matrixStack.Push(new float[] { aMatrix, bMatrix, cMatrix, dMatrix, eMatrix, fMatrix });
                         break;
                     case "Q":
-                        aMatrix = 1; bMatrix = 0; cMatrix = 0; dMatrix = 1; eMatrix = 0; fMatrix = 0;
+                        if (matrixStack.Count > 0)
+                        {
+                            float[] sm = matrixStack.Pop();
+                            aMatrix = sm[0]; bMatrix = sm[1]; cMatrix = sm[2]; dMatrix = sm[3]; eMatrix = sm[4]; fMatrix = sm[5];
+                        }
+                        else { aMatrix = 1; bMatrix = 0; cMatrix = 0; dMatrix = 1; eMatrix = 0; fMatrix = 0; }
                         break;
                     case "cm":
                         // "cm" takes the last six operands as a, b, c, d, e, f, where x' = a*x +
-                        // c*y + e and y' = b*x + d*y + f; fewer than six stacked numbers throws an
-                        // index error.
+                        // c*y + e and y' = b*x + d*y + f, and combines them with the current
+                        // matrix; fewer than six stacked numbers throws an index error.
                         int cmcount = record.Count - 1;
-                        aMatrix = record[cmcount - 5];
-                        bMatrix = record[cmcount - 4];
-                        cMatrix = record[cmcount - 3];
-                        dMatrix = record[cmcount - 2];
-                        eMatrix = record[cmcount - 1];
-                        fMatrix = record[cmcount];
+                        float na = record[cmcount - 5], nb = record[cmcount - 4], nc = record[cmcount - 3],
+                            nd = record[cmcount - 2], ne = record[cmcount - 1], nf = record[cmcount];
+                        float oa = aMatrix, ob = bMatrix, oc = cMatrix, od = dMatrix, oe = eMatrix, ofm = fMatrix;
+                        aMatrix = oa * na + oc * nb;
+                        bMatrix = ob * na + od * nb;
+                        cMatrix = oa * nc + oc * nd;
+                        dMatrix = ob * nc + od * nd;
+                        eMatrix = oa * ne + oc * nf + oe;
+                        fMatrix = ob * ne + od * nf + ofm;
                         break;
 
                     case "m":
@@ -1041,6 +1049,7 @@ namespace Belvotra.PackMage.BaseForDraw
                         // Y is flipped as paperHeight minus y. paperHeight stays 0, so the flip
                         // only negates Y; for example, a PDF y of 100 becomes -100.
                         recordPoint.Y = (paperHeight - cmy(record[mcount - 1], record[mcount])) * XRatio;
+                        subpathStart = recordPoint;
                         record.Clear();
                         break;
                     case "l":
@@ -1093,23 +1102,23 @@ namespace Belvotra.PackMage.BaseForDraw
                     case "h":
                         int hcount = record.Count - 1;
                         // For the "h" operator the closing segment runs back to the start of the
-                        // first segment collected for this path; an "h" that arrives before any
-                        // segment has been collected throws, because tempData[0] does not exist
-                        // yet.
-                        tempData.Add(new Parts(0, recordPoint, tempData[0].Stp));
+                        // current subpath.
+                        tempData.Add(new Parts(0, recordPoint, subpathStart));
                         record.Clear();
                         break;
                     case "re":
                         int recount = record.Count - 1;
                         recordPoint.X = cmx(record[recount - 3], record[recount - 2]) * XRatio;
                         recordPoint.Y = (paperHeight - cmy(record[recount - 3], record[recount - 2])) * XRatio;
-                        float xlx = record[recount - 1] * XRatio;
-                        PointF re1 = new PointF(recordPoint.X + xlx, recordPoint.Y);
-                        // The rectangle height is subtracted after the flip. For y = 10 and h = 5
-                        // with paperHeight 0, the corners run from Y = -10 to Y = -15, and four
+                        subpathStart = recordPoint;
+                        float rex = record[recount - 3], rey = record[recount - 2];
+                        float xlx = record[recount - 1], xly = record[recount];
+                        PointF re1 = new PointF(cmx(rex + xlx, rey) * XRatio, (paperHeight - cmy(rex + xlx, rey)) * XRatio);
+                        // Each corner is transformed by the matrix before the flip. For y = 10 and
+                        // h = 5 with paperHeight 0, the corners run from Y = -10 to Y = -15, and four
                         // separate line parts are emitted in order.
-                        PointF re2 = new PointF(re1.X, (paperHeight - cmy(record[recount - 3], record[recount - 2]) - record[recount]) * XRatio);
-                        PointF re3 = new PointF(recordPoint.X, re2.Y);
+                        PointF re2 = new PointF(cmx(rex + xlx, rey + xly) * XRatio, (paperHeight - cmy(rex + xlx, rey + xly)) * XRatio);
+                        PointF re3 = new PointF(cmx(rex, rey + xly) * XRatio, (paperHeight - cmy(rex, rey + xly)) * XRatio);
                         tempData.Add(new Parts(0, recordPoint, re1));
                         tempData.Add(new Parts(0, re1, re2));
                         tempData.Add(new Parts(0, re2, re3));
@@ -1126,10 +1135,9 @@ namespace Belvotra.PackMage.BaseForDraw
                     case "b":
                     case "b*":
                     case "s":
-                        // For "b", "b*" and "s" the path is closed back to the start of its first
-                        // segment and then kept, the same as "S"; with no collected segment,
-                        // tempData[0] throws.
-                        tempData.Add(new Parts(0, recordPoint, tempData[0].Stp));
+                        // For "b", "b*" and "s" the current subpath is closed back to its start
+                        // and the path is then kept, the same as "S".
+                        tempData.Add(new Parts(0, recordPoint, subpathStart));
                         res.AddRange(tempData);
                         tempData.Clear();
                         record.Clear();
@@ -1150,7 +1158,7 @@ namespace Belvotra.PackMage.BaseForDraw
                         // Numeric operands pile up in record until an operator consumes the last
                         // few; any other unknown token clears them, so an operator reads only the
                         // numbers that directly precede it.
-                        if (float.TryParse(step, out xtemp)) record.Add(xtemp);
+                        if (float.TryParse(step, NumberStyles.Float, CultureInfo.InvariantCulture, out xtemp)) record.Add(xtemp);
                         else record.Clear();
                         break;
                 }
@@ -1186,6 +1194,7 @@ namespace Belvotra.PackMage.BaseForDraw
                         break;
                 }
             }
+            if (xStringBuilder.Length > 0) action(xStringBuilder.ToString());
             return res;
         }
 
