@@ -508,6 +508,7 @@ namespace Belvotra.PackMage.BaseForDraw
             {
                 _res.Clear();
                 _resID.Clear();
+                _partsList = new Dictionary<int, Parts>();
                 ReadStr(strLine);
                 PickFace();
                 return _res.ToArray();
@@ -525,6 +526,7 @@ namespace Belvotra.PackMage.BaseForDraw
             {
                 _res.Clear();
                 _resID.Clear();
+                _partsList = new Dictionary<int, Parts>();
                 ReadStr(strLine);
                 PickFace();
                 return _res.ToArray();
@@ -569,11 +571,11 @@ namespace Belvotra.PackMage.BaseForDraw
                 switch (p.PartsKind)
                 {
                     case Kind.line:
-                        // If the segment's start node equals the contour point at this index, the
+                        // If the segment's start node equals the contour node at this index, the
                         // segment is copied as is. Otherwise it is reversed so all outer parts run
-                        // in the walk direction. This relies on _res and _linesGot lining up by
+                        // in the walk direction. This relies on _resID and _linesGot lining up by
                         // index.
-                        if (_pdots[_plines[_linesGot[i]].Stp].Pt == _res[i])
+                        if (_plines[_linesGot[i]].Stp == _resID[i])
                             OLists.Add(new Parts(id++, _pdots[_plines[_linesGot[i]].Stp].Pt,
                                 _pdots[_plines[_linesGot[i]].Edp].Pt, p.Attribute, p.Thick));
                         else
@@ -586,7 +588,7 @@ namespace Belvotra.PackMage.BaseForDraw
                             _pdots[_plines[_linesGot[i]].Edp].Pt, p.IsLagArc), p.Attribute, p.Thick));
                         break;
                     case Kind.polyline:
-                        if (_pdots[_plines[_linesGot[i]].Stp].Pt == _res[i])
+                        if (_plines[_linesGot[i]].Stp == _resID[i])
                             OLists.Add(new Parts(id++, _plines[_linesGot[i]].Points, Kind.polyline, p.Attribute, p.Thick));
                         else
                         {
@@ -598,7 +600,7 @@ namespace Belvotra.PackMage.BaseForDraw
                         }
                         break;
                     case Kind.bezier:
-                        if (_pdots[_plines[_linesGot[i]].Stp].Pt == _res[i])
+                        if (_plines[_linesGot[i]].Stp == _resID[i])
                             OLists.Add(p.NewParts(id++));
                         else
                             OLists.Add(new Parts(id++, p.Edp, p.Stp, p.C2, p.C1, p.Attribute, p.Thick));
