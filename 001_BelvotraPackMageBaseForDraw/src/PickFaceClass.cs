@@ -130,7 +130,7 @@ namespace Belvotra.PackMage.BaseForDraw
                             // flipped.
                             if (tline[i][tline[i].Count - 1].Edp.Equals(tline[j][tline[j].Count - 1].Edp) && _partsList[tline[i][tline[i].Count - 1].OldID].PartsKind == _partsList[tline[j][tline[j].Count - 1].OldID].PartsKind && _partsList[tline[i][tline[i].Count - 1].OldID].Attribute == _partsList[tline[j][tline[j].Count - 1].OldID].Attribute)
                             {
-                                foreach (PParts ppart in tline[j]) tline[i].Add(new PParts { Stp = ppart.Edp, Edp = ppart.Stp, OldID = ppart.OldID });
+                                foreach (PParts ppart in Enumerable.Reverse(tline[j])) tline[i].Add(new PParts { Stp = ppart.Edp, Edp = ppart.Stp, OldID = ppart.OldID });
                                 tline.RemoveAt(j);
                                 GoTrim();
                                 return;
