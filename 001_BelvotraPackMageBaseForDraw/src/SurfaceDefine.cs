@@ -133,13 +133,13 @@ namespace Belvotra.PackMage.BaseForDraw
                 sb.Remove(sb.Length - 1, 1);
             sb.Append("}\r\n");
 
-            if (Cover != null)
-                if (Cover.Count > 0)
+            var l2 = Cover;
+            if (zwMs != null)
+                l2 = zwMs[1];
+            if (l2 != null)
+                if (l2.Count > 0)
                 {
                     sb.Append("Cover{");
-                    var l2 = Cover;
-                    if (zwMs != null)
-                        l2 = zwMs[1];
                     for (int i = 0; i < l2.Count; i++)
                     {
                         if (l2[i].Count > 0)
@@ -227,22 +227,23 @@ namespace Belvotra.PackMage.BaseForDraw
                 }
                 sb.Append(";");
             }
-            sb.Remove(sb.Length - 1, 1);
+            if (sb[sb.Length - 1] == ';')
+                sb.Remove(sb.Length - 1, 1);
             sb.Append("}\r\n");
 
             if (Cover != null)
                 if (Cover.Count > 0)
                 {
-                    sb.Append("Contant{");
-                    for (int i = 0; i < Contain.Count; i++)
+                    sb.Append("Cover{");
+                    for (int i = 0; i < Cover.Count; i++)
                     {
-                        sb.Append(trans[Contain[i][0]]);
-                        for (int j = 1; j < Contain[i].Count; j++)
+                        sb.Append(trans[Cover[i][0]]);
+                        for (int j = 1; j < Cover[i].Count; j++)
                         {
-                            if (!trans.ContainsKey(Contain[i][j]))
+                            if (!trans.ContainsKey(Cover[i][j]))
                                 continue;
                             sb.Append(",");
-                            sb.Append(trans[Contain[i][j]]);
+                            sb.Append(trans[Cover[i][j]]);
                         }
                         sb.Append(";");
                     }
@@ -304,7 +305,7 @@ namespace Belvotra.PackMage.BaseForDraw
                 {
                     // Base ids match case-insensitively here, but nameId lookups are
                     // case-sensitive.
-                    var bases = (from t in idBase where t.Value.Equals(id, StringComparison.CurrentCultureIgnoreCase) select t.Key).ToArray();
+                    var bases = (from t in idBase where t.Value.Equals(fls[id].Name, StringComparison.CurrentCultureIgnoreCase) select t.Key).ToArray();
                     for (int i = 0; i < bases.Length; i++)
                     {
                         string bid = bases[i];
@@ -348,9 +349,9 @@ namespace Belvotra.PackMage.BaseForDraw
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                Setting.AddError(ex.Message);
             }
             return sb.ToString();
         }
