@@ -135,7 +135,7 @@ namespace Belvotra.PackMage.Chat
             this.btnLoginQuot.Click += (a, b) =>
             {
             };
-            if (autoLogin == "1") this.btnLoginPmg.PerformClick();
+            if (autoLogin == "1") this.Shown += (a, b) => this.btnLoginPmg.PerformClick();
         }
 
         private void Login_FormClosed(object sender, FormClosedEventArgs e)
