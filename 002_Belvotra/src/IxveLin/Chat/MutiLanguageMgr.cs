@@ -304,6 +304,7 @@ namespace Belvotra.PackMage.Chat {
         }
 
         void FillBackupCbo() {
+            if (_lanM == null) return;
             bool onlyFlag = chkOnlyFlag.Checked;
             List<string> lst = new List<string>();
             foreach (Multi_Language_M item in _lanM) {
