@@ -493,7 +493,7 @@ namespace Belvotra.PackMage.Chat
                 //refresh
                 lblLoading.Text = "正在加载数据...";
                 // Disabled during the fetch so no other button starts a second request. It is
-                // re-enabled only in the success branch.
+                // re-enabled when the call completes.
                 toolStrip.Enabled = false;
 
                 Action<WcfServiceClient, Action<bool>> action = (sc, ifError) =>
@@ -504,6 +504,12 @@ namespace Belvotra.PackMage.Chat
                         if (isError)
                         {
                             MessageBox.Show("错啦！" + b.Error);
+                            Action deal = () =>
+                            {
+                                lblLoading.Text = string.Empty;
+                                toolStrip.Enabled = true;
+                            };
+                            StaticMethods.InvokeRun(deal, this);
                             ifError(true);
                         }
                         else
@@ -525,8 +531,8 @@ namespace Belvotra.PackMage.Chat
 
                             // Cleared only after openForm has run, so the child form gets true for
                             // its refresh flag on a fresh fetch and false when it is reopened from
-                            // cached data.
-                            _bRefresh = false;
+                            // cached data. It stays set when no data arrived.
+                            _bRefresh = _regAndUsedata == null || _regAndUsedata.Length == 0;
 
                             ifError(false);
                         }
@@ -561,6 +567,12 @@ namespace Belvotra.PackMage.Chat
                         if (isError)
                         {
                             MessageBox.Show("错啦！" + b.Error);
+                            Action deal = () =>
+                            {
+                                lblLoading.Text = string.Empty;
+                                toolStrip.Enabled = true;
+                            };
+                            StaticMethods.InvokeRun(deal, this);
                             ifError(true);
                         }
                         else
@@ -578,7 +590,7 @@ namespace Belvotra.PackMage.Chat
                             if (openForm != null)
                                 openForm();
 
-                            _pRefresh = false;
+                            _pRefresh = _paydata == null || _paydata.Length == 0;
 
                             ifError(false);
                         }
