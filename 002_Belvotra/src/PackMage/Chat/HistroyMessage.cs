@@ -89,7 +89,7 @@ namespace Belvotra.PackMage.Chat
                 {
                     // The display page starts inside the previous history page.
                     LoadWcfData(userID, _HistoryDesc[userID].SearchTime, pageID, pageID - 1);
-                    List<F_Get_Offline_MessageResult> result = _HistoryData[userID + pageID.ToString()].Take(_PageLength - (historyFirestPage - startRow)).ToList();//a1
+                    List<F_Get_Offline_MessageResult> result = _HistoryData[userID + pageID.ToString()].Take(_HistoryData[userID + pageID.ToString()].Count - (historyFirestPage - startRow)).ToList();//a1
                     // There is no history page 0 to borrow from.
                     if (pageID > 1)
                         result.AddRange(_HistoryData[userID + (pageID - 1).ToString()].OrderByDescending(x => x.Msg_Time).Take(historyFirestPage - startRow));//a2
