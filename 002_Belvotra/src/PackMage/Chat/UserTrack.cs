@@ -185,6 +185,9 @@ namespace Belvotra.PackMage.Chat
                         if (b.Result != NMessagge.Msg10)
                         {
                             ChatEx.DealWithMsgFromServer(b.Result,"");
+                            StaticMethods.InvokeRun(
+                                () => EnableControl(true), this);
+                            ifError(false);
                         }
                         else
                         {
@@ -241,6 +244,9 @@ namespace Belvotra.PackMage.Chat
                         if (b.Result != NMessagge.Msg10)
                         {
                             ChatEx.DealWithMsgFromServer(b.Result,"");
+                            StaticMethods.InvokeRun(
+                                () => EnableControl(true), this);
+                            ifError(false);
                         }
                         else
                         {
@@ -296,6 +302,9 @@ namespace Belvotra.PackMage.Chat
                         if (b.Result != NMessagge.Msg10)
                         {
                             ChatEx.DealWithMsgFromServer(b.Result,"");
+                            StaticMethods.InvokeRun(
+                                () => EnableControl(true), this);
+                            ifError(false);
                         }
                         else
                         {
@@ -562,6 +571,9 @@ namespace Belvotra.PackMage.Chat
                         if (b.Result != NMessagge.Msg10)
                         {
                             ChatEx.DealWithMsgFromServer(b.Result,"");
+                            StaticMethods.InvokeRun(
+                                () => EnableControl(true), this);
+                            ifError(false);
                         }
                         else
                         {
@@ -666,6 +678,9 @@ namespace Belvotra.PackMage.Chat
                         if (b.Result != NMessagge.Msg10)
                         {
                             ChatEx.DealWithMsgFromServer(b.Result,"");
+                            StaticMethods.InvokeRun(
+                                () => EnableControl(true), this);
+                            ifError(false);
                         }
                         else
                         {
