@@ -17,7 +17,7 @@ namespace Belvotra.PackMage.Common
         {
             try
             {
-                Configuration config = ConfigurationManager.OpenExeConfiguration(Path.GetFileName(Application.ExecutablePath)); 
+                Configuration config = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath); 
                 if (config.AppSettings.Settings[key] != null)
                     return config.AppSettings.Settings[key].Value;
             }
