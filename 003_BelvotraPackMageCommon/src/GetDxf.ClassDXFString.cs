@@ -113,9 +113,9 @@ namespace Belvotra.PackMage.Common
                                 }
                             }
 
-                            // Only a flag equal to exactly 1 closes the curve. Other values that
-                            // include the closed bit, such as 9, are not closed here.
-                            if (SplineFlag == 1) {
+                            // Any flag value that includes the closed bit, such as 1 or 9, closes
+                            // the curve.
+                            if ((SplineFlag & 1) == 1) {
                                 if (pts.Last().Last() != pts.First().First()) {
                                     var lastSpine = pts.Last().ToList();
                                     lastSpine.Add(pts.First().First());
