@@ -229,7 +229,7 @@ namespace Belvotra.PackMage.Common
         {
             Bitmap oldbmp = new Bitmap(path);
             //通过指定像素格式把新的bitmap初始化成和原始Bitmap一样的大小并让Bitmap的解析度相同
-            Bitmap newbmp = new Bitmap(oldbmp.Width, oldbmp.Height, oldbmp.PixelFormat);
+            Bitmap newbmp = new Bitmap(oldbmp.Width, oldbmp.Height, (oldbmp.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : oldbmp.PixelFormat);
             newbmp.SetResolution(oldbmp.HorizontalResolution, oldbmp.VerticalResolution);
             using (Graphics newgraph = Graphics.FromImage(newbmp))
             {
@@ -255,9 +255,9 @@ namespace Belvotra.PackMage.Common
                 w = (float)bmp.Width;
                 h = (float)bmp.Height;
             }
-            // The source pixel format is reused, so the same indexed-format limit as CreateNewBmp2
-            // applies.
-            Bitmap thumbnailBmp = new Bitmap((int)w, (int)h, bmp.PixelFormat);
+            // The source pixel format is reused, except an indexed one, which Graphics cannot draw
+            // on, as in CreateNewBmp2.
+            Bitmap thumbnailBmp = new Bitmap((int)w, (int)h, (bmp.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : bmp.PixelFormat);
             using (Graphics graph = Graphics.FromImage(thumbnailBmp))
             {
                 // 同比例缩图
