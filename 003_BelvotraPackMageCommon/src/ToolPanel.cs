@@ -111,6 +111,7 @@ namespace Belvotra.PackMage.Common
         /// removes the entry and does nothing else. LoadComplete clears any that remain.
         /// </summary>
         private Dictionary<string, bool> _loadList = new Dictionary<string, bool>();
+        private Dictionary<string, Action> _closeList = new Dictionary<string, Action>();
 
         private int _minWide = 100;
         private int _parentFormLevel = 0;
@@ -503,6 +504,11 @@ namespace Belvotra.PackMage.Common
                 }
             }
 
+            if (_closeList.ContainsKey(formName))
+            {
+                _closeList[formName]();
+                _closeList.Remove(formName);
+            }
             if (_hideList.ContainsKey(formName)) _hideList.Remove(formName);
             if (restore.ContainsKey(formName)) restore.Remove(formName);
             int findIndex = -1;
@@ -865,7 +871,8 @@ namespace Belvotra.PackMage.Common
                         if (_hideList.ContainsKey(formName))
                         {
                             _hideList.Remove(formName);
-                            panelToolHide.Visible = true;
+                            panelToolHide.Visible = false;
+                            _rept();
                         }
                     }
                     else
@@ -925,7 +932,7 @@ namespace Belvotra.PackMage.Common
                     panelToolHide.Visible = panelTool.Visible;
             };
             this._panelList.Add(new Tupe<string, Panel>(formName, panelTool));
-            _mainForm.SizeChanged += delegate(object obj, EventArgs ne)
+            EventHandler mainSizeChanged = delegate(object obj, EventArgs ne)
             {
                 ctrl.MaxX = _mainForm.Width;
                 ctrl.MaxY = _mainForm.Height;
@@ -952,6 +959,7 @@ namespace Belvotra.PackMage.Common
                     }
                 }
             };
+            _mainForm.SizeChanged += mainSizeChanged;
             //绑定鼠标事件
             BindMouseEnterEventToChild(panelToolHide, () =>
             {
@@ -1004,7 +1012,7 @@ namespace Belvotra.PackMage.Common
 
 
 
-            _rept += () =>
+            Action reptHandler = () =>
             {
                 if (_hideList.ContainsKey(formName))
                 {
@@ -1023,6 +1031,14 @@ namespace Belvotra.PackMage.Common
                         j++;
                     }
                 }
+            };
+            _rept += reptHandler;
+            _closeList[formName] = () =>
+            {
+                _mainForm.SizeChanged -= mainSizeChanged;
+                _rept -= reptHandler;
+                panelToolHide.Visible = false;
+                _mainForm.Controls.Remove(panelToolHide);
             };
 
             try
