@@ -29,7 +29,7 @@ namespace Belvotra.PackMage.Tests
             XmlCommon.SaveMany(name, "ToolPanel", "30", "40");
             var values = new string[0];
             XmlCommon.LoadMany(name, "ToolPanel", ref values);
-            Assert.Equal(new[] { "30", "40", "True" }, values);
+            Assert.Equal(new[] { "30", "40" }, values);
         }
 
         [Fact]

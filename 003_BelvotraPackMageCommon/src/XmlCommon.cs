@@ -458,6 +458,7 @@ namespace Belvotra.PackMage.Common
                                     if (xelemItem.Elements(strT).Count() > 0)
                                         xelemItem.Elements(strT).Remove();
                                 }
+                                xelemItem.RemoveNodes();
                             }
                         }
                     }
@@ -592,6 +593,7 @@ namespace Belvotra.PackMage.Common
                                 if (xelemItem.Elements(strT).Count() > 0)
                                     xelemItem.Elements(strT).Remove();
                             }
+                            xelemItem.RemoveNodes();
                         }
                     }
                 }
