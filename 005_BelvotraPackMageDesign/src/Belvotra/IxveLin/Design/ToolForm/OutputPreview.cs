@@ -490,7 +490,7 @@ namespace Belvotra.PackMage.Design.ToolForm
         /// </summary>
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            _name++;
+            do { _name++; } while (picOutDesign.DicColor.ContainsKey(_name.ToString()));
             string name = _name.ToString();
             PaletteStruct ps = new PaletteStruct()
             {
