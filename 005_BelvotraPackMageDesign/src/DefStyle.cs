@@ -329,26 +329,26 @@ namespace Belvotra.PackMage.Design
                 sb.Append(";");
             }
             #endregion
-            // Removes the trailing ';'; with no groups it removes the '{' instead.
-            sb.Remove(sb.Length - 1, 1);
+            // Removes the trailing ';'; with no groups the '{' stays.
+            if (sb[sb.Length - 1] == ';') sb.Remove(sb.Length - 1, 1);
             sb.Append("}\r\n");
 
             if (Cover != null)
             {
                 if (Cover.Count > 0)
                 {
-                    // This block repeats the Contain groups under a second "Contant" record
-                    // whenever Cover is non-empty.
-                    sb.Append("Contant{");
+                    // This block writes the Cover groups under a "Cover" record whenever Cover
+                    // is non-empty.
+                    sb.Append("Cover{");
                     #region
-                    for (int i = 0; i < Contain.Count; i++)
+                    for (int i = 0; i < Cover.Count; i++)
                     {
-                        sb.Append(trans[Contain[i][0]]);
-                        for (int j = 1; j < Contain[i].Count; j++)
+                        sb.Append(trans[Cover[i][0]]);
+                        for (int j = 1; j < Cover[i].Count; j++)
                         {
-                            if (!trans.ContainsKey(Contain[i][j])) continue;
+                            if (!trans.ContainsKey(Cover[i][j])) continue;
                             sb.Append(",");
-                            sb.Append(trans[Contain[i][j]]);
+                            sb.Append(trans[Cover[i][j]]);
                         }
                         sb.Append(";");
                     }
@@ -394,9 +394,9 @@ namespace Belvotra.PackMage.Design
                 Dictionary<string, string> idBase = new Dictionary<string, string>();
                 List<string> sort = new List<string>();
                 System.Action<string> act = null;
-                // Visits every surface whose Base equals id (case-insensitive), records it,
-                // removes it from idBase and recurses, so children always follow their base in
-                // sort and nameId already holds a base's name before any child is written.
+                // Visits every surface whose Base equals the given base name (case-insensitive),
+                // records it, removes it from idBase and recurses, so children always follow their
+                // base in sort and nameId already holds a base's name before any child is written.
                 act = id =>
                 {
                     var ids = (from t in idBase
@@ -408,7 +408,7 @@ namespace Belvotra.PackMage.Design
                         nameId.Add(fls[ids[i]].Name, newId);
                         sort.Add(ids[i]);
                         idBase.Remove(ids[i]);
-                        act(newId);
+                        act(fls[newId].Name);
                     }
                 };
                 // A surface is placed when it has no base or its base name is already in nameId;
@@ -424,7 +424,7 @@ namespace Belvotra.PackMage.Design
                         // nothing because writing starts after sorting.
                         nameId.Add(item.Value.Name, item.Key);
                         sort.Add(item.Key);
-                        act(item.Key);
+                        act(item.Value.Name);
                     }
                     else idBase.Add(item.Key, item.Value.Base);
                 }
