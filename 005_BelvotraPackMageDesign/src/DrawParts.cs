@@ -167,6 +167,7 @@ namespace Belvotra.PackMage.Design
                         break;
                 }
             }
+            item.Dispose();
         }
         #endregion
 
@@ -213,6 +214,7 @@ namespace Belvotra.PackMage.Design
             // Points go through act but the radius is only scaled by zoom. act must therefore
             // scale by the same zoom factor, or the arc will not meet its end points.
             g.DrawArc(item, act(ps.Stp), act(ps.Edp), act(ps.Ctp), ps.R*zoom,ps.IsLagArc);
+            item.Dispose();
         }
 
         public static void DrawTestArc(this Graphics g, Parts ps, Func<PointF[], PointF[]> act)
@@ -259,16 +261,18 @@ namespace Belvotra.PackMage.Design
             // DrawLines needs at least two mapped points; the Parts-based overload does no length
             // check of its own.
             g.DrawLines(item, act(ps.Points));
+            item.Dispose();
         }
 
         public static void DrawPolyline(this Graphics g, PointF[] ps, Color color, Func<PointF[], PointF[]> act)
         {
             if (ps == null) return;
-            // An empty array returns early, but one point still reaches DrawLines.
-            if (ps.Length < 1) return;
+            // Fewer than two points return early, as DrawLines needs at least two.
+            if (ps.Length < 2) return;
             if (act == null) return;
             Pen item = new Pen(color);
             g.DrawLines(item, act(ps));
+            item.Dispose();
         }
 
         #endregion 画折线
@@ -315,6 +319,7 @@ namespace Belvotra.PackMage.Design
             }
             catch
             { }
+            item.Dispose();
         }
         #endregion 画贝塞尔曲线
 
@@ -364,6 +369,7 @@ namespace Belvotra.PackMage.Design
                 {
                 }
             }
+            item.Dispose();
         }
         #endregion
 
