@@ -919,11 +919,11 @@ namespace Belvotra.PackMage.Design
                         {
                             if (st.Y < cp.Y)
                             {//坐标系46
-                                return mousePt.X >= cp.X;
+                                return true;
                             }
                             else
                             {//坐标系47
-                                return false;
+                                return mousePt.X >= cp.X;
                             }
                         }
                     }
@@ -2356,7 +2356,7 @@ namespace Belvotra.PackMage.Design
             // st.Y*ed.X)/(st.X - ed.X), distance = |k*mx - my + b| / sqrt(k^2 + 1). Example: st
             // (0,0), ed (10,10), mouse (20,22) gives k = 1, b = 0 and a distance of |20 - 22| /
             // sqrt 2, about 1.41.
-            float dst = Math.Abs((st.Y - ed.Y) / (st.X - ed.X) * mousePt.X - mousePt.Y + (ed.Y * st.X - st.Y * ed.X) / (st.X - ed.X)) / (float)Math.Sqrt(Math.Pow((st.Y - ed.Y) / (st.X - ed.X), 2) + 1);
+            float dst = st.X == ed.X ? Math.Abs(mousePt.X - st.X) : Math.Abs((st.Y - ed.Y) / (st.X - ed.X) * mousePt.X - mousePt.Y + (ed.Y * st.X - st.Y * ed.X) / (st.X - ed.X)) / (float)Math.Sqrt(Math.Pow((st.Y - ed.Y) / (st.X - ed.X), 2) + 1);
             // Strict limit: a distance exactly equal to band is not a catch.
             return dst < band;
         }
@@ -2378,7 +2378,7 @@ namespace Belvotra.PackMage.Design
                 return band + band + 1; 
             // Same distance-to-infinite-line formula as CatchExtensionLine. Example: st (0,0), ed
             // (10,10), mouse (20,22) gives about 1.41.
-            return Math.Abs((st.Y - ed.Y) / (st.X - ed.X) * mousePt.X - mousePt.Y + (ed.Y * st.X - st.Y * ed.X) / (st.X - ed.X)) / (float)Math.Sqrt(Math.Pow((st.Y - ed.Y) / (st.X - ed.X), 2) + 1);
+            return st.X == ed.X ? Math.Abs(mousePt.X - st.X) : Math.Abs((st.Y - ed.Y) / (st.X - ed.X) * mousePt.X - mousePt.Y + (ed.Y * st.X - st.Y * ed.X) / (st.X - ed.X)) / (float)Math.Sqrt(Math.Pow((st.Y - ed.Y) / (st.X - ed.X), 2) + 1);
         }
         /// <summary>
         /// 判断是否捕捉到垂线
@@ -2396,7 +2396,7 @@ namespace Belvotra.PackMage.Design
             // + (pt.Y - k*pt.X)| / sqrt(k^2 + 1). Example: st (0,0), ed (0,10), pt (5,5), mouse
             // (7,8) gives k = 0, so the perpendicular is the horizontal line y = 5 and the
             // distance is |-8 + 5| / 1 = 3.
-            float dst = Math.Abs(-(st.X - ed.X) / (st.Y - ed.Y) * mousePt.X - mousePt.Y + pt.Y + pt.X * (st.X - ed.X) / (st.Y - ed.Y)) / (float)Math.Sqrt(Math.Pow((st.X - ed.X) / (st.Y - ed.Y), 2) + 1);
+            float dst = st.Y == ed.Y ? Math.Abs(mousePt.X - pt.X) : Math.Abs(-(st.X - ed.X) / (st.Y - ed.Y) * mousePt.X - mousePt.Y + pt.Y + pt.X * (st.X - ed.X) / (st.Y - ed.Y)) / (float)Math.Sqrt(Math.Pow((st.X - ed.X) / (st.Y - ed.Y), 2) + 1);
             // Strict limit: a distance exactly equal to band is not a catch.
             return dst < band;
         }
@@ -2414,7 +2414,7 @@ namespace Belvotra.PackMage.Design
             // Same perpendicular-distance formula as CatchPerpendicular, without the band
             // comparison. The caller compares the result with its own threshold. Example: st
             // (0,0), ed (0,10), pt (5,5), mouse (7,8) returns 3.
-            return Math.Abs(-(st.X - ed.X) / (st.Y - ed.Y) * mousePt.X - mousePt.Y + pt.Y + pt.X * (st.X - ed.X) / (st.Y - ed.Y)) / (float)Math.Sqrt(Math.Pow((st.X - ed.X) / (st.Y - ed.Y), 2) + 1);
+            return st.Y == ed.Y ? Math.Abs(mousePt.X - pt.X) : Math.Abs(-(st.X - ed.X) / (st.Y - ed.Y) * mousePt.X - mousePt.Y + pt.Y + pt.X * (st.X - ed.X) / (st.Y - ed.Y)) / (float)Math.Sqrt(Math.Pow((st.X - ed.X) / (st.Y - ed.Y), 2) + 1);
         }
 
         /// <summary>
