@@ -451,9 +451,9 @@ namespace Belvotra.PackMage.Design
                 foreach (var item in _partsList)
                 {
 
-                    // Picked parts are skipped here and drawn in the selection colour by
-                    // Ctrl_Paint, which is attached after this handler and so paints over it.
-                    if (_pickedList.Contains(item.Key)) continue;
+                    // In selection mode picked parts are skipped here and drawn in the selection
+                    // colour by Ctrl_Paint, which is attached after this handler and so paints over it.
+                    if (_CtrlButton && _pickedList.Contains(item.Key)) continue;
                     switch (item.Value.PartsKind)
                     {
                         case Kind.LineSLine:
@@ -1181,6 +1181,7 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         public void ClearTool()
         {
+            _CtrlButton = false;
             _tool = DesignTool.None;
             SubEvent();
             Invalidate();
