@@ -417,9 +417,16 @@ namespace Belvotra.PackMage.Design
                     try
                     {
                         RemoveSingle();//先過濾這個讓後續不會發生找不到最右上角的點的問題
+                        _stPt = GetTopRightID();//把現有點進行右上角判斷
+                        if (_stPt == -1) return;
+                        PointF ptStart = new PointF(_pdots[_stPt].Pt.X + 10, _pdots[_stPt].Pt.Y);
+                        _getLinesOutsideCount = 0;//展繪圖用
+                        _resID.Clear();
+                        GetLinesOutside(_stPt, ptStart);//找外圍邊框
                     }
                     catch { }
                 }));
+                return;
             }
             else RemoveSingle();//先過濾這個讓後續不會發生找不到最右上角的點的問題
 
