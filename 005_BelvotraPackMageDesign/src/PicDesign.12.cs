@@ -626,6 +626,7 @@ namespace Belvotra.PackMage.Design
                                 faceNameTemp.IsPacked = true;
                                 _faceName[i] = faceNameTemp;
                             }
+                            break;
                         }
                     }
                 }
