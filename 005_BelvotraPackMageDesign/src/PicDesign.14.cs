@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -56,7 +57,7 @@ namespace Belvotra.PackMage.Design
                 // A straight line is written as a degenerate cubic: the first control point is the
                 // start, and the second control point and the end are both the end point, giving
                 // the same six-number shape as a Bezier.
-                pts.AppendFormat("{0},{1},{2},{3},{4},{5},", stx, sty, roundex, roundey, roundex, roundey);
+                pts.AppendFormat(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},", stx, sty, roundex, roundey, roundex, roundey);
                 ptsDic.Append("2,2,1,");
             });
 
@@ -64,7 +65,7 @@ namespace Belvotra.PackMage.Design
             // be the current pen position.
             var bez = new Action<PointF, PointF, PointF>((c1, c2, ep) =>
             {
-                pts.AppendFormat("{0},{1},{2},{3},{4},{5},", Math.Round(c1.X, 2), Math.Round(c1.Y, 2),
+                pts.AppendFormat(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},", Math.Round(c1.X, 2), Math.Round(c1.Y, 2),
                     Math.Round(c2.X, 2), Math.Round(c2.Y, 2), Math.Round(ep.X, 2), Math.Round(ep.Y, 2));
                 ptsDic.Append("2,2,1,");
             });
@@ -237,7 +238,7 @@ namespace Belvotra.PackMage.Design
 
             // The contour opens with a single point; opx and opy then track the pen position,
             // rounded to two decimals, that every later segment must continue from.
-            pts.AppendFormat("{0},{1},",opx,opy);
+            pts.AppendFormat(CultureInfo.InvariantCulture, "{0},{1},",opx,opy);
             ptsDic.Append("1,");
 
 
@@ -261,7 +262,7 @@ namespace Belvotra.PackMage.Design
                             eYend = Math.Round(obj.Stp.Y,2);
                         }
                         pts.AppendFormat(
-                            "{0},{1},{2},{3},{4},{5},",opx,opy, eXend,eYend,
+                            CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},",opx,opy, eXend,eYend,
                             eXend, eYend);
                         ptsDic.Append("2,2,1,");
 
@@ -293,7 +294,7 @@ namespace Belvotra.PackMage.Design
                             var lastX = Math.Round(obj.Points[1].X,2);
                             var lastY = Math.Round(obj.Points[1].Y,2);
                             pts.AppendFormat(
-                            "{0},{1},{2},{3},{4},{5},", dxdx, dydy, lastX,lastY,
+                            CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},", dxdx, dydy, lastX,lastY,
                             lastX, lastY);
                             ptsDic.Append("2,2,1,");
 
@@ -304,7 +305,7 @@ namespace Belvotra.PackMage.Design
                                 lastX = Math.Round(obj.Points[z].X,2);
                                 lastY = Math.Round(obj.Points[z].Y,2);
                                 pts.AppendFormat(
-                                "{0},{1},{2},{3},{4},{5},", dxdx, dydy, lastX, lastY,
+                                CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},", dxdx, dydy, lastX, lastY,
                                 lastX, lastY);
                                 ptsDic.Append("2,2,1,");
                             }
@@ -319,7 +320,7 @@ namespace Belvotra.PackMage.Design
                             var rX = Math.Round(obj.Points[obj.Points.Length - 2].X, 2);
                             var rY = Math.Round(obj.Points[obj.Points.Length - 2].Y,2);
                             pts.AppendFormat(
-                            "{0},{1},{2},{3},{4},{5},", opx, opy, rX, rY,
+                            CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},", opx, opy, rX, rY,
                            rX, rY);
                             ptsDic.Append("2,2,1,");
 
@@ -330,7 +331,7 @@ namespace Belvotra.PackMage.Design
                                     rX = Math.Round(obj.Points[z].X,2);
                                     rY = Math.Round(obj.Points[z].Y,2);
                                     pts.AppendFormat(
-                                    "{0},{1},{2},{3},{4},{5},", dxdx, dydy, rX, rY,
+                                    CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},", dxdx, dydy, rX, rY,
                                     rX, rY);
                                     ptsDic.Append("2,2,1,");
                                 }
@@ -793,7 +794,7 @@ namespace Belvotra.PackMage.Design
                 var intTp3 = ylines[ylines.Count - 1][0].LineIntersectPoint(ylines[ylines.Count - 1][1], ylines[0][0], ylines[0][1]);
                 if ( MouseControls.CatchLine( ylines[ylines.Count-1][0], ylines[ylines.Count-1][1], intTp3, 0.01f) && MouseControls.CatchLine(ylines[0][0], ylines[0][1], intTp3, 0.01f))
                 {
-                    ylines.Add(new[] { ylines[ylines.Count - 1][0], intTp3 });
+                    ylines[ylines.Count - 1] = new[] { ylines[ylines.Count - 1][0], intTp3 };
                     ylines[0] = new[] { intTp3, ylines[0][1]};
                 }
                 else
