@@ -358,7 +358,7 @@ namespace Belvotra.PackMage.Design
                   if (pcR > Distance.Spoint2point(ZoomPoint(ed), _mouseP))
                   {
                       st = NotZoomPoint(ZoomPoint(ed));
-                      _attractP = NotZoomPoint(st);
+                      _attractP = st;
                       ShowCatch tsc = new ShowCatch(ShowCatchType.PointCross, _attractP, "");
                       _showCatch.AddOrUpdate("catch2", tsc, (x, y) => { return tsc; });
                       return;
@@ -366,7 +366,7 @@ namespace Belvotra.PackMage.Design
                   if (pcR > Distance.Spoint2point(ZoomPoint(st), _mouseP))
                   {
                       ed = NotZoomPoint(ZoomPoint(st));
-                      _attractP = NotZoomPoint(ed);
+                      _attractP = ed;
                       ShowCatch tsc = new ShowCatch(ShowCatchType.PointCross, _attractP, "");
                       _showCatch.AddOrUpdate("catch2", tsc, (x, y) => { return tsc; });
                       return;
