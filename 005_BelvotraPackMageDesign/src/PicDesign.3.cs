@@ -737,7 +737,7 @@ namespace Belvotra.PackMage.Design
                 {
                     if (tempUp < cutUp)
                     {
-                        PointF stp = _stp;
+                        PointF stp = NotZoomPoint(_stp);
                         cutUp = tempUp;
                         action2 = () =>
                         {
