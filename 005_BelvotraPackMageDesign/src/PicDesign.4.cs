@@ -753,6 +753,8 @@ namespace Belvotra.PackMage.Design
                 var movP = _mouseP;
                 StaticMethods.RunThread(() =>
                 {
+                    Invoke((Action)(() =>
+                    {
                     //直接查找
                     var pst = _targetPoints.Where(w => MouseControls.CatchPoint(ZoomPoint(w.Pt), movP, Band * pband)).ToList();
                     if (pst.Count() > 0)
@@ -763,8 +765,8 @@ namespace Belvotra.PackMage.Design
                         .Select(w => w.First()).ToList();
                         if (pst.Count() == ft.Count)
                         {
-                            // _pickedList is assigned from the worker thread, while CatchTwo reads
-                            // it on the UI thread. The swap replaces the whole list rather than
+                            // _pickedList is assigned on the UI thread, where CatchTwo also reads
+                            // it. The swap replaces the whole list rather than
                             // changing it in place.
                             _pickedList = pst.Select(w => w.LineName).ToList();
                             _tmovP = _mouseP;
@@ -785,6 +787,7 @@ namespace Belvotra.PackMage.Design
                             }
                         }
                     }
+                    }));
                     // The worker pauses briefly after each search. This does not block the UI
                     // thread, but it spaces out the work done on each thread.
                     Thread.Sleep(100);
