@@ -513,8 +513,8 @@ namespace Belvotra.PackMage.Design
         /// </summary>
         private void Zoom_MouseLeave(object sender, EventArgs e)
         {
-            // Leaving mid-drag applies the zoom as on release but does not repaint or copy
-            // _middleP into _tMiddleP.
+            // Leaving mid-drag applies the zoom as on release, including the repaint and the copy
+            // of _middleP into _tMiddleP.
             if (!_isMove) return;
             if (Math.Abs(_mStp.X - _mEdp.X) < 1 || Math.Abs(_mStp.Y - _mEdp.Y) < 1) return;
 
@@ -528,8 +528,10 @@ namespace Belvotra.PackMage.Design
             Zoom = Zoom * (fX < fY ? fX : fY);
             _zoomer = (int)(Math.Pow(_zoom, 1d / 3) * 100);
 
+            _tMiddleP = _middleP;
             _mEdp = _mStp = PointF.Empty;
             _isMove = false;
+            Invalidate();
         }
 
         /// <summary>
