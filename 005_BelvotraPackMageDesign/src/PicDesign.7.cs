@@ -135,7 +135,7 @@ namespace Belvotra.PackMage.Design
                                 }
                                 break;
                             case PointPosKind.C2Point:
-                                if (_isCtrl && _pickedList.Count > 2)
+                                if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                                 {
                                     // This mirrors the C1 case at the far joint: the next curve's
                                     // C1 turns with this curve's C2 about the end point.
@@ -144,7 +144,7 @@ namespace Belvotra.PackMage.Design
                                 }
                                 break;
                             case PointPosKind.EndPoint:
-                                if (_isCtrl && _pickedList.Count > 2)
+                                if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                                 {
                                     //当前节点第二点与前一节点第一点的平移距离一样
                                     PointF nextPt = new PointF(_partsList[_pickedList[2]].C1.X + _edp.X - _partsList[_tgp.LineName].Edp.X, _partsList[_pickedList[2]].C1.Y + _edp.Y - _partsList[_tgp.LineName].Edp.Y);
@@ -202,8 +202,11 @@ namespace Belvotra.PackMage.Design
                         nbd = tdt;
                         act = () =>
                                   {
-                                      _pickedList.Clear();
-                                      _pickedList.Add(rt.Name);
+                                      if (_pickedList.Count == 0 || _pickedList[0] != rt.Name)
+                                      {
+                                          _pickedList.Clear();
+                                          _pickedList.Add(rt.Name);
+                                      }
                                   };
                         // When both ends lie within Band, the start point is preferred.
                         if(PointsDist(ZoomPoint(rt.Stp), _mouseP)<Band)
