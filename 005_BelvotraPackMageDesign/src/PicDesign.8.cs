@@ -177,7 +177,7 @@ namespace Belvotra.PackMage.Design
                             e.Graphics.DrawLine(p1, ZoomPoint(_tedp), ZoomPoint(_partsList[_tgp.LineName].Edp));
                             // With Ctrl held, _pickedList[2] is treated as the segment that starts
                             // at this curve's end point.
-                            if (_isCtrl && _pickedList.Count > 2)
+                            if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                             {
                                 // The following segment's C1 comes from UiMath.RotationPoint,
                                 // called with the shared end point, the old C2, the new C2 (_tedp)
@@ -195,7 +195,7 @@ namespace Belvotra.PackMage.Design
                             e.Graphics.DrawBezier(p1, ZoomPoint(_partsList[_tgp.LineName].Stp), ZoomPoint(_partsList[_tgp.LineName].C1), ZoomPoint(_tedp), ZoomPoint(_edp));
                             e.Graphics.DrawLine(p1, ZoomPoint(_partsList[_tgp.LineName].Stp), ZoomPoint(_partsList[_tgp.LineName].C1));
                             e.Graphics.DrawLine(p1, ZoomPoint(_tedp), ZoomPoint(_edp));
-                            if (_isCtrl && _pickedList.Count > 2)
+                            if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                             {
                                 // The following segment's C1 moves by the same offset as the
                                 // shared end point. Example: C1 (5,5), old Edp (30,10), new _edp
