@@ -236,8 +236,8 @@ namespace Belvotra.PackMage.Design
             // layout in a 350 x 351 request, zoom is min(0.5, 1.0) = 0.5.
             if (w == 0 || h == 0)
             {
-                w = (int)s.Width;
-                h = (int)s.Height;
+                w = Math.Max(1, (int)s.Width);
+                h = Math.Max(1, (int)s.Height);
             }
             else
             {
