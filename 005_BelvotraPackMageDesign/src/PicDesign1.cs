@@ -163,15 +163,15 @@ namespace Belvotra.PackMage.Design
 				    GoTrim();
 				    return;
 				}
-				// When the two end points meet, chain o is appended part by part with each part
-				// reversed. Because o is not walked backwards, the parts added do not form a
-				// continuous run. A change here must keep the order of Points built from it
-				// further down.
+				// When the two end points meet, chain o is walked backwards and appended part by
+				// part with each part reversed, so the parts added continue from the join. A
+				// change here must keep the order of Points built from it further down.
 				if (tline[i][tline[i].Count - 1].Edp.IsEquals(tline[o][tline[o].Count - 1].Edp) && _partsList[tline[i][tline[i].Count - 1].OldID].PartsKind ==
 				    _partsList[tline[o][tline[o].Count - 1].OldID].PartsKind && _partsList[tline[i][tline[i].Count - 1].OldID].Attribute == _partsList[tline[o][tline[o].Count - 1].OldID].Attribute)
 				{
-				    foreach (PParts pp in tline[o])
+				    for (int k = tline[o].Count - 1; k >= 0; k--)
 				    {
+					PParts pp = tline[o][k];
 					tline[i].Add(new PParts() { Stp = pp.Edp, Edp = pp.Stp, OldID = pp.OldID });
 				    }
 				    tline.RemoveAt(o);
