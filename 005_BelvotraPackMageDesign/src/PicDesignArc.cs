@@ -44,8 +44,7 @@ namespace Belvotra.PackMage.Design
                         {
                             // If the lines are not parallel, their intersection becomes the corner
                             // _ctp. Parallel lines that are not collinear take the half-circle
-                            // branch instead, and a collinear pick falls through to the code
-                            // below.
+                            // branch instead, and a collinear pick is ignored.
                             if (!UiMath.LineK(_partsList[_sac[0]].Stp, _partsList[_sac[0]].Edp).Equals2(UiMath.LineK(_partsList[key].Stp, _partsList[key].Edp), 0.0001f))
                                 _ctp =
                                     (AttractPoint)
@@ -183,6 +182,9 @@ namespace Belvotra.PackMage.Design
                                 Invalidate();
                                 return;
                             }
+
+                            else
+                                return;
 
                             _pickedList.Add(key);
                             _sac[1] = key;
