@@ -280,6 +280,7 @@ namespace Belvotra.PackMage.Design
                         }
                     }
                     CatchRuler = false;
+                    _HCreate = _VCreate = false;
                     if(outsideMouseEventControl != null)
                     {
                         if(_removeMouseEvent)
@@ -667,23 +668,23 @@ namespace Belvotra.PackMage.Design
                     g.DrawLine(Pens.Black, pos, 0, pos, _wide);
                     // The label is the canvas value i / factor, not the index itself.
                     g.DrawString((i / factor).ToString(), new Font("Tahoma", 8f), Brushes.Black, pos, 0);
-                    // The index is stored, not the canvas value i / factor.
-                    _hScaleList.Add(i);
+                    // The canvas value i / factor is stored, not the index itself.
+                    _hScaleList.Add(i / factor);
                 }
                 else if (0 == i % (mod / 2))
                 {
                     g.DrawLine(Pens.Black, pos, _wide / 2, pos, _wide);
-                    _hScaleList.Add(i);
+                    _hScaleList.Add(i / factor);
                 }
                 else if (0 == i % (mod / 10))
                 {
                     g.DrawLine(Pens.Black, pos, _wide * 2 / 3, pos, _wide);
-                    _hScaleList.Add(i);
+                    _hScaleList.Add(i / factor);
                 }
                 else if(0 == i % (mod/20))
                 {
                     g.DrawLine(Pens.Black, pos, _wide * 5 / 6, pos, _wide);
-                    _hScaleList.Add(i);
+                    _hScaleList.Add(i / factor);
                 }
             }
 
@@ -707,22 +708,22 @@ namespace Belvotra.PackMage.Design
                     // The vertical string format turns the left ruler's labels sideways. The -2
                     // offset nudges them against the edge.
                     g.DrawString((i / factor).ToString(), new Font("Tahoma", 8f), Brushes.Black, -2, pos, new StringFormat(StringFormatFlags.DirectionVertical));
-                    _vScaleList.Add(i);
+                    _vScaleList.Add(i / factor);
                 }
                 else if (0 == i % (mod / 2))
                 {
                     g.DrawLine(Pens.Black, _wide / 2, pos, _wide, pos);
-                    _vScaleList.Add(i);
+                    _vScaleList.Add(i / factor);
                 }
                 else if(0 == i % (mod / 10))
                 {
                     g.DrawLine(Pens.Black, _wide * 2 / 3, pos, _wide, pos);
-                    _vScaleList.Add(i);
+                    _vScaleList.Add(i / factor);
                 }
                 else if(0 == i % (mod/20))
                 {
                     g.DrawLine(Pens.Black, _wide * 5 / 6, pos, _wide, pos);
-                    _vScaleList.Add(i);
+                    _vScaleList.Add(i / factor);
                 }
             }
 
@@ -775,22 +776,22 @@ namespace Belvotra.PackMage.Design
                     {
                         g.DrawLine(Pens.Black, pos, 0, pos, _wide);
                         g.DrawString(InchFormatUnit(value / factor), new Font("Tahoma", 8f), Brushes.Black, pos, 0);
-                        _hScaleList.Add(i + j / 100f);
+                        _hScaleList.Add((i + j / 100f) / factor);
                     }
                     else if (0 == value % (mod / 2))
                     {
                         g.DrawLine(Pens.Black, pos, _wide / 2, pos, _wide);
-                        _hScaleList.Add(i + j / 100f);
+                        _hScaleList.Add((i + j / 100f) / factor);
                     }
                     else if (0 == value % (mod / 10))
                     {
                         g.DrawLine(Pens.Black, pos, _wide * 2 / 3, pos, _wide);
-                        _hScaleList.Add(i + j / 100f);
+                        _hScaleList.Add((i + j / 100f) / factor);
                     }
                     else if (0 == value % (mod / 20))
                     {
                         g.DrawLine(Pens.Black, pos, _wide * 5 / 6, pos, _wide);
-                        _hScaleList.Add(i + j / 100f);
+                        _hScaleList.Add((i + j / 100f) / factor);
                     }
                 }
                 // The end check runs only after all 20 sub-steps. The last group can draw ticks up
@@ -819,22 +820,22 @@ namespace Belvotra.PackMage.Design
                     {
                         g.DrawLine(Pens.Black, 0, pos, _wide, pos);
                         g.DrawString(InchFormatUnit(value / factor), new Font("Tahoma", 8f), Brushes.Black, -2, pos, new StringFormat(StringFormatFlags.DirectionVertical));
-                        _vScaleList.Add(i + j / 100f);
+                        _vScaleList.Add((i + j / 100f) / factor);
                     }
                     else if (0 == value % (mod / 2))
                     {
                         g.DrawLine(Pens.Black, _wide / 2, pos, _wide, pos);
-                        _vScaleList.Add(i + j / 100f);
+                        _vScaleList.Add((i + j / 100f) / factor);
                     }
                     else if (0 == value % (mod / 10))
                     {
                         g.DrawLine(Pens.Black, _wide * 2 / 3, pos, _wide, pos);
-                        _vScaleList.Add(i + j / 100f);
+                        _vScaleList.Add((i + j / 100f) / factor);
                     }
                     else if (0 == value % (mod / 20))
                     {
                         g.DrawLine(Pens.Black, _wide * 5 / 6, pos, _wide, pos);
-                        _vScaleList.Add(i + j / 100f);
+                        _vScaleList.Add((i + j / 100f) / factor);
                     }
                 }
                 if (pos > height)
@@ -887,22 +888,22 @@ namespace Belvotra.PackMage.Design
                 {
                     g.DrawLine(Pens.Black, pos, 0, pos, _wide);
                     g.DrawString(FormatUnit(value / factor), new Font("Tahoma", 8f), Brushes.Black, pos, 0);
-                    _hScaleList.Add(value);
+                    _hScaleList.Add(value / factor);
                 }
                 else if (0 == value % (mod / 2f))
                 {
                     g.DrawLine(Pens.Black, pos, _wide / 2, pos, _wide);
-                    _hScaleList.Add(value);
+                    _hScaleList.Add(value / factor);
                 }
                 else if (0 == value % (mod / 10))
                 {
                     g.DrawLine(Pens.Black, pos, _wide * 2 / 3, pos, _wide);
-                    _hScaleList.Add(value);
+                    _hScaleList.Add(value / factor);
                 }
                 else if (0 == value % (mod / 20))
                 {
                     g.DrawLine(Pens.Black, pos, _wide * 5 / 6, pos, _wide);
-                    _hScaleList.Add(value);
+                    _hScaleList.Add(value / factor);
                 }
                 // The end check runs after drawing, so one tick past the edge is drawn and stored
                 // in the scale list.
@@ -927,22 +928,22 @@ namespace Belvotra.PackMage.Design
                 {
                     g.DrawLine(Pens.Black, 0, pos, _wide, pos);
                     g.DrawString(FormatUnit(value / factor), new Font("Tahoma", 8f), Brushes.Black, -2, pos, new StringFormat(StringFormatFlags.DirectionVertical));
-                    _vScaleList.Add(value);
+                    _vScaleList.Add(value / factor);
                 }
                 else if (0 == value % (mod / 2))
                 {
                     g.DrawLine(Pens.Black, _wide / 2, pos, _wide, pos);
-                    _vScaleList.Add(value);
+                    _vScaleList.Add(value / factor);
                 }
                 else if (0 == value % (mod / 10))
                 {
                     g.DrawLine(Pens.Black, _wide * 2 / 3, pos, _wide, pos);
-                    _vScaleList.Add(value);
+                    _vScaleList.Add(value / factor);
                 }
                 else if (0 == value % (mod / 20))
                 {
                     g.DrawLine(Pens.Black, _wide * 5 / 6, pos, _wide, pos);
-                    _vScaleList.Add(value);
+                    _vScaleList.Add(value / factor);
                 }
                 if (pos > height)
                 {
