@@ -109,7 +109,8 @@ namespace Belvotra.PackMage.Design
                                             if (string.IsNullOrEmpty(sxs[j])) continue;
                                             ss = sxs[j].Split('|');
                                             //ID|线厚 属性
-                                            var parts = _partsList[Convert.ToInt32(ss[0])];
+                                            Parts parts;
+                                            if (!_partsList.TryGetValue(Convert.ToInt32(ss[0]), out parts)) continue;
                                             parts.Thick = Convert.ToSingle(ss[1]);
                                             if (!string.IsNullOrEmpty(ss[2])) parts.Attribute = S2LA(ss[2]);
                                             _partsList[Convert.ToInt32(ss[0])] = parts;
