@@ -279,6 +279,8 @@ namespace Belvotra.PackMage.Design
                 case SignKind.Txt:
                     d[0] = ZP(DrawData[0]);
                     d[1] = ZP(DrawData[1]);
+                    d[2] = DrawData[2];
+                    d[3] = DrawData[3];
 
                     float h = (DrawData[4].X - DrawData[0].X) * pZoom;
                     float z = (DrawData[4].Y - DrawData[0].Y) * pZoom;
