@@ -295,7 +295,7 @@ namespace Belvotra.PackMage.Show3D
         /// <returns></returns>
         public override int GetHashCode()
 		{
-			return  this.ToString().GetHashCode();
+			return  new Line(this.v1, this.v2).ToString().GetHashCode();
 		}
 		
 
