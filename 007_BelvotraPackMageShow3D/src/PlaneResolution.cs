@@ -5,6 +5,7 @@ using System.Text;
 using Belvotra.PackMage.Resolution;
 using System.Text.RegularExpressions;
 using System.Drawing;
+using System.Globalization;
 using LibTessDotNet;
 using Belvotra.PackMage.MathFunc;
 
@@ -96,8 +97,8 @@ namespace Belvotra.PackMage.Show3D
                 SetParams(sInput, out linesHashtable, out vertexsHashtable);
 
                 loopIdx = 0;
-                // Any exception from these steps is swallowed by the catch below. listRes then
-                // keeps the vertices traced so far, and the expression is still built from them.
+                // Any exception from these steps is caught below. listRes is then cleared, so
+                // no vertices are kept and the expression is left empty.
                 maxLoopCount = vertexsHashtable.Count * 2;
 
                 //先处理悬吊线
@@ -245,7 +246,10 @@ namespace Belvotra.PackMage.Show3D
 
                 DoCircle(linesHashtable, nextV, vMax);
             }
-            catch { }
+            catch
+            {
+                listRes.Clear();
+            }
 
             // This drops the helper start point and the last vertex that was appended. When fewer
             // than two points were traced, the list is left unchanged.
@@ -379,8 +383,8 @@ namespace Belvotra.PackMage.Show3D
             for (int i = 0; i < listRes.Count; i++)
             {
                 if (i == 0)
-                    s0 = "," + listRes[i].x.ToString() + "," + listRes[i].y.ToString();
-                sb.AppendFormat(",{0},{1}", listRes[i].x.ToString(), listRes[i].y.ToString());
+                    s0 = "," + listRes[i].x.ToString(CultureInfo.InvariantCulture) + "," + listRes[i].y.ToString(CultureInfo.InvariantCulture);
+                sb.AppendFormat(",{0},{1}", listRes[i].x.ToString(CultureInfo.InvariantCulture), listRes[i].y.ToString(CultureInfo.InvariantCulture));
 
             }
             _lineExpression = sb.ToString();
