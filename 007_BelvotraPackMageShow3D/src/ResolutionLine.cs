@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using System.Drawing;
 using Belvotra.PackMage.Resolution;
 
@@ -484,14 +485,14 @@ namespace Belvotra.PackMage.Show3D
                 if (cp.X == pt.X)//若两个点和圆心X坐标相同，直接在Y轴求夹角
                 {
                     if (cp.Y > pt.Y)
-                        return 90;
+                        return Math.PI / 2;
                     else
-                        return 270;
+                        return 3 * Math.PI / 2;
                 }
                 else if (cp.Y == pt.Y)//若两个点和圆心Y坐标相同，直接在X轴求夹角
                 {
                     if (cp.X > pt.X)
-                        return 180;
+                        return Math.PI;
                     else
                         return 0;
                 }
@@ -499,7 +500,8 @@ namespace Belvotra.PackMage.Show3D
                 {
                     float xLength = pt.X - cp.X;
                     float yLength = cp.Y - pt.Y;//windows坐标
-                    return Math.Abs(Math.Atan2(yLength, xLength));
+                    double a = Math.Atan2(yLength, xLength);
+                    return a < 0 ? a + 2 * Math.PI : a;
                 }
             };
             return (Math.Abs(Math.PI - Math.Abs(angle(c1, sp) - angle(c1, c2)))
@@ -514,7 +516,7 @@ namespace Belvotra.PackMage.Show3D
             for (int k = 0; k < pArray.Length; k++)
             {
                 if (!bConvertToInt)
-                    dest += "," + (Math.Abs(pArray[k].X) <= E ? 0 : pArray[k].X).ToString() + "," + (Math.Abs(pArray[k].Y) <= E ? 0 : pArray[k].Y).ToString();
+                    dest += "," + (Math.Abs(pArray[k].X) <= E ? 0 : pArray[k].X).ToString(CultureInfo.InvariantCulture) + "," + (Math.Abs(pArray[k].Y) <= E ? 0 : pArray[k].Y).ToString(CultureInfo.InvariantCulture);
                 else
                     dest += "," + Convert.ToInt32(pArray[k].X).ToString() + "," + Convert.ToInt32(pArray[k].Y).ToString();
             }
