@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace Belvotra.PackMage.Show3D
 {
@@ -52,7 +53,7 @@ namespace Belvotra.PackMage.Show3D
         public string GetZoomExpress(string strExp)
         {
             // Newlines are removed so entries are separated only by ';'.
-            strExp = strExp.Replace("\n", "");
+            strExp = strExp.Replace("\r", "").Replace("\n", "");
             string strReturn = "";
             string[] arrExpress = strExp.Split(';');
             foreach (string sExp in arrExpress)
@@ -86,10 +87,10 @@ namespace Belvotra.PackMage.Show3D
                 string[] arrPoints = strExp.Remove(0, 5).Replace(";", "").Split(',');
                 if (arrPoints.Length == 4)
                 {
-                    PointF ptStart = new PointF(Convert.ToSingle(arrPoints[0]), Convert.ToSingle(arrPoints[1]));
-                    PointF ptEnd = new PointF(Convert.ToSingle(arrPoints[2]), Convert.ToSingle(arrPoints[3]));
+                    PointF ptStart = new PointF(Convert.ToSingle(arrPoints[0], CultureInfo.InvariantCulture), Convert.ToSingle(arrPoints[1], CultureInfo.InvariantCulture));
+                    PointF ptEnd = new PointF(Convert.ToSingle(arrPoints[2], CultureInfo.InvariantCulture), Convert.ToSingle(arrPoints[3], CultureInfo.InvariantCulture));
                     if (KeepPrecision)
-                        expNew = "line:" + (ptStart.X * Zoom).ToString() + "," + (ptStart.Y * Zoom).ToString() + "," + (ptEnd.X * Zoom).ToString() + "," + (ptEnd.Y * Zoom).ToString() + ";";
+                        expNew = "line:" + (ptStart.X * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (ptStart.Y * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (ptEnd.X * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (ptEnd.Y * Zoom).ToString(CultureInfo.InvariantCulture) + ";";
                     else
                         expNew = "line:" + Convert.ToInt32(ptStart.X * Zoom).ToString() + "," + Convert.ToInt32(ptStart.Y * Zoom).ToString() + "," + Convert.ToInt32(ptEnd.X * Zoom).ToString() + "," + Convert.ToInt32(ptEnd.Y * Zoom).ToString() + ";";
 
@@ -115,9 +116,9 @@ namespace Belvotra.PackMage.Show3D
                 string sNewExp = string.Empty;
                 for (int i = 0; i < arrPoints.Length / 2; i++)
                 {
-                    PointF pt = new PointF(Convert.ToSingle(arrPoints[2 * i]), Convert.ToSingle(arrPoints[2 * i + 1]));
+                    PointF pt = new PointF(Convert.ToSingle(arrPoints[2 * i], CultureInfo.InvariantCulture), Convert.ToSingle(arrPoints[2 * i + 1], CultureInfo.InvariantCulture));
                     if (KeepPrecision)
-                        sNewExp += "," + (pt.X * Zoom).ToString() + "," + (pt.Y * Zoom).ToString();
+                        sNewExp += "," + (pt.X * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (pt.Y * Zoom).ToString(CultureInfo.InvariantCulture);
                     else
                         sNewExp += "," + Convert.ToInt32(pt.X * Zoom).ToString() + "," + Convert.ToInt32(pt.Y * Zoom).ToString();
                 }
@@ -221,9 +222,9 @@ namespace Belvotra.PackMage.Show3D
                     string[] arg3 = arg2.Replace("polyline:", "").Replace("line:", "").Replace("curve:", "").Split(',');
                     for (int j = 0; j < arg3.Length; j++)
                     {
-                        // Values are parsed with the current culture and written with eight
+                        // Values are parsed and written with the invariant culture, with eight
                         // decimals. For example, 1.5 with zoom 2 gives "3.00000000".
-                        neo += (double.Parse(arg3[j]) * zoom).ToString("f8") + ",";
+                        neo += (double.Parse(arg3[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                     }
                     neo = neo.Substring(0, neo.Length - 1);
                     neo += ";";
@@ -236,7 +237,7 @@ namespace Belvotra.PackMage.Show3D
                     for (int j = 0; j < arg3.Length; j++)
                     {
                         if (j < 3)
-                            neo += (double.Parse(arg3[j]) * zoom).ToString("f8") + ",";
+                            neo += (double.Parse(arg3[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                         else
                             neo += arg3[j] + ",";
                     }
@@ -251,7 +252,7 @@ namespace Belvotra.PackMage.Show3D
                     for (int j = 0; j < arg3.Length; j++)
                     {
                         if (j < 4)
-                            neo += (double.Parse(arg3[j]) * zoom).ToString("f8") + ",";
+                            neo += (double.Parse(arg3[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                         else
                             neo += arg3[j] + ",";
                     }

@@ -120,7 +120,7 @@ namespace Belvotra.PackMage.Resolution
         //函数
         public string GetZoomExpress(string strExp)
         {
-            strExp = strExp.Replace("\n", "");
+            strExp = strExp.Replace("\n", "").Replace("\r", "");
             string strRet = "";
             foreach (string str in strExp.Split(';'))
             {
@@ -215,12 +215,12 @@ namespace Belvotra.PackMage.Resolution
             if (strAr.Length != 4)   //格式错误
                 return strRet;
 
-            PointF pt1 = new PointF(Convert.ToSingle(strAr[0]), Convert.ToSingle(strAr[1]));
-            PointF pt2 = new PointF(Convert.ToSingle(strAr[2]), Convert.ToSingle(strAr[3]));
+            PointF pt1 = new PointF(Convert.ToSingle(strAr[0], CultureInfo.InvariantCulture), Convert.ToSingle(strAr[1], CultureInfo.InvariantCulture));
+            PointF pt2 = new PointF(Convert.ToSingle(strAr[2], CultureInfo.InvariantCulture), Convert.ToSingle(strAr[3], CultureInfo.InvariantCulture));
             if (_keepPrecision)
             {
-                return "line:" + (pt1.X * _zoom).ToString() + "," + (pt1.Y * _zoom).ToString() + "," +
-                                (pt2.X * _zoom).ToString() + "," + (pt2.Y * _zoom).ToString() + ";";
+                return "line:" + (pt1.X * _zoom).ToString(CultureInfo.InvariantCulture) + "," + (pt1.Y * _zoom).ToString(CultureInfo.InvariantCulture) + "," +
+                                (pt2.X * _zoom).ToString(CultureInfo.InvariantCulture) + "," + (pt2.Y * _zoom).ToString(CultureInfo.InvariantCulture) + ";";
             }
             else
                 return "line:" + Convert.ToInt32((float)(pt1.X * _zoom)).ToString() + "," +
@@ -244,9 +244,9 @@ namespace Belvotra.PackMage.Resolution
             string polyStr = "";
             for (int i = 0; i < strAr.Length / 2; i++)
             {
-                PointF pt = new PointF(Convert.ToSingle(strAr[2 * i]), Convert.ToSingle(strAr[2 * i + 1]));
+                PointF pt = new PointF(Convert.ToSingle(strAr[2 * i], CultureInfo.InvariantCulture), Convert.ToSingle(strAr[2 * i + 1], CultureInfo.InvariantCulture));
                 if (_keepPrecision)
-                    polyStr = polyStr + "," + (pt.X * _zoom).ToString() + "," + (pt.Y * _zoom).ToString();
+                    polyStr = polyStr + "," + (pt.X * _zoom).ToString(CultureInfo.InvariantCulture) + "," + (pt.Y * _zoom).ToString(CultureInfo.InvariantCulture);
                 else
                     polyStr = polyStr + "," + Convert.ToInt32((float)(pt.X * _zoom)).ToString() + "," + Convert.ToInt32((float)(pt.Y * _zoom)).ToString();
             }
