@@ -182,10 +182,13 @@ namespace Belvotra.Quotation
                     if (bindingCompleted == null)
                         ifError(false);
                 }
-                catch
+                catch (Exception e)
                 {
-                    // A failure while opening or starting is retried without calling actError.
+                    // A failure while opening or starting is retried without calling actError;
+                    // only the failure of the last attempt is reported.
                     sc.Abort();
+                    if (trytimes + 1 >= times && actError != null)
+                        actError(e, trytimes);
                     trytimes++;
                     if (trytimes < times)
                     {
