@@ -66,6 +66,18 @@ namespace Belvotra.Quotation.Modle
         {
             return this.CompareTo(obj) == 0;
         }
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (SideHash(this.ASize) * 397) ^ SideHash(this.BSize);
+            }
+        }
+        private static int SideHash(float side)
+        {
+            // CompareTo treats -0 as 0 and any NaN as equal to NaN.
+            return float.IsNaN(side) ? float.NaN.GetHashCode() : (side + 0f).GetHashCode();
+        }
         public override string ToString()
         {
             // A BSize of zero is written as a roll of width ASize instead of "A*B".
