@@ -305,10 +305,14 @@ namespace Belvotra.Quotation.Modle
                     {
                         if (MessageBox.Show("纸张数据中已经使用此种类[" + name + "]！\r\n点击确定将在保存后禁用纸种，删除所有相关数据，确定禁用？", "禁用提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
                         {
-                            this.dgvDefaultType["col_Default_Actived", e.RowIndex].Value = flag;
-                            // Commits the restored value so the cell does not keep the pending
-                            // edit.
-                            this.dgvDefaultType.EndEdit();
+                            // The click toggles the box only after this handler, so the box is put
+                            // back once the click is done; EndEdit commits the restored value.
+                            this.BeginInvoke((Action)delegate
+                            {
+                                this.dgvDefaultType.CancelEdit();
+                                this.dgvDefaultType["col_Default_Actived", e.RowIndex].Value = flag;
+                                this.dgvDefaultType.EndEdit();
+                            });
                         }
                     }
                 }
