@@ -100,9 +100,13 @@ namespace Belvotra.Quotation.Modle
                         if (check == DialogResult.Cancel)
                         {
                             // Cancel keeps the tree on the current node, so the edited panel and
-                            // its unsaved changes stay.
-                            e.Cancel = true;
-                            return;
+                            // its unsaved changes stay. After a set switch has rebuilt the tree
+                            // the cached node is gone, so the new set's part is loaded instead.
+                            if (_cacheNode.TreeView != null)
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                         }
                         else if (check == DialogResult.Yes)
                         {
@@ -158,6 +162,8 @@ namespace Belvotra.Quotation.Modle
         }
         void FillPanel(string part)
         {
+            foreach (Form hosted in panel1.Controls.OfType<Form>().ToList())
+                hosted.Close();
             // Clearing first keeps panel1.Controls[0] as the only part editor, which the toolbar
             // handlers read.
             panel1.Controls.Clear();
