@@ -395,8 +395,9 @@ namespace Belvotra.Quotation.Modle.ProcessModle {
         #region 计算单个单位的价格
         /// <summary>
         /// Returns one price per distinct strip length. Each checked dimension adds one
-        /// D&lt;n&gt;='grade' clause, so the price sits in column tmpIdx + quantity-grade offset.
-        /// Example: both dimensions checked and the second quantity grade give column 2 + 1.
+        /// D&lt;n&gt;='grade' clause, so the price sits in column tmpIdx + quantity-grade index times
+        /// columns per grade. Example: both dimensions checked, one column per grade and the second
+        /// quantity grade give column 2 + 1.
         /// </summary>
         private static Dictionary<float, double> GetUnitPrice(int partQty, float boxSpreadSize, List<float> dSideLengs, DataTable M, DataTable D) {
             Dictionary<float, double> dic = new Dictionary<float, double>();
@@ -406,7 +407,11 @@ namespace Belvotra.Quotation.Modle.ProcessModle {
             bool hasDSidelen = M.GetB("Has2SideLength");
 
             int indexOffsetForQty = 0;
-            if (hasPartQty) indexOffsetForQty = Models.Default.GetIndex(partQty, Models.Default.GetGrade(M.GetS("PartQty")));
+            if (hasPartQty) {
+                var qtyGrades = Models.Default.GetGrade(M.GetS("PartQty"));
+                int colsPerGrade = (D.Columns.Count - (hasSpan ? 1 : 0) - (hasDSidelen ? 1 : 0)) / (qtyGrades.Count() + 1);
+                indexOffsetForQty = Models.Default.GetIndex(partQty, qtyGrades) * colsPerGrade;
+            }
 
 
             var cellToDouble = new Func<int, DataRow, double>((i, row) => {
