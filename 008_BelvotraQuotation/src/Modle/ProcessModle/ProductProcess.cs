@@ -376,7 +376,7 @@ namespace Belvotra.Quotation.Modle.ProcessModle
 
                 // 通过 个数+单价 得到 损耗
                 // 25+0.02*3025
-                var lossNum = (int)Math.Ceiling(res[2] + originalQty * res[4] / 100);
+                var lossNum = M.GetB("HasLoss") ? (int)Math.Ceiling(res[2] + originalQty * res[4] / 100) : 0;
                 desc.AppendFormat("\r\n损耗=固定放数{0}+产品数量{1}*百分比损耗{2}={3}", res[2], originalQty, res[4] / 100, lossNum);
 
                 // 根据公式，损耗得到纸的用量
