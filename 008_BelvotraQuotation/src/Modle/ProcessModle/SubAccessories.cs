@@ -561,7 +561,7 @@ namespace Belvotra.Quotation.Modle.ProcessModle
                     continue;
                 // The quantity element is added for every priced material, even when its first
                 // parameter is not area, length or amount.
-                FormulaElement user = new FormulaElement(serialNo + "_数量", idp.GetMapParamsValue("数量"), dataFromPcs.Item1);
+                FormulaElement user = new FormulaElement(serialNo + "_数量", idp != null ? idp.GetMapParamsValue("数量") : "数量", dataFromPcs.Item1);
                 mList.Add(user);
 
                 if (calcValue == "面积" || calcValue == "指定用量" || calcValue == "指定长度")
@@ -591,7 +591,7 @@ namespace Belvotra.Quotation.Modle.ProcessModle
 
                     }
 
-                    FormulaElement area = new FormulaElement(serialNo + "_" + calcValue, idp.GetMapParamsValue(calcValue), ua);
+                    FormulaElement area = new FormulaElement(serialNo + "_" + calcValue, idp != null ? idp.GetMapParamsValue(calcValue) : calcValue, ua);
                     mList.Add(area);
 
                 }
