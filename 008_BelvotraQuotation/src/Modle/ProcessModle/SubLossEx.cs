@@ -116,9 +116,10 @@ namespace Belvotra.Quotation.Modle.ProcessModle
                 _listQty.Clear();
                 if ((string)_columnFactor != null)
                 {
-                    _listQty = Models.Default.GetFactorConditions(_columnFactor.Value, _count.UserID, true);
-                    if (_listQty != null)
+                    var conditions = Models.Default.GetFactorConditions(_columnFactor.Value, _count.UserID, true);
+                    if (conditions != null)
                     {
+                        _listQty.AddRange(conditions);
                         foreach (string col in _listQty)
                             fixColumnAdd();
                     }
