@@ -84,6 +84,8 @@ namespace Belvotra.Quotation.Modle {
         #region 填充树图
         void LoadTree() {
             treeAll.Nodes.Clear();
+            foreach (Form hosted in panel1.Controls.OfType<Form>().ToList())
+                hosted.Close();
             panel1.Controls.Clear();
             if (_choseCount == null) return;
             bool isActive = !(chkHideUnActived.Checked); //是否显示禁用
