@@ -103,6 +103,8 @@ namespace Belvotra.Quotation.Modle.ProductModle
 
         public void ReadD2<T>(string modular, IEnumerable<T> d2) where T : ID2Base
         {
+            foreach (Panel panel in _listCustomTies)
+                flpCustomMakeup.Controls.Remove(panel);
             _listCustomTies.Clear();
             // The "_Makeup" suffix must match what GetD2 writes.
             var listD2Filter = d2.Where(x => x.Modular == modular + "_Makeup");
