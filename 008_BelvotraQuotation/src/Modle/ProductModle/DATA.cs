@@ -122,7 +122,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
             // print results and is read from the "-1" data set, which must then exist in
             // processDS.
             var ExYh = ExpondFunc.GetValueFromDicts<bool>(dics, "印刷损耗独算", true);
-            if (ExYh)
+            if (ExYh && !this.印刷工序核价结果[k].ContainsKey("-1"))
             {
                 string description;
                 var resD = PrintLossEx.GetFee(processDS["-1"], out description, newDic);
@@ -206,7 +206,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                         印刷工序核价结果.Add(key, new Dictionary<string, List<Dictionary<string, string>>>());
                     this.印刷工序核价结果[key].Add(printName, res);
                     var ExYh = ExpondFunc.GetValueFromDicts<bool>(dics, "印刷损耗独算", true);
-                    if (ExYh)
+                    if (ExYh && !this.印刷工序核价结果[key].ContainsKey("-1"))
                     {
                         string description;
                         var resD = PrintLossEx.GetFee(processDS["-1"], out description, newDic);
