@@ -88,6 +88,8 @@ namespace Belvotra.Quotation.Modle.ProductModle
         /// </summary>
         void Event_ReCalcPack(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (comPackMode.SelectedIndex == 1)
+                return;
 
             try
             {
@@ -118,9 +120,9 @@ namespace Belvotra.Quotation.Modle.ProductModle
                 }
 
                 // With the designer defaults this is 30 per package × 10 packages + 10 label price
-                // = 310, which matches the initial total. The label price counts only while its
-                // box is visible.
-                txtPackTotal.Text = (ExBag * JianNum + (txtLabelPrice.Visible ? ExpondFunc.ToDouble(txtLabelPrice.Text) : 0)).ToString();
+                // = 310, which matches the initial total. The label price counts only while
+                // comLabel is not on its last item.
+                txtPackTotal.Text = (ExBag * JianNum + (comLabel.SelectedIndex != 2 ? ExpondFunc.ToDouble(txtLabelPrice.Text) : 0)).ToString();
             }
             catch
             {
