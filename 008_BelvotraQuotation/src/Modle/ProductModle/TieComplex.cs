@@ -169,8 +169,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                     string key = this.DataKey + '_' + postfix;
                     if (!this.Data.印刷工序核价结果.ContainsKey(key))
                     {
-                        desc = "";
-                        fee = 0;
+                        return;
                     }
                     else
                     {
