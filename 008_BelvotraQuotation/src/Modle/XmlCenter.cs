@@ -822,7 +822,8 @@ namespace Belvotra.Quotation.Modle
                 {
                     using (var fs = new System.IO.FileStream(filePath, System.IO.FileMode.Open))
                     {
-                        return new System.Drawing.Bitmap(fs);
+                        using (var tmp = new System.Drawing.Bitmap(fs))
+                            return new System.Drawing.Bitmap(tmp);
                     }
                 }
             }
