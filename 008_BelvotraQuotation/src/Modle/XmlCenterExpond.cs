@@ -146,7 +146,7 @@ namespace Belvotra.Quotation.Modle
                 else
                     return;
             }
-            node.SetValue(value);
+            node.SetValue(value ?? string.Empty);
         }
     }
 }
