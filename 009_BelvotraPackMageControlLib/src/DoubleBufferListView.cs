@@ -14,13 +14,13 @@ namespace Belvotra.PackMage.ControlLib
             this.SetStyle(ControlStyles.AllPaintingInWmPaint |ControlStyles.DoubleBuffer |ControlStyles.OptimizedDoubleBuffer, true);
             System.Threading.Thread tempThread = null;
             // Each wheel event restarts the 600 ms timer, so OnScroll(true) fires once after the
-            // wheel stops. That call runs on a background thread, not the UI thread.
+            // wheel stops. The wait runs on a background thread and the call is posted to the UI thread.
             this.MouseWheel += (a, b) =>
             {
                 if (tempThread != null) tempThread.Abort();
                 tempThread = RunThread(() => {             //所谓的延迟执行
                     System.Threading.Thread.Sleep(600);
-                    if (OnScroll != null) OnScroll(this, true);
+                    if (IsHandleCreated) BeginInvoke(new Action(() => { if (OnScroll != null) OnScroll(this, true); }));
                 });
             } ;
         }
