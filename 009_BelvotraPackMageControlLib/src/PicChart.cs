@@ -451,8 +451,8 @@ namespace Belvotra.PackMage.ControlLib
                 if (k > -1 && k < 1)
                 {
                     // Any second point on the line is enough to get its pixel slope. Here it is
-                    // the one at data x = _OrgP.
-                    PointF pX = ToP(new PointF(_OrgP, k * _OrgP + d));
+                    // the one at data x = pt.X + 1.
+                    PointF pX = ToP(new PointF(pt.X + 1, k * (pt.X + 1) + d));
                     // ZoomPoint scales X and Y by the same factor, so the slope between unzoomed
                     // pixels is also the slope on screen.
                     float cos = (pTop.Y - pX.Y) / (pTop.X - pX.X);
@@ -462,7 +462,7 @@ namespace Belvotra.PackMage.ControlLib
                 }
                 else
                 {
-                    PointF pY = ToP(new PointF((_OrgP - d) / k, _OrgP));
+                    PointF pY = ToP(new PointF((pt.Y + 1 - d) / k, pt.Y + 1));
                     float cos = (pTop.Y - pY.Y) / (pTop.X - pY.X);
                     float b = pZoom.Y - cos * pZoom.X;
                     // Steep lines are drawn between the plot's top and bottom edges, so x stays
@@ -700,6 +700,9 @@ namespace Belvotra.PackMage.ControlLib
                 // 0..100, the pad is 12/320*100 = 3.75, so the range becomes -3.75..103.75 and
                 // _zoomx is about 2.98.
                 PointF pt = new PointF(LongP / (Width - _OrgP - _OrgP) * (MaxX - MinX), LongP / (Height - _OrgP - _OrgP) * (MaxY - MinY));
+                // A zero-width range is widened around its single value so the scale stays finite.
+                if (MaxX == MinX) pt.X = Math.Max(1, Math.Abs(MinX));
+                if (MaxY == MinY) pt.Y = Math.Max(1, Math.Abs(MinY));
                 MinX -= pt.X;
                 MaxX += pt.X;
                 MinY -= pt.Y;
