@@ -188,13 +188,12 @@ namespace CaltaLor {
       FSharpFunc<double, FSharpFunc<double, double>> normalize = new AngleOps.AddAnglesModulo(range);
       switch (transform) {
       case TransformType.R90:
-        // Rotations combine the angle with range and then scale the result by one quarter, one
-        // half or three quarters.
-        return FSharpFunc<double, double>.InvokeFast<double>(normalize, angle, range) / 4.0;
+        // Rotations offset the angle by one quarter, one half or three quarters of range.
+        return FSharpFunc<double, double>.InvokeFast<double>(normalize, angle, range / 4.0);
       case TransformType.R180:
-        return FSharpFunc<double, double>.InvokeFast<double>(normalize, angle, range) / 2.0;
+        return FSharpFunc<double, double>.InvokeFast<double>(normalize, angle, range / 2.0);
       case TransformType.R270:
-        return (FSharpFunc<double, double>.InvokeFast<double>(normalize, angle, range) * 3.0) / 4.0;
+        return FSharpFunc<double, double>.InvokeFast<double>(normalize, angle, (range * 3.0) / 4.0);
       case TransformType.X:
         return FSharpFunc<double, double>.InvokeFast<double>(normalize, range / 2.0, -angle);
       case TransformType.Y:
