@@ -46,6 +46,8 @@ namespace CaltaLor
                     foreach (var e in l_ele_IncudRight)
                     {
                         removeSucsess = resList.Remove(e);
+                        if (e.End > r.End)
+                            r.End = e.End;
                     }
                 res = r;
             }
@@ -87,12 +89,16 @@ namespace CaltaLor
             }
             if (!res.Equals(new range()))
             {
-                // Also drops any remaining entry that holds either end of the result.
-                var resList_exls = resList.FindAll(item => res.Start <= item.End && res.Start >= item.Start || res.End <= item.End && res.End >= item.Start);
+                // Also drops any remaining entry that holds either end of the result or lies inside it.
+                var resList_exls = resList.FindAll(item => res.Start <= item.End && res.Start >= item.Start || res.End <= item.End && res.End >= item.Start || item.Start >= res.Start && item.End <= res.End);
                 if (resList_exls.Count > 0)
                     foreach (var e in resList_exls)
                     {
                         removeSucsess = resList.Remove(e);
+                        if (e.Start < res.Start)
+                            res.Start = e.Start;
+                        if (e.End > res.End)
+                            res.End = e.End;
                     }
             }
             return res;
