@@ -201,6 +201,9 @@ namespace Belvotra.PackMage.MultiLanguage
                 {
                     sc.Abort();
 
+                    if (actError != null)
+                        actError(trytimes);
+
                     trytimes++;
                     if (trytimes < times)//重试
                     {
