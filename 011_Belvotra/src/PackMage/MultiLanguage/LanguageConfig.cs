@@ -128,7 +128,8 @@ namespace Belvotra.PackMage.MultiLanguage
             // list, so Items has two non-null lists to merge.
             if (mode == Mode.CurrentForm || mode == Mode.Box)
             {
-                LanguageControls = controls;
+                LanguageControls = controls ?? new List<dynamic>();
+                LanguageFields = new List<dynamic>();
 
                 if (mode == Mode.CurrentForm && form != null)
                 {
