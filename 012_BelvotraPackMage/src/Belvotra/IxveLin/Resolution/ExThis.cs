@@ -39,13 +39,13 @@ namespace Belvotra.PackMage.Resolution
             List<Tuple<PointF, PointF>> L = new List<Tuple<PointF, PointF>>();
             foreach (var exp in lineExp.Split(new char[] { ';', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                // float.TryParse uses the current culture, so a '.' decimal may not parse on
-                // locales that use ','.
+                // float.TryParse uses the invariant culture, so a '.' decimal parses on any
+                // locale.
                 string[] parm = exp.Split(new char[] { ':', ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 float x1, x2, y1, y2;
                 //过滤掉非直线描述
-                if (parm.Length == 5 && float.TryParse(parm[1], out x1) && float.TryParse(parm[2], out y1)
-                     && float.TryParse(parm[3], out x2) && float.TryParse(parm[4], out y2))
+                if (parm.Length == 5 && float.TryParse(parm[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x1) && float.TryParse(parm[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y1)
+                     && float.TryParse(parm[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x2) && float.TryParse(parm[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y2))
                 {
                     // Rounding to 3 decimals before the duplicate check means 1.0004 and 1.0001
                     // both become 1.
