@@ -141,9 +141,10 @@ namespace Belvotra.PackMage.Resolution
             foreach(var kp in parameters){
                 if (string.IsNullOrWhiteSpace(kp))
                     continue;
-                // An entry with no '=' throws IndexOutOfRangeException here. Keys keep their
-                // spaces.
+                // An entry with no '=' throws IndexOutOfRangeException here. Keys are trimmed of
+                // surrounding spaces.
                 var kvs = kp.Split('=');
+                kvs[0] = kvs[0].Trim();
                 // The first occurrence of a key wins, and later duplicates are ignored.
                 if(!dic.ContainsKey(kvs[0]))dic.Add(kvs[0],kvs[1]);
             }
