@@ -874,7 +874,7 @@ namespace Belvotra.PackMage.Resolution
                             }
                         }
                     }
-                    else if (returnStr.IndexOf(aryLine[j]) == -1)
+                    else if ((";" + returnStr).IndexOf(";" + aryLine[j] + ";") == -1)
                     {
                         returnStr += aryLine[j] + ";";
 
