@@ -271,8 +271,8 @@ namespace Belvotra.PackMage.Resolution
                             iArcWidht = model.H;
                             iArcHeight = model.W;
                         }
-                        // Size is scaled by the last factors given to TransByScale. They start at
-                        // 1, so other transforms keep the size.
+                        // Size is scaled by the factors of the TransByScale call in progress. They
+                        // are 1 otherwise, so other transforms keep the size.
                         iArcWidht = Convert.ToInt32(Convert.ToSingle(iArcWidht)*_scaleX);
                         iArcHeight = Convert.ToInt32(Convert.ToSingle(iArcHeight)*_scaleY);
                         GetAngleInfo(model.OccupyQuadrant, out startAngle, out endAngle, mode);
@@ -434,6 +434,7 @@ namespace Belvotra.PackMage.Resolution
                         GroupTransfer TranR90 = new GroupTransfer(_group);
                         TranR90.TransByRotate(BaseType.GroupTransMode.R90);
                         _group = TranR90.GetGroup;
+                        _pFormer = GetPoint(_group, out _htRelation);
                         return;
                     case BaseType.GroupTransMode.Y_R90:
                         GroupTransfer TranY = new GroupTransfer(_group);
@@ -442,6 +443,7 @@ namespace Belvotra.PackMage.Resolution
                         GroupTransfer TranR90_ = new GroupTransfer(_group);
                         TranR90_.TransByRotate(BaseType.GroupTransMode.R90);
                         _group = TranR90_.GetGroup;
+                        _pFormer = GetPoint(_group, out _htRelation);
                         return;
                 }
                 if (angle != 0)
@@ -499,6 +501,7 @@ namespace Belvotra.PackMage.Resolution
                         GroupTransfer TranR90 = new GroupTransfer(_group);
                         TranR90.TransByRotate(BaseType.GroupTransMode.R90, centerX, centerY);
                         _group = TranR90.GetGroup;
+                        _pFormer = GetPoint(_group, out _htRelation);
                         return;
                     case BaseType.GroupTransMode.Y_R90:
                         GroupTransfer TranY = new GroupTransfer(_group);
@@ -507,6 +510,7 @@ namespace Belvotra.PackMage.Resolution
                         GroupTransfer TranR90_ = new GroupTransfer(_group);
                         TranR90_.TransByRotate(BaseType.GroupTransMode.R90, centerX, centerY);
                         _group = TranR90_.GetGroup;
+                        _pFormer = GetPoint(_group, out _htRelation);
                         return;
                 }
                 if (angle != 0)
@@ -542,11 +546,13 @@ namespace Belvotra.PackMage.Resolution
                 _matrixSelfTran.Scale(x, y);
                 if (_pFormer.Length > 0)
                     _matrixSelfTran.TransformPoints(_pFormer);
-                // The factors replace the previous ones rather than multiplying with them, and arc
-                // sizes in SetGroupByPoint use them directly.
+                // Arc sizes in SetGroupByPoint use the factors for this rebuild only; they go back
+                // to 1 after it.
                 _scaleX = x;
                 _scaleY = y;
                 SetGroupByPoint(ref _group, _pFormer, _htRelation, BaseType.GroupTransMode.R0);
+                _scaleX = 1;
+                _scaleY = 1;
             }
             catch (Exception ex)
             {
