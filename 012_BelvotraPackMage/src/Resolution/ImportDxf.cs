@@ -11,8 +11,8 @@ namespace Belvotra.PackMage.Resolution
     public class ImportDxf
     {
         /// <summary>
-        /// When false, every coordinate, radius and angle is rounded with Convert.ToInt32, which
-        /// rounds halves to even: 2.5 becomes 2 and 3.5 becomes 4.
+        /// When false, every coordinate, radius and angle (not an ellipse's ratio and parameters) is
+        /// rounded with Convert.ToInt32, which rounds halves to even: 2.5 becomes 2 and 3.5 becomes 4.
         /// </summary>
         public bool KeepPrecision
         {
@@ -111,7 +111,7 @@ namespace Belvotra.PackMage.Resolution
                 float ratio2 = fitArea.Y / maxP.Y;
                 // The smaller ratio is used so both sides fit. For example, an area of 200x100 and
                 // an extent of 400x100 give ratios 0.5 and 1, so 0.5 is used.
-                Zoom = ratio1 <= ratio2 ? ratio1 : ratio2;
+                Zoom = (ratio1 <= ratio2 ? ratio1 : ratio2) * srcZoom;
             }
             // The second pass reparses the whole text at the fitted Zoom, rather than rescaling
             // the first result.
@@ -304,9 +304,9 @@ namespace Belvotra.PackMage.Resolution
                     else if (strResult[i] == " 70")
                     {
                         isFind70 = true;
-                        // Only the exact flag value 1 counts as closed. Any other value, even one
-                        // that includes the closed bit, is treated as open.
-                        isClosed = strResult[i + 1].Trim() == "1";
+                        // The closed bit (1) of the flags marks a closed polyline; other bits are
+                        // ignored.
+                        isClosed = (Convert.ToInt32(strResult[i + 1].Trim()) & 1) == 1;
                     }
                     i++;
                     if (isFind70 && isFind90)
@@ -468,7 +468,7 @@ namespace Belvotra.PackMage.Resolution
                     else if (strResult[i] == " 70")
                     {
                         isFind70 = true;
-                        isClosed = strResult[i + 1].Trim() == "1";
+                        isClosed = (Convert.ToInt32(strResult[i + 1].Trim()) & 1) == 1;
                     }
                     i++;
                     if (isFind70 && isFind90)
@@ -609,7 +609,7 @@ namespace Belvotra.PackMage.Resolution
                     else if (strResult[i] == " 70")
                     {
                         isFind70 = true;
-                        isClosed = strResult[i + 1].Trim() == "1";
+                        isClosed = (Convert.ToInt32(strResult[i + 1].Trim()) & 1) == 1;
                     }
                     i++;
                     if (isFind70 && isFind90)
@@ -821,12 +821,12 @@ namespace Belvotra.PackMage.Resolution
                         ea = Convert.ToSingle(strResult[j + 1]);
                 }
                 // Output field order: cx, cy, axis X, axis Y, ratio, start, end, extrusion Z. With
-                // KeepPrecision false, a ratio below 1 rounds to 0 or 1.
+                // KeepPrecision false, the ratio and the parameters are still written unrounded.
                 if (!KeepPrecision)
                     strExpress += "AcDbEllipse:" + Convert.ToInt32(cx).ToString() + "," + Convert.ToInt32(cy).ToString() +
                         "," + Convert.ToInt32(dax).ToString() + "," + Convert.ToInt32(day).ToString() +
-                        "," + Convert.ToInt32(rbCoe).ToString() + "," + Convert.ToInt32(sa).ToString() +
-                        "," + Convert.ToInt32(ea).ToString() + "," + Convert.ToInt32(daz).ToString() + ";";
+                        "," + rbCoe.ToString() + "," + sa.ToString() +
+                        "," + ea.ToString() + "," + Convert.ToInt32(daz).ToString() + ";";
                 else
                     strExpress += "AcDbEllipse:" + cx.ToString() + "," + cy.ToString() +
                         "," + dax.ToString() + "," + day.ToString() +
@@ -869,8 +869,8 @@ namespace Belvotra.PackMage.Resolution
                 if (!KeepPrecision)
                     strExpress += "AcDbEllipse:" + Convert.ToInt32(cx).ToString() + "," + Convert.ToInt32(cy).ToString() +
                         "," + Convert.ToInt32(dax).ToString() + "," + Convert.ToInt32(day).ToString() +
-                        "," + Convert.ToInt32(rbCoe).ToString() + "," + Convert.ToInt32(sa).ToString() +
-                        "," + Convert.ToInt32(ea).ToString() + "," + Convert.ToInt32(daz).ToString() + ";";
+                        "," + rbCoe.ToString() + "," + sa.ToString() +
+                        "," + ea.ToString() + "," + Convert.ToInt32(daz).ToString() + ";";
                 else
                     strExpress += "AcDbEllipse:" + cx.ToString() + "," + cy.ToString() +
                         "," + dax.ToString() + "," + day.ToString() +
@@ -948,14 +948,14 @@ namespace Belvotra.PackMage.Resolution
                 origin.X = (p1.X + p2.X) / 2;
                 origin.Y = (p1.Y + p2.Y) / 2;
 
-                if (salient == 1)
+                if (salient == -1)
                 {
                     // For these calls r is an out argument, so the value written to the output is
                     // the one the last call gives back.
                     startAngle = dg.GetRotationAngle(p2.X - origin.X, p2.Y - origin.Y, out r);
                     endAngle = dg.GetRotationAngle(p1.X - origin.X, p1.Y - origin.Y, out r);
                 }
-                else if (salient == -1)
+                else if (salient == 1)
                 {
                     startAngle = dg.GetRotationAngle(p1.X - origin.X, p1.Y - origin.Y, out r);
                     endAngle = dg.GetRotationAngle(p2.X - origin.X, p2.Y - origin.Y, out r);
@@ -1264,7 +1264,7 @@ namespace Belvotra.PackMage.Resolution
                 {
                     float ratio1 = fitArea.X / maxP.X;
                     float ratio2 = fitArea.Y / maxP.Y;
-                    Zoom = ratio1 <= ratio2 ? ratio1 : ratio2;
+                    Zoom = (ratio1 <= ratio2 ? ratio1 : ratio2) * srcZoom;
                 }
                 graphVml = GetSortVml(strDxf);
                 autoZoom = Zoom;
