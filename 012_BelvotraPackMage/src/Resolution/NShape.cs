@@ -93,7 +93,7 @@ namespace Belvotra.PackMage.Resolution
             if (TranedValues == null) return "";
             StringBuilder exp = new StringBuilder(ShapeTypeExp() + ":");
             foreach (float vi in TranedValues)
-                exp.AppendFormat("{0},", vi);
+                exp.AppendFormat("{0},", ExThis.ExToString(vi));
             // Drops the trailing comma; with no values it removes the colon instead.
             exp.Remove(exp.Length - 1, 1);
             exp.Append(";");
@@ -379,7 +379,7 @@ namespace Belvotra.PackMage.Resolution
                     // 40 the axis ratio, and 41 and 42 the start and end parameters.
                     expText = string.Format("  0\r\nELLIPSE\r\n  5\r\n{0}\r\n330\r\n1F\r\n100\r\nAcDbEntity\r\n  8\r\n{1}\r\n100\r\nAcDbEllipse\r\n 10\r\n{2}\r\n 20\r\n{3}\r\n 30\r\n0.0\r\n 11\r\n{4}\r\n 21\r\n{5}\r\n 31\r\n0.0\r\n210\r\n0.0\r\n220\r\n0.0\r\n230\r\n1.0\r\n 40\r\n{6}\r\n 41\r\n{7}\r\n 42\r\n{8}\r\n",
                         id, dxfLayer,
-                        ExThis.ExToString(getVById(0)*dxfScaleByUnit), ExThis.ExToString(getVById(1)*dxfScaleByUnit), ExThis.ExToString(getVById(2)*dxfScaleByUnit), ExThis.ExToString(getVById(3)*dxfScaleByUnit),
+                        ExThis.ExToString(getVById(0)*dxfScaleByUnit), ExThis.ExToString(-getVById(1)*dxfScaleByUnit), ExThis.ExToString(getVById(2)*dxfScaleByUnit), ExThis.ExToString(getVById(3)*dxfScaleByUnit),
                         ExThis.ExToString(getVById(4)), ExThis.ExToString(checkAngle(getVById(5))), ExThis.ExToString(checkAngle(getVById(6)))
                         );
                     return expText;
@@ -777,8 +777,8 @@ namespace Belvotra.PackMage.Resolution
 
             Line l = new Line()
             {
-                StartPoint = new Vector3(getVById(0) * dxfScaleByUnit, -values[this.ValueIndexs[1]] * dxfScaleByUnit, 0),
-                EndPoint = new Vector3(getVById(2) * dxfScaleByUnit, -values[this.ValueIndexs[3]] * dxfScaleByUnit, 0)
+                StartPoint = new Vector3(getVById(0) * dxfScaleByUnit, -getVById(1) * dxfScaleByUnit, 0),
+                EndPoint = new Vector3(getVById(2) * dxfScaleByUnit, -getVById(3) * dxfScaleByUnit, 0)
             };
             addToDxf(l);
         }
