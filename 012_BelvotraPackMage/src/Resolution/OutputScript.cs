@@ -149,10 +149,10 @@ namespace Belvotra.PackMage.Resolution
             // one run do not overlap.
             PointF tf3 = new PointF((tf.X + tf2.X) / 2f, (tf.Y + tf2.Y) / 2f);
             tf3.X += pointMove.X;
-            // These two steps give cy - pointMove.Y, where cy is the box centre's y; for example
-            // cy=50 and pointMove.Y=0 give 50.
-            tf3.Y = pointMove.Y - tf3.Y;
+            // These two steps give -cy - pointMove.Y, where cy is the box centre's y; for example
+            // cy=50 and pointMove.Y=0 give -50.
             tf3.Y = tf3.Y * -1f;
+            tf3.Y = tf3.Y - pointMove.Y;
 
             PointF tf4 = new PointF(tf2.X - tf.X, tf2.Y - tf.Y);
 
@@ -284,6 +284,7 @@ namespace Belvotra.PackMage.Resolution
 
             string strLayer1 = CreateLayer();
             string str6 = ";---------------------------ANNOUNCEMENT-------------------------\r\n;Script made by devuser.\r\n;CopyRight to Example Graphics Co.\r\n;----------------------------------------------------------------\nOSNAPCOORD 1\n" + strLayer1;
+            pointMove = new PointF();
             for (int i = 0; i < matchs.Count; i++) //遍历小图形
             {
                 PointF tf;
@@ -333,7 +334,7 @@ namespace Belvotra.PackMage.Resolution
                 // 50 therefore get left edges at 0 and 110.
                 pointMove.X -= tf.X;
                 str7 = GetBlockScript(strShape, strshapeId);
-                pointMove.X += (tf2.X - tf.X) + 10f;
+                pointMove.X += tf.X + (tf2.X - tf.X) + 10f;
                 str6 = str6 + str7;
             }
             pattern = "<Insert[^<]*>";
@@ -494,7 +495,7 @@ namespace Belvotra.PackMage.Resolution
             // centre-start-end ARC.
             if ((num2 == 0f) && (num3 == 360f))
             {
-                return ("CIRCLE " + tf.X.ToString() + "," + tf.Y.ToString() + " " + strArray[2] + "\n");
+                return ("CIRCLE " + (tf.X + pointMove.X).ToString() + "," + (tf.Y - pointMove.Y).ToString() + " " + strArray[2] + "\n");
             }
             PointF tf2 = new PointF();
             PointF tf3 = new PointF();
