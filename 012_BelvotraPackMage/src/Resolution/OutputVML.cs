@@ -407,13 +407,13 @@ namespace Belvotra.PackMage.Resolution
                         strcolor = DashColor.Name;
                     else
                         strcolor = SolidColor.Name;
-                    // Only the X offset is added to left and width; top and height are copied
-                    // unshifted from the expression, and the angles are written exactly as given
+                    // The offset is added to left and top; width and height are taken unshifted
+                    // from the expression, and the angles are written exactly as given
                     // with no conversion.
                     string strLeft = (positionPoint.X + Convert.ToSingle(arrChar[0])).ToString();
-                    string strWidth = (positionPoint.X + Convert.ToSingle(arrChar[2])).ToString();
+                    string strWidth = Convert.ToSingle(arrChar[2]).ToString();
                     string strStart = "<v:arc style=\"LEFT:" + strLeft + "px;WIDTH:"
-                        + strWidth + "px;POSITION:absolute;TOP:" + arrChar[1] + "px;HEIGHT:" + arrChar[3] + "px\""
+                        + strWidth + "px;POSITION:absolute;TOP:" + (positionPoint.Y + Convert.ToSingle(arrChar[1])).ToString() + "px;HEIGHT:" + arrChar[3] + "px\""
                         + " strokecolor=\"" + strcolor + "\" filled=\"no\"";
                     strRet = strStart + " startangle=\"" + arrChar[4] + "\" endangle=\"" + arrChar[5]
                         + "\">";
