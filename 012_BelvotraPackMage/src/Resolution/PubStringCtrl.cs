@@ -42,7 +42,7 @@ namespace Belvotra.PackMage.Resolution
 
         public bool hasTargetString(string SourceString, string FilterString, string FilterSign)
         {
-            MatchCollection mt = Regex.Matches(FilterString, @"[^a-zA-Z0-9一-龥]");
+            MatchCollection mt = Regex.Matches(FilterString, @"([^a-zA-Z0-9一-龥])(?![\s\S]*\1)");
 
             for (int i = 0; i < mt.Count; i++)
             {
