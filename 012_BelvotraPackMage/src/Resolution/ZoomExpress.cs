@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace Belvotra.PackMage.Resolution
 {
@@ -155,7 +156,7 @@ namespace Belvotra.PackMage.Resolution
                     string[] resultNumArr = resultNum.Replace("polyline:", "").Replace("line:", "").Replace("curve:", "").Split(',');
                     for (int j = 0; j < resultNumArr.Length; j++)
                     {
-                        numZoomStr += (double.Parse(resultNumArr[j]) * zoom).ToString("f8") + ",";
+                        numZoomStr += (double.Parse(resultNumArr[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                     }
                     numZoomStr = numZoomStr.Substring(0,numZoomStr.Length - 1) +";";
                 }
@@ -168,7 +169,7 @@ namespace Belvotra.PackMage.Resolution
                     {
                         if (j < 3)
                         {
-                            numZoomStr += (double.Parse(resultNumArr[j]) * zoom).ToString("f8") + ",";
+                            numZoomStr += (double.Parse(resultNumArr[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                         }
                         else
                         {
@@ -186,7 +187,7 @@ namespace Belvotra.PackMage.Resolution
                     {
                         if (j < 4)
                         {
-                            numZoomStr += (double.Parse(resultNumArr[j]) * zoom).ToString("f8") + ",";
+                            numZoomStr += (double.Parse(resultNumArr[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                         }
                         else
                         {
