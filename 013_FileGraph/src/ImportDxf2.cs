@@ -80,8 +80,8 @@ namespace FileGraph
 			float yrate = fitArea.Y / Max.Y;
 			float oldRate = this.Zoom;
 			// The smaller of the two ratios is taken so the drawing fits inside both dimensions.
-			// For a 200×100 extent in a 400×400 area the ratios are 2 and 4, so the zoom is 2.
-			this.Zoom = ( xrate <= yrate ? xrate : yrate );
+			// For a 200×100 extent in a 400×400 area the ratios are 2 and 4, so the zoom is doubled.
+			this.Zoom = oldRate * ( xrate <= yrate ? xrate : yrate );
 
 			strExpress = GetSortVml( strDxf );
 			autoZoom = this.Zoom;
@@ -280,9 +280,9 @@ namespace FileGraph
 					else if( temp[ i ] == " 70" )
 					{
 						flag = 1;
-						// Only a flag value of exactly "1" counts as closed. Flag values with
-						// other bits set leave the polyline open.
-						isClose = ( temp[ i + 1 ].Trim() == "1" );
+						// The closed bit (1) of the flags marks a closed polyline; other bits are
+						// ignored.
+						isClose = ( ( Convert.ToInt32( temp[ i + 1 ].Trim() ) & 1 ) == 1 );
 					}
 					i ++;
 					if( flag == 1 && isPoint ) break;
@@ -464,7 +464,7 @@ namespace FileGraph
 					else if( temp[ i ] == " 70" )
 					{
 						flag = 1;
-						isClose = ( temp[ i + 1 ].Trim() == "1" );
+						isClose = ( ( Convert.ToInt32( temp[ i + 1 ].Trim() ) & 1 ) == 1 );
 					}
 					i ++;
 					if( flag == 1 && isPoint ) break;
@@ -621,7 +621,7 @@ namespace FileGraph
 					else if( temp[ i ] == " 70" )
 					{
 						flag = 1;
-						isClose = ( temp[ i + 1 ].Trim() == "1" );
+						isClose = ( ( Convert.ToInt32( temp[ i + 1 ].Trim() ) & 1 ) == 1 );
 					}
 					i ++;
 					if( flag == 1 && isPoint ) break;
@@ -857,7 +857,7 @@ namespace FileGraph
 			strLayerName = "";
 			string patt;
 			string strTemp;
-			patt = @"ELLIPSE[\d\s\.\-\w]*?AcDbEllipse\s[\d\s\.\-e]*(AcDbEllipse[\d\s\.\-e]*)*";
+			patt = @"ELLIPSE[\d\s\.\-\w]*?AcDbEllipse\s(?:[\d\s\.\-]|e(?!llipse))*(AcDbEllipse(?:[\d\s\.\-]|e(?!llipse))*)*";
 			System.Text.RegularExpressions.MatchCollection Matches = System.Text.RegularExpressions.Regex.Matches( strDxf, patt, System.Text.RegularExpressions.RegexOptions.IgnoreCase );
 			for( int count = 0; count < Matches.Count; count ++ )
 			{
@@ -915,7 +915,7 @@ namespace FileGraph
 				}
 				if( !KeepPrecision )
 				{
-					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + Convert.ToInt32( vr ).ToString() + "," + Convert.ToInt32( slope ).ToString() + "," + Convert.ToInt32( tlope ).ToString() + "," + Convert.ToInt32( Z ).ToString() + ";";
+					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + vr.ToString() + "," + slope.ToString() + "," + tlope.ToString() + "," + Convert.ToInt32( Z ).ToString() + ";";
 				}
 				else
 				{
@@ -977,7 +977,7 @@ namespace FileGraph
 				}
 				if( !KeepPrecision )
 				{
-					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + Convert.ToInt32( vr ).ToString() + "," + Convert.ToInt32( slope ).ToString() + "," + Convert.ToInt32( tlope ).ToString() + "," + Convert.ToInt32( Z ).ToString() + ";";
+					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + vr.ToString() + "," + slope.ToString() + "," + tlope.ToString() + "," + Convert.ToInt32( Z ).ToString() + ";";
 				}
 				else
 				{
@@ -1043,12 +1043,12 @@ namespace FileGraph
 				O.Y = ( p1.Y + p2.Y ) / 2;
 				//salient=1......则p1为起始点，p2为终点,顺时针
 				//salient=-1.......p2为起始点，p1为终点，顺时针
-				if( salient == 1f )
+				if( salient == -1f )
 				{
 					S = dg.GetRotationAngle( p2.X - O.X, p2.Y - O.Y, out R );
 					E = dg.GetRotationAngle( p1.X - O.X, p1.Y - O.Y, out R );
 				}
-				else if( salient == -1f )
+				else if( salient == 1f )
 				{
 					S = dg.GetRotationAngle( p1.X - O.X, p1.Y - O.Y, out R );
 					E = dg.GetRotationAngle( p2.X - O.X, p2.Y - O.Y, out R );
@@ -1275,7 +1275,7 @@ namespace FileGraph
 		{
 			// Each alternative matches one whole entity, and the four parsers below are run on
 			// that text. Usually only the parser for that entity's kind finds anything in it.
-			string patt = @"(LINE[\d\s\.\-\w]*?AcDbLine\s[\d\s\.\-e]*)|(\bLWPOLYLINE[\d\s\.\-\w]*?\s10\s[\d\s\.\-e]*)|((CIRCLE|ARC)[\d\s\.\-\w]*?AcDbCircle\s[\d\s\.\-e]*(AcDbArc[\d\s\.\-e]*)*)|(ELLIPSE[\d\s\.\-\w]*?AcDbEllipse\s[\d\s\.\-e]*(AcDbEllipse[\d\s\.\-e]*)*)";
+			string patt = @"(LINE[\d\s\.\-\w]*?AcDbLine\s(?:[\d\s\.\-]|e(?!llipse))*)|(\bLWPOLYLINE[\d\s\.\-\w]*?\s10\s(?:[\d\s\.\-]|e(?!llipse))*)|((CIRCLE|ARC)[\d\s\.\-\w]*?AcDbCircle\s(?:[\d\s\.\-]|e(?!llipse))*(AcDbArc(?:[\d\s\.\-]|e(?!llipse))*)*)|(ELLIPSE[\d\s\.\-\w]*?AcDbEllipse\s(?:[\d\s\.\-]|e(?!llipse))*(AcDbEllipse(?:[\d\s\.\-]|e(?!llipse))*)*)";
 			System.Text.RegularExpressions.MatchCollection Matches = System.Text.RegularExpressions.Regex.Matches( strBlockExpress, patt, System.Text.RegularExpressions.RegexOptions.IgnoreCase );
 			string strExpress = "";
 			string strLtype = "";
@@ -1325,7 +1325,7 @@ namespace FileGraph
 			{
 				float xrate = fitArea.X / Max.X;
 				float yrate = fitArea.Y / Max.Y;
-				this.Zoom = ( xrate <= yrate ? xrate : yrate );
+				this.Zoom = oldRate * ( xrate <= yrate ? xrate : yrate );
 			}
 			strExpress = GetSortVml( strDxf );
 			autoZoom = this.Zoom;
