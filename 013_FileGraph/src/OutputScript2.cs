@@ -126,6 +126,7 @@ namespace FileGraph
 
             string strBlock = CreateLayer();
             string strBlocks = strAnnounce + "\nOSNAPCOORD 1\n" + strBlock;
+            pointMove = new PointF();
             for (int i = 0; i < mBlocks.Count; i++)
             {
                 string strSolidBlock = mBlocks[i].Value;
@@ -164,12 +165,13 @@ namespace FileGraph
                 PointF minPt, maxPt;
                 dg.GetAreaInfo(strSolidBlock, out minPt, out maxPt);
                 // Shift this shape so its left edge lands on the running X offset. pointMove
-                // persists on the instance, so every later shape, and every later call, inherits
+                // is reset at the start of each call, and every later shape in the call inherits
                 // the accumulated offset.
                 pointMove.X -= minPt.X;
 
                 //切片输出
                 string strBlockTemp = GetBlockScript(strSolidBlock, strShapeId);
+                pointMove.X += minPt.X;
                 //平移后切片
                 pointMove.X += maxPt.X - minPt.X + 10;
 
@@ -262,9 +264,9 @@ namespace FileGraph
             dg.GetAreaInfo(strExpArray, out minPt, out maxPt);
             PointF centerPt = new PointF((minPt.X + maxPt.X) / 2, (minPt.Y + maxPt.Y) / 2);
             centerPt.X += pointMove.X;
-            // The centre Y ends up as centreY minus pointMove.Y, which matches the other overloads
-            // but reaches it in a different order.
-            centerPt.Y = pointMove.Y - centerPt.Y;
+            // The centre Y ends up as the negated centreY minus pointMove.Y, which matches the other
+            // overloads but reaches it in a different order.
+            centerPt.Y = pointMove.Y + centerPt.Y;
             centerPt.Y *= -1;
             PointF pointWidth = new PointF(maxPt.X - minPt.X, maxPt.Y - minPt.Y);
 
@@ -535,7 +537,7 @@ namespace FileGraph
                     // ARC C with centre, start point and end point. The radius is written as the
                     // original text, not the parsed float.
                     if ((startAngle == 0) && (endAngle == 360))
-                        return "CIRCLE " + ptCircle.X + "," + ptCircle.Y + " " + strCircleArray[2] + "\n";
+                        return "CIRCLE " + (ptCircle.X + pointMove.X) + "," + (ptCircle.Y - pointMove.Y) + " " + strCircleArray[2] + "\n";
 
                     ptStart = new PointF();
                     ptEnd = new PointF();
