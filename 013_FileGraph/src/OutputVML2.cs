@@ -405,7 +405,7 @@ namespace FileGraph
 
                     strCircle = "<v:arc style=\"LEFT:" + (centerPoint.X - tempR+positionPoint.X).ToString() + "px;WIDTH:" + ((tempR * 2).ToString())
                         + "px;POSITION:absolute;TOP:" + (centerPoint.Y - circleY+positionPoint.Y) + "px;HEIGHT:"
-                        + (circleY * 2) + strRotation + "px\" strokecolor=\"" + lineColor + "\" filled=\"no\"";
+                        + (circleY * 2) + "px" + strRotation + "\" strokecolor=\"" + lineColor + "\" filled=\"no\"";
 
                     // A full 0..360 sweep skips the conversion, so a whole ellipse keeps its raw
                     // angles.
@@ -448,11 +448,11 @@ namespace FileGraph
                         lineColor = SolidColor.Name;
 
                     string arcLeft = (positionPoint.X + Convert.ToSingle(strArray[0])).ToString();
-                    // WIDTH has the X offset added like LEFT, while TOP and HEIGHT are copied from
-                    // the input text unshifted.
-                    string arcWide = (positionPoint.X + Convert.ToSingle(strArray[2])).ToString();
+                    // TOP has the Y offset added as LEFT has the X offset, while WIDTH and HEIGHT
+                    // are sizes and stay unshifted.
+                    string arcWide = Convert.ToSingle(strArray[2]).ToString();
 
-                    strArc = "<v:arc style=\"LEFT:" + arcLeft + "px;WIDTH:" + arcWide + "px;POSITION:absolute;TOP:" + strArray[1]
+                    strArc = "<v:arc style=\"LEFT:" + arcLeft + "px;WIDTH:" + arcWide + "px;POSITION:absolute;TOP:" + (positionPoint.Y + Convert.ToSingle(strArray[1])).ToString()
                      + "px;HEIGHT:" + strArray[3] + "px\" strokecolor=\"" + lineColor + "\" filled=\"no\"";
 
                     // The angles go out as raw text, so any number format the input uses passes
