@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace FileGraph
 {
@@ -44,7 +45,7 @@ namespace FileGraph
         {
             // Newlines are removed first so that segments are separated only by ';' and a line
             // break cannot end up inside a number.
-            strExp = strExp.Replace("\n", "");
+            strExp = strExp.Replace("\n", "").Replace("\r", "");
             string ret = "";
             // Only line and polyline segments are kept; any other segment is dropped. A segment
             // that fails its own checks still adds an empty line.
@@ -80,10 +81,10 @@ namespace FileGraph
                 string[] strs = strExp.Remove(0, 5).Replace(";", "").Split(',');
                 if (strs.Length == 4)
                 {
-                    PointF p1 = new PointF(Convert.ToSingle(strs[0]), Convert.ToSingle(strs[1]));
-                    PointF p2 = new PointF(Convert.ToSingle(strs[2]), Convert.ToSingle(strs[3]));
+                    PointF p1 = new PointF(Convert.ToSingle(strs[0], CultureInfo.InvariantCulture), Convert.ToSingle(strs[1], CultureInfo.InvariantCulture));
+                    PointF p2 = new PointF(Convert.ToSingle(strs[2], CultureInfo.InvariantCulture), Convert.ToSingle(strs[3], CultureInfo.InvariantCulture));
                     if (KeepPrecision)
-                        ret = "line:" + (p1.X * Zoom).ToString() + "," + (p1.Y * Zoom).ToString() + "," + (p2.X * Zoom).ToString() + "," + (p2.Y * Zoom).ToString() + ";";
+                        ret = "line:" + (p1.X * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (p1.Y * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (p2.X * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (p2.Y * Zoom).ToString(CultureInfo.InvariantCulture) + ";";
                     else
                         ret = "line:" + Convert.ToInt32(p1.X * Zoom).ToString() + "," + Convert.ToInt32(p1.Y * Zoom).ToString() + "," + Convert.ToInt32(p2.X * Zoom).ToString() + "," + Convert.ToInt32(p2.Y * Zoom).ToString() + ";";
                 }
@@ -114,10 +115,10 @@ namespace FileGraph
 
                 for (int i = 0; i < strs.Length / 2; i++)
                 {
-                    PointF p = new PointF(Convert.ToSingle(strs[2 * i]), Convert.ToSingle(strs[2 * i + 1]));
+                    PointF p = new PointF(Convert.ToSingle(strs[2 * i], CultureInfo.InvariantCulture), Convert.ToSingle(strs[2 * i + 1], CultureInfo.InvariantCulture));
 
                     if (KeepPrecision)
-                        strFinal += "," + (p.X * Zoom).ToString() + "," + (p.Y * Zoom).ToString();
+                        strFinal += "," + (p.X * Zoom).ToString(CultureInfo.InvariantCulture) + "," + (p.Y * Zoom).ToString(CultureInfo.InvariantCulture);
                     else
                         strFinal += "," + Convert.ToInt32(p.X * Zoom).ToString() + "," + Convert.ToInt32(p.Y * Zoom).ToString();
                 }
@@ -237,9 +238,9 @@ namespace FileGraph
                     string[] tmplist2 = tmpstr2.Replace("polyline:", "").Replace("line:", "").Replace("curve:", "").Split(',');
                     for (int j = 0; j < tmplist2.Length; j++)
                     {
-                        // double.Parse follows the current culture. "f8" always writes eight
-                        // decimals, so "10" at zoom 1.5 becomes "15.00000000".
-                        retstr += (double.Parse(tmplist2[j]) * zoom).ToString("f8") + ",";
+                        // Numbers are read and written with '.' whatever the culture. "f8" always
+                        // writes eight decimals, so "10" at zoom 1.5 becomes "15.00000000".
+                        retstr += (double.Parse(tmplist2[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                     }
                     retstr = retstr.Substring(0, retstr.Length - 1);
                     retstr = retstr + ';';
@@ -253,7 +254,7 @@ namespace FileGraph
                     {
                         if (j < 3)
                         {
-                            retstr += (double.Parse(tmplist2[j]) * zoom).ToString("f8") + ",";
+                            retstr += (double.Parse(tmplist2[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                         }
                         else
                             retstr += tmplist2[j] + ",";
@@ -271,7 +272,7 @@ namespace FileGraph
                     {
                         if (j < 4)
                         {
-                            retstr += (double.Parse(tmplist2[j]) * zoom).ToString("f8") + ",";
+                            retstr += (double.Parse(tmplist2[j], CultureInfo.InvariantCulture) * zoom).ToString("f8", CultureInfo.InvariantCulture) + ",";
                         }
                         else
                             retstr += tmplist2[j] + ",";
