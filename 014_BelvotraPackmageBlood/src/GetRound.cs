@@ -230,7 +230,7 @@ namespace Belvotra.Packmage.Blood
                 if (MouseControls.CatchLine(res[res.Count - 1][0], res[res.Count - 1][1], pp0, 0.01f) &&
                    MouseControls.CatchLine(res[0][0], res[0][1], pp0, 0.01f))
                 {
-                    res.Add(new[] { res[res.Count - 1][0], pp0 });
+                    res[res.Count - 1] = new[] { res[res.Count - 1][0], pp0 };
                     res[0] = new[] { pp0, res[0][1] };
                 }
                 else
