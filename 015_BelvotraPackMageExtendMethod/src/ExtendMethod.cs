@@ -179,12 +179,11 @@ namespace Belvotra.PackMage.ExtendMethod
         /// </summary>
         public static void BindMouseWheel(this ScrollableControl scrollableControl)
         {
-            // Scrolls vertically by the wheel delta, only when the pointer, offset by the
-            // control's location, falls inside the displayed area.
+            // Scrolls vertically by the wheel delta, only when the pointer, in screen
+            // coordinates, falls inside the displayed area.
             scrollableControl.MouseWheel += (sender, e) =>
             {
-                Point pt = new Point(e.X, e.Y);
-                pt.Offset(scrollableControl.Location.X, scrollableControl.Location.Y);
+                Point pt = scrollableControl.PointToScreen(new Point(e.X, e.Y));
                 if (scrollableControl.RectangleToScreen(scrollableControl.DisplayRectangle).Contains(pt))
                 {
                     scrollableControl.AutoScrollPosition =
@@ -200,8 +199,7 @@ namespace Belvotra.PackMage.ExtendMethod
         {
             focus.MouseWheel += (sender, e) =>
             {
-                Point pt = new Point(e.X, e.Y);
-                pt.Offset(toBeControl.Location.X, toBeControl.Location.Y);
+                Point pt = focus.PointToScreen(new Point(e.X, e.Y));
                 if (toBeControl.RectangleToScreen(toBeControl.DisplayRectangle).Contains(pt))
                 {
                     toBeControl.AutoScrollPosition =
@@ -727,7 +725,9 @@ namespace Belvotra.PackMage.ExtendMethod
                 string TheHandler = "Event" + eventName;
                 if (control is ComboBox) TheHandler = "Event_" + eventName;
                 if (control is DataGridView) TheHandler = "Event_DataGridView" + eventName;
-                FieldInfo fieldInfo = type.GetField(TheHandler, fieldsBindingFlags);
+                FieldInfo fieldInfo = null;
+                for (Type ft = type; ft != null && fieldInfo == null; ft = ft.BaseType)
+                    fieldInfo = ft.GetField(TheHandler, fieldsBindingFlags);
                 if (fieldInfo == null) return null;
                 Delegate multiDelegate = eventHandlerList[fieldInfo.GetValue(control)];
                 if (multiDelegate == null) return null;
@@ -935,7 +935,7 @@ namespace Belvotra.PackMage.ExtendMethod
         /// </summary>
         public static List<CaltaLor.line> ToFsLineList(this string lineExp)
         {
-            string l = lineExp.Replace("\n", "");
+            string l = lineExp.Replace("\r", "").Replace("\n", "");
             string[] lArr = l.Split(';');
             List<CaltaLor.line> lsR = new List<CaltaLor.line>();
             foreach (string i in lArr)
