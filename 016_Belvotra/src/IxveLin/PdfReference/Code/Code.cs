@@ -127,23 +127,20 @@ namespace Belvotra.PackMage.PdfReference.Code
                 throw (new Exception("Illegal length in ASCII85Decode."));
 
             int rt = 0;
-            for (int j = 0; j < state; ++j)
-                rt = rt * 85 + chn[j];
-            if (rt != 0)
+            for (int j = 0; j < 5; ++j)
+                rt = rt * 85 + (j < state ? chn[j] : 84);
+            if (state > 0)
             {
                 int[] chr = new int[4];
                 for (int n = 0; n < 4; ++n)
                 {
-                    chr[(3 - n)] = rt % 256;
-                    rt = (rt - chr[(3 - n)]) / 256;
+                    chr[(3 - n)] = rt & 0xff;
+                    rt = rt >> 8;
                     if (rt == 0)
                         break;
                 }
-                for (int n = 0; n < chr.Length; ++n)
-                    if (chr[n] == 0)
-                    { }
-                    else
-                        outs.WriteByte((byte)chr[n]);
+                for (int n = 0; n < state - 1; ++n)
+                    outs.WriteByte((byte)chr[n]);
             }
 
             return outs.ToArray();
@@ -188,9 +185,9 @@ namespace Belvotra.PackMage.PdfReference.Code
 
             }
             word = 0;
-            for (int i = 0; i < state; ++i)
-                word = word * 256 + chn[i];
-            if (word != 0)
+            for (int i = 0; i < 4; ++i)
+                word = word * 256 + (i < state ? chn[i] : 0);
+            if (state > 0)
             {
                 chs = new long[5];
                 for (int i = 0; i < 5; ++i)
@@ -200,11 +197,8 @@ namespace Belvotra.PackMage.PdfReference.Code
                     if (word == 0)
                         break;
                 }
-                for (int i = 0; i < chs.Length; ++i)
-                    if (chs[i] == 0)
-                    { }
-                    else
-                        outs.WriteByte((byte)(chs[i] + '!'));
+                for (int i = 0; i < state + 1; ++i)
+                    outs.WriteByte((byte)(chs[i] + '!'));
             }
             outs.WriteByte((byte)'~');
             outs.WriteByte((byte)'>');
@@ -258,8 +252,7 @@ namespace Belvotra.PackMage.PdfReference.Code
         {
             for (int i = 0; i < num; i++)
             {
-                outdata[3 - i + idx] = (byte)(tuple & 255);
-                tuple = (tuple - outdata[3 - i + idx]) / 256; ;
+                outdata[idx + i] = (byte)(tuple >> (24 - 8 * i));
             }
             idx += num;
         }
@@ -323,7 +316,9 @@ namespace Belvotra.PackMage.PdfReference.Code
             outdata = new byte[inStream.Length + 4 * count];
             idx = 0;
             this.Decode85(inStream);
-            return outdata;
+            byte[] result = new byte[idx];
+            Array.Copy(outdata, result, idx);
+            return result;
         }
     }
     public class Decode85
