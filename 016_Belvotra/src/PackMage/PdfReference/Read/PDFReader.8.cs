@@ -51,7 +51,7 @@ namespace Belvotra.PackMage.PdfReference.Read
 							sb.Clear();
 							// Stops once the needed offset token is collected, so the rest of the
 							// header is never tokenised.
-							if ((lst.Count >= ((idx * 2) + 1)))
+							if ((lst.Count >= ((idx * 2) + 2)))
 							{
 								break;
 							}
@@ -117,13 +117,10 @@ namespace Belvotra.PackMage.PdfReference.Read
 							// The key ends on a delimiter. Stepping back one lets that delimiter
 							// be read again as the first character of the value.
 							i2 = tm_ix;
-							if ((sb.Length > 0))
-							{
-								key = sb.ToString();
-								sb.Clear();
-								kk = true;
-								vv = false;
-							}
+							key = sb.ToString();
+							sb.Clear();
+							kk = true;
+							vv = false;
 						}
 						else
 						{
@@ -217,8 +214,11 @@ namespace Belvotra.PackMage.PdfReference.Read
 									else if ((c == '('))
 									{
 										parentheses_cnt++;
+										var esc = false;
 										trimFun = delegate(int ch)
 										{
+											if (esc) { esc = false; return false; }
+											if (ch == '\\') { esc = true; return false; }
 											if ((ch == '('))
 											{
 												parentheses_cnt++;
@@ -415,7 +415,7 @@ namespace Belvotra.PackMage.PdfReference.Read
 				{
 					strOv = this.NextKeyword(strOk, false);
 					strOk = sR.ReadLine();
-					if (strOk.Contains("xmlnode-nodename"))
+					if (strOk != null && strOk.Contains("xmlnode-nodename"))
 					{
 						strOn = this.NextKeyword(strOk, false);
 						if (!((string.IsNullOrWhiteSpace(strOn)
