@@ -21,7 +21,8 @@ namespace Belvotra.PackMage.PdfReference.Read
             // equals the byte offset of the next object.
             StringBuilder sb = new StringBuilder("%PDF-1.4\n%???ò\n\0\0\0\0\r\n");
             Dictionary<int, int> offset = new Dictionary<int, int>();
-            // Values that do not start with '[', '<', '(' or a digit get a leading slash, e.g.
+            // Values that are not numbers, booleans or null and do not start with '[', '<' or '('
+            // get a leading slash, e.g.
             // Type with value Page is written as "/Type /Page". An empty or blank value gets no
             // slash.
             Func<string, bool> isname = c =>
@@ -34,7 +35,7 @@ namespace Belvotra.PackMage.PdfReference.Read
                     case '(':
                         return false;
                 }
-                if (c[0] >= '0' && c[0] <= '9')
+                if ((c[0] >= '0' && c[0] <= '9') || c[0] == '-' || c[0] == '+' || c[0] == '.' || c == "true" || c == "false" || c == "null")
                     return false;
                 else
                     return true;
@@ -119,7 +120,10 @@ namespace Belvotra.PackMage.PdfReference.Read
                         filters = NextKeyword(dic["Filter"], true).Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
                     }
                     if (!string.IsNullOrWhiteSpace(dic.ContainsKey("DecodeParms") ? dic["DecodeParms"] : "") || (filters.Length > 1))
+                    {
+                        AppendSourceStream(sb, dic);
                         continue;
+                    }
                     if (filters.Length == 1 && filters[0] == "FlateDecode")
                     {
                         // Each char of the replacement stream must be 0 to 255, or Convert.ToByte
@@ -174,7 +178,7 @@ namespace Belvotra.PackMage.PdfReference.Read
                     }
                     else
                     {
-                        continue;
+                        AppendSourceStream(sb, dic);
                     }
                 }
                 else
@@ -269,6 +273,24 @@ namespace Belvotra.PackMage.PdfReference.Read
             fs.Close();
             sb.Clear();
             GC.Collect();
+        }
+
+        // Writes the original Length value and stream bytes after "/Length " and closes the object.
+        private static void AppendSourceStream(StringBuilder sb, Dictionary<string, dynamic> dic)
+        {
+            sb.Append(dic["Length"]);
+            sb.Append("\n");
+            sb.Append(">>\n");
+            sb.Append("stream\n");
+            byte[] bi = (byte[])dic["Stream"];
+            char[] c = new char[bi.Length];
+            for (int p = 0; p < bi.Length; p++)
+            {
+                c[p] = Convert.ToChar(bi[p]);
+            }
+            sb.Append(c);
+            sb.Append("endstream\n");
+            sb.Append("endobj\n");
         }
 
     }
