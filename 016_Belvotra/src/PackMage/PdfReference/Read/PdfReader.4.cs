@@ -41,8 +41,8 @@ namespace Belvotra.PackMage.PdfReference.Read
             // taken as the upper-right corner, which assumes the lower-left corner is at 0 0. For
             // "[0 0 595 842]" this gives a width of 595 and a height of 842.
             string[] s = mBoxNode.Substring(1, mBoxNode.Length - 2).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            _width = float.Parse(s[2]);
-            _height = float.Parse(s[3]);
+            _width = float.Parse(s[2], System.Globalization.CultureInfo.InvariantCulture);
+            _height = float.Parse(s[3], System.Globalization.CultureInfo.InvariantCulture);
             #endregion
 
             #region 读取内置数据
