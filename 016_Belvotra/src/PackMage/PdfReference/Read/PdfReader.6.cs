@@ -40,7 +40,7 @@ namespace Belvotra.PackMage.PdfReference.Read
                         string[] sss = strPsc[inx].Substring(0, strPsc[inx].IndexOf("endbfrange")).Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                         foreach (string s in sss)
                         {
-                            string[] kk = s.Substring(1, 16).Split(new string[] { "><" }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] kk = s.Split(new char[] { '<', '>', ' ', '\t', '\r' }, StringSplitOptions.RemoveEmptyEntries);
                             re.ToUnicode.Add(Convert.ToInt32(kk[0], 16), (char)Convert.ToInt32(kk[2], 16));
                         }
                         //beginbfrange <FFFA> <FFFC> <FFFF> endbfrange
