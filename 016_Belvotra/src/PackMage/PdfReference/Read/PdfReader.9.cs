@@ -232,11 +232,11 @@ namespace Belvotra.PackMage.PdfReference.Read
             {
 
 
-                // Components are read as percentages (0–100) and clamped at 1. For example, C=50
-                // and K=20 give (50·0.8+20)/100 = 0.6, so R = (1−0.6)·255 = 102.
-                c = Math.Min(1.0f, (cmykBit[j] * (1 - cmykBit[j + 3] / 100.0f) + cmykBit[j + 3]) / 100.0f);
-                m = Math.Min(1.0f, (cmykBit[j + 1] * (1 - cmykBit[j + 3] / 100.0f) + cmykBit[j + 3]) / 100.0f);
-                y = Math.Min(1.0f, (cmykBit[j + 2] * (1 - cmykBit[j + 3] / 100.0f) + cmykBit[j + 3]) / 100.0f);
+                // Components are read as bytes (0–255) and clamped at 1. For example, C=255
+                // and K=0 give (255·1+0)/255 = 1, so R = (1−1)·255 = 0.
+                c = Math.Min(1.0f, (cmykBit[j] * (1 - cmykBit[j + 3] / 255.0f) + cmykBit[j + 3]) / 255.0f);
+                m = Math.Min(1.0f, (cmykBit[j + 1] * (1 - cmykBit[j + 3] / 255.0f) + cmykBit[j + 3]) / 255.0f);
+                y = Math.Min(1.0f, (cmykBit[j + 2] * (1 - cmykBit[j + 3] / 255.0f) + cmykBit[j + 3]) / 255.0f);
                 // Bytes are written in B,G,R order to match the GDI+ 24bpp layout.
                 result[i + 2] = (byte)((1 - c) * 255);
                 result[i + 1] = (byte)((1 - m) * 255);
@@ -275,6 +275,7 @@ namespace Belvotra.PackMage.PdfReference.Read
             if (string.IsNullOrEmpty(str))
                 return "";
             byte[] t = new byte[2];
+            int len = str.Length;
             // Pads with "0" up to a multiple of 4 hex digits, so "4E2" becomes "4E20".
             if (str.Length % 4 > 0)
             {
@@ -286,12 +287,12 @@ namespace Belvotra.PackMage.PdfReference.Read
             // i points at the last digit of a 4-digit group. The first byte is tried alone. If
             // GB2312 round-trips it unchanged, it is taken as a single-byte character and the
             // cursor moves on by only 2 digits, otherwise 4 digits form a 2-byte character.
-            for (int i = 3; i < str.Length;)
+            for (int i = 3; i - 3 < len;)
             {
                 t[0] = Convert.ToByte(str[i - 3] + "" + str[i - 2], 16);
                 t[1] = 0;
                 byte[] s1 = EN.GetBytes(EN.GetString(t));
-                if (s1[0] == t[0])
+                if (s1[0] == t[0] || i >= str.Length)
                 {
                     byte[] s = new byte[] { t[0] };
                     result.Append(EN.GetString(s));
