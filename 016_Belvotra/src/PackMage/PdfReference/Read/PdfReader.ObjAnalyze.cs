@@ -34,6 +34,7 @@ namespace Belvotra.PackMage.PdfReference.Read
             char c;
             bool hasName = false, isKey = false;
             int h = 0, last = 0;
+            bool esc = false;
             Func<int, bool> p = null;
             int i = 0;
             Func<int, bool> isEnd = x =>
@@ -88,6 +89,12 @@ namespace Belvotra.PackMage.PdfReference.Read
                             isKey = true;
                             hasName = false;
                         }
+                        else
+                        {
+                            n = "";
+                            isKey = true;
+                            hasName = false;
+                        }
                         continue;
                     }
                 }
@@ -138,8 +145,11 @@ namespace Belvotra.PackMage.PdfReference.Read
                         {
                             //str
                             last++;
+                            esc = false;
                             p = x =>
                             {
+                                if (esc) { esc = false; return false; }
+                                if (x == '\\') { esc = true; return false; }
                                 if (x == '(') last++;
                                 if (x == ')') last--;
                                 if (last == 0)
