@@ -65,7 +65,7 @@ namespace Belvotra.PackMage.PdfReference.Read
                 var p = FindStrBeforeKeyword(Encoding.ASCII.GetBytes("0 obj"), out i);
                 int id;
                 if (!int.TryParse(i, out id)) break;
-                _dicXref.Add(id, new Xref() { ID = id, Ps = p + oidx, GenerationNo = "00000", ObjType = 1 });
+                _dicXref[id] = new Xref() { ID = id, Ps = p + oidx, GenerationNo = "00000", ObjType = 1 };
                 oidx = _rf.Position;
             }
             _rf.Seek(0, SeekOrigin.Begin);
