@@ -28,7 +28,7 @@ namespace Belvotra.PackMage.FSharp
         {
             // For odd i the halves sum to i, with the larger half first. For example, 7 gives (4,
             // 3).
-            return new Tuple<int, int>((i + 1) / 2, (i - 1) / 2);
+            return new Tuple<int, int>((i + 1) / 2, i / 2);
         }
 
         /// <summary>
