@@ -10,7 +10,7 @@ namespace Belvotra.PackMage.FSharp
     public partial class QuoteGraph
     {
         internal static Color BgColor;
-        internal static Color BorderColor;
+        internal static Color BorderColor = Color.Silver;
         internal static Boolean IsCenter;
         internal static Boolean HasRuler;
         internal static Double ImgSize;
@@ -141,6 +141,7 @@ namespace Belvotra.PackMage.FSharp
             // BorderColor are swapped only around DrawPage and restored right after, so later
             // drawing uses the caller's settings.
             SetImgSize(conv.Invoke(width >= height ? width : height));
+            var baseBorder = BorderColor;
             SetBorderColor(bg);
             var a = new FSharpRef<Int32>(0);
             var b = new FSharpRef<Int32>(0);
@@ -150,7 +151,7 @@ namespace Belvotra.PackMage.FSharp
             // framed with cY, cX instead of cX, cY.
             bmp.RotateFlip(RotateFlipType.Rotate90FlipX);
             SetImgSize(baseSize);
-            SetBorderColor(hot);
+            SetBorderColor(baseBorder);
             var occupy = lr.Occupy(book);
             var f = new Tuple<Int32, Int32>(conv.Invoke(occupy.Item1), conv.Invoke(occupy.Item2));
             var occupyW = f.Item1;
@@ -240,12 +241,13 @@ namespace Belvotra.PackMage.FSharp
                     var sizeW = l.PageSize(book, bite, pull, minW, minH).Item1;
                     var sizeH = l.PageSize(book, bite, pull, minW, minH).Item2;
                     SetImgSize(conv.Invoke(sizeW >= sizeH ? sizeW : sizeH));
+                    var baseBorder = BorderColor;
                     SetBorderColor(bg);
                     var a0 = new FSharpRef<Int32>(0);
                     var b0 = new FSharpRef<Int32>(0);
                     var b1 = DrawPage(book, bite, pull, l, minW, minH, a0, b0);
                     SetImgSize(baseSize);
-                    SetBorderColor(hot);
+                    SetBorderColor(baseBorder);
                     return Tuple.Create((double)a0.Value, (double)b0.Value, b1);
                 });
 
