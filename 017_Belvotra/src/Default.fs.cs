@@ -2152,7 +2152,7 @@ public static partial class Default {
 
         public override bool Equals(object obj) {
             LinearTerms self = this;
-            return self.First.Equals(((LinearTerms)(obj)).First) && self.Second.Equals(((LinearTerms)(obj)).Second);
+            return self.First.Equals(((LinearTerms)(obj)).First) && self.Second.Equals(((LinearTerms)(obj)).Second) && self.Third.Equals(((LinearTerms)(obj)).Third);
         }
 
         public override int GetHashCode() {
