@@ -104,7 +104,7 @@ namespace Belvotra.PackMage.DynamicLogic
                 bool bPass = relation.isPass(resultParamsStruct, out sError);
                 if (bPass)
                     resultParamsStruct.SetParams(relation.Result, out sError);
-                if (this.BreakWhenCauseError)
+                if (!this.BreakWhenCauseError)
                 {
                     sError = sError == "" ? sError : " [Error Ignored]";
                     sConditionStatus = sConditionStatus + bPass.ToString() + sError + "\n";
@@ -479,7 +479,7 @@ namespace Belvotra.PackMage.DynamicLogic
                     string sUnit = "";
                     if (mthParams.Count >= 1) sUnit = mthParams[0].Value;
                     string sValue = Regex.Replace(sUnit, @"[\<\>\=]+", "", RegexOptions.IgnoreCase);
-                    string[] sParamsValue = Regex.Split(sUnit, sValue);
+                    string[] sParamsValue = Regex.Split(sUnit, Regex.Escape(sValue));
                     if (sParamsValue.Length == 2)
                     {
                         sOut = sParamsValue[0] + sValue + " && " + sValue + sParamsValue[1];
