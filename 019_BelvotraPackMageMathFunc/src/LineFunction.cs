@@ -722,7 +722,7 @@ namespace Belvotra.PackMage.MathFunc
             // line in the same order.
             string[] arr2 = lineExp.Split('|');
             string[] lineArr = arr2[0].Split(';');
-            string[] lineProperties = (arr2.Length == 2 ? arr2[1] : "").Split(';');
+            string[] lineProperties = arr2.Length == 2 ? arr2[1].Split(';') : new string[0];
             for (int i = 0; i < lineArr.Length; i++)
             {
                 // An empty filter takes every line; a line with no style entry counts as solid.
