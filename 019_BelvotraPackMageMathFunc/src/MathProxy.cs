@@ -124,12 +124,16 @@ using Wolfram.NETLink;
         public static Image TestImg()
         {
              MathProxy mp = GetMathProxy();
+            if ( mp == null )
+                return null;
             return mp.EvaluateToImage( "LayeredGraphPlot[{{Road}}, Left, VertexLabeling -> True]", 5, 5 );
         }
 
         public static string TestString()
         {
             MathProxy mp = GetMathProxy();
+            if ( mp == null )
+                return "";
             return mp.EvaluateToInputForm("f[x_, y_]:=(x^2) + y; f[3, 5]", 0 );
         }
     }
