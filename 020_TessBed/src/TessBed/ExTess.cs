@@ -3,6 +3,7 @@ using RP.Math;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 
 namespace TessBed
@@ -251,7 +252,7 @@ namespace TessBed
             {
                 string[] ary = item.Split(new char[] { ':', ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-                if ((ary.Length == 5) && float.TryParse(ary[1], out x1) && float.TryParse(ary[2], out y1) && float.TryParse(ary[3], out x2) && float.TryParse(ary[4], out y2))
+                if ((ary.Length == 5) && float.TryParse(ary[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x1) && float.TryParse(ary[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y1) && float.TryParse(ary[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x2) && float.TryParse(ary[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y2))
                 {
                     x1 = getP(x1);
                     x2 = getP(x2);
@@ -301,11 +302,12 @@ namespace TessBed
                 float x3 = P3.X;
                 float y3 = P3.Y;
 
-                // dC is twice the triangle area. The fixed threshold lets longer base segments
-                // allow less sideways offset. For example, (0,0),(10,0),(5,0.0001) gives 0.001 and
-                // still passes.
+                // dC is twice the triangle area. The threshold grows with the base length (never
+                // below E3), so base segments of length 1 or more allow the same sideways offset.
+                // For example, (0,0),(10,0),(5,0.0001) gives 0.001 and still passes.
                 float dC = Math.Abs(x1 * y2 + x2 * y3 + x3 * y1 - y2 * x3 - y3 * x1 - y1 * x2);
-                return (dC <= E3);
+                float len = (float)Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
+                return (dC <= E3 * Math.Max(len, 1f));
             };
 
 
