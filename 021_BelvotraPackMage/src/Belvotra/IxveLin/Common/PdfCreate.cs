@@ -693,14 +693,16 @@ namespace Belvotra.PackMage.Common
 
                 ResourcesIdx = _xref.Count + 1;
                 _doc.Append(ResourcesIdx);
-                // If a page has neither images nor fonts, no case matches. The object number has
-                // still been written, so the object is left unfinished.
+                // If a page has neither images nor fonts, the object is written with an empty
+                // font dictionary so it is still complete.
                 if (_xObjList.ContainsKey(i) && _fontList.ContainsKey(i) && _xObjList[i].Count > 0 && _fontList[i].Count > 0)
                     ResourcesCreate(ProcSetType.ImageCAndText, _xObjList[i], _fontList[i]);
                 else if (_xObjList.ContainsKey(i) && _xObjList[i].Count > 0)
-                    ResourcesCreate(ProcSetType.ImageC, _xObjList[i], _fontList[i]);
+                    ResourcesCreate(ProcSetType.ImageC, _xObjList[i], null);
                 else if (_fontList.ContainsKey(i) && _fontList[i].Count > 0)
-                    ResourcesCreate(ProcSetType.Text, _xObjList[i], _fontList[i]);
+                    ResourcesCreate(ProcSetType.Text, null, _fontList[i]);
+                else
+                    ResourcesCreate(ProcSetType.Text, null, new List<String>());
 
                 _xref.Add(_doc.Length);
                 PageIdxs.Add(_xref.Count + 1);
