@@ -246,7 +246,7 @@ namespace Belvotra.PackMage.Client
                     PointF ep = new PointF((_endPos.X - _centerP.X) / _zoom + _centerP.X - _mMouseMove.X, (_endPos.Y - _centerP.Y) / _zoom + _centerP.Y - _mMouseMove.Y);
                     // The caught set is rebuilt on every move. Lines that leave the box are
                     // dropped and new ones are added once, so the list never holds duplicates.
-                    for (int i = 0; i < _npBox.ListPointsExp.Count; i++)
+                    for (int i = 0; _npBox.ListPointsExp != null && i < _npBox.ListPointsExp.Count; i++)
                     {
                         if (MouseCatch.IntersectLine(_npBox.ListPointsExp[i].Line, sp, ep))
                         {
