@@ -172,7 +172,7 @@ namespace Belvotra.PackMage.Client
                         catch { }
                         if (singleExpList.Length > i && singleExpList[i] == "dash")
                             listDashLines.Add(BuildLinePoints(singleExp));
-                        else if (singleExpList.Length > i && singleExpList[i] == "solid")
+                        else if (singleExpList.Length <= i || singleExpList[i] == "solid")
                             listSolidLines.Add(BuildLinePoints(singleExp));
                         else
                         {
@@ -188,7 +188,7 @@ namespace Belvotra.PackMage.Client
                     {
                         if (singleExpList.Length > i && singleExpList[i] == "dash")
                             listDashCurve.Add(BuildCurvePointsB(singleExp));
-                        else if (singleExpList.Length > i && singleExpList[i] == "solid")
+                        else if (singleExpList.Length <= i || singleExpList[i] == "solid")
                             listSolidCurve.Add(BuildCurvePointsB(singleExp));
                         else
                         {
@@ -208,7 +208,7 @@ namespace Belvotra.PackMage.Client
                         if (lines.Length == 0) continue;
                         if (singleExpList.Length > i && singleExpList[i] == "dash")
                             listDashEllipse.Add(lines);
-                        else if (singleExpList.Length > i && singleExpList[i] == "solid")
+                        else if (singleExpList.Length <= i || singleExpList[i] == "solid")
                             listSolidEllipse.Add(lines);
                         else
                         {
@@ -236,7 +236,7 @@ namespace Belvotra.PackMage.Client
                         catch { }
                         if (singleExpList.Length > i && singleExpList[i] == "dash")
                             listDashArc.Add(BuildArcPoints(singleExp));
-                        else if (singleExpList.Length > i && singleExpList[i] == "solid")
+                        else if (singleExpList.Length <= i || singleExpList[i] == "solid")
                             listSolidArc.Add(BuildArcPoints(singleExp));
                         else
                         {
@@ -889,9 +889,9 @@ namespace Belvotra.PackMage.Client
                         float y2 = zoom * (listDashEllipse[i][j - 1].Y + mMouseMove.Y - centerP.Y) + centerP.Y - tempPreY;
                         float x3 = zoom * (listDashEllipse[i][j].X + mMouseMove.X - centerP.X) + centerP.X - tempPreX;
                         float y3 = zoom * (listDashEllipse[i][j].Y + mMouseMove.Y - centerP.Y) + centerP.Y - tempPreY;
-                        graphics.TranslateTransform(x0, y0);
-                        graphics.DrawBezier(penD, 0, 0, x1, y1, x2, y2, x3, y3);
-                        graphics.TranslateTransform(-x0, -y0);
+                        graphics.TranslateTransform(tempPreX, tempPreY);
+                        graphics.DrawBezier(penD, x0 - tempPreX, y0 - tempPreY, x1, y1, x2, y2, x3, y3);
+                        graphics.TranslateTransform(-tempPreX, -tempPreY);
                     }
                 }
             }
@@ -960,9 +960,9 @@ namespace Belvotra.PackMage.Client
                     float y2 = zoom * (listSolidEllipse[i][j - 1].Y + mMouseMove.Y - centerP.Y) + centerP.Y - tempPreY;
                     float x3 = zoom * (listSolidEllipse[i][j].X + mMouseMove.X - centerP.X) + centerP.X - tempPreX;
                     float y3 = zoom * (listSolidEllipse[i][j].Y + mMouseMove.Y - centerP.Y) + centerP.Y - tempPreY;
-                    graphics.TranslateTransform(x0, y0);
-                    graphics.DrawBezier(penS, 0, 0, x1, y1, x2, y2, x3, y3);
-                    graphics.TranslateTransform(-x0, -y0);
+                    graphics.TranslateTransform(tempPreX, tempPreY);
+                    graphics.DrawBezier(penS, x0 - tempPreX, y0 - tempPreY, x1, y1, x2, y2, x3, y3);
+                    graphics.TranslateTransform(-tempPreX, -tempPreY);
                 }
             }
         }
@@ -1112,9 +1112,10 @@ namespace Belvotra.PackMage.Client
                             break;
                     }
                 }
-                // Unlike Draw, empty line arrays are not skipped here.
+                // As in Draw, empty line arrays are skipped here.
                 for (int i = 0; i < listDashLines.Count; i++)
                 {
+                    if (listDashLines[i].Length == 0) continue;
                     PointF[] p = new PointF[listDashLines[i].Length];
                     for (int j = 0; j < p.Length; j++)
                     {
@@ -1164,6 +1165,7 @@ namespace Belvotra.PackMage.Client
             }
             for (int i = 0; i < listSolidLines.Count; i++)
             {
+                if (listSolidLines[i].Length == 0) continue;
                 PointF[] p = new PointF[listSolidLines[i].Length];
                 for (int j = 0; j < p.Length; j++)
                 {
@@ -1321,10 +1323,10 @@ namespace Belvotra.PackMage.Client
                         {
                             float drawArcx = reZoom * (zoom * (l[0].X + mMouseMove.X - centerP.X) + centerP.X - reCP.X) + reCP.X;
                             float drawArcy = reZoom * (zoom * (l[0].Y + mMouseMove.Y - centerP.Y) + centerP.Y - reCP.Y) + reCP.Y;
-                            // The size of an ExLine arc uses zoom alone, while its position also
-                            // gets reZoom.
-                            float drawArcRx = zoom * l[1].X;
-                            float drawArcRy = zoom * l[1].Y;
+                            // The size of an ExLine arc is scaled by both zoom and reZoom, like
+                            // its position.
+                            float drawArcRx = reZoom * zoom * l[1].X;
+                            float drawArcRy = reZoom * zoom * l[1].Y;
                             if (drawArcRx < 1 || drawArcRy < 1) continue;
                             float checkArc = drawArcRx * 3.14f * (float)l[2].Y / 360;
                             if (checkArc < 1) continue;
