@@ -94,8 +94,9 @@ namespace Belvotra.PackMage.Client
             string[] splines = new string[0];
             if (parts.Length >= 1) lines = parts[0].Split(';');
             // The part after '|' is taken as one style tag per entry, indexed by the same i as the
-            // geometry entries. A missing tag makes splines[i] throw IndexOutOfRangeException.
+            // geometry entries. A missing tag is treated as an empty tag.
             if (parts.Length >= 2) splines = parts[1].Split(';');
+            if (splines.Length < lines.Length) Array.Resize(ref splines, lines.Length);
             int len = 0;
             string[] linep = new string[0];
             string linestr = "";
@@ -214,6 +215,7 @@ namespace Belvotra.PackMage.Client
             byte[] array = new byte[2];
             // The hex text is padded with '0' to a multiple of 4 so that the two-byte read at j+2
             // and j+3 stays in range.
+            int srcLen = str.Length;
             if (str.Length % 4 > 0)
             {
                 int num = 4 - str.Length % 4;
@@ -222,6 +224,7 @@ namespace Belvotra.PackMage.Client
             }
             for (int j = 0; j < str.Length; j += 4)
             {
+                if (j >= srcLen) break;
                 array[0] = Convert.ToByte(str[j].ToString() + str[j + 1].ToString(), 16);
                 array[1] = 0;
                 // A byte that survives a decode and re-encode on its own is treated as
