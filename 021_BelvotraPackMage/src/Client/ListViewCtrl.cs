@@ -166,8 +166,13 @@ namespace Belvotra.PackMage.Client
                     // Handles one item per tick; for example with 5 items, ticks draw indices 0 to
                     // 4 and the fifth tick clears _flagUpdate.
                     int idx = _startIndex + 1 <= Data.Count ? _startIndex + 1 : Data.Count;
+                    int start = _startIndex;
+                    if (idx == Data.Count)
+                        _flagUpdate = false;
+                    else
+                        _startIndex = idx;
                     Instance.BeginUpdate();
-                    for (int i = _startIndex; i < idx; i++)
+                    for (int i = start; i < idx; i++)
                     {
                         if (Instance.Items[Data[i].BoxID] != null && Instance.Items[Data[i].BoxID].ImageIndex == 0)
                         {
@@ -180,10 +185,6 @@ namespace Belvotra.PackMage.Client
                         }
                     }
                     Instance.EndUpdate();
-                    if (idx == Data.Count)
-                        _flagUpdate = false;
-                    else
-                        _startIndex = idx;
                 }
             }
             catch
