@@ -422,7 +422,7 @@ namespace Belvotra.PackMage.Client
                     DrawExp exp = new DrawExp(boxStruct.BoxExp);
                     exp.penDash.Color = Color.Red;
                     exp.penSolid.Color = Color.Blue;
-                    Match match = regex.Match(boxStruct.Box.NBox.BoxNo);
+                    Match match = regex.Match(boxStruct.Box.NBox.BoxNo ?? string.Empty);
                     if (!match.Success)
                     {
                         if ((boxStruct.Box.NBox.BoxNo != null) && Boxes2WCF._boxDataItem.ContainsKey(boxStruct.Box.NBox.BoxNo))
