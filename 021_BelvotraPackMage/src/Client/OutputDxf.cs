@@ -121,7 +121,7 @@ namespace Belvotra.PackMage.Client
           string insertStr = "";
           // Y is negated because the layout's Y axis runs down while DXF Y runs up. Group 2 names
           // the block, 8 sets layer "0", and 10/20/30 give the insertion point.
-          insertStr = "0\r\nINSERT\r\n  5\r\n" + blockId + "\r\n330\r\n1F\r\n100\r\nAcDbEntity\r\n  8\r\n0\r\n100\r\nAcDbBlockReference\r\n  2\r\n" + blockName + "\r\n 10\r\n" + position.X.ToString() + "\r\n 20\r\n" + (-position.Y).ToString() + "\r\n 30\r\n0.0";
+          insertStr = "0\r\nINSERT\r\n  5\r\n" + blockId + "\r\n330\r\n1F\r\n100\r\nAcDbEntity\r\n  8\r\n0\r\n100\r\nAcDbBlockReference\r\n  2\r\n" + blockName + "\r\n 10\r\n" + position.X.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n 20\r\n" + (-position.Y).ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n 30\r\n0.0";
           // Leaving out group 50 means no rotation. Group 41 is the X scale, and -1 mirrors the
           // block before the rotation is applied.
           switch (trans)
