@@ -42,13 +42,14 @@ namespace Belvotra.PackMage.Client
             float pdiagonal = _band * 0.414f;
             Action act = null;
             Action pact = null;
-            // Offers a fixed position, the page corners below, as a line-like candidate. It reuses
-            // whatever tdist was last assigned rather than measuring the position itself. It does
+            // Offers a fixed position, the page corners below, as a line-like candidate. It
+            // measures the zoomed position against the cursor into tdist. It does
             // nothing once dist has reached 0.
             void MouseCatch(PointF p)
             {
                 if (dist == 0)
                     return;
+                tdist = MouseControls.CatchPointDist(ZoomPoint(p), _mouseP);
                 if (tdist < dist)
                 {
                     dist = tdist;
@@ -365,7 +366,7 @@ namespace Belvotra.PackMage.Client
 
                                         var p1 = ZoomPoint(st);
                                         var p2 = ZoomPoint(ed);
-                                        var lp = UiMath.PerpendicularPoint(p1, p2, _targetPoints[ti].Pt, _mouseP);
+                                        var lp = UiMath.PerpendicularPoint(p1, p2, ZoomPoint(_targetPoints[ti].Pt), _mouseP);
                                         _mouseP = NotZoomPoint(lp);
 
                                         UiMath.MoveToPoint(e.Location, ZoomPoint(_mouseP));
@@ -573,12 +574,12 @@ namespace Belvotra.PackMage.Client
                                     // distance to an end point, the nearest spot is that end. The
                                     // cursor then goes to the end point; otherwise it drops
                                     // perpendicularly onto the segment.
-                                    var sd = UiMath.GetShortDist(p1, p2, pt);
-                                    if (sd == UiMath.GetLong(p1, pt))
+                                    var sd = UiMath.GetShortDist(ZoomPoint(p1), ZoomPoint(p2), pt);
+                                    if (sd == UiMath.GetLong(ZoomPoint(p1), pt))
                                     {
                                         pt = ZoomPoint(p1);
                                     }
-                                    else if (sd == UiMath.GetLong(p2, pt))
+                                    else if (sd == UiMath.GetLong(ZoomPoint(p2), pt))
                                     {
                                         pt = ZoomPoint(p2);
                                     }
