@@ -150,8 +150,8 @@ namespace Belvotra.PackMage.Client
                 // to themselves.
                 if (_isMove && _pickedList.Contains(part.Key)) continue;
                 // The line the target point itself lies on is excluded. The check only applies for
-                // idx > 0.
-                if (idx > 0 && _targetPoints[idx].LineName == part.Key) continue;
+                // idx >= 0.
+                if (idx >= 0 && _targetPoints[idx].LineName == part.Key) continue;
                 switch (part.Value.PartsKind)
                 {
                     case Kind.zx:
