@@ -94,12 +94,14 @@ namespace Belvotra.PackMage.Client
                         case Kind.BrezierCurve:
                             double time4 = DateTime.Now.ToOADate();
                             // Bézier edits overwrite the dictionary entry by name instead of
-                            // removing and re-adding it. No undo entry is written on this path,
-                            // unlike the other kinds, and time4 is not used.
+                            // removing and re-adding it. Each overwrite records the old and new
+                            // part under time4, like the other kinds.
                             Action<Parts> act = (link) =>
                             {
                                 int name = link.Name;
+                                _undo.Add(new OpsCAD(EOperationCAD.Default, _partsList[name].NewParts(), time4));
                                 _partsList[name] = link;
+                                _undo.Add(new OpsCAD(EOperationCAD.Union, link, time4));
                             };
                             // With _isCtrl set, the linked neighbours are moved too.
                             // _pickedList[1] is the previous curve (its Edp meets this Stp) and
@@ -133,7 +135,7 @@ namespace Belvotra.PackMage.Client
                                     }
                                     break;
                                 case PointPosKind.EqualC2:
-                                    if (_isCtrl && _pickedList.Count > 2)
+                                    if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                                     {
                                         // This is the mirror of EqualC1: the next curve's C1
                                         // follows this C2 around the shared Edp.
@@ -143,7 +145,7 @@ namespace Belvotra.PackMage.Client
                                     }
                                     break;
                                 case PointPosKind.Edp:
-                                    if (_isCtrl && _pickedList.Count > 2)
+                                    if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                                     {
                                         // The next curve's Stp and C1 are shifted by the same
                                         // delta as this Edp. Here the variable named stp holds the
