@@ -140,7 +140,7 @@ namespace Belvotra.PackMage.Client
                                                         // Arc,Arc
                                                         PointF[] points = UiMath.ArcIntersectPoint(_partsList[numtemp].Ctp, _partsList[numtemp].R, p.Value.Ctp, p.Value.R);
                                                         if (points == null)
-                                                            return;
+                                                            break;
                                                         for (int i = 0; i < points.Length; i++)
                                                         {
                                                             if (_band > (tdist = MouseControls.CatchPointDist(ZoomPoint(points[i]), _mouseP)))
