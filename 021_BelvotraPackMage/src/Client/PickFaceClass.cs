@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Belvotra.PackMage.Common;
@@ -1380,7 +1381,6 @@ namespace Belvotra.PackMage.Client
                                 // skipped, and the chain continues from the repeated vertex.
                                 if (_partsList[key].Points[i - 1] == _partsList[key].Points[i])
                                 {
-                                    newstp = newedp;
                                     continue;
                                 }
                                 PLine templine = new PLine()
@@ -2264,9 +2264,13 @@ namespace Belvotra.PackMage.Client
         {
             try
             {
-                // Only _res is cleared before each pick. The other collections are filled by
+                // All collections are cleared before each pick. They are then filled by
                 // ReadStr and BefroePick.
                 _res.Clear();
+                _partsList.Clear();
+                _plines.Clear();
+                _pdots.Clear();
+                _linesGot.Clear();
                 // ReadStr fills _partsList with new keys starting at 0. A parse error throws, and
                 // the catch below turns it into an empty result.
                 ReadStr(strLine);
@@ -2323,12 +2327,12 @@ namespace Belvotra.PackMage.Client
                 // in _partsList can therefore have gaps for unknown kinds.
                 int index = i++;
                 var strPara0 = strPara[1].Split(new char[] { ',' });
-                // Consecutive numbers are paired with overlap: (n0,n1), (n1,n2), (n2,n3) and so
-                // on. For example, "1,2,3,4" gives the three points (1,2), (2,3), (3,4).
-                // Single.Parse follows the current culture and throws on text that is not a
+                // Consecutive numbers are taken in pairs: (n0,n1), (n2,n3) and so on. For
+                // example, "1,2,3,4" gives the two points (1,2), (3,4).
+                // Single.Parse uses the invariant culture and throws on text that is not a
                 // number.
-                for (int j = 1; j < strPara0.Length; j++)
-                    specialPoints.Add(new SpecialPoint(Single.Parse(strPara0[j - 1]), Single.Parse(strPara0[j])));
+                for (int j = 1; j < strPara0.Length; j += 2)
+                    specialPoints.Add(new SpecialPoint(Single.Parse(strPara0[j - 1], CultureInfo.InvariantCulture), Single.Parse(strPara0[j], CultureInfo.InvariantCulture)));
 
                 // Only "line" and "polyline" create parts. Any other kind name is ignored.
                 if (strPara[0].Equals("line"))
