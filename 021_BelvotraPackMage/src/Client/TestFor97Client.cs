@@ -43,9 +43,9 @@ namespace Belvotra.PackMage.Client
             StringBuilder sbp = new StringBuilder("[");
             _comparer.ForEach(t =>
                 {
-                    sbp.Append(Math.Round(t.X, M));
+                    sbp.Append(Math.Round(t.X, M).ToString(System.Globalization.CultureInfo.InvariantCulture));
                     sbp.Append(",");
-                    sbp.Append(Math.Round(t.Y, M));
+                    sbp.Append(Math.Round(t.Y, M).ToString(System.Globalization.CultureInfo.InvariantCulture));
                     sbp.Append(",");
                 });
             StringBuilder sb = new StringBuilder("[");
@@ -70,9 +70,9 @@ namespace Belvotra.PackMage.Client
                         sb.Append(",");
                         _comparer.Add(t2.ToPointF());
 
-                        sbp.Append(Math.Round(t2.X, M));
+                        sbp.Append(Math.Round(t2.X, M).ToString(System.Globalization.CultureInfo.InvariantCulture));
                         sbp.Append(",");
-                        sbp.Append(Math.Round(t2.Y, M));
+                        sbp.Append(Math.Round(t2.Y, M).ToString(System.Globalization.CultureInfo.InvariantCulture));
                         sbp.Append(",");
                     }
                 }
@@ -165,7 +165,7 @@ namespace Belvotra.PackMage.Client
                 if (idx == 0)
                 {
                     tp = fData.BoxMinMaxPt();
-                    sb.Append(string.Format(@"
+                    sb.Append(string.Format(System.Globalization.CultureInfo.InvariantCulture, @"
             Zw.setBoxBorder({0}, {1}, {2}, {3});
             var planes = Zw.generatePlanes([{4}]);", 
                         tp.Item1.X, tp.Item1.Y, tp.Item2.X, tp.Item2.Y, 
@@ -184,7 +184,7 @@ namespace Belvotra.PackMage.Client
                 // expression exists. Empty '|' pieces of the angle list are dropped. For example,
                 // "90||0" becomes [90,0].
                 if (!fa.Value.FoldFrom.Equals(fa.Value.FoldTo) && !string.IsNullOrWhiteSpace(fa.Value.AngleExp))
-                    sb.Append(string.Format(@"
+                    sb.Append(string.Format(System.Globalization.CultureInfo.InvariantCulture, @"
         planes[{0}].setFoldLine({1},{2},{3},{4},[{5}]);", idx, fa.Value.FoldFrom.X, fa.Value.FoldFrom.Y
   , fa.Value.FoldTo.X, fa.Value.FoldTo.Y, string.Join(",", fa.Value.AngleExp.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))));
                 idx++;
