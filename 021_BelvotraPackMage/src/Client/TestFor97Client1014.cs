@@ -343,12 +343,12 @@ namespace Belvotra.PackMage.Client
                                     sb.Append(ExcludePathD(cl[j][0], cl[j][1], bleed, true));
 
                             }
-                            // minPt/maxPt here hold only the bounds of the last contour that
-                            // resolved, not the whole face bounds.
+                            // The face's bounds, the union of its resolved contours, are tested; a
+                            // face with no resolved contour takes no holes.
                             sbCheckCover.Clear();
                             foreach (var cov in minorFaces)
                             {
-                                if (cov.Item1(minPt.X, minPt.Y, maxPt.X, maxPt.Y))
+                                if (!curFlag && cov.Item1(minX, minY, maxX, maxY))
                                     sbCheckCover.Append(cov.Item2);
                             }
                             if (sbCheckCover.Length > 0)
