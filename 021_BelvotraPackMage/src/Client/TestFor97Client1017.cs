@@ -87,9 +87,12 @@ namespace Belvotra.PackMage.Client
                             resRevise.Dispose(); newImage.Dispose();
                             // If either allocation throws, retry with the longest side capped 1000
                             // pixels lower, so the picture shrinks until it fits in memory. With
-                            // the 15000 start this tries 15000, 14000, 13000 and so on. Once max
-                            // drops below the current size, the size never becomes positive again.
-                            newbmp(max - 1000);
+                            // the 15000 start this tries 15000, 14000, 13000 and so on, down to
+                            // 1000 at the least; then the 2×2 placeholder is kept.
+                            if (max - 1000 > 0)
+                                newbmp(max - 1000);
+                            else
+                                resRevise = new Bitmap(2, 2);
                         }
                     };
                 newbmp(15000);
@@ -100,6 +103,8 @@ namespace Belvotra.PackMage.Client
                 if (resRevise.Width == 2 && resRevise.Height == 2)
                     return resRevise;
                 resRevise.SetResolution(dpi, dpi);
+                try
+                {
                 using (Graphics g = Graphics.FromImage(resRevise))
                 {
                     // The origin moves so the box's lower-left corner lands band millimetres
@@ -219,6 +224,11 @@ namespace Belvotra.PackMage.Client
                 // become black and all others become transparent, giving black lines on a clear
                 // background.
                 newImage = resRevise.Clone(new RectangleF(0f, 0f, resRevise.Width, resRevise.Height), PixelFormat.Format1bppIndexed);
+                }
+                finally
+                {
+                    resRevise.Dispose();
+                }
                 ColorPalette cp = newImage.Palette;
                 List<Color> listColor = new List<Color> { Color.White };
                 Color[] entries = cp.Entries;
