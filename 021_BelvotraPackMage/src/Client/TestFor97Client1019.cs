@@ -402,9 +402,9 @@ namespace Belvotra.PackMage.Client
                         reshole.Clear();
                         foreach (var item_sh in resSholeIntersectFuncs)
                         {
-                            // minPt/maxPt here are the bounds from the last contour that pickF
-                            // handled, not the union of the whole plane.
-                            if (item_sh.Item1(minPt.X, minPt.Y, maxPt.X, maxPt.Y)) reshole.Append(item_sh.Item2);
+                            // The union of this plane's resolved contours is tested; a plane
+                            // with no resolved contour takes no holes.
+                            if (!first_pi && item_sh.Item1(oneX, oneY, twoX, twoY)) reshole.Append(item_sh.Item2);
                         }
                         if (reshole.Length > 0)
                         {
