@@ -1139,6 +1139,7 @@ namespace Belvotra.PackMage.Common
             temPF[2] = new PointF(Convert.ToSingle(tempDot[6]), Convert.ToSingle(tempDot[7]));
             temPF[3] = new PointF(Convert.ToSingle(tempDot[8]), Convert.ToSingle(tempDot[9]));
             GetPolyFromCurveB(_splitN, startP, temPF[0], temPF[1], temPF[2], temPF[3]);
+            for (int i = 0; i < temPF.Length; i++) { temPF[i].X += startP.X; temPF[i].Y += startP.Y; }
             return temPF;
         }
         /// <summary>
