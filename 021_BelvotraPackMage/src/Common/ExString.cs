@@ -225,6 +225,7 @@ namespace Belvotra.PackMage.Common
             {
                 byte[] btArray = new byte[2];
                 int n;
+                int len = str.Length;
                 // Pads with '0' to a multiple of 4 digits so that the two-byte read never runs
                 // past the end. For example, "414" becomes "4140".
                 if ((str.Length % 4) > 0)
@@ -233,7 +234,7 @@ namespace Belvotra.PackMage.Common
                     for (int i = 0; i < n; i++)
                         str += "0";
                 }
-                for (int i = 0; i < str.Length; )
+                for (int i = 0; i < len; )
                 {   //将十六进制数前两位转化为10进制数，该数用汉字表示是单字节汉字，那么直接将btArray[0]赋值为该数，并将第二个字节数赋值为0
                     btArray[0] = Convert.ToByte(str[i].ToString() + str[i + 1].ToString(), 16);
                     btArray[1] = 0;
