@@ -577,19 +577,19 @@ namespace Belvotra.PackMage.Common
                         // appended to the dash layer once.
                         _tempLine.Clear();
                         #region 虚线
-                        for (int i = 0; i < item.listDashLines.Count; i++)
+                        for (int i = 0; item.listDashLines != null && i < item.listDashLines.Count; i++)
                         {
                             for (int j = 1; j < item.listDashLines[i].Length; j++)
                                 DrawLinePdf(item.listDashLines[i][j - 1], item.listDashLines[i][j], true, 0.12f);
                         }
 
-                        for (int i = 0; i < item.listDashArc.Count; i++)
+                        for (int i = 0; item.listDashArc != null && i < item.listDashArc.Count; i++)
                             DrawArcPdf(new RectangleF(item.listDashArc[i][0].X, item.listDashArc[i][0].Y, item.listDashArc[i][1].X, item.listDashArc[i][1].Y), item.listDashArc[i][2].X, item.listDashArc[i][2].Y, true, 0.12f);
 
-                        for (int i = 0; i < item.listDashCurve.Count; i++)
+                        for (int i = 0; item.listDashCurve != null && i < item.listDashCurve.Count; i++)
                             DrawBezierPdf(item.listDashCurve[i][0], item.listDashCurve[i][3], item.listDashCurve[i][1], item.listDashCurve[i][2], true, 0.12f);
 
-                        for (int i = 0; i < item.listDashEllipse.Count; i++)
+                        for (int i = 0; item.listDashEllipse != null && i < item.listDashEllipse.Count; i++)
                         {
                             for (int j = 3; j < item.listDashEllipse[i].Length; j += 4)
                                 DrawBezierPdf(item.listDashEllipse[i][j - 3], item.listDashEllipse[i][j], item.listDashEllipse[i][j - 2], item.listDashEllipse[i][j - 1], true, 0.12f);
