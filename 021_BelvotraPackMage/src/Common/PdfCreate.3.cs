@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 
 namespace Belvotra.PackMage.Common
 {
@@ -157,17 +158,17 @@ namespace Belvotra.PackMage.Common
                     outP.Append("q\n");
                     // The six numbers are the PDF cm operands a b c d e f, in that order from the
                     // 3×3 row-vector matrix.
-                    outP.Append(matrix[0, 0].ToString("0.0000#"));
+                    outP.Append(matrix[0, 0].ToString("0.0000#", CultureInfo.InvariantCulture));
                     outP.Append(" ");
-                    outP.Append(matrix[0, 1].ToString("0.0000#"));
+                    outP.Append(matrix[0, 1].ToString("0.0000#", CultureInfo.InvariantCulture));
                     outP.Append(" ");
-                    outP.Append(matrix[1, 0].ToString("0.0000#"));
+                    outP.Append(matrix[1, 0].ToString("0.0000#", CultureInfo.InvariantCulture));
                     outP.Append(" ");
-                    outP.Append(matrix[1, 1].ToString("0.0000#"));
+                    outP.Append(matrix[1, 1].ToString("0.0000#", CultureInfo.InvariantCulture));
                     outP.Append(" ");
-                    outP.Append(matrix[2, 0].ToString("0.0000#"));
+                    outP.Append(matrix[2, 0].ToString("0.0000#", CultureInfo.InvariantCulture));
                     outP.Append(" ");
-                    outP.Append(matrix[2, 1].ToString("0.0000#"));
+                    outP.Append(matrix[2, 1].ToString("0.0000#", CultureInfo.InvariantCulture));
                     outP.Append(" cm\n/");
                     outP.Append("I");
                     outP.Append(bmpUsed[Boxes[i].BoxKey]);
