@@ -66,10 +66,10 @@ namespace Belvotra.PackMage.Common {
                                                 }
                                                 tbl.Append("EMC\n");
                                                 // The image list is keyed by the index the page will
-                                                // take in _contentsBmp. Dictionary.Add throws if a
-                                                // second box on the same page calls addImage, since
-                                                // _contentsBmp.Count does not change until the end.
-                                                _xObjList.Add(_contentsBmp.Count, imagelist);
+                                                // take in _contentsBmp. A second box on the same page
+                                                // replaces the entry, since _contentsBmp.Count does
+                                                // not change until the end.
+                                                _xObjList[_contentsBmp.Count] = imagelist;
                     };
             // The per-layer buffers are shared fields and carry data from the previous page, so
             // they are emptied before drawing.
@@ -280,7 +280,7 @@ namespace Belvotra.PackMage.Common {
                             for (int j = 0; j < boxData.listSolidEllipse.Count; j++) {
                                 for (int k = 3; k < boxData.listSolidEllipse[j].Length; k += 4)
                                     tbl.Append(DrawBezierPdf(boxData.listSolidEllipse[j][k - 3], boxData.listSolidEllipse[j][k],
-                                        boxData.listSolidEllipse[j][k - 2], boxData.listSolidEllipse[j][k - 1], true));
+                                        boxData.listSolidEllipse[j][k - 2], boxData.listSolidEllipse[j][k - 1]));
                             }
                         _lySolid.Append(_tempLine);
                         tbl.Append("Q\nEMC\n");
@@ -484,9 +484,9 @@ namespace Belvotra.PackMage.Common {
                                     tbl.Append(DrawBezierPdf(part.Stp, part.Edp, part.C1, part.C2, true));
                                     break;
                                 case Kind.BEZIER:
-                                    // BEZIER dash parts go through DrawEllipsePdf with false,
-                                    // unlike the other dash kinds, which pass true.
-                                    tbl.Append(DrawEllipsePdf(part.BPoints, false));
+                                    // BEZIER dash parts go through DrawEllipsePdf with true,
+                                    // like the other dash kinds.
+                                    tbl.Append(DrawEllipsePdf(part.BPoints, true));
                                     break;
                             }
                         }
