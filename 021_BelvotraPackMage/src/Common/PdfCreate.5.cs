@@ -207,8 +207,8 @@ namespace Belvotra.PackMage.Common
 
         /// <summary>
         /// pickBox[1] holds lines tagged with attributes and pickBox[0] holds the main cut outline,
-        /// so the array needs at least two entries. Ex10 goes to _lyA, Ex12 to _lyB, Ex13 to _lyC,
-        /// Ex9 to the dash layer, and Ex8 together with the outline goes to the solid layer.
+        /// so the array needs at least two entries. Ex10 and Ex11 go to _lyA, Ex12 to _lyB, Ex13 to
+        /// _lyC, Ex9 to the dash layer, and Ex8 together with the outline goes to the solid layer.
         /// </summary>
         private void StrMachine(List<Parts>[] pickBox)
         {
@@ -278,6 +278,7 @@ namespace Belvotra.PackMage.Common
                 switch (parts.Attribute)
                 {
                     case LineAttribute.Ex10:
+                    case LineAttribute.Ex11:
                         _lyA.Append(_tempLine);
                         break;
                     case LineAttribute.Ex12:
@@ -493,6 +494,9 @@ namespace Belvotra.PackMage.Common
                     //A,B,C,DashLine
                     if (smallBox.listExLine != null)
                     {
+                        // The layers keep every box's lines for the AI data, so only the part this
+                        // box adds is written to the page below.
+                        int a0 = _lyA.Length, b0 = _lyB.Length, c0 = _lyC.Length;
                         foreach (var exLine in smallBox.listExLine)
                         {
                             // Each extra line is drawn into a freshly cleared _tempLine and then
@@ -628,31 +632,31 @@ namespace Belvotra.PackMage.Common
                             }
                         }
                         tbl.Append("/OC /MC1 BDC \n");
-                        if (_lyC.Length > 0)
+                        if (_lyC.Length > c0)
                         {
                             tbl.Append("q\n");
                             tbl.Append(StaticMethods.ToPdfString(ColorC,true));///pdf的绘图流操作语句
-                            tbl.Append(_lyC);
+                            tbl.Append(_lyC.ToString(c0, _lyC.Length - c0));
                             tbl.Append("[] 0 d\nQ\n");
                         }
                         tbl.Append("EMC\n");
 
                         tbl.Append("/OC /MC2 BDC \n");
-                        if (_lyB.Length > 0)
+                        if (_lyB.Length > b0)
                         {
                             tbl.Append("q\n");
                             tbl.Append(StaticMethods.ToPdfString(ColorB,true));///pdf的绘图流操作语句
-                            tbl.Append(_lyB);
+                            tbl.Append(_lyB.ToString(b0, _lyB.Length - b0));
                             tbl.Append("[] 0 d\nQ\n");
                         }
                         tbl.Append("EMC\n");
 
                         tbl.Append("/OC /MC3 BDC \n");
-                        if (_lyA.Length > 0)
+                        if (_lyA.Length > a0)
                         {
                             tbl.Append("q\n");
                             tbl.Append(StaticMethods.ToPdfString(ColorA,true));///pdf的绘图流操作语句
-                            tbl.Append(_lyA);
+                            tbl.Append(_lyA.ToString(a0, _lyA.Length - a0));
                             tbl.Append("[] 0 d\nQ\n");
                         }
                         tbl.Append("EMC\n");
