@@ -386,8 +386,8 @@ namespace Belvotra.PackMage.Common
                     // Example: width 100, limit 40, 50 chars. div is 3 and lendiv is 20, giving
                     // pieces 0-20, 20-40 and 40-50. The chunks are cut by average char width, so a
                     // chunk of wide characters can still go past the limit.
-                    int div = (int)Math.Ceiling(sizef.Width / maxLength);
-                    int lendiv = (int)Math.Floor(maxLength * v.Length / sizef.Width);
+                    int lendiv = Math.Max(1, (int)Math.Floor(maxLength * v.Length / sizef.Width));
+                    int div = (v.Length + lendiv - 1) / lendiv;
                     for (int j = 0; j < div; j++)
                     {
                         //从当前字符串计算
