@@ -224,6 +224,7 @@ namespace Belvotra.PackMage.Common
                 tbl.Append("q\n");
                 tbl.Append(StaticMethods.ToPdfString(Color.Black, true));
                 colOffset = 0; //续行列宽度
+                isRight = false;
                 // _c is the number of items left when drawing switches to the right column,
                 // leaving the last 13 items for the right side. With 13 items or fewer, the bill
                 // is split in half instead.
@@ -257,7 +258,7 @@ namespace Belvotra.PackMage.Common
                     // or reaches the split point. The left column's extent is saved, and the row
                     // position is reset to the top of the bill. The right column gets only one
                     // overflow before the page ends.
-                    if (!isRight && isOver || _c == bill[0].Count)
+                    if (!isRight && (isOver || _c == bill[0].Count))
                     {
                         colOffset = 97;
                         leftAddC = addC;
