@@ -34,12 +34,13 @@ namespace Belvotra.PackMage.Common
             for (int i = 0; i < Signs.Count; i++)
             {
                 sign = Signs[i];
+                offset = 1f * _fontZoom;
                 if (!sign.Visible) continue;
                 // float.Equals treats NaN as equal to NaN, unlike ==, so this test does catch
                 // unset coordinates.
                 if (sign.CoordinateX.Equals(float.NaN) || sign.CoordinateY.Equals(float.NaN)) continue;
                 // pk widens both ends of the dimension by the key spacing.
-                if (sign.IsPK) pk = DrawText.PrameKeySpace();
+                pk = sign.IsPK ? DrawText.PrameKeySpace() : 0;
                 float pFontHeight = signFont.GetHeight();
                 float halfpFontWidth = pFontHeight / 2f;
                 PointF lp = new PointF(sign.CoordinateX, sign.CoordinateY);
