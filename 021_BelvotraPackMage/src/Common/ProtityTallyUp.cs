@@ -19,12 +19,12 @@ namespace Belvotra.PackMage.Common
             if (!(Width != 0 && Height != 0) || sweepAngle == 0) return;
             PointF[] p = null;
 
-            if (sweepAngle > 91)
+            if (Math.Abs(sweepAngle) > 91)
             {
                 // Arcs over 91 degrees are split into pieces of about 90 degrees each, so each
                 // piece gets its own four-point curve. For example, a sweep of 200 gives num_x 3
                 // and everyAngle 66.
-                int num_x = (int)(sweepAngle / 90) + 1;
+                int num_x = (int)(Math.Abs(sweepAngle) / 90) + 1;
                 // The cast to int drops the fraction before dividing, so everyAngle is a whole
                 // number and the last piece takes the remainder.
                 float everyAngle = (int)sweepAngle / num_x;
@@ -170,8 +170,8 @@ namespace Belvotra.PackMage.Common
                 // start. Ties keep the first one found.
                 float mindist = 1f, tempdist = 0f, tempcmpmin = mindist;
                 Action minact = null;
-                // The loop stops at Count - 1, so the last entry of tup is never checked here.
-                for (int i = 0; i < tup.Count - 1; i++)
+                // The loop checks every remaining entry of tup.
+                for (int i = 0; i < tup.Count; i++)
                 {
                     int jdx = i;
                     Protity t = tup[jdx];
@@ -216,7 +216,7 @@ namespace Belvotra.PackMage.Common
             {
                 float mindist = 1f, tempdist = 0f, tempcmpmin = mindist;
                 Action minact = null;
-                for (int i = 0; i < tup.Count - 1; i++)
+                for (int i = 0; i < tup.Count; i++)
                 {
                     int jdx = i;
                     Protity t = tup[jdx];
