@@ -13,6 +13,7 @@ namespace Belvotra.PackMage.Design
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             Application.Run(new PackMageDesign());
         }
     }
