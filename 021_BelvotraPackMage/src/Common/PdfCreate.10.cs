@@ -655,9 +655,9 @@ namespace Belvotra.PackMage.Common
             sb.Append((thick * Ratio).ToString("0.0#"));
             sb.Append(" w\n1 J\n");//100 J控制端点显示模式：0 d 50 50 d 设置线型
             sb.Append("[] 0 d\n");
-            if (sweepAngle > 91)
+            if (Math.Abs(sweepAngle) > 91)
             {
-                int n = (int)(sweepAngle / 90) + 1;
+                int n = (int)(Math.Abs(sweepAngle) / 90) + 1;
                 float step = (int)sweepAngle / n;
                 PointF[] pathArc = new PointF[] { 
                 new PointF(rect.X,rect.Y),
