@@ -181,7 +181,7 @@ namespace Belvotra.PackMage.Client
                             e.Graphics.DrawLine(pen2, ZoomPoint(_tedp), ZoomPoint(_partsList[_tgp.LineName].Edp));
                             // Unlike the Stp cases, there is no ContainsKey check on
                             // _pickedList[2] here, so the key must still exist.
-                            if (_isCtrl && _pickedList.Count > 2)
+                            if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                             {
                                 var pt = UiMath.RotationPoint(_partsList[_tgp.LineName].Edp,
                                                               _partsList[_tgp.LineName].C2, _tedp,
@@ -200,7 +200,7 @@ namespace Belvotra.PackMage.Client
                             e.Graphics.DrawLine(pen2, ZoomPoint(_partsList[_tgp.LineName].Stp),
                                                 ZoomPoint(_partsList[_tgp.LineName].C1));
                             e.Graphics.DrawLine(pen2, ZoomPoint(_tedp), ZoomPoint(_edp));
-                            if (_isCtrl && _pickedList.Count > 2)
+                            if (_isCtrl && _pickedList.Count > 2 && _partsList.ContainsKey(_pickedList[2]))
                             {
                                 //求附加控制点C2
                                 PointF ctp = new PointF((_partsList[_pickedList[2]].C1.X + _edp.X) - _partsList[_tgp.LineName].Edp.X,
