@@ -58,18 +58,11 @@ namespace Belvotra.PackMage.PdfReference.Read
                 }
                 else if (isvalue && IsEndOfRegular(ab))//判断单字段结束
                 {
-                    // An empty key means the delimiter came straight after '/', so the scan keeps
-                    // looking for key characters.
-                    if (sb.Length == 0)
-                    {
-                    }
-                    else
-                    {
-                        i = sb.ToString();
-                        sb.Clear();
-                        isregular = true;
-                        isvalue = false;
-                    }
+                    // An empty key (a delimiter straight after '/') is taken as the name "".
+                    i = sb.ToString();
+                    sb.Clear();
+                    isregular = true;
+                    isvalue = false;
                 }
                 else
                 {
@@ -122,7 +115,8 @@ namespace Belvotra.PackMage.PdfReference.Read
                                 case
                   40/*(*/:
                                     ++Numbers;
-                                    func = c => { if (c == 40) ++Numbers; else if (c == 41) --Numbers; if (Numbers == 0) { sb.Append((char)c); return true; } return false; };
+                                    bool esc = false;
+                                    func = c => { if (esc) { esc = false; return false; } if (c == 92) { esc = true; return false; } if (c == 40) ++Numbers; else if (c == 41) --Numbers; if (Numbers == 0) { sb.Append((char)c); return true; } return false; };
                                     break;
                                 case
                   /*{*/
