@@ -26,7 +26,7 @@ namespace Belvotra.PackMage.PdfReference.Read {
                     case '(':
                         return false;
                 }
-                return !(s[0] >= '0' && s[0] <= '9');
+                return !((s[0] >= '0' && s[0] <= '9') || s[0] == '-' || s[0] == '+' || s[0] == '.' || s == "true" || s == "false" || s == "null");
             };
             foreach (Xref xref in values) {
                 // An object whose edits include the deletion marker as a key is dropped entirely.
@@ -87,12 +87,19 @@ namespace Belvotra.PackMage.PdfReference.Read {
                 //处理修改stream
                 if (data.ContainsKey(xref.ID) && data[xref.ID].ContainsKey("Stream")) {
                     pdfs.AddRange(new byte[] { 0x2F, 0x4C, 0x65, 0x6E, 0x67, 0x74, 0x68, 0x20});
+                    // A stream that cannot be encoded here keeps its original Length and bytes.
+                    Action keep = () => {
+                        pdfs.AddRange(StrToByte(dirs["Length"].ToString()));
+                        pdfs.AddRange(new byte[] { 0x0A, 0x3E, 0x3E, 0x0A, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0D, 0x0A });
+                        pdfs.AddRange(dirs["Stream"]);
+                        pdfs.AddRange(new byte[] { 0x0D, 0x0A, 0x65, 0x6E, 0x64, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0A, 0x65, 0x6E, 0x64, 0x6F, 0x62, 0x6A, 0x0A });
+                    };
                     string[] strtmp = new string[] { };
                     if (data.ContainsKey(xref.ID) && data[xref.ID].ContainsKey("Filter") && data[xref.ID]["Filter"] == "删除" || !dirs.ContainsKey("Filter")){ }
                     else if (!string.IsNullOrWhiteSpace(dirs["Filter"])) strtmp = NextKeyword(dirs["Filter"], true).Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
                     bool tdecode = string.IsNullOrWhiteSpace(dirs.ContainsKey("DecodeParms") ? dirs["DecodeParms"] : "");
                     if (!tdecode || strtmp.Length > 1) {
-
+                        keep();
                     }
                     else if (strtmp.Length == 1 && strtmp[0] == "FlateDecode") {
                         //转换为byte
@@ -113,7 +120,7 @@ namespace Belvotra.PackMage.PdfReference.Read {
 
                     }
                     else if (strtmp.Length == 1 && strtmp[0] == "DCTDecode") {
-
+                        keep();
                     }
                     else if (strtmp.Length < 1) {
                         //转换为byte
@@ -128,7 +135,7 @@ namespace Belvotra.PackMage.PdfReference.Read {
                         pdfs.AddRange(new byte[] { 0x0D, 0x0A, 0x65, 0x6E, 0x64, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0A, 0x65, 0x6E, 0x64, 0x6F, 0x62, 0x6A, 0x0A });
                     }
                     else {
-
+                        keep();
                     }
                     continue;
                 }
