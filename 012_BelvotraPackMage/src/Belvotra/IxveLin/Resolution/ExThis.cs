@@ -81,8 +81,8 @@ namespace Belvotra.PackMage.Resolution
             Func<Tuple<PointF, PointF>, Tuple<PointF, PointF>> C = x => new Tuple<PointF, PointF>(x.Item1, x.Item2);
             List<List<Tuple<PointF, PointF>>> L = new List<List<Tuple<PointF, PointF>>>();
             // Twice the signed triangle area of three points. For (0,0),(2,0),(1,1) this is 2, so
-            // not collinear. The 0.001 tolerance is absolute and not scaled by segment length.
-            Func<PointF, PointF, PointF, bool> Col = (P1, P2, P3) => Math.Abs(P1.X * P2.Y + P2.X * P3.Y + P3.X * P1.Y - P2.Y * P3.X - P3.Y * P1.X - P1.Y * P2.X) <= E3;
+            // not collinear. The 0.001 tolerance grows with the base length (never below 0.001).
+            Func<PointF, PointF, PointF, bool> Col = (P1, P2, P3) => Math.Abs(P1.X * P2.Y + P2.X * P3.Y + P3.X * P1.Y - P2.Y * P3.X - P3.Y * P1.X - P1.Y * P2.X) <= E3 * Math.Max((float)Math.Sqrt((P2.X - P1.X) * (P2.X - P1.X) + (P2.Y - P1.Y) * (P2.Y - P1.Y)), 1f);
             bool isadd = false;
             foreach (var s1 in lstLines)
             {
