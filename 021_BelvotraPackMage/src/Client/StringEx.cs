@@ -312,7 +312,7 @@ namespace Belvotra.PackMage.Client
         {
             // Newlines are removed before splitting on ';', so an entry may wrap across lines.
             // Empty pieces, such as the one after a trailing ';', are skipped below.
-            string[] lexs = lineExp.Replace("\n", "").Split(';');
+            string[] lexs = lineExp.Replace("\r", "").Replace("\n", "").Split(';');
             List<line> list = new List<line>();
             foreach (var lex in lexs)
             {
