@@ -176,6 +176,32 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
+        public void WorkbenchToolsWorkAgainAfterAnAnalysisCallFails()
+        {
+            try
+            {
+                SignInToMainWindow("admin", "admin");
+                Find<Button>(List.Singleton, "btnChartBar").PerformClick();
+                Assert.True(Pump(() => DataAnalyse.Singleton != null && DataAnalyse.Singleton.Visible));
+                var strip = Find<ToolStrip>(DataAnalyse.Singleton, "toolStrip");
+                // The server cannot be reached for a moment: the call fails and the program says so.
+                WcfClient.UriString = "http://localhost:4215/WcfService.svc";
+                Answer("OK");
+                strip.Items["btnRegAna"].PerformClick();
+                Assert.True(Pump(() => strip.Enabled));
+                WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+                strip.Items["btnRegAna"].PerformClick();
+                Assert.True(Pump(() => RegAnalyse.SingleTon != null && RegAnalyse.SingleTon.Visible
+                    && Find<DataGridView>(RegAnalyse.SingleTon, "dgvData").Rows.Count > 0));
+            }
+            finally
+            {
+                WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+                SignOut();
+            }
+        }
+
+        [Fact]
         public void MailStatesWrittenToTheServerMarkTheAddressesDone()
         {
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".txt");
@@ -321,6 +347,24 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
+        public void WorkbenchLanguageAdminTakesTheOnlyPublishedTickBeforeItsLanguagesCome()
+        {
+            try
+            {
+                SignInToMainWindow("admin", "admin");
+                OpenWorkbenchTool("btnMutiLangMgr");
+                var mgr = Application.OpenForms.OfType<MutiLanguageMgr>().First();
+                // Ticked while the languages are still on their way: nothing to list yet.
+                var onlyFlag = Find<CheckBox>(mgr, "chkOnlyFlag");
+                onlyFlag.Checked = true;
+                Raise(onlyFlag, "OnClick", EventArgs.Empty);
+                Assert.Empty(Find<ComboBox>(mgr, "cboBackupLang").Items);
+                Assert.True(Pump(() => Find<ComboBox>(mgr, "cboTargetLang").Items.Count > 0));
+            }
+            finally { SignOut(); }
+        }
+
+        [Fact]
         public void WorkbenchPayAnalysisCountsTheBoxesOfTheOrdersPaidToday()
         {
             // Only some operators see the pay figures; 97 is one.
@@ -364,6 +408,26 @@ namespace Belvotra.PackMage.Tests
                 Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, rows["bob"].Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 var orders = Find<ListView>(track, "listOrders");
                 Assert.True(Pump(() => orders.Groups.Cast<ListViewGroup>().Any(g => g.Header.StartsWith("订单:" + bob.ToString().PadRight(8) + " | 状态:支付"))));
+            }
+            finally { SignOut(); }
+        }
+
+        [Fact]
+        public void WorkbenchUserTrackOfAnIDNoUserHasLeavesItsButtonsUsable()
+        {
+            try
+            {
+                SignInToMainWindow("97", "op97");
+                OpenWorkbenchTool("btnUserTrack");
+                UserTrack track = null;
+                Assert.True(Pump(() => (track = Application.OpenForms.OfType<UserTrack>().FirstOrDefault()) != null && track.Visible));
+                Find<TabControl>(track, "tabContent").SelectTab("tabPage2");
+                var check = Find<Button>(track, "btnCheck");
+                Find<TextBox>(track, "txtUserID").Text = "nobody";
+                check.PerformClick();
+                Assert.False(check.Enabled);
+                // The server answers that no such user exists; the buttons work again.
+                Assert.True(Pump(() => check.Enabled));
             }
             finally { SignOut(); }
         }

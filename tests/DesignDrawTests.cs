@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -55,6 +56,34 @@ namespace Belvotra.PackMage.Tests
             for (int i = 0; i < lists[0].Count; i++)
                 Assert.Equal(lists[0][i].Edp, lists[0][(i + 1) % lists[0].Count].Stp);
             Assert.Contains(lists[1], p => p.Attribute == LineAttribute.Dash);
+
+            // A polyline on the outline: the lines after it still run in walk order.
+            box = new Dictionary<int, Parts>
+            {
+                { 0, new Parts(0, new PointF(0, 0), new PointF(100, 0), LineAttribute.Solid) },
+                { 1, new Parts(1, new PointF(100, 50), new PointF(100, 0), LineAttribute.Solid) },
+                { 2, new Parts(2, new[] { new PointF(100, 50), new PointF(75, 60), new PointF(50, 50), new PointF(25, 60), new PointF(0, 50) }, Kind.polyline, LineAttribute.Solid) },
+                { 3, new Parts(3, new PointF(0, 50), new PointF(0, 0), LineAttribute.Solid) },
+            };
+            lists = new PickFaceClass().GetOuterPartsList(box);
+            Assert.Equal(4, lists[0].Count);
+            for (int i = 0; i < lists[0].Count; i++)
+                Assert.Equal(lists[0][i].Edp, lists[0][(i + 1) % lists[0].Count].Stp);
+        }
+
+        [Fact]
+        public void OutlineWithAnEdgeOfShortPiecesIsPickedWhole()
+        {
+            // The bottom edge from (3,0) to (0,0) is drawn in half-unit pieces from both ends, so
+            // two chains of pieces meet.
+            var pieces = new[] { new[] { 3f, 2.5f }, new[] { 2.5f, 2f }, new[] { 2f, 1.5f }, new[] { 0f, 0.5f }, new[] { 0.5f, 1f }, new[] { 1f, 1.5f } };
+            var box = new Dictionary<int, Parts>();
+            foreach (var x in pieces) box.Add(box.Count, new Parts(box.Count, new PointF(x[0], 0), new PointF(x[1], 0), LineAttribute.Solid));
+            box.Add(box.Count, new Parts(box.Count, new PointF(3, 0), new PointF(3, 2), LineAttribute.Solid));
+            box.Add(box.Count, new Parts(box.Count, new PointF(3, 2), new PointF(0, 2), LineAttribute.Solid));
+            box.Add(box.Count, new Parts(box.Count, new PointF(0, 2), new PointF(0, 0), LineAttribute.Solid));
+            var lists = new PickFaceClass().GetOuterPartsList(box);
+            Assert.Equal(10f, lists[0].Sum(p => UiMath.GetLong(p.Stp, p.Edp)), 3);
         }
 
         [Fact]
@@ -90,6 +119,30 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal(pb.PartsList().Count, read.Count);
             foreach (var p in pb.PartsList().Values)
                 Assert.Contains(read.Values, q => q.PartsKind == p.PartsKind && q.Attribute == p.Attribute && StaticClasses.Equals2(q.Stp, p.Stp, 0.01f) && StaticClasses.Equals2(q.Edp, p.Edp, 0.01f));
+        }
+
+        [Fact]
+        public void FacesWrittenBeforeTheirBaseFollowItInThePbText()
+        {
+            Func<int, List<List<int>>> contain = id => new List<List<int>> { new List<int> { id } };
+            var faces = new Dictionary<string, SurfaceDefine>
+            {
+                // The side hangs on the face named "Main", whose id is M0.
+                { "S1", new SurfaceDefine("S1", "Side", "Main", contain(1), new List<List<int>>(), null, "", "") },
+                { "M0", new SurfaceDefine("M0", "Main", "", contain(0), new List<List<int>>(), null, "", "") },
+            };
+            string text = SurfaceDefine.OutPut(faces, faces.Keys.ToList(), PointF.Empty, new Dictionary<int, int> { { 0, 0 }, { 1, 1 } });
+            Assert.Contains("ID{S1}", text);
+            Assert.True(text.IndexOf("ID{M0}") < text.IndexOf("ID{S1}"));
+            Assert.Contains("Base{M0}", text);
+        }
+
+        [Fact]
+        public void LargeHalfCircleArcTakesTheSideItsEndsLeaveOpen()
+        {
+            // The large half circle from straight below the centre to straight above it takes the
+            // right side, as CatchSLArc does.
+            Assert.True(MouseControls.CatchSLArcSide(new PointF(0, -10), new PointF(0, 10), new PointF(0, 0), new PointF(10, 0), true, 10));
         }
 
         // The drawing control driven the way the design form does: tool switches and mouse events.

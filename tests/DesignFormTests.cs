@@ -158,6 +158,22 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
+        public void ArcEndBroughtBackToItsStartSnapsOntoItWhenZoomedIn()
+        {
+            // Eight turns of the mouse wheel zoom in to about 1.9.
+            for (int i = 0; i < 8; i++) pic.ZoomChange(120);
+            Item("btnArc").PerformClick();
+            Click(300, 300);
+            Mouse("MouseMove", MouseButtons.None, 360, 300);
+            Click(360, 300);
+            Mouse("MouseMove", MouseButtons.None, 300, 240);
+            Mouse("MouseMove", MouseButtons.None, 361, 302);
+            Click(362, 302);
+            var arc = pic.OutParts().Values.Single();
+            Assert.True(StaticClasses.Equals2(arc.Stp, arc.Edp, 0.01f), arc.Stp + " " + arc.Edp);
+        }
+
+        [Fact]
         public void LengthsAreShownAndTypedInTheUnitChosenInTheSettings()
         {
             var unit = (ToolStripComboBox)((ToolStrip)form.Controls.Find("toolStripEdit", true).Single()).Items["comboxUnit"];
@@ -285,6 +301,28 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal("0 0 1 RG", string.Join(" ", tokens.Skip(tokens.IndexOf("/MC1") + 3).Take(4)));
             Assert.Equal("1 0 0 RG", string.Join(" ", tokens.Skip(tokens.IndexOf("/MC2") + 3).Take(4)));
             Assert.Contains("/qr", tokens.Skip(tokens.IndexOf("/MC0")).TakeWhile(t => t != "EMC"));
+        }
+
+        [Fact]
+        public void PreviewAddsALineSetNumberedPastTheSetsSavedBefore()
+        {
+            SignIn("alice");
+            Draw("btnRect", 100, 100, 200, 160);
+            form.SaveFile(Path.Combine(dir, "BOXSETS.pb"));
+            // An earlier preview of this box added line set 1 and saved it.
+            FileWriteClass.SaveBoxOutSetting("BOXSETS", "{\"Solid\":[],\"1\":[]}|{\"Solid\":\"Blue\",\"1\":\"Red\"}");
+            string[] sets = null;
+            Exception error = null;
+            WhenShown<Belvotra.PackMage.Design.ToolForm.OutputPreview>(f =>
+            {
+                try { ((Button)f.Controls.Find("btnAdd", true).Single()).PerformClick(); }
+                catch (Exception e) { error = e; }
+                sets = ((OutputDesign)f.Controls.Find("picOutDesign", true).Single()).DicColor.Keys.ToArray();
+                f.Close();
+            });
+            Item("mPaint").PerformClick();
+            Assert.Null(error);
+            Assert.Equal(new[] { "Solid", "1", "2" }, sets);
         }
     }
 }

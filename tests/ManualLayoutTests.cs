@@ -219,6 +219,24 @@ namespace Belvotra.PackMage.Tests
             }
         }
 
+        // A box without a number, and one whose lines carry no styles (drawn solid), are listed as
+        // the others are.
+        [Fact]
+        public void BoxesWithoutANumberOrLineStylesAreListed()
+        {
+            var share = MainForm.MainShare;
+            var unnumbered = share.BoxExpList[0];
+            unnumbered.Box.NBox.BoxNo = null;
+            share.BoxExpList[0] = unnumbered;
+            var unstyled = new BoxListStruct("ML2.PB", Box2.Split('|')[0], BoxComeWay.EnableEdit);
+            unstyled.Box.NBox.BoxNo = unstyled.BoxName;
+            share.BoxExpList[1] = unstyled;
+            Assert.Equal(new[] { 60f, 40f }, new[] { unstyled.Width, unstyled.Height });
+
+            var list = Find<ListView>(Open(), "listViewBox");
+            Assert.True(Pump(() => list.Items.Count == 2), "box list: " + list.Items.Count);
+        }
+
         [Fact]
         public void CalculatingWithoutAChosenBoxAsksForOne()
         {

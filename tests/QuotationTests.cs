@@ -290,5 +290,45 @@ namespace Belvotra.PackMage.Tests
                 Assert.Equal(plain + 150, QuotedTotal(quote), 6);
             }
         }
+
+        [Fact]
+        public void DoubleSidedTapeReadsThePriceOfItsQuantityGrade()
+        {
+            // The stand-in's 贴双面胶 with its loss set with the price: each quantity grade
+            // (<3000, 3000-10000, >=10000) has 单价, 固定损耗 and 损耗% columns.
+            var data = new Dictionary<string, DataSet>();
+            Models.Default.FillProcessDicData(Count, new List<string> { "gs1503" }, data);
+            var ds = data["gs1503"];
+            ds.Tables["LossEx_M"].Rows[0]["HasLoss"] = "True";
+            ds.Tables["LossEx_M"].Rows[0]["LossWithPrice"] = "True";
+            var prices = ds.Tables["Past2SidedTape_D"];
+            prices.Rows.Clear();
+            prices.Columns.Clear();
+            var row = new object[] { "0.02", "50", "3", "0.015", "40", "2", "0.01", "30", "1" };
+            for (int i = 0; i < row.Length; i++) prices.Columns.Add("F" + i);
+            prices.Rows.Add(row);
+            var fee = BaseProcess.BaseGetFee("gs1503", ds, new Dictionary<string, object>
+            {
+                { "部件数量", 5000 }, { "部件展开尺寸", new System.Drawing.SizeF(300, 200) },
+                { "gs1503双面胶长度", "30" }, { "gs1503贴双面胶方式", "手贴" }
+            });
+            // 5000 parts, one strip by hand at the second grade's 0.015.
+            Assert.Equal(75, double.Parse(fee["工费"]), 6);
+        }
+
+        [Fact]
+        public void BoardWithoutPrintKeepsTheOtherBoardsPrintFee()
+        {
+            // A layout of two boards (not big/small), only board A printed on 四色机.
+            var data = new DATA();
+            data.印刷工序核价结果.Add("4_K_A", new Dictionary<string, List<Dictionary<string, string>>>
+            {
+                { "四色机", new List<Dictionary<string, string>> { new Dictionary<string, string> { { "工费", "1200" }, { "自翻版", "False" }, { "版费", "4*100" }, { "印工", "4*10*80" } } } }
+            });
+            var tie = new TieComplex { Data = data, DataKey = "4_K", IsBigSmallBoard = false };
+            var print = tie.GetPrintFee("四色机");
+            Assert.Equal(1200, print.Item1);
+            Assert.Contains("版费4*100+印工4*10*80", print.Item2);
+        }
     }
 }

@@ -99,6 +99,25 @@ BoxName{0=Test}
             string script = new OutputScript().GetScript("line:0,0,100,0;AcDbCircle:10,-20,5,0,360;|solid;dash;");
             Assert.Contains("CIRCLE 10,20 5", script.Substring(script.IndexOf("Dash Object")));
             Assert.Contains("LINE 0,0,0 100,0,0", script.Substring(script.IndexOf("Solid Object")));
+
+            // Two shapes in blocks, side by side: the first one's left edge is at 20 and its centre at y = 10.
+            script = new OutputScript().GetScript("<Shape Id=ZWgraph_A>line:20,10,120,10;|solid;</Shape><Shape Id=ZWgraph_B>acdbcircle:25,5,25,0,360;|solid;</Shape>");
+            Assert.Contains("LINE 0,-10,0 100,-10,0", script);
+            Assert.Contains("BLOCK ZWgraph_A 50,-10 ", script);
+            Assert.Contains("CIRCLE 135,-5 25", script);
+        }
+
+        [Fact]
+        public void DxfClosedPolylineWithAHalfCircleImports()
+        {
+            // Flags 129: closed, with the linetype bit; the first segment is a half circle (bulge 1).
+            string dxf = string.Join("\n", new[] {
+                "  0", "SECTION", "  2", "ENTITIES",
+                "  0", "LWPOLYLINE", "  5", "2C", "100", "AcDbEntity", "  8", "SolidLayer", "100", "AcDbPolyline",
+                " 90", "3", " 70", "129", " 10", "0.0", " 20", "0.0", " 42", "1.0", " 10", "10.0", " 20", "0.0", " 10", "10.0", " 20", "10.0",
+                "  0", "ENDSEC", "  0", "EOF" });
+            // The bulge turns anticlockwise from the first point, as an ARC from 180 to 0 degrees.
+            Assert.Equal("AcDbCircle:5,0,5,180,0;polyline:10,0,10,-10,0,0;|solid;solid;", new ImportDxf().GetSortVml(dxf));
         }
     }
 }
