@@ -23,7 +23,7 @@ namespace Belvotra.PackMage.Client
         /// </summary>
         static BoxLibStruct IndependentBox(string name, string s)
         {
-            // The Design form's pb is its header and the plain text of the box (PackMageDesign.3).
+            // The Design form's pb is its header and the plain text of the box (PackMageDesign.MenusAndButtons).
             ReadFildSL fileByte = new ReadFildSL(PbBody.GetPbBody(s));
             BoxLibStruct bls = new BoxLibStruct();
             bls.NBox = new NBox();
