@@ -1,27 +1,27 @@
 namespace Belvotra.Quotation.ServiceReference {
     public partial class QuotSvcClient {
-        // The handler lists behind the events of QuotSvcClient.3.cs.
-        private System.EventHandler<GetAllOrderMsCompletedEventArgs> cge;
-        private System.EventHandler<GetCurrUserSettingCompletedEventArgs> cgf;
-        private System.EventHandler<SaveUserSettingCompletedEventArgs> cgg;
-        private System.EventHandler<GetAllCustomersCompletedEventArgs> cgh;
-        private System.EventHandler<AddOrModifyCustomerCompletedEventArgs> cgi;
-        private System.EventHandler<DeleteCustomerCompletedEventArgs> cgj;
-        private System.EventHandler<GetUserPaperMCompletedEventArgs> cgk;
-        private System.EventHandler<DeletePaperDetailCompletedEventArgs> cgl;
-        private System.EventHandler<GetUserPaperDetailCompletedEventArgs> cgm;
-        private System.EventHandler<AddOrModifyPaperDCompletedEventArgs> cgn;
-        private System.EventHandler<SaveUserPaperMainCompletedEventArgs> cgo;
-        private System.EventHandler<IsSystemPaperUsingCompletedEventArgs> cgp;
-        private System.EventHandler<SaveSystemPaperTypeCompletedEventArgs> cgq;
-        private System.EventHandler<AddOrModifyPrintLossExCompletedEventArgs> cgr;
-        private System.EventHandler<GetPrintLossExCompletedEventArgs> cgs;
-        private System.EventHandler<DeletePrintLossExCompletedEventArgs> cgt;
-        private System.EventHandler<GetUserAccessoryMCompletedEventArgs> cgu;
-        private System.EventHandler<GetUserAccessoryDetailCompletedEventArgs> cgv;
-        private System.EventHandler<AddOrModifyAccessoryDCompletedEventArgs> cgw;
-        private System.EventHandler<SaveAccessoryMainCompletedEventArgs> cgx;
-        private System.EventHandler<DeleteAccessoryDsCompletedEventArgs> cgy;
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> cgz;
+        // The handler lists behind the events of QuotSvcClient.SettingPaperAccessoryEvents.cs.
+        private System.EventHandler<GetAllOrderMsCompletedEventArgs> getAllOrderMsCompleted;
+        private System.EventHandler<GetCurrUserSettingCompletedEventArgs> getCurrUserSettingCompleted;
+        private System.EventHandler<SaveUserSettingCompletedEventArgs> saveUserSettingCompleted;
+        private System.EventHandler<GetAllCustomersCompletedEventArgs> getAllCustomersCompleted;
+        private System.EventHandler<AddOrModifyCustomerCompletedEventArgs> addOrModifyCustomerCompleted;
+        private System.EventHandler<DeleteCustomerCompletedEventArgs> deleteCustomerCompleted;
+        private System.EventHandler<GetUserPaperMCompletedEventArgs> getUserPaperMCompleted;
+        private System.EventHandler<DeletePaperDetailCompletedEventArgs> deletePaperDetailCompleted;
+        private System.EventHandler<GetUserPaperDetailCompletedEventArgs> getUserPaperDetailCompleted;
+        private System.EventHandler<AddOrModifyPaperDCompletedEventArgs> addOrModifyPaperDCompleted;
+        private System.EventHandler<SaveUserPaperMainCompletedEventArgs> saveUserPaperMainCompleted;
+        private System.EventHandler<IsSystemPaperUsingCompletedEventArgs> isSystemPaperUsingCompleted;
+        private System.EventHandler<SaveSystemPaperTypeCompletedEventArgs> saveSystemPaperTypeCompleted;
+        private System.EventHandler<AddOrModifyPrintLossExCompletedEventArgs> addOrModifyPrintLossExCompleted;
+        private System.EventHandler<GetPrintLossExCompletedEventArgs> getPrintLossExCompleted;
+        private System.EventHandler<DeletePrintLossExCompletedEventArgs> deletePrintLossExCompleted;
+        private System.EventHandler<GetUserAccessoryMCompletedEventArgs> getUserAccessoryMCompleted;
+        private System.EventHandler<GetUserAccessoryDetailCompletedEventArgs> getUserAccessoryDetailCompleted;
+        private System.EventHandler<AddOrModifyAccessoryDCompletedEventArgs> addOrModifyAccessoryDCompleted;
+        private System.EventHandler<SaveAccessoryMainCompletedEventArgs> saveAccessoryMainCompleted;
+        private System.EventHandler<DeleteAccessoryDsCompletedEventArgs> deleteAccessoryDsCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> writeOperateLogCompleted;
     }
 }

@@ -70,16 +70,16 @@ namespace Belvotra.Quotation.ServiceReference {
         /// <summary>
         /// Runs through the SendOrPostCallback that InvokeAsync posts to the SynchronizationContext
         /// captured when the call started. A call started from a Windows Forms UI thread therefore
-        /// completes on that thread. If nothing is attached to cgx, the reply and any error are
+        /// completes on that thread. If nothing is attached to saveAccessoryMainCompleted, the reply and any error are
         /// dropped without notice.
         /// </summary>
         private void OnSaveAccessoryMainCompleted(object state) {
-            if ((this.cgx != null)) {
+            if ((this.saveAccessoryMainCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
                 // Results holds exactly one element, the NMessagge from OnEndSaveAccessoryMain.
                 // The event args class reads the reply from it, so the two must stay in step. If
                 // the call failed, e.Error is set and Results should not be read.
-                this.cgx(this, new SaveAccessoryMainCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.saveAccessoryMainCompleted(this, new SaveAccessoryMainCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -149,13 +149,13 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         /// <summary>
-        /// Runs on the captured context. With no handler on cgy, the delete result and any error
+        /// Runs on the captured context. With no handler on deleteAccessoryDsCompleted, the delete result and any error
         /// are dropped.
         /// </summary>
         private void OnDeleteAccessoryDsCompleted(object state) {
-            if ((this.cgy != null)) {
+            if ((this.deleteAccessoryDsCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgy(this, new DeleteAccessoryDsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteAccessoryDsCompleted(this, new DeleteAccessoryDsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -222,15 +222,15 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         /// <summary>
-        /// Runs on the captured context. With no handler on cgz, a failed log write goes
+        /// Runs on the captured context. With no handler on writeOperateLogCompleted, a failed log write goes
         /// unreported.
         /// </summary>
         private void OnWriteOperateLogCompleted(object state) {
-            if ((this.cgz != null)) {
+            if ((this.writeOperateLogCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
                 // Uses the plain AsyncCompletedEventArgs because there is no payload. Only Error,
-                // Cancelled and UserState reach the handler in cgz.
-                this.cgz(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                // Cancelled and UserState reach the handler in writeOperateLogCompleted.
+                this.writeOperateLogCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

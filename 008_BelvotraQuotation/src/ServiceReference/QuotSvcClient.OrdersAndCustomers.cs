@@ -105,9 +105,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetAllOrderMsCompleted(object state) {
-            if ((this.cge != null)) {
+            if ((this.getAllOrderMsCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cge(this, new GetAllOrderMsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getAllOrderMsCompleted(this, new GetAllOrderMsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -161,9 +161,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetCurrUserSettingCompleted(object state) {
-            if ((this.cgf != null)) {
+            if ((this.getCurrUserSettingCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgf(this, new GetCurrUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCurrUserSettingCompleted(this, new GetCurrUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -213,9 +213,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnSaveUserSettingCompleted(object state) {
-            if ((this.cgg != null)) {
+            if ((this.saveUserSettingCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgg(this, new SaveUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.saveUserSettingCompleted(this, new SaveUserSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -267,9 +267,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetAllCustomersCompleted(object state) {
-            if ((this.cgh != null)) {
+            if ((this.getAllCustomersCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgh(this, new GetAllCustomersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getAllCustomersCompleted(this, new GetAllCustomersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -322,9 +322,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnAddOrModifyCustomerCompleted(object state) {
-            if ((this.cgi != null)) {
+            if ((this.addOrModifyCustomerCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgi(this, new AddOrModifyCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.addOrModifyCustomerCompleted(this, new AddOrModifyCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -376,9 +376,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnDeleteCustomerCompleted(object state) {
-            if ((this.cgj != null)) {
+            if ((this.deleteCustomerCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgj(this, new DeleteCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteCustomerCompleted(this, new DeleteCustomerCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -431,9 +431,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetUserPaperMCompleted(object state) {
-            if ((this.cgk != null)) {
+            if ((this.getUserPaperMCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgk(this, new GetUserPaperMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getUserPaperMCompleted(this, new GetUserPaperMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -483,9 +483,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnDeletePaperDetailCompleted(object state) {
-            if ((this.cgl != null)) {
+            if ((this.deletePaperDetailCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgl(this, new DeletePaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deletePaperDetailCompleted(this, new DeletePaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -537,9 +537,9 @@ namespace Belvotra.Quotation.ServiceReference {
         }
         
         private void OnGetUserPaperDetailCompleted(object state) {
-            if ((this.cgm != null)) {
+            if ((this.getUserPaperDetailCompleted != null)) {
                 Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs e = ((Belvotra.Quotation.ServiceReference.QuotSvcClient.InvokeAsyncCompletedEventArgs)(state));
-                this.cgm(this, new GetUserPaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getUserPaperDetailCompleted(this, new GetUserPaperDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

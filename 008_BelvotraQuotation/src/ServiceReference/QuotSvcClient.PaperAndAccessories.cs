@@ -81,12 +81,12 @@ namespace Belvotra.Quotation.ServiceReference {
         private void OnAddOrModifyPaperDCompleted(object state) {
             // With no subscriber, the result is dropped, and so is any error from the call.
             // Nothing is thrown to the caller of the Async method.
-            if ((this.cgn != null)) {
+            if ((this.addOrModifyPaperDCompleted != null)) {
                 // state is always the InvokeAsyncCompletedEventArgs that ClientBase builds when
                 // the call ends. On failure the exception travels in e.Error instead of being
                 // thrown here.
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgn(this, new AddOrModifyPaperDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.addOrModifyPaperDCompleted(this, new AddOrModifyPaperDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -160,9 +160,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the captured context. Without a subscriber the save outcome is discarded.
         /// </summary>
         private void OnSaveUserPaperMainCompleted(object state) {
-            if ((this.cgo != null)) {
+            if ((this.saveUserPaperMainCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgo(this, new SaveUserPaperMainCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.saveUserPaperMainCompleted(this, new SaveUserPaperMainCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -228,9 +228,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// discarded.
         /// </summary>
         private void OnIsSystemPaperUsingCompleted(object state) {
-            if ((this.cgp != null)) {
+            if ((this.isSystemPaperUsingCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgp(this, new IsSystemPaperUsingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.isSystemPaperUsingCompleted(this, new IsSystemPaperUsingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -291,9 +291,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured when SaveSystemPaperTypeAsync was called.
         /// </summary>
         private void OnSaveSystemPaperTypeCompleted(object state) {
-            if ((this.cgq != null)) {
+            if ((this.saveSystemPaperTypeCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgq(this, new SaveSystemPaperTypeCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.saveSystemPaperTypeCompleted(this, new SaveSystemPaperTypeCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -361,9 +361,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured when AddOrModifyPrintLossExAsync was called.
         /// </summary>
         private void OnAddOrModifyPrintLossExCompleted(object state) {
-            if ((this.cgr != null)) {
+            if ((this.addOrModifyPrintLossExCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgr(this, new AddOrModifyPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.addOrModifyPrintLossExCompleted(this, new AddOrModifyPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -435,9 +435,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured by GetPrintLossExAsync.
         /// </summary>
         private void OnGetPrintLossExCompleted(object state) {
-            if ((this.cgs != null)) {
+            if ((this.getPrintLossExCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgs(this, new GetPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getPrintLossExCompleted(this, new GetPrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -496,9 +496,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Without a subscriber the outcome of the delete, including an error, goes unseen.
         /// </summary>
         private void OnDeletePrintLossExCompleted(object state) {
-            if ((this.cgt != null)) {
+            if ((this.deletePrintLossExCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgt(this, new DeletePrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deletePrintLossExCompleted(this, new DeletePrintLossExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -560,9 +560,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Runs on the context captured when GetUserAccessoryMAsync was called.
         /// </summary>
         private void OnGetUserAccessoryMCompleted(object state) {
-            if ((this.cgu != null)) {
+            if ((this.getUserAccessoryMCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgu(this, new GetUserAccessoryMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getUserAccessoryMCompleted(this, new GetUserAccessoryMCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -626,9 +626,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// null.
         /// </summary>
         private void OnGetUserAccessoryDetailCompleted(object state) {
-            if ((this.cgv != null)) {
+            if ((this.getUserAccessoryDetailCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgv(this, new GetUserAccessoryDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getUserAccessoryDetailCompleted(this, new GetUserAccessoryDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -698,9 +698,9 @@ namespace Belvotra.Quotation.ServiceReference {
         /// Without a subscriber the returned serialNo is lost.
         /// </summary>
         private void OnAddOrModifyAccessoryDCompleted(object state) {
-            if ((this.cgw != null)) {
+            if ((this.addOrModifyAccessoryDCompleted != null)) {
                 System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Belvotra.Quotation.ServiceReference.IQuotSvc>.InvokeAsyncCompletedEventArgs)(state));
-                this.cgw(this, new AddOrModifyAccessoryDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.addOrModifyAccessoryDCompleted(this, new AddOrModifyAccessoryDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
