@@ -29,13 +29,13 @@ namespace Belvotra.PackMage.Client
                 if (lvSIt.Count > 0)
                 {
                     Action act = null;
-                    foreach (var item11 in lvSIt)
+                    foreach (var item in lvSIt)
                     {
-                        if (item11 == null)
+                        if (item == null)
                         {
                             continue;
                         }
-                        var boxId = item11.Tag as string;
+                        var boxId = item.Tag as string;
                         if (string.IsNullOrWhiteSpace(boxId))
                         {
                             continue;

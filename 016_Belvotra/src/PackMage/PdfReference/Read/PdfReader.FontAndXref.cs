@@ -157,7 +157,7 @@ namespace Belvotra.PackMage.PdfReference.Read
             }
         }
 
-        private void XrefTable88888(int xrefP)
+        private void XrefTableFixedWidth(int xrefP)
         {
             _rf.Seek(xrefP + 4, SeekOrigin.Begin);
             Action act = null;
