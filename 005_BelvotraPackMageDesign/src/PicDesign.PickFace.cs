@@ -354,7 +354,7 @@ namespace Belvotra.PackMage.Design
                     if (_plines[_Minfaces[i].Lines[j]].IsVirtual) _points = _plines[_Minfaces[i].Lines[j]].Points;//是虛實線(兩點以上)
                     else
                     {
-                        if (!_partsList.ContainsKey(_plines[_Minfaces[i].Lines[j]].OldID)) continue;//#0279-舊檔把一個中間的拉斯線給丟掉了
+                        if (!_partsList.ContainsKey(_plines[_Minfaces[i].Lines[j]].OldID)) continue;//舊檔把一個中間的拉斯線給丟掉了
                         Parts parts = _partsList[_plines[_Minfaces[i].Lines[j]].OldID];
                         switch (parts.PartsKind)//1易彎2繪捲3不規則,5不等摺型/DOVI,6等邊摺型/BArc
                         {
@@ -806,7 +806,7 @@ namespace Belvotra.PackMage.Design
                 if (_plines[_linesMinPick[i]].IsVirtual) _points = _plines[_linesMinPick[i]].Points;//是虛實線(兩點以上)
                 else
                 {
-                    if (!_partsList.ContainsKey(_plines[_linesMinPick[i]].OldID)) continue;//#0279-舊檔把一個中間的拉斯線給丟掉了
+                    if (!_partsList.ContainsKey(_plines[_linesMinPick[i]].OldID)) continue;//舊檔把一個中間的拉斯線給丟掉了
                     Parts parts = _partsList[_plines[_linesMinPick[i]].OldID];
                     switch (parts.PartsKind)//1易彎2繪捲3不規則,5不等摺型/DOVI,6等邊摺型/BArc
                     {
