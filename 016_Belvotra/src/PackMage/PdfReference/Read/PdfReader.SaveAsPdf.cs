@@ -84,16 +84,16 @@ namespace Belvotra.PackMage.PdfReference.Read {
                     continue;
                 }
 
+                // Writes the original Length and bytes of the stream: an unedited stream, or one that cannot be encoded here.
+                Action keep = () => {
+                    pdfs.AddRange(StrToByte(dirs["Length"].ToString()));
+                    pdfs.AddRange(new byte[] { 0x0A, 0x3E, 0x3E, 0x0A, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0D, 0x0A });
+                    pdfs.AddRange(dirs["Stream"]);
+                    pdfs.AddRange(new byte[] { 0x0D, 0x0A, 0x65, 0x6E, 0x64, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0A, 0x65, 0x6E, 0x64, 0x6F, 0x62, 0x6A, 0x0A });
+                };
                 //处理修改stream
                 if (data.ContainsKey(xref.ID) && data[xref.ID].ContainsKey("Stream")) {
                     pdfs.AddRange(new byte[] { 0x2F, 0x4C, 0x65, 0x6E, 0x67, 0x74, 0x68, 0x20});
-                    // A stream that cannot be encoded here keeps its original Length and bytes.
-                    Action keep = () => {
-                        pdfs.AddRange(StrToByte(dirs["Length"].ToString()));
-                        pdfs.AddRange(new byte[] { 0x0A, 0x3E, 0x3E, 0x0A, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0D, 0x0A });
-                        pdfs.AddRange(dirs["Stream"]);
-                        pdfs.AddRange(new byte[] { 0x0D, 0x0A, 0x65, 0x6E, 0x64, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0A, 0x65, 0x6E, 0x64, 0x6F, 0x62, 0x6A, 0x0A });
-                    };
                     string[] strtmp = new string[] { };
                     if (data.ContainsKey(xref.ID) && data[xref.ID].ContainsKey("Filter") && data[xref.ID]["Filter"] == "删除" || !dirs.ContainsKey("Filter")){ }
                     else if (!string.IsNullOrWhiteSpace(dirs["Filter"])) strtmp = NextKeyword(dirs["Filter"], true).Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
@@ -141,10 +141,7 @@ namespace Belvotra.PackMage.PdfReference.Read {
                 }
                 // An unedited stream is copied with its original Length and bytes.
                 pdfs.AddRange(new byte[] { 0x2F, 0x4C, 0x65, 0x6E, 0x67, 0x74, 0x68, 0x20});
-                pdfs.AddRange(StrToByte(dirs["Length"].ToString()));
-                pdfs.AddRange(new byte[] { 0x0A, 0x3E, 0x3E, 0x0A, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0D, 0x0A });
-                pdfs.AddRange(dirs["Stream"]);
-                pdfs.AddRange(new byte[] { 0x0D, 0x0A, 0x65, 0x6E, 0x64, 0x73, 0x74, 0x72, 0x65, 0x61, 0x6D, 0x0A, 0x65, 0x6E, 0x64, 0x6F, 0x62, 0x6A, 0x0A });
+                keep();
             }
 
             #region 生成新Xref交叉表
