@@ -110,22 +110,14 @@ namespace Belvotra.PackMage.Tests
         [Fact]
         public void PdfDictionaryWithAnEmptyNameAndAnEscapedParenthesisIsParsed()
         {
-            string file = Path.Combine(Path.GetTempPath(), "smalllibs-" + Guid.NewGuid() + ".pdf");
-            File.WriteAllBytes(file, MakePdf(""));
-            var reader = new PdfReader(file);
-            try
+            Open(MakePdf(""), reader =>
             {
                 var parse = Task.Run(() => reader.ObjStrAnalyze("<< / 0 /Title (a\\) b) /Type /Page >>"));
                 Assert.True(parse.Wait(10000), "the parse did not end");
                 Assert.Equal("0", parse.Result[""]);
                 Assert.Equal("(a\\) b)", parse.Result["Title"]);
                 Assert.Equal("Page", parse.Result["Type"]);
-            }
-            finally
-            {
-                reader.CloseFile();
-                File.Delete(file);
-            }
+            });
         }
 
         [Fact]
@@ -139,13 +131,22 @@ namespace Belvotra.PackMage.Tests
         /// <summary>Reads the PDF through a temporary file, collecting the page's tokens.</summary>
         private static PdfReader Read(byte[] pdf, List<string> tokens)
         {
+            return Open(pdf, reader =>
+            {
+                reader.StepReadLineExp = (t, h) => tokens.Add(t);
+                reader.ReadData(true);
+            });
+        }
+
+        /// <summary>Opens the PDF from a temporary file for use, then closes and deletes the file.</summary>
+        private static PdfReader Open(byte[] pdf, Action<PdfReader> use)
+        {
             string file = Path.Combine(Path.GetTempPath(), "smalllibs-" + Guid.NewGuid() + ".pdf");
             File.WriteAllBytes(file, pdf);
             var reader = new PdfReader(file);
             try
             {
-                reader.StepReadLineExp = (t, h) => tokens.Add(t);
-                reader.ReadData(true);
+                use(reader);
             }
             finally
             {
