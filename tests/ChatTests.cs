@@ -232,6 +232,29 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
+        public void ChatOptionsTheServerDidNotTakeStayAsTheyWere()
+        {
+            try
+            {
+                SignInToMainWindow("alice", "alice123");
+                var request = CacheChatData._StrangerSetting.Stranger_Request;
+                var option = new SettingOption();
+                option.Show();
+                Find<RadioButton>(option, request == 2 ? "rbEveryOne" : "rbNobody").Checked = true;
+                // The server cannot be reached: the choice is not kept and the program says so.
+                WcfClient.UriString = "http://localhost:4215/WcfService.svc";
+                Answer("OK");
+                Find<Button>(option, "btnConfirm").PerformClick();
+                Assert.Equal(request, CacheChatData._StrangerSetting.Stranger_Request);
+            }
+            finally
+            {
+                WcfClient.UriString = "http://localhost:4214/WcfService.svc";
+                SignOut();
+            }
+        }
+
+        [Fact]
         public void DeletingAFriendTakesItsRowOutOfTheFriendListTheLastOneToo()
         {
             try

@@ -41,15 +41,22 @@ namespace Belvotra.PackMage.Chat
                 if (strangerMessage != CacheChatData._StrangerSetting.Stranger_Message.Value
                     || strangerRequest != CacheChatData._StrangerSetting.Stranger_Request)
                 {
+                    bool saved = false;
                     Action<WcfServiceClient> run = sc =>
                     {
                         sc.SetChatOptions(Connect2WCF.Connect2WCF.User, strangerMessage, strangerRequest);
+                        saved = true;
                     };
                     run.RunSync();
-                    // The cache is written only after RunSync returns. If the call throws, the
-                    // cache keeps its old values.
-                    CacheChatData._StrangerSetting.Stranger_Message = strangerMessage;
-                    CacheChatData._StrangerSetting.Stranger_Request = strangerRequest;
+                    // RunSync swallows a failed call, so the cache is written only when the call
+                    // returned; otherwise it keeps its old values and the user is told.
+                    if (saved)
+                    {
+                        CacheChatData._StrangerSetting.Stranger_Message = strangerMessage;
+                        CacheChatData._StrangerSetting.Stranger_Request = strangerRequest;
+                    }
+                    else
+                        MessageBox.Show(MultiLanguage.Chat.OperationFail);
                 }
                 Close();
             };

@@ -561,7 +561,6 @@ namespace Belvotra.PackMage.Connect2WCF
                     }
                     Action<Exception, ChatData[], Chat_Box_Templates[]> getChat = (error, res, box) =>
                     {
-                        _cacheSingleChatTime = _singleChatTime;
                         if (error != null)
                         {
                             _tryIdx++;
@@ -569,6 +568,8 @@ namespace Belvotra.PackMage.Connect2WCF
                         }
                         else
                         {
+                            // Moved on only after a fetch that worked; a failed one is retried from the same time.
+                            _cacheSingleChatTime = _singleChatTime;
                             fistRun = false;
                             _tryIdx = 0;
                             _ModularStatus.AddOrUpdate("SingleMsg", false, (a, b) => false);
