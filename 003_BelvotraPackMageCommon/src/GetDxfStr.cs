@@ -783,13 +783,14 @@ namespace Belvotra.PackMage.Common
                         //判断该图形是矩形非镜像，直接计算
                         if (!isSlant && RatioMinorMajorAxis == 1.0)
                         {
-                            // StartParam and EndParam are radians. The arc helpers work in
-                            // degrees.
-                            var startA = StartParam * 180 / Math.PI;
-                            var endA = EndParam * 180 / Math.PI;
+                            // StartParam and EndParam are radians from the major axis. The arc
+                            // helpers work in degrees from the X axis; the end points are taken
+                            // modulo 360, so a full turn ends exactly where it starts.
+                            var startA = StartParam * 180 / Math.PI + PointAngle(PointF.Empty, MajorAxisEndPointOffset);
+                            var endA = EndParam * 180 / Math.PI + PointAngle(PointF.Empty, MajorAxisEndPointOffset);
 
                             //求解半径
-                            var radArc = Math.Sqrt(Math.Pow((CentrePoint.X - MajorAxisEndPointOffset.X), 2) + Math.Pow((CentrePoint.Y - MajorAxisEndPointOffset.Y), 2)) / 2;
+                            var radArc = Math.Sqrt(Math.Pow(MajorAxisEndPointOffset.X, 2) + Math.Pow(MajorAxisEndPointOffset.Y, 2));
 
                             // Equal start and end parameters are rejected as degenerate here,
                             // before any transform, rather than being treated as a full turn.
@@ -801,8 +802,8 @@ namespace Belvotra.PackMage.Common
                             }
 
                             var centerP = CentrePoint;
-                            var startPoint = PointTurn(AnglePoint(CentrePoint, radArc, startA), insertPoints, rotationAngles, scales);
-                            var endPoint = PointTurn(AnglePoint(CentrePoint, radArc, endA), insertPoints, rotationAngles, scales);
+                            var startPoint = PointTurn(AnglePoint(CentrePoint, radArc, startA % 360), insertPoints, rotationAngles, scales);
+                            var endPoint = PointTurn(AnglePoint(CentrePoint, radArc, endA % 360), insertPoints, rotationAngles, scales);
                             centerP = PointTurn(CentrePoint, insertPoints, rotationAngles, scales);
                             radArc = RadiusTurn(radArc, scales);
 

@@ -49,23 +49,24 @@ namespace Belvotra.PackMage.Common
         {
             DoSend = () =>
             {
-                if (_Stop) return;
-                if (_threadID != null && _threadID != Thread.CurrentThread.ManagedThreadId) return;
-
-                //有工作要做再進行doTodo
-                if (IsBusy == false && MsgQueue.Count >= 1)
+                while (!_Stop)
                 {
-                    IsBusy = true;
-                    
-                    //面還要判定
-                    if (_Stop) return;
-                    ToDo();
-                }
+                    if (_threadID != null && _threadID != Thread.CurrentThread.ManagedThreadId) return;
 
-                //上面程式結束後在睡SendTimeTick毫秒再呼叫自己
-                if (_Stop) return;
-                Thread.Sleep(SendTimeTick);
-                DoSend();
+                    //有工作要做再進行doTodo
+                    if (IsBusy == false && MsgQueue.Count >= 1)
+                    {
+                        IsBusy = true;
+                    
+                        //面還要判定
+                        if (_Stop) return;
+                        ToDo();
+                    }
+
+                    //上面程式結束後在睡SendTimeTick毫秒再回到迴圈開頭
+                    if (_Stop) return;
+                    Thread.Sleep(SendTimeTick);
+                }
             };
         }
 
