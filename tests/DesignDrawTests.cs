@@ -145,6 +145,14 @@ namespace Belvotra.PackMage.Tests
             Assert.True(MouseControls.CatchSLArcSide(new PointF(0, -10), new PointF(0, 10), new PointF(0, 0), new PointF(10, 0), true, 10));
         }
 
+        [Fact]
+        public void LineAcrossAPolylineMeetsItOnlyWhereItCrossesIt()
+        {
+            // The line y = 10 crosses both slopes; the vertex they share at (40, 20) is not on it.
+            var hits = UiMath.LineIntersectPolyLinePoint(new PointF(0, 10), new PointF(80, 10), new[] { new PointF(0, 0), new PointF(40, 20), new PointF(80, 0) });
+            Assert.Equal(new[] { "20,10", "60,10" }, hits.Select(p => Math.Round(p.X, 2) + "," + Math.Round(p.Y, 2)));
+        }
+
         // The drawing control driven the way the design form does: tool switches and mouse events.
         class Pic : PicDesign
         {

@@ -238,6 +238,64 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal(50f, UiMath.GetLong(line.Stp, line.Edp), 2);
         }
 
+        // A one-page PDF, 1000 pt high, whose page content is the given operators.
+        string Pdf(string content)
+        {
+            content += "\n";
+            var objs = new[] { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 1000 1000] /Contents 4 0 R >>",
+                "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream" };
+            var sb = new System.Text.StringBuilder("%PDF-1.4\n");
+            var xref = "";
+            for (int i = 0; i < objs.Length; i++)
+            {
+                xref += sb.Length.ToString("0000000000") + " 00000 n \n";
+                sb.Append(i + 1).Append(" 0 obj\n").Append(objs[i]).Append("\nendobj\n");
+            }
+            int at = sb.Length;
+            sb.Append("xref\n0 5\n0000000000 65535 f \n").Append(xref).Append("trailer\n<< /Size 5 /Root 1 0 R >>\nstartxref\n").Append(at).Append("\n%%EOF\n");
+            var file = Path.Combine(dir, Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(file, sb.ToString());
+            return file;
+        }
+
+        // The line's ends in mm (1 pt = 0.3528 mm, y measured down from the page top).
+        string Ends(Parts p)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00},{1:0.00} {2:0.00},{3:0.00}", p.Stp.X, p.Stp.Y, p.Edp.X, p.Edp.Y);
+        }
+
+        [Fact]
+        public void PdfLineAfterANestedSaveAndRestoreKeepsTheOuterMatrix()
+        {
+            Assert.Equal("35.28,317.50 70.56,317.50", Ends(PdfAndPb.Pdf2Cad(Pdf("q 1 0 0 1 100 100 cm q Q 0 0 m 100 0 l S Q")).Single()));
+        }
+
+        [Fact]
+        public void PdfMatricesSetOneAfterTheOtherAreCombined()
+        {
+            // Moved by 100 pt, then doubled: the line and the rectangle are twice their size.
+            var parts = PdfAndPb.Pdf2Cad(Pdf("1 0 0 1 100 100 cm 2 0 0 2 0 0 cm 0 0 m 50 0 l S 0 20 25 10 re S"));
+            Assert.Equal("35.28,317.50 70.56,317.50", Ends(parts[0]));
+            Assert.Equal(2 * (50 + 20) * PdfAndPb.XRatio, parts.Skip(1).Sum(p => UiMath.GetLong(p.Stp, p.Edp)), 2);
+        }
+
+        [Fact]
+        public void PdfWithFractionsOpensUnderACommaDecimalCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                var line = PdfAndPb.Pdf2Cad(Pdf("10.5 20 m 110.5 20 l S")).Single();
+                Assert.Equal(100 * PdfAndPb.XRatio, UiMath.GetLong(line.Stp, line.Edp), 2);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void BleedFromItsMenuAddsTheOffsetOutline()
         {

@@ -778,7 +778,9 @@ namespace Belvotra.PackMage.BaseForDraw
         /// </summary>
         public static PointF[] PolyLineIntersectItselfPoint(PointF[] pts)
         {
-            return PolyLineIntersectItselfPoint(pts, 1);
+            // Neighbouring segments meet only at their shared vertex, which is no crossing, so
+            // they are skipped.
+            return PolyLineIntersectItselfPoint(pts, 2);
         }
 
         /// <summary>

@@ -34,8 +34,9 @@ namespace Belvotra.PackMage.Design
             List<float> record = new List<float>();
             PdfReader s = new PdfReader(pdfFile);
             // Current transformation matrix [a b c d e f]; a point (x,y) maps to (a*x + c*y + e,
-            // b*x + d*y + f). Identity until a "cm" sets it.
+            // b*x + d*y + f). Identity until a "cm" changes it.
             float a = 1, b = 0, c = 0, d = 1, e = 0, f = 0;                               //变换矩阵
+            Stack<float[]> saved = new Stack<float[]>();                                  //q 保存的矩阵
             Func<float, float, float> cmx = (x, y) => (a * x + c * y + e);
             Func<float, float, float> cmy = (x, y) => (b * x + d * y + f);
             // Each PDF content-stream token arrives here with the page height h; numeric operands
@@ -45,35 +46,31 @@ namespace Belvotra.PackMage.Design
             {
                 switch (step)
                 {
-                    // Saving or restoring the graphics state resets the matrix to identity rather
-                    // than keeping a stack, so a "cm" inside nested q/Q blocks replaces the outer
-                    // matrix instead of combining with it.
+                    // "q" saves the matrix and "Q" restores the one saved last, so a "cm" inside
+                    // nested q/Q blocks ends with its block; a "Q" with nothing saved resets it.
                     case "q":
-                        a = 1;
-                        b = 0;
-                        c = 0;
-                        d = 1;
-                        e = 0;
-                        f = 0;
+                        saved.Push(new float[] { a, b, c, d, e, f });
                         break;
                     case "Q":
-                        a = 1;
-                        b = 0;
-                        c = 0;
-                        d = 1;
-                        e = 0;
-                        f = 0;
+                        var sm = saved.Count > 0 ? saved.Pop() : new float[] { 1, 0, 0, 1, 0, 0 };
+                        a = sm[0];
+                        b = sm[1];
+                        c = sm[2];
+                        d = sm[3];
+                        e = sm[4];
+                        f = sm[5];
                         break;
-                    // "cm" takes the last six numbers as a, b, c, d, e, f in that order; record is
-                    // not cleared here.
+                    // "cm" takes the last six numbers as a matrix and puts it before the current
+                    // one (the new matrix applies first); record is not cleared here.
                     case "cm":        //偏移
                         var rd = record.Count - 1;
-                        a = record[rd - 5];
-                        b = record[rd - 4];
-                        c = record[rd - 3];
-                        d = record[rd - 2];
-                        e = record[rd - 1];
-                        f = record[rd];
+                        float ta = a, tb = b, tc = c, td = d;
+                        a = record[rd - 5] * ta + record[rd - 4] * tc;
+                        b = record[rd - 5] * tb + record[rd - 4] * td;
+                        c = record[rd - 3] * ta + record[rd - 2] * tc;
+                        d = record[rd - 3] * tb + record[rd - 2] * td;
+                        e = record[rd - 1] * ta + record[rd] * tc + e;
+                        f = record[rd - 1] * tb + record[rd] * td + f;
                         break;
                     // Sets the current point only; no part is emitted until a drawing operator
                     // follows.
@@ -146,18 +143,17 @@ namespace Belvotra.PackMage.Design
                             temp.Add(new Parts(0, mp, temp[0].Stp));
                         record.Clear();
                         break;
-                    // "re" takes x, y, width, height. Width and height are scaled but not passed
-                    // through the matrix, so only e/f offsets and unit scale give the expected
-                    // rectangle size; e.g. width 100 pt becomes 35.28 mm.
+                    // "re" takes x, y, width, height. Each corner goes through the matrix like
+                    // any point; e.g. with no "cm" a width of 100 pt becomes 35.28 mm.
                     case "re":
                         var rre = record.Count - 1;
                         mp.X = cmx(record[rre - 3], record[rre - 2]) * XRatio;
                         mp.Y = (h - cmy(record[rre - 3], record[rre - 2])) * XRatio;
-                        PointF pre1 = new PointF(mp.X + record[rre - 1] * XRatio, mp.Y);
-                        // The second corner lies below the first in millimetre space because
-                        // height is subtracted after the y flip.
-                        PointF pre3 = new PointF(pre1.X, (h - cmy(record[rre - 3], record[rre - 2]) - record[rre]) * XRatio);
-                        PointF pre4 = new PointF(mp.X, pre3.Y);
+                        PointF pre1 = new PointF(cmx(record[rre - 3] + record[rre - 1], record[rre - 2]) * XRatio, (h - cmy(record[rre - 3] + record[rre - 1], record[rre - 2])) * XRatio);
+                        // With no "cm" the corner across lies below the first in millimetre space
+                        // because the height is added before the y flip.
+                        PointF pre3 = new PointF(cmx(record[rre - 3] + record[rre - 1], record[rre - 2] + record[rre]) * XRatio, (h - cmy(record[rre - 3] + record[rre - 1], record[rre - 2] + record[rre])) * XRatio);
+                        PointF pre4 = new PointF(cmx(record[rre - 3], record[rre - 2] + record[rre]) * XRatio, (h - cmy(record[rre - 3], record[rre - 2] + record[rre])) * XRatio);
                         temp.Add(new Parts(0, mp, pre1));
                         temp.Add(new Parts(0, pre1, pre3));
                         temp.Add(new Parts(0, pre3, pre4));
@@ -196,7 +192,7 @@ namespace Belvotra.PackMage.Design
                     // operands, so they cannot leak into the next operator.
                     default:
                         Single ls = 0;
-                        if (Single.TryParse(step, out ls))
+                        if (Single.TryParse(step, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ls))
                             record.Add(ls);
                         else
                             record.Clear();
