@@ -330,5 +330,58 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal(1200, print.Item1);
             Assert.Contains("版费4*100+印工4*10*80", print.Item2);
         }
+
+        [Fact]
+        public void ProcessRenameSavedKeepsTheUsersCurrency()
+        {
+            var set = Models.Default.GetUserSettingByUserID("demo");
+            Models.Default.SaveProcessRenameOnly(set.ProcessRename, null);
+            Models.Default.LoadAllDataAfterChangeSet(Count);
+
+            var back = Models.Default.GetUserSettingByUserID("demo");
+            Assert.Equal("人民币,CNY,元,¥", back.Currency.ToString());
+            Assert.Equal(10, back.Bite);
+        }
+
+        static PartModelForBox NewBoxQuote(MainForm main)
+        {
+            Menu(main, "mnuNewBox").PerformClick();
+            Application.DoEvents();
+            return main.MdiChildren.OfType<PartModelForBox>().Single();
+        }
+
+        [Fact]
+        public void BoxWithoutColoursIsPricedWithoutAPress()
+        {
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var quote = NewBoxQuote(main);
+                quote.DoAfterGetBoxData(new BoxPartElement { SpreadSize = new System.Drawing.SizeF(300, 200), SheetSize = new System.Drawing.Size(300, 200), Compositions = { new BoxComposition { BoxCount = 1 } } });
+                // The user gives the box no colours: the presses are hidden and none is chosen.
+                foreach (var name in new[] { "txtFrontBaseColor", "txtBackBaseColor" })
+                {
+                    var txt = Find<TextBox>(quote, name);
+                    txt.Text = "0";
+                    typeof(Control).GetMethod("OnValidated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(txt, new object[] { System.EventArgs.Empty });
+                }
+                Find<TextBox>(quote, "txtPdtQty").Text = "5000";
+                Assert.True(QuotedTotal(quote) > 0);
+                Assert.True(Find<Control>(quote, "flpQuotResult").Controls.Count > 0);
+            }
+        }
+
+        [Fact]
+        public void ProductWithoutColoursIsPricedWithoutAPress()
+        {
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var quote = NewProductQuote(main, "210", "285", "10000");
+                Find<TextBox>(quote, "txtFrontBaseColor").Text = "0";
+                Assert.True(QuotedTotal(quote) > 0);
+                Assert.True(Find<Control>(quote, "flpQuotResult").Controls.Count > 0);
+            }
+        }
     }
 }

@@ -218,6 +218,7 @@ namespace Belvotra.Quotation.Modle
             st.Kai_Window = "";
 
             st.Process_Rename = this.ProcessRename;
+            st.Currency = this.Currency.ToString();
 
             return st;
         }

@@ -102,7 +102,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
             // Placed at x=180 so the text sits to the right of the thumbnail.
             rtb.Location = new Point(180, 0);
             rtb.Text = tie.GetInfo(one.OrgPaper, book.IsPair, one.PaperFromCustomer, one.PrintLossAlone,
-                new Func<string, string>(x => _dicPrint[x]),
+                new Func<string, string>(x => x == "" ? x : _dicPrint[x]),
                 new Func<string, string>(x => Models.Default.ReplacePcsKeyWithDesc(x, _count.UserID)),
                 pdtLossRate);
             rtb.Font = new Font("宋体", 9f);
@@ -147,7 +147,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                 };
                 // The caller's text box receives the composition notes and is moved into this
                 // panel.
-                rtb.Text = one.GetCompositionInfo(book, bite, pull, 0, 0, new Func<string, string>(x => _dicPrint[x]));
+                rtb.Text = one.GetCompositionInfo(book, bite, pull, 0, 0, new Func<string, string>(x => x == "" ? x : _dicPrint[x]));
                 panel.Controls.Add(rtb);
                 flpQuotResult.Controls.Add(panel);
             }

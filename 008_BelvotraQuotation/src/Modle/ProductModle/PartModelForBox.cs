@@ -1290,6 +1290,9 @@ namespace Belvotra.Quotation.Modle.ProductModle
             };
             picHidePrint.Click += (a, b) => this.SwitchMoreOption(true);
             picHideProcess.Click += (a, b) => this.SwitchMoreOption(false);
+            lnkAdd1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Event_LinkClick);
+            lnkAdd2.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Event_LinkClick);
+            lnkAdd3.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Event_LinkClick);
 
             this.cboPaperType.SelectedIndexChanged += new EventHandler(this.cboPaperType_SelectedIndexChanged);
             this.cboPaperWeight.SelectedIndexChanged += new EventHandler(this.cboPaperWeight_SelectedIndexChanged);
@@ -2113,8 +2116,9 @@ namespace Belvotra.Quotation.Modle.ProductModle
                 else message += string.Format("\r\n印机[ID:{0} -> {1}]被过滤原因：拼版尺寸不在印机上机尺寸范围内。", listChosenPrint[i], _dicPrint[listChosenPrint[i]]);
             }
             // Finding no usable printer only aborts the quote when the part actually prints. A
-            // part with zero colours carries on with an empty press list.
+            // part with zero colours carries on without a press: index -1, with no press name.
             if (panHasPrint.Visible && listChosenPressIdx.Count == 0) throw new ArgumentException("报价中断。[" + FullPartName + "]找不到适用的印刷工序！明细：" + message);
+            if (listChosenPressIdx.Count == 0) listChosenPressIdx.Add(-1);
             #endregion
 
             // Every accepted press index starts with colour self-turn switched off.
@@ -2148,8 +2152,8 @@ namespace Belvotra.Quotation.Modle.ProductModle
                     sheetDic.Add("车头数量", (int)Math.Ceiling((double)partQty / graphPaperNumber));
                     sheetDic.Add("拆贴P数", P * times);
                     // idx is treated as an index into listChosenPrint, which is the same list
-                    // whose indices were passed in listChosenPressIdx.
-                    sheetDic.Add("印刷工序", listChosenPrint[idx]);
+                    // whose indices were passed in listChosenPressIdx (-1: no press).
+                    sheetDic.Add("印刷工序", idx >= 0 ? listChosenPrint[idx] : "");
                     sheetDic.Add("其他自翻", false);
                     sheetDic.Add("大小版", false);
 
@@ -2261,7 +2265,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                 };
             #region 一些常量
             var graphPosition = ListModule.OfSeq<int>(new List<int>() { 0 });
-            Func<int, string> getMcIDFromIdx = x => listChosenPrint[x];
+            Func<int, string> getMcIDFromIdx = x => x >= 0 ? listChosenPrint[x] : "";
             #endregion
             foreach (var kind in _dicOrgPaper)
             {
@@ -2376,7 +2380,8 @@ namespace Belvotra.Quotation.Modle.ProductModle
             if (_cachePdtLossRate.HasValue && _cachePdtLossRate.Value.Equals(pdtLossRate)) return;
             
             _cachePdtLossRate = pdtLossRate;
-            this.ShowQuotRes(_cacheQuotResIdx);
+            // Before any scheme is shown (index -1) the rate is only kept for the first display.
+            if (_cacheQuotResIdx != -1) this.ShowQuotRes(_cacheQuotResIdx);
         }
 
         private Size GetZipSize(Size oldSize, int rule)
@@ -2489,7 +2494,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                 rtb.BorderStyle = BorderStyle.None;
                 rtb.ForeColor = Color.Red;
                 rtb.Location = new Point(180, 0);
-                rtb.Text = tie.GetInfo(one.OrgPaper, false, one.PaperFromCustomer, one.PrintLossAlone, x => _dicPrint[x],
+                rtb.Text = tie.GetInfo(one.OrgPaper, false, one.PaperFromCustomer, one.PrintLossAlone, x => x == "" ? x : _dicPrint[x],
                     x => Models.Default.ReplacePcsKeyWithDesc(x, _count.UserID), pdtLossRate);
                 rtb.Font = new Font("宋体", 9);
                 rtb.ScrollBars = RichTextBoxScrollBars.None;
@@ -2542,7 +2547,7 @@ namespace Belvotra.Quotation.Modle.ProductModle
                         // The printer name is looked up now from its stored code, so renamed
                         // printers show the current name.
                         D1.Rows.Add(FullPartName, detail, item.DataKey.Split('_')[1],
-                            _dicPrint[item.PrintName], // 名称刷新为当前报价时获得名称，因为存编码，防止印机更换名称
+                            item.PrintName == "" ? "" : _dicPrint[item.PrintName], // 名称刷新为当前报价时获得名称，因为存编码，防止印机更换名称
                             item.Paper.PaperRows + "*" + item.Paper.PaperColumns,
                             ExpondFunc.BitmapToBase64String(pic),
                             Models.Default.GetNewCurrencyExpression(_count.UserID, detailInfo)
