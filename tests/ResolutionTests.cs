@@ -62,6 +62,28 @@ BoxName{0=Test}
             finally { File.Delete(file); }
         }
 
+        // A line, and a polyline of two segments that an A plane lists (so drawn in that plane's style).
+        const string PolyBoxText = @"
+ValueCodes{0,100,50}
+Body{0|S|L:0,0,1,0;1|S|PL:1,0,1,2,0,2}
+ID{M0}
+Contant{0,1}$
+ID{A1}
+Contant{1}$
+BoxNo{124}
+";
+
+        [Fact]
+        public void MergedDxfDrawsEachPolylineSegmentInItsPlaneStyle()
+        {
+            NBox box = new NBox();
+            box.ReadDescription(PolyBoxText);
+            var doc = box.GenerateDxfDocument(box.ValueList(box.CurrentParamList));
+            // Only the plain line is merged onto the solid layer; both polyline segments are A lines.
+            Assert.Single(doc.Entities.Where(e => e.Layer.Name == "SolidLayer"));
+            Assert.All(doc.Entities.Where(e => e.Layer.Name == "ALayer"), e => Assert.IsType<netDxf.Entities.Spline>(e));
+        }
+
         [Fact]
         public void BoxLibraryFileReadsBackThroughTheHeader()
         {

@@ -1670,8 +1670,8 @@ namespace  Belvotra.PackMage.Resolution
             string lineExpSold = "";
             string lineExpDash = "";
             var that = this;
-            Action<List<NShape>> toDo = null;
-            toDo = lstShape =>
+            Action<List<NShape>, int> toDo = null;
+            toDo = (lstShape, plIndex) =>
             {
                 for (int i = 0; i < lstShape.Count; i++)
                 {
@@ -1679,21 +1679,22 @@ namespace  Belvotra.PackMage.Resolution
                         continue;
                         
                     var s = lstShape[i];
+                    int bodyIndex = plIndex < 0 ? i : plIndex;
                     switch (s.ShapeType)
                     {
                         case "L":
                             // Lines listed in `DicExLine` are never merged. Each one is drawn with
                             // its plane-type style on its own layer.
-                            if (mergeLine && !that.DicExLine.ContainsKey(i))
+                            if (mergeLine && !that.DicExLine.ContainsKey(bodyIndex))
                             {
                                 lineExpSold += s.ShapeProperty == "S" ? s.FullExp(valueList) : "";
                                 lineExpDash += s.ShapeProperty == "D" ? s.FullExp(valueList) : "";
                             }
                             else
                             {
-                                if (that.DicExLine.ContainsKey(i))
+                                if (that.DicExLine.ContainsKey(bodyIndex))
                                 {
-                                    switch (that.DicExLine[i].LinePlaneType)
+                                    switch (that.DicExLine[bodyIndex].LinePlaneType)
                                     {
                                         case "A":
                                             s.AddAtypeInDxf(dxfDoc, LayerA, valueList, scaleByUnit,60,oneLayer);
@@ -1717,10 +1718,10 @@ namespace  Belvotra.PackMage.Resolution
                             break;
                         case "PL":
                             // With merging on, the polyline is split into line shapes and passed
-                            // back through this same routine. Indexes `i` then refer to the
-                            // sub-list, not to `Body`.
+                            // back through this same routine with the polyline's `Body` index,
+                            // by which its segments are looked up in `DicExLine`.
                             if (mergeLine)
-                                toDo(s.PolyToLines());
+                                toDo(s.PolyToLines(), i);
                             else
                                 s.AddInDxf(dxfDoc, LayerS, LayerD, valueList, scaleByUnit,60, oneLayer);
                             break;
@@ -1743,7 +1744,7 @@ namespace  Belvotra.PackMage.Resolution
             };
 
             CadData.Index = 0;
-            toDo(Body);
+            toDo(Body, -1);
             Action<Tuple<PointF, PointF>, Layer> toDo4 = (line, layer) =>
             {
 
@@ -1825,8 +1826,9 @@ namespace  Belvotra.PackMage.Resolution
                 scaleByUnit = 1f;
             var that = this;
             // This handles the lines produced from a polyline split. It recognises only "L" and
-            // files them under the polyline's colour key.
-            Action<List<NShape>, string> toDoPoly = (lstShape, colorKey) =>
+            // files them under the polyline's colour key, and looks them up in `DicExLine` by the
+            // polyline's `Body` index.
+            Action<List<NShape>, string, int> toDoPoly = (lstShape, colorKey, plIndex) =>
             {
                 for (int i = 0; i < lstShape.Count; i++)
                 {
@@ -1836,7 +1838,7 @@ namespace  Belvotra.PackMage.Resolution
                     switch (s.ShapeType)
                     {
                         case "L":
-                            if (mergeLine && !that.DicExLine.ContainsKey(i))
+                            if (mergeLine && !that.DicExLine.ContainsKey(plIndex))
                             {
                                 if (dicExpLine.ContainsKey(colorKey))
                                     dicExpLine[colorKey] += s.FullExp(valueList);
@@ -1845,9 +1847,9 @@ namespace  Belvotra.PackMage.Resolution
                             }
                             else
                             {
-                                if (that.DicExLine.ContainsKey(i))
+                                if (that.DicExLine.ContainsKey(plIndex))
                                 {
-                                    switch (that.DicExLine[i].LinePlaneType)
+                                    switch (that.DicExLine[plIndex].LinePlaneType)
                                     {
                                         case "A":
                                             s.AddAtypeInDxf(dxfDoc, dicLayer[colorKey], valueList, scaleByUnit, 60, oneLayer);
@@ -1918,7 +1920,7 @@ namespace  Belvotra.PackMage.Resolution
                                    break;
                                case "PL":
                                    if (mergeLine)
-                                       toDoPoly(s.PolyToLines(), kv.Key);
+                                       toDoPoly(s.PolyToLines(), kv.Key, index);
                                    else
                                        s.AddInDxf(dxfDoc, dicLayer[kv.Key], valueList, scaleByUnit, 60, oneLayer);
                                    break;

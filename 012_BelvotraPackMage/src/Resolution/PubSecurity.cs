@@ -217,7 +217,7 @@ namespace Belvotra.PackMage.Resolution
                     for (int i = 0; i < KeyArr.Length; i++)
                     {
                         string strT = DESC(KeyArr[i], IVArr[i], strInput, DESType.Encrypt);
-                        strT = new System.Web.UI.Page().Server.UrlEncode(strT);
+                        strT = HttpUtility.UrlEncode(strT);
 
                         // 判断是否有特殊字符，其中左引号是一个问题
                         string oT = strT.Substring(strT.Length - 1);
