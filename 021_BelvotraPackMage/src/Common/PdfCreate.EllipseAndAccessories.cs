@@ -75,8 +75,8 @@ namespace Belvotra.PackMage.Common
 				// Each segment gets its own moveto and its own stroke, so the segments do not have
 				// to join end to end.
 				stringBuilder2.Append(" c\nS\n");
-				stringBuilder.Append(stringBuilder2);
 			}
+			stringBuilder.Append(stringBuilder2);
 			// The segment text also goes into _tempLine, kept apart from the width and dash
 			// settings built above.
 			_tempLine.Append(stringBuilder2);

@@ -15,9 +15,10 @@ namespace Belvotra.PackMage.PdfReference.Read {
             //记录各对象偏移位置
             Dictionary<int, int> Prolix = new Dictionary<int, int>();
 
-            // Decides whether a value gets a leading slash as a name. Values that are empty, or
-            // that start with an array, dictionary, string or digit, are written as they are. For
-            // example, Page becomes /Page while 12 0 R is unchanged.
+            // Decides whether a value gets a leading slash as a name. Values that are empty,
+            // numbers, booleans or null, or that start with an array, dictionary or string, are
+            // written as they are. For example, Page becomes /Page while 12 0 R and -200 are
+            // unchanged.
             Func<string, bool> test = (s) => {
                 if (string.IsNullOrWhiteSpace(s)) return false;
                 switch (s[0]) {
