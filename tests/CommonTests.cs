@@ -92,45 +92,37 @@ namespace Belvotra.PackMage.Tests
             }
         }
 
-        private static string DxfBlock(params object[] ellipse)
+        // Reads a DXF whose one block "E" holds an ellipse with the given group codes, inserted once.
+        private static string ReadEllipseBlock(params object[] ellipse)
         {
-            return Dxf(new object[] { 0, "SECTION", 2, "BLOCKS", 0, "BLOCK", 2, "E", 10, 0, 20, 0, 0, "ELLIPSE", 8, "CUT" }
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, Dxf(new object[] { 0, "SECTION", 2, "BLOCKS", 0, "BLOCK", 2, "E", 10, 0, 20, 0, 0, "ELLIPSE", 8, "CUT" }
                 .Concat(ellipse).Concat(new object[] { 0, "ENDBLK", 0, "ENDSEC",
-                0, "SECTION", 2, "ENTITIES", 0, "INSERT", 8, "0", 2, "E", 10, 0, 20, 0, 0, "ENDSEC", 0, "EOF" }).ToArray());
+                0, "SECTION", 2, "ENTITIES", 0, "INSERT", 8, "0", 2, "E", 10, 0, 20, 0, 0, "ENDSEC", 0, "EOF" }).ToArray()));
+            try
+            {
+                return Assert.Single(GetDxfStr.ReadDxfFileBlock(path, 1.0));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]
         public void DxfRoundEllipseIsACircleOfItsAxisLength()
         {
-            string path = Path.GetTempFileName();
             // A whole round ellipse: its major axis (8) is the radius, and it goes all the way round.
-            File.WriteAllText(path, DxfBlock(10, 30, 20, 0, 11, 8, 21, 0, 40, 1, 41, 0, 42, 2 * Math.PI));
-            try
-            {
-                Assert.Equal("<Shape Id=E BasePoint=0,0 Size=16,16>AcDbCircle:30,0,8,0,360;|solid;</Shape>\n"
-                    + "<Insert ShapeId=E InsertPoint=0,0 Scale=1,1 Rotation=0>\n", Assert.Single(GetDxfStr.ReadDxfFileBlock(path, 1.0)));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            Assert.Equal("<Shape Id=E BasePoint=0,0 Size=16,16>AcDbCircle:30,0,8,0,360;|solid;</Shape>\n"
+                + "<Insert ShapeId=E InsertPoint=0,0 Scale=1,1 Rotation=0>\n", ReadEllipseBlock(10, 30, 20, 0, 11, 8, 21, 0, 40, 1, 41, 0, 42, 2 * Math.PI));
         }
 
         [Fact]
         public void DxfRoundEllipseArcStartsFromItsMajorAxis()
         {
-            string path = Path.GetTempFileName();
             // Major axis straight up: parameters 0 to 90 degrees run from the top to the left.
-            File.WriteAllText(path, DxfBlock(10, 0, 20, 0, 11, 0, 21, 10, 40, 1, 41, 0, 42, Math.PI / 2));
-            try
-            {
-                Assert.Equal("<Shape Id=E BasePoint=0,0 Size=10,10>AcDbCircle:0,0,10,90,180.000015258789;|solid;</Shape>\n"
-                    + "<Insert ShapeId=E InsertPoint=0,0 Scale=1,1 Rotation=0>\n", Assert.Single(GetDxfStr.ReadDxfFileBlock(path, 1.0)));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            Assert.Equal("<Shape Id=E BasePoint=0,0 Size=10,10>AcDbCircle:0,0,10,90,180.000015258789;|solid;</Shape>\n"
+                + "<Insert ShapeId=E InsertPoint=0,0 Scale=1,1 Rotation=0>\n", ReadEllipseBlock(10, 0, 20, 0, 11, 0, 21, 10, 40, 1, 41, 0, 42, Math.PI / 2));
         }
 
         [Fact]

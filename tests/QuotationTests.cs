@@ -343,20 +343,15 @@ namespace Belvotra.PackMage.Tests
             Assert.Equal(10, back.Bite);
         }
 
-        static PartModelForBox NewBoxQuote(MainForm main)
-        {
-            Menu(main, "mnuNewBox").PerformClick();
-            Application.DoEvents();
-            return main.MdiChildren.OfType<PartModelForBox>().Single();
-        }
-
         [Fact]
         public void BoxWithoutColoursIsPricedWithoutAPress()
         {
             using (var main = new MainForm())
             {
                 main.Show();
-                var quote = NewBoxQuote(main);
+                Menu(main, "mnuNewBox").PerformClick();
+                Application.DoEvents();
+                var quote = main.MdiChildren.OfType<PartModelForBox>().Single();
                 quote.DoAfterGetBoxData(new BoxPartElement { SpreadSize = new System.Drawing.SizeF(300, 200), SheetSize = new System.Drawing.Size(300, 200), Compositions = { new BoxComposition { BoxCount = 1 } } });
                 // The user gives the box no colours: the presses are hidden and none is chosen.
                 foreach (var name in new[] { "txtFrontBaseColor", "txtBackBaseColor" })
