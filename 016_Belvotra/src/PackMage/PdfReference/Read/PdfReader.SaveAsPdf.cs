@@ -154,19 +154,19 @@ namespace Belvotra.PackMage.PdfReference.Read {
 
             pdfs.AddRange(new byte[] { 0x78, 0x72, 0x65, 0x66, 0x0D, 0x0A, 0x30, 0x20 });
             pdfs.AddRange(StrToByte(maxnums.ToString()));
-            pdfs.AddRange(new byte[] { 0x0D, 0x0A, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x36, 0x35, 0x35, 0x33, 0x35, 0x20, 0x66, 0x20, 0x0D, 0x0A });
+            pdfs.AddRange(new byte[] { 0x0D, 0x0A, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x36, 0x35, 0x35, 0x33, 0x35, 0x20, 0x66, 0x0D, 0x0A });
 
             // Start at 1 because entry 0 was written just above. Every number without a written
             // object gets a free entry, so the entry at position i still describes object i.
             for (int i = 1; i < maxnums; i++) {
                 if (!Prolix.ContainsKey(i)) {
-                    pdfs.AddRange(new byte[] { 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x66, 0x20, 0x0D, 0x0A });
+                    pdfs.AddRange(new byte[] { 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x66, 0x0D, 0x0A });
                     continue;
                 }
                 //获取个数差
                 for (int j = 0; j < 10 - Prolix[i].ToString().Length; j++) pdfs.Add(0x30);
                 pdfs.AddRange(StrToByte(Prolix[i].ToString()));
-                pdfs.AddRange(new byte[] { 0x20, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x6E, 0x20, 0x0D, 0x0A });
+                pdfs.AddRange(new byte[] { 0x20, 0x30, 0x30, 0x30, 0x30, 0x30, 0x20, 0x6E, 0x0D, 0x0A });
             }
 
             #endregion
@@ -176,8 +176,9 @@ namespace Belvotra.PackMage.PdfReference.Read {
 
             #region 生成trailer文件            
             foreach (KeyValuePair<string, dynamic> a in _tempTrailer) {
-                // Stream-related keys and Index are left out of the rewritten trailer.
-                if (a.Key == "Length" || a.Key == "Stream" || a.Key == "Index") continue;
+                // Stream-related keys and Index are left out of the rewritten trailer, and so are
+                // Prev and XRefStm, which give offsets in the old file.
+                if (a.Key == "Length" || a.Key == "Stream" || a.Key == "Index" || a.Key == "Prev" || a.Key == "XRefStm") continue;
                 pdfs.Add(0x2f);
                 pdfs.AddRange(StrToByte(a.Key.ToString()));
                 if (test(a.Value)) pdfs.AddRange(new byte[] { 0x20, 0x2F });
