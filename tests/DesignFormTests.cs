@@ -281,6 +281,19 @@ namespace Belvotra.PackMage.Tests
         }
 
         [Fact]
+        public void PdfSecondClosedSubpathClosesToItsOwnStart()
+        {
+            var parts = PdfAndPb.Pdf2Cad(Pdf("0 0 m 100 0 l 100 100 l h 200 0 m 300 0 l 300 100 l h S"));
+            Assert.Equal("105.83,317.50 70.56,352.78", Ends(parts.Last()));
+        }
+
+        [Fact]
+        public void PdfCloseAndStrokeAfterOnlyAMoveKeepsTheRestOfThePage()
+        {
+            Assert.Equal("0.00,352.78 35.28,352.78", Ends(PdfAndPb.Pdf2Cad(Pdf("0 0 m s 0 0 m 100 0 l S")).Single()));
+        }
+
+        [Fact]
         public void PdfWithFractionsOpensUnderACommaDecimalCulture()
         {
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;

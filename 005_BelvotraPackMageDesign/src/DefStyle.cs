@@ -420,8 +420,7 @@ namespace Belvotra.PackMage.Design
                        nameId.ContainsKey(item.Value.Base))
                     {
                         // nameId maps Name to key, so two surfaces with the same Name make Add
-                        // throw; the catch then returns only what was already appended, which is
-                        // nothing because writing starts after sorting.
+                        // throw; the catch passes the failure on to the caller.
                         nameId.Add(item.Value.Name, item.Key);
                         sort.Add(item.Key);
                         act(item.Value.Name);
@@ -439,6 +438,7 @@ namespace Belvotra.PackMage.Design
             catch
             {
                 System.Console.WriteLine("-->面OutPut");
+                throw;
             }
             return strBuilder.ToString();
         }

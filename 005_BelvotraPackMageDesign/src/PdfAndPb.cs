@@ -31,6 +31,7 @@ namespace Belvotra.PackMage.Design
             List<Parts> res = new List<Parts>();
             List<Parts> temp = new List<Parts>();
             PointF mp = PointF.Empty;
+            PointF sp = PointF.Empty;   //当前子路径起点
             List<float> record = new List<float>();
             PdfReader s = new PdfReader(pdfFile);
             // Current transformation matrix [a b c d e f]; a point (x,y) maps to (a*x + c*y + e,
@@ -80,6 +81,7 @@ namespace Belvotra.PackMage.Design
                         // PDF y grows upward from the page bottom, so y is flipped against h
                         // before scaling; a point at y = 0 lands at h * XRatio mm.
                         mp.Y = (h - cmy(record[rm - 1], record[rm])) * XRatio;
+                        sp = mp;
                         record.Clear();
                         break;
                     case "l":
@@ -135,12 +137,12 @@ namespace Belvotra.PackMage.Design
                         mp = yp;
                         record.Clear();
                         break;
-                    // Closes back to the start of the first part collected so far; with nothing
-                    // collected yet no part is added.
+                    // Closes back to the start of the current subpath (the last "m" or "re"); with
+                    // nothing collected yet no part is added.
                     case "h":
                         var rh = record.Count - 1;
                         if (temp.Count > 0)
-                            temp.Add(new Parts(0, mp, temp[0].Stp));
+                            temp.Add(new Parts(0, mp, sp));
                         record.Clear();
                         break;
                     // "re" takes x, y, width, height. Each corner goes through the matrix like
@@ -149,6 +151,7 @@ namespace Belvotra.PackMage.Design
                         var rre = record.Count - 1;
                         mp.X = cmx(record[rre - 3], record[rre - 2]) * XRatio;
                         mp.Y = (h - cmy(record[rre - 3], record[rre - 2])) * XRatio;
+                        sp = mp;
                         PointF pre1 = new PointF(cmx(record[rre - 3] + record[rre - 1], record[rre - 2]) * XRatio, (h - cmy(record[rre - 3] + record[rre - 1], record[rre - 2])) * XRatio);
                         // With no "cm" the corner across lies below the first in millimetre space
                         // because the height is added before the y flip.
@@ -172,9 +175,9 @@ namespace Belvotra.PackMage.Design
                     case "b":
                     case "b*":
                     case "s":
-                        // Close-and-stroke reads temp[0], so these operators expect at least one
-                        // part already collected.
-                        temp.Add(new Parts(0, mp, temp[0].Stp));
+                        // Close-and-stroke closes to the current subpath's start, like "h".
+                        if (temp.Count > 0)
+                            temp.Add(new Parts(0, mp, sp));
                         res.AddRange(temp);
                         temp.Clear();
                         record.Clear();
