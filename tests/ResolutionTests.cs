@@ -45,6 +45,27 @@ BoxName{0=Test}
         }
 
         [Fact]
+        public void DxfWithFractionsImportsUnderACommaDecimalCulture()
+        {
+            // Quotation.exe keeps the system's culture; its box editor's design form opens DXF files too.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                string dxf = string.Join("\n", new[] {
+                    "  0", "SECTION", "  2", "ENTITIES",
+                    "  0", "LINE", "  5", "2A", "100", "AcDbEntity", "  8", "SolidLayer", "100", "AcDbLine",
+                    " 10", "0.5", " 20", "0.0", " 30", "0.0", " 11", "100.25", " 21", "50.0", " 31", "0.0",
+                    "  0", "ENDSEC", "  0", "EOF" });
+                Assert.Equal("line:0.5,0,100.25,-50;|solid;", new ImportDxf().GetSortVml(dxf));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ExportedDxfReadsBackWithEveryShape()
         {
             NBox box = new NBox();
@@ -82,6 +103,25 @@ BoxNo{124}
             // Only the plain line is merged onto the solid layer; both polyline segments are A lines.
             Assert.Single(doc.Entities.Where(e => e.Layer.Name == "SolidLayer"));
             Assert.All(doc.Entities.Where(e => e.Layer.Name == "ALayer"), e => Assert.IsType<netDxf.Entities.Spline>(e));
+        }
+
+        [Fact]
+        public void ValueCodesKeepTheirPlacesAroundAnEmptyOne()
+        {
+            // A double comma leaves an empty code in the middle; only a trailing one is dropped.
+            NBox box = new NBox();
+            box.ReadDescription("ValueCodes{0,,100,}\nBody{0|S|L:0,0,2,0}\nID{M0}\nContant{0}$\nBoxNo{125}");
+            Assert.Equal(new[] { "0", "", "100" }, box.ValueCodes);
+        }
+
+        [Fact]
+        public void MirroredBoxDrawsItsEllipseArcMirrored()
+        {
+            // A 200 x 100 box with a quarter ellipse at (150,50), its axis 30 along X, mirrored in X:
+            // the centre and the axis turn over, so does the direction, and the arc keeps its parameters.
+            NBox box = new NBox();
+            box.ReadDescription("ValueCodes{0,200,100,150,50,30,0.5,1.5707963,1}\nBody{0|S|L:0,0,1,2;1|S|EL:3,4,5,0,6,0,7,8}\nID{M0}\nContant{0,1}$\nBoxNo{126}\nTran{X}");
+            Assert.Contains("acdbellipse:50,50,-30,0,0.5,0,1.570796,-1;", box.FullExp(box.ValueList(box.CurrentParamList)));
         }
 
         [Fact]

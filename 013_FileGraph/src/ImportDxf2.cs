@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Drawing;
+using System.Globalization;
 using Belvotra.PackMage.Resolution;
 
 namespace FileGraph
@@ -118,14 +119,14 @@ namespace FileGraph
 					{
 						if( KeepPrecision )
 						{
-							strTemp = strTemp + "," + ( Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture );
 						}
 						else
 						{
 							// When precision is off, Convert.ToInt32 rounds to the nearest
 							// integer, with halves going to the even number, rather than cutting
 							// off the fraction.
-							strTemp = strTemp + "," + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 					}
 					else if( temp[ i ] == " 20" )
@@ -134,11 +135,11 @@ namespace FileGraph
 						{
 							// Y values are negated throughout so that drawing-space Y (pointing
 							// up) becomes screen Y (pointing down).
-							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString(); ;
+							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture ); ;
 						}
 						else
 						{
-							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 
 					}
@@ -146,22 +147,22 @@ namespace FileGraph
 					{
 						if( KeepPrecision )
 						{
-							strTemp = strTemp + "," + ( Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture );
 						}
 						else
 						{
-							strTemp = strTemp + "," + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 					}
 					else if( temp[ i ] == " 21" )
 					{
 						if( KeepPrecision )
 						{
-							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString();
+							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture );
 						}
 						else
 						{
-							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 						// The end point Y is the last value needed. Stopping here keeps later
 						// codes from being added to the same line.
@@ -191,22 +192,22 @@ namespace FileGraph
 					{
 						if( KeepPrecision )
 						{
-							strTemp = strTemp + ( Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString();
+							strTemp = strTemp + ( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture );
 						}
 						else
 						{
-							strTemp = strTemp + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 					}
 					else if( temp[ i ] == " 20" )
 					{
 						if( KeepPrecision )
 						{
-							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString(); ;
+							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture ); ;
 						}
 						else
 						{
-							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 
 					}
@@ -214,22 +215,22 @@ namespace FileGraph
 					{
 						if( KeepPrecision )
 						{
-							strTemp = strTemp + "," + ( Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture );
 						}
 						else
 						{
-							strTemp = strTemp + "," + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToInt32( Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 					}
 					else if( temp[ i ] == " 21" )
 					{
 						if( KeepPrecision )
 						{
-							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ).ToString();
+							strTemp = strTemp + "," + ( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ).ToString( CultureInfo.InvariantCulture );
 						}
 						else
 						{
-							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ] ) * zoom ) ).ToString();
+							strTemp = strTemp + "," + ( Convert.ToInt32( -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom ) ).ToString();
 						}
 						break;
 					}
@@ -301,7 +302,7 @@ namespace FileGraph
 					// followed directly by its 20 code.
 					if( temp[ i + 1 ] == " 10" || temp[ i + 1 ] == " 20" )
 					{
-						tempPoint = new PointF( Convert.ToSingle( temp[ i + 2 ] ) * zoom, -Convert.ToSingle( temp[ i + 4 ] ) * zoom );
+						tempPoint = new PointF( Convert.ToSingle( temp[ i + 2 ], CultureInfo.InvariantCulture ) * zoom, -Convert.ToSingle( temp[ i + 4 ], CultureInfo.InvariantCulture ) * zoom );
 						if( startCount == 0 )
 						{
 							staPoint.X = tempPoint.X;
@@ -330,8 +331,8 @@ namespace FileGraph
 						}
 						else
 						{
-							mTemp = mTemp + "," + tempPoint.X.ToString();
-							mTemp = mTemp + "," + tempPoint.Y.ToString();
+							mTemp = mTemp + "," + tempPoint.X.ToString( CultureInfo.InvariantCulture );
+							mTemp = mTemp + "," + tempPoint.Y.ToString( CultureInfo.InvariantCulture );
 						}
 						i = i + 4;
 
@@ -354,7 +355,7 @@ namespace FileGraph
 						isStartInsert = true;
 						// Code 42 belongs to the vertex just read and bends the segment that
 						// leaves that vertex.
-						fillet = Convert.ToSingle( temp[ i + 2 ] );
+						fillet = Convert.ToSingle( temp[ i + 2 ], CultureInfo.InvariantCulture );
 						i = i + 2;
 						nFlag--;
 						continue;
@@ -386,8 +387,8 @@ namespace FileGraph
 							else
 							{
 								mTemp = mTemp + ",";
-								mTemp = mTemp + tempPoint.X.ToString();
-								mTemp = mTemp + "," + tempPoint.Y.ToString();
+								mTemp = mTemp + tempPoint.X.ToString( CultureInfo.InvariantCulture );
+								mTemp = mTemp + "," + tempPoint.Y.ToString( CultureInfo.InvariantCulture );
 							}
 						}
 						strExpress += GetFillet( tempPoint, staPoint, fillet, true );
@@ -408,8 +409,8 @@ namespace FileGraph
 							else
 							{
 								mTemp = mTemp + ",";
-								mTemp = mTemp + staPoint.X.ToString();
-								mTemp = mTemp + "," + staPoint.Y.ToString();
+								mTemp = mTemp + staPoint.X.ToString( CultureInfo.InvariantCulture );
+								mTemp = mTemp + "," + staPoint.Y.ToString( CultureInfo.InvariantCulture );
 							}
 						}
 					}
@@ -477,7 +478,7 @@ namespace FileGraph
 
 					if( temp[ i + 1 ] == " 10" || temp[ i + 1 ] == " 20" )
 					{
-						tempPoint = new PointF( Convert.ToSingle( temp[ i + 2 ] ) * zoom, -Convert.ToSingle( temp[ i + 4 ] ) * zoom );
+						tempPoint = new PointF( Convert.ToSingle( temp[ i + 2 ], CultureInfo.InvariantCulture ) * zoom, -Convert.ToSingle( temp[ i + 4 ], CultureInfo.InvariantCulture ) * zoom );
 						if( startCount == 0 )
 						{
 							staPoint.X = tempPoint.X;
@@ -503,8 +504,8 @@ namespace FileGraph
 						}
 						else
 						{
-							mTemp = mTemp + "," + tempPoint.X.ToString();
-							mTemp = mTemp + "," + tempPoint.Y.ToString();
+							mTemp = mTemp + "," + tempPoint.X.ToString( CultureInfo.InvariantCulture );
+							mTemp = mTemp + "," + tempPoint.Y.ToString( CultureInfo.InvariantCulture );
 						}
 						i = i + 4;
 
@@ -523,7 +524,7 @@ namespace FileGraph
 						count = 0;
 						mTemp = "";
 						isStartInsert = true;
-						fillet = Convert.ToSingle( temp[ i + 2 ] );
+						fillet = Convert.ToSingle( temp[ i + 2 ], CultureInfo.InvariantCulture );
 						i = i + 2;
 						nFlag--;
 						continue;
@@ -552,8 +553,8 @@ namespace FileGraph
 							else
 							{
 								mTemp = mTemp + ",";
-								mTemp = mTemp + tempPoint.X.ToString();
-								mTemp = mTemp + "," + tempPoint.Y.ToString();
+								mTemp = mTemp + tempPoint.X.ToString( CultureInfo.InvariantCulture );
+								mTemp = mTemp + "," + tempPoint.Y.ToString( CultureInfo.InvariantCulture );
 							}
 						}
 						strExpress += GetFillet( tempPoint, staPoint, fillet, true );
@@ -572,8 +573,8 @@ namespace FileGraph
 							else
 							{
 								mTemp = mTemp + ",";
-								mTemp = mTemp + staPoint.X.ToString();
-								mTemp = mTemp + "," + staPoint.Y.ToString();
+								mTemp = mTemp + staPoint.X.ToString( CultureInfo.InvariantCulture );
+								mTemp = mTemp + "," + staPoint.Y.ToString( CultureInfo.InvariantCulture );
 							}
 						}
 					}
@@ -634,7 +635,7 @@ namespace FileGraph
 
 					if( temp[ i + 1 ] == " 10" || temp[ i + 1 ] == " 20" )
 					{
-						tempPoint = new PointF( Convert.ToSingle( temp[ i + 2 ] ) * zoom, -Convert.ToSingle( temp[ i + 4 ] ) * zoom );
+						tempPoint = new PointF( Convert.ToSingle( temp[ i + 2 ], CultureInfo.InvariantCulture ) * zoom, -Convert.ToSingle( temp[ i + 4 ], CultureInfo.InvariantCulture ) * zoom );
 						if( startCount == 0 )
 						{
 							staPoint.X = tempPoint.X;
@@ -660,8 +661,8 @@ namespace FileGraph
 						}
 						else
 						{
-							mTemp = mTemp + "," + tempPoint.X.ToString();
-							mTemp = mTemp + "," + tempPoint.Y.ToString();
+							mTemp = mTemp + "," + tempPoint.X.ToString( CultureInfo.InvariantCulture );
+							mTemp = mTemp + "," + tempPoint.Y.ToString( CultureInfo.InvariantCulture );
 						}
 						i = i + 4;
 
@@ -680,7 +681,7 @@ namespace FileGraph
 						count = 0;
 						mTemp = "";
 						isStartInsert = true;
-						fillet = Convert.ToSingle( temp[ i + 2 ] );
+						fillet = Convert.ToSingle( temp[ i + 2 ], CultureInfo.InvariantCulture );
 						i = i + 2;
 						nFlag--;
 						continue;
@@ -709,8 +710,8 @@ namespace FileGraph
 							else
 							{
 								mTemp = mTemp + ",";
-								mTemp = mTemp + tempPoint.X.ToString();
-								mTemp = mTemp + "," + tempPoint.Y.ToString();
+								mTemp = mTemp + tempPoint.X.ToString( CultureInfo.InvariantCulture );
+								mTemp = mTemp + "," + tempPoint.Y.ToString( CultureInfo.InvariantCulture );
 							}
 						}
 						strExpress += GetFillet( tempPoint, staPoint, fillet, true );
@@ -729,8 +730,8 @@ namespace FileGraph
 							else
 							{
 								mTemp = mTemp + ",";
-								mTemp = mTemp + staPoint.X.ToString();
-								mTemp = mTemp + "," + staPoint.Y.ToString();
+								mTemp = mTemp + staPoint.X.ToString( CultureInfo.InvariantCulture );
+								mTemp = mTemp + "," + staPoint.Y.ToString( CultureInfo.InvariantCulture );
 							}
 						}
 					}
@@ -770,23 +771,23 @@ namespace FileGraph
 					}
 					else if( temp[ i ] == " 10" )
 					{
-						x = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						x = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 20" )
 					{
-						y = -Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						y = -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 40" )
 					{
-						r = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						r = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 50" )
 					{
-						S = Convert.ToSingle( temp[ i + 1 ] );
+						S = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 51" )
 					{
-						E = Convert.ToSingle( temp[ i + 1 ] );
+						E = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 				}
 				if( !KeepPrecision )
@@ -795,7 +796,7 @@ namespace FileGraph
 				}
 				else
 				{
-					strExpress = strExpress + "AcDbCircle:" + x.ToString() + "," + y.ToString() + "," + r.ToString() + "," + S.ToString() + "," + E.ToString() + ";";
+					strExpress = strExpress + "AcDbCircle:" + x.ToString( CultureInfo.InvariantCulture ) + "," + y.ToString( CultureInfo.InvariantCulture ) + "," + r.ToString( CultureInfo.InvariantCulture ) + "," + S.ToString( CultureInfo.InvariantCulture ) + "," + E.ToString( CultureInfo.InvariantCulture ) + ";";
 				}
 			}
 		}
@@ -820,23 +821,23 @@ namespace FileGraph
 				{
 					if( temp[ i ] == " 10" )
 					{
-						x = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						x = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 20" )
 					{
-						y = -Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						y = -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 40" )
 					{
-						r = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						r = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 50" )
 					{
-						S = Convert.ToSingle( temp[ i + 1 ] );
+						S = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 51" )
 					{
-						E = Convert.ToSingle( temp[ i + 1 ] );
+						E = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 				}
 				if( !KeepPrecision )
@@ -845,7 +846,7 @@ namespace FileGraph
 				}
 				else
 				{
-					strExpress = strExpress + "AcDbCircle:" + x.ToString() + "," + y.ToString() + "," + r.ToString() + "," + S.ToString() + "," + E.ToString() + ";";
+					strExpress = strExpress + "AcDbCircle:" + x.ToString( CultureInfo.InvariantCulture ) + "," + y.ToString( CultureInfo.InvariantCulture ) + "," + r.ToString( CultureInfo.InvariantCulture ) + "," + S.ToString( CultureInfo.InvariantCulture ) + "," + E.ToString( CultureInfo.InvariantCulture ) + ";";
 				}
 			}
 			return strExpress;
@@ -878,48 +879,48 @@ namespace FileGraph
 					}
 					else if( temp[ i ] == " 10" )
 					{
-						x1 = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						x1 = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 20" )
 					{
-						y1 = -Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						y1 = -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 11" )
 					{
-						x2 = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						x2 = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 21" )
 					{
 						// Unlike the centre Y, the major-axis end Y (code 21) is not negated. It
 						// is only scaled.
-						y2 = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						y2 = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == "230" )
 					{
-						Z = Convert.ToSingle( temp[ i + 1 ] );
+						Z = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 40" )
 					{
 						// Code 40 is the minor-to-major axis ratio. The angles in codes 41 and 42
 						// are taken as they are, without scaling.
-						vr = Convert.ToSingle( temp[ i + 1 ] );
+						vr = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 41" )
 					{
-						slope = Convert.ToSingle( temp[ i + 1 ] );
+						slope = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 42" )
 					{
-						tlope = Convert.ToSingle( temp[ i + 1 ] );
+						tlope = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 				}
 				if( !KeepPrecision )
 				{
-					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + vr.ToString() + "," + slope.ToString() + "," + tlope.ToString() + "," + Convert.ToInt32( Z ).ToString() + ";";
+					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + vr.ToString( CultureInfo.InvariantCulture ) + "," + slope.ToString( CultureInfo.InvariantCulture ) + "," + tlope.ToString( CultureInfo.InvariantCulture ) + "," + Convert.ToInt32( Z ).ToString() + ";";
 				}
 				else
 				{
-					strExpress = strExpress + "AcDbEllipse:" + x1.ToString() + "," + y1.ToString() + "," + x2.ToString() + "," + y2.ToString() + "," + vr.ToString() + "," + slope.ToString() + "," + tlope.ToString() + "," + Z.ToString() + ";";
+					strExpress = strExpress + "AcDbEllipse:" + x1.ToString( CultureInfo.InvariantCulture ) + "," + y1.ToString( CultureInfo.InvariantCulture ) + "," + x2.ToString( CultureInfo.InvariantCulture ) + "," + y2.ToString( CultureInfo.InvariantCulture ) + "," + vr.ToString( CultureInfo.InvariantCulture ) + "," + slope.ToString( CultureInfo.InvariantCulture ) + "," + tlope.ToString( CultureInfo.InvariantCulture ) + "," + Z.ToString( CultureInfo.InvariantCulture ) + ";";
 				}
 			}
 		}
@@ -944,44 +945,44 @@ namespace FileGraph
 				{
 					if( temp[ i ] == " 10" )
 					{
-						x1 = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						x1 = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 20" )
 					{
-						y1 = -Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						y1 = -Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 11" )
 					{
-						x2 = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						x2 = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == " 21" )
 					{
-						y2 = Convert.ToSingle( temp[ i + 1 ] ) * zoom;
+						y2 = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture ) * zoom;
 					}
 					else if( temp[ i ] == "230" )
 					{
-						Z = Convert.ToSingle( temp[ i + 1 ] );
+						Z = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 40" )
 					{
-						vr = Convert.ToSingle( temp[ i + 1 ] );
+						vr = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 41" )
 					{
-						slope = Convert.ToSingle( temp[ i + 1 ] );
+						slope = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 					else if( temp[ i ] == " 42" )
 					{
-						tlope = Convert.ToSingle( temp[ i + 1 ] );
+						tlope = Convert.ToSingle( temp[ i + 1 ], CultureInfo.InvariantCulture );
 					}
 				}
 				if( !KeepPrecision )
 				{
-					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + vr.ToString() + "," + slope.ToString() + "," + tlope.ToString() + "," + Convert.ToInt32( Z ).ToString() + ";";
+					strExpress = strExpress + "AcDbEllipse:" + Convert.ToInt32( x1 ).ToString() + "," + Convert.ToInt32( y1 ).ToString() + "," + Convert.ToInt32( x2 ).ToString() + "," + Convert.ToInt32( y2 ).ToString() + "," + vr.ToString( CultureInfo.InvariantCulture ) + "," + slope.ToString( CultureInfo.InvariantCulture ) + "," + tlope.ToString( CultureInfo.InvariantCulture ) + "," + Convert.ToInt32( Z ).ToString() + ";";
 				}
 				else
 				{
-					strExpress = strExpress + "AcDbEllipse:" + x1.ToString() + "," + y1.ToString() + "," + x2.ToString() + "," + y2.ToString() + "," + vr.ToString() + "," + slope.ToString() + "," + tlope.ToString() + "," + Z.ToString() + ";";
+					strExpress = strExpress + "AcDbEllipse:" + x1.ToString( CultureInfo.InvariantCulture ) + "," + y1.ToString( CultureInfo.InvariantCulture ) + "," + x2.ToString( CultureInfo.InvariantCulture ) + "," + y2.ToString( CultureInfo.InvariantCulture ) + "," + vr.ToString( CultureInfo.InvariantCulture ) + "," + slope.ToString( CultureInfo.InvariantCulture ) + "," + tlope.ToString( CultureInfo.InvariantCulture ) + "," + Z.ToString( CultureInfo.InvariantCulture ) + ";";
 				}
 			}
 			return strExpress;
@@ -1023,7 +1024,7 @@ namespace FileGraph
 				}
 				else
 				{
-					strExpress = strExpress + "line:" + p1.X.ToString() + "," + p1.Y.ToString() + "," + p2.X.ToString() + "," + p2.Y.ToString() + ";";
+					strExpress = strExpress + "line:" + p1.X.ToString( CultureInfo.InvariantCulture ) + "," + p1.Y.ToString( CultureInfo.InvariantCulture ) + "," + p2.X.ToString( CultureInfo.InvariantCulture ) + "," + p2.Y.ToString( CultureInfo.InvariantCulture ) + ";";
 				}
 			}
 			else
@@ -1121,7 +1122,7 @@ namespace FileGraph
 				}
 				else
 				{
-					strExpress = strExpress + "AcDbCircle:" + O.X.ToString() + "," + O.Y.ToString() + "," + R.ToString() + "," + S.ToString() + "," + E.ToString() + ";";
+					strExpress = strExpress + "AcDbCircle:" + O.X.ToString( CultureInfo.InvariantCulture ) + "," + O.Y.ToString( CultureInfo.InvariantCulture ) + "," + R.ToString( CultureInfo.InvariantCulture ) + "," + S.ToString( CultureInfo.InvariantCulture ) + "," + E.ToString( CultureInfo.InvariantCulture ) + ";";
 				}
 			}
 			return strExpress;
@@ -1222,7 +1223,7 @@ namespace FileGraph
 				PointF pointMin, pointMax;
 				dg.GetAreaInfo( blockGraphExpress, out pointMin, out pointMax );
 				strBlocks += string.Format(
-				  @"<Shape Id=""{0}"" BasePoint=""0,0"" Size=""{1},{2}"">{3}</Shape>" + "\r\n", blockPreName, ( pointMax.X - pointMin.X ).ToString(), ( pointMax.Y - pointMin.Y ).ToString(), blockGraphExpress );
+				  @"<Shape Id=""{0}"" BasePoint=""0,0"" Size=""{1},{2}"">{3}</Shape>" + "\r\n", blockPreName, ( pointMax.X - pointMin.X ).ToString( CultureInfo.InvariantCulture ), ( pointMax.Y - pointMin.Y ).ToString( CultureInfo.InvariantCulture ), blockGraphExpress );
 			}
 			// Only block placements whose name has the ZWgraph_ prefix are matched.
 			patt = "Insert[\\d\\s\\.\\-\\w]*?AcDbBlockReference[\\d\\s\\.\\-\\w]*?ZWgraph_[^\\s]*[\\d\\s\\.\\-e]*";
@@ -1236,14 +1237,14 @@ namespace FileGraph
 				for( int lineRows = 0; lineRows < temp.Length; lineRows ++ )
 				{
 					if( temp[ lineRows ] == "  2" ) blockName = temp[ lineRows + 1 ];
-					else if( temp[ lineRows ] == " 10" ) startX = Convert.ToSingle( temp[ lineRows + 1 ] ) * Zoom;
-					else if( temp[ lineRows ] == " 20" ) startY = -Convert.ToSingle( temp[ lineRows + 1 ] ) * Zoom;
-					else if( temp[ lineRows ] == " 41" ) scaleX = Convert.ToSingle( temp[ lineRows + 1 ] );
-					else if( temp[ lineRows ] == " 42" ) scaleY = Convert.ToSingle( temp[ lineRows + 1 ] );
-					else if( temp[ lineRows ] == " 43" ) scaleZ = Convert.ToSingle( temp[ lineRows + 1 ] );
-					else if( temp[ lineRows ] == " 50" ) rotation = Convert.ToSingle( temp[ lineRows + 1 ] );
+					else if( temp[ lineRows ] == " 10" ) startX = Convert.ToSingle( temp[ lineRows + 1 ], CultureInfo.InvariantCulture ) * Zoom;
+					else if( temp[ lineRows ] == " 20" ) startY = -Convert.ToSingle( temp[ lineRows + 1 ], CultureInfo.InvariantCulture ) * Zoom;
+					else if( temp[ lineRows ] == " 41" ) scaleX = Convert.ToSingle( temp[ lineRows + 1 ], CultureInfo.InvariantCulture );
+					else if( temp[ lineRows ] == " 42" ) scaleY = Convert.ToSingle( temp[ lineRows + 1 ], CultureInfo.InvariantCulture );
+					else if( temp[ lineRows ] == " 43" ) scaleZ = Convert.ToSingle( temp[ lineRows + 1 ], CultureInfo.InvariantCulture );
+					else if( temp[ lineRows ] == " 50" ) rotation = Convert.ToSingle( temp[ lineRows + 1 ], CultureInfo.InvariantCulture );
 				}
-				strInsert = strInsert + "<Insert ShapeId=\"" + blockName + "\" InsertPoint=\"" + startX.ToString() + "," + startY.ToString() + "\" Scale=\"" + scaleX.ToString() + "," + scaleY.ToString() + "\" Rotation=\"" + rotation.ToString() + "\"/>" + "\r\n";
+				strInsert = strInsert + "<Insert ShapeId=\"" + blockName + "\" InsertPoint=\"" + startX.ToString( CultureInfo.InvariantCulture ) + "," + startY.ToString( CultureInfo.InvariantCulture ) + "\" Scale=\"" + scaleX.ToString( CultureInfo.InvariantCulture ) + "," + scaleY.ToString( CultureInfo.InvariantCulture ) + "\" Rotation=\"" + rotation.ToString( CultureInfo.InvariantCulture ) + "\"/>" + "\r\n";
 			}
 			strExpress = strBlocks + strStyle + strInsert;
 			return strExpress;

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Collections;
 using System.Drawing;
+using System.Globalization;
 
 namespace Belvotra.PackMage.Resolution
 {
@@ -161,30 +162,30 @@ namespace Belvotra.PackMage.Resolution
                         // Y is negated on every coordinate read in this class: DXF Y grows upward
                         // and the output's Y grows downward.
                         if (KeepPrecision)
-                            strLine += "," + (Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + (Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += "," + Convert.ToInt32(Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + Convert.ToInt32(Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                     }
                     else if (strResult[i] == " 20")
                     {
                         if (KeepPrecision)
-                            strLine += "," + (-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + (-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                     }
                     else if (strResult[i] == " 11")
                     {
                         if (KeepPrecision)
-                            strLine += "," + (Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + (Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += "," + Convert.ToInt32(Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + Convert.ToInt32(Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                     }
                     else if (strResult[i] == " 21")
                     {
                         if (KeepPrecision)
-                            strLine += "," + (-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + (-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                         // Stops after the end point's Y. Later codes in the match, such as
                         // extrusion, are never mistaken for coordinates.
                         break;
@@ -222,30 +223,30 @@ namespace Belvotra.PackMage.Resolution
                     {
                         // The first coordinate has no comma, so no trimming is needed here.
                         if (KeepPrecision)
-                            strLine += (Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += (Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += Convert.ToInt32(Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += Convert.ToInt32(Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                     }
                     else if (strResult[i] == " 20")
                     {
                         if (KeepPrecision)
-                            strLine += "," + (-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + (-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                     }
                     else if (strResult[i] == " 11")
                     {
                         if (KeepPrecision)
-                            strLine += "," + (Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + (Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += "," + Convert.ToInt32(Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + Convert.ToInt32(Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                     }
                     else if (strResult[i] == " 21")
                     {
                         if (KeepPrecision)
-                            strLine += "," + (-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + (-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString(CultureInfo.InvariantCulture);
                         else
-                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1]) * zoom).ToString();
+                            strLine += "," + Convert.ToInt32(-Convert.ToSingle(strResult[i + 1], CultureInfo.InvariantCulture) * zoom).ToString();
                         break;
                     }
                 }
@@ -328,7 +329,7 @@ namespace Belvotra.PackMage.Resolution
                     // and i then moves on by 4.
                     if (strResult[i+1] == " 10" || strResult[i+1] == " 20")
                     {
-                        p = new PointF(Convert.ToSingle(strResult[i + 2]) * zoom, -Convert.ToSingle(strResult[i + 4]) * zoom);
+                        p = new PointF(Convert.ToSingle(strResult[i + 2], CultureInfo.InvariantCulture) * zoom, -Convert.ToSingle(strResult[i + 4], CultureInfo.InvariantCulture) * zoom);
                         if (startFlag == 0)
                         {
                             startPoint.X = p.X;
@@ -357,8 +358,8 @@ namespace Belvotra.PackMage.Resolution
                         }
                         else
                         {
-                            strCurLine += "," + p.X.ToString();
-                            strCurLine += "," + p.Y.ToString();
+                            strCurLine += "," + p.X.ToString(CultureInfo.InvariantCulture);
+                            strCurLine += "," + p.Y.ToString(CultureInfo.InvariantCulture);
                         }
                         // Leaves i on the Y value, matching the rule that the next code is at i+1.
                         i = i + 4;
@@ -380,7 +381,7 @@ namespace Belvotra.PackMage.Resolution
                         isFirstPoint = true;
                         // Code 42 is followed by its value at i+2. i moves on to that value line,
                         // and l-- keeps this from counting as a vertex.
-                        bulge = Convert.ToSingle(strResult[i + 2]);
+                        bulge = Convert.ToSingle(strResult[i + 2], CultureInfo.InvariantCulture);
                         i = i + 2;
                         l--;
                     }
@@ -402,7 +403,7 @@ namespace Belvotra.PackMage.Resolution
                             if (!KeepPrecision)
                                 strCurLine = strCurLine + "," + Convert.ToInt32(p.X).ToString() + "," + Convert.ToInt32(p.Y).ToString();
                             else
-                                strCurLine = strCurLine + "," + p.X.ToString() + "," + p.Y.ToString();
+                                strCurLine = strCurLine + "," + p.X.ToString(CultureInfo.InvariantCulture) + "," + p.Y.ToString(CultureInfo.InvariantCulture);
                         }
                         strExpress += GetFillet(p, startPoint, bulge, true);
                         strCurLine = "";
@@ -413,7 +414,7 @@ namespace Belvotra.PackMage.Resolution
                         if (!KeepPrecision)
                             strCurLine += "," + Convert.ToInt32(startPoint.X).ToString() + "," + Convert.ToInt32(startPoint.Y).ToString();
                         else
-                            strCurLine += "," + startPoint.X.ToString() + "," + startPoint.Y.ToString();
+                            strCurLine += "," + startPoint.X.ToString(CultureInfo.InvariantCulture) + "," + startPoint.Y.ToString(CultureInfo.InvariantCulture);
                     }
                 }
                 // At least five comma-separated parts are needed, meaning the leading empty part
@@ -484,7 +485,7 @@ namespace Belvotra.PackMage.Resolution
                     }
                     if (strResult[i + 1] == " 10" || strResult[i + 1] == " 20")
                     {
-                        p = new PointF(Convert.ToSingle(strResult[i + 2]) * zoom, -Convert.ToSingle(strResult[i + 4]) * zoom);
+                        p = new PointF(Convert.ToSingle(strResult[i + 2], CultureInfo.InvariantCulture) * zoom, -Convert.ToSingle(strResult[i + 4], CultureInfo.InvariantCulture) * zoom);
                         if (startFlag == 0)
                         {
                             startPoint.X = p.X;
@@ -510,8 +511,8 @@ namespace Belvotra.PackMage.Resolution
                         }
                         else
                         {
-                            strCurLine += "," + p.X.ToString();
-                            strCurLine += "," + p.Y.ToString();
+                            strCurLine += "," + p.X.ToString(CultureInfo.InvariantCulture);
+                            strCurLine += "," + p.Y.ToString(CultureInfo.InvariantCulture);
                         }
                         i = i + 4;
                     }
@@ -530,7 +531,7 @@ namespace Belvotra.PackMage.Resolution
                         validCount = 0;
                         strCurLine = "";
                         isFirstPoint = true;
-                        bulge = Convert.ToSingle(strResult[i + 2]);
+                        bulge = Convert.ToSingle(strResult[i + 2], CultureInfo.InvariantCulture);
                         i = i + 2;
                         l--;
                     }
@@ -549,7 +550,7 @@ namespace Belvotra.PackMage.Resolution
                             if (!KeepPrecision)
                                 strCurLine = strCurLine + "," + Convert.ToInt32(p.X).ToString() + "," + Convert.ToInt32(p.Y).ToString();
                             else
-                                strCurLine = strCurLine + "," + p.X.ToString() + "," + p.Y.ToString();
+                                strCurLine = strCurLine + "," + p.X.ToString(CultureInfo.InvariantCulture) + "," + p.Y.ToString(CultureInfo.InvariantCulture);
                         }
                         strExpress += GetFillet(p, startPoint, bulge, true);
                         strCurLine = "";
@@ -559,7 +560,7 @@ namespace Belvotra.PackMage.Resolution
                         if (!KeepPrecision)
                             strCurLine += "," + Convert.ToInt32(startPoint.X).ToString() + "," + Convert.ToInt32(startPoint.Y).ToString();
                         else
-                            strCurLine += "," + startPoint.X.ToString() + "," + startPoint.Y.ToString();
+                            strCurLine += "," + startPoint.X.ToString(CultureInfo.InvariantCulture) + "," + startPoint.Y.ToString(CultureInfo.InvariantCulture);
                     }
                 }
                 if (strCurLine != "" && isValidLine && strCurLine.Split(',').Length >= 5)
@@ -625,7 +626,7 @@ namespace Belvotra.PackMage.Resolution
                     }
                     if (strResult[i + 1] == " 10" || strResult[i + 1] == " 20")
                     {
-                        p = new PointF(Convert.ToSingle(strResult[i + 2]) * zoom, -Convert.ToSingle(strResult[i + 4]) * zoom);
+                        p = new PointF(Convert.ToSingle(strResult[i + 2], CultureInfo.InvariantCulture) * zoom, -Convert.ToSingle(strResult[i + 4], CultureInfo.InvariantCulture) * zoom);
                         if (startFlag == 0)
                         {
                             startPoint.X = p.X;
@@ -650,8 +651,8 @@ namespace Belvotra.PackMage.Resolution
                         }
                         else
                         {
-                            strCurLine += "," + p.X.ToString();
-                            strCurLine += "," + p.Y.ToString();
+                            strCurLine += "," + p.X.ToString(CultureInfo.InvariantCulture);
+                            strCurLine += "," + p.Y.ToString(CultureInfo.InvariantCulture);
                         }
                         i = i + 4;
                     }
@@ -670,7 +671,7 @@ namespace Belvotra.PackMage.Resolution
                         validCount = 0;
                         strCurLine = "";
                         isFirstPoint = true;
-                        bulge = Convert.ToSingle(strResult[i + 2]);
+                        bulge = Convert.ToSingle(strResult[i + 2], CultureInfo.InvariantCulture);
                         i = i + 2;
                         l--;
                     }
@@ -689,7 +690,7 @@ namespace Belvotra.PackMage.Resolution
                             if (!KeepPrecision)
                                 strCurLine = strCurLine + "," + Convert.ToInt32(p.X).ToString() + "," + Convert.ToInt32(p.Y).ToString();
                             else
-                                strCurLine = strCurLine + "," + p.X.ToString() + "," + p.Y.ToString();
+                                strCurLine = strCurLine + "," + p.X.ToString(CultureInfo.InvariantCulture) + "," + p.Y.ToString(CultureInfo.InvariantCulture);
                         }
                         strExpress += GetFillet(p, startPoint, bulge, true);
                         strCurLine = "";
@@ -699,7 +700,7 @@ namespace Belvotra.PackMage.Resolution
                         if (!KeepPrecision)
                             strCurLine += "," + Convert.ToInt32(startPoint.X).ToString() + "," + Convert.ToInt32(startPoint.Y).ToString();
                         else
-                            strCurLine += "," + startPoint.X.ToString() + "," + startPoint.Y.ToString();
+                            strCurLine += "," + startPoint.X.ToString(CultureInfo.InvariantCulture) + "," + startPoint.Y.ToString(CultureInfo.InvariantCulture);
                     }
                 }
                 if (strCurLine != "" && isValidLine && strCurLine.Split(',').Length >= 5)
@@ -732,23 +733,23 @@ namespace Belvotra.PackMage.Resolution
                     if (strResult[j] == "  8")
                         strLayerName = strResult[j + 1];
                     else if (strResult[j] == " 10")
-                        cx = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cx = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 20")
-                        cy = -Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cy = -Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 40")
-                        r = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        r = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 50")
-                        startAngle = Convert.ToSingle(strResult[j + 1]);
+                        startAngle = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 51")
-                        endAngle = Convert.ToSingle(strResult[j + 1]);
+                        endAngle = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                 }
                 // Output fields: centre X, centre Y, radius, start angle, end angle.
                 if (!KeepPrecision)
                     strExpress += "AcDbCircle:" + Convert.ToInt32(cx).ToString() + "," + Convert.ToInt32(cy).ToString() + "," + Convert.ToInt32(r).ToString() + "," +
                         Convert.ToInt32(startAngle).ToString() + "," + Convert.ToInt32(endAngle).ToString() + ";";
                 else
-                    strExpress += "AcDbCircle:" + cx.ToString() + "," + cy.ToString() + "," + r.ToString() + "," +
-                        startAngle.ToString() + "," + endAngle.ToString() + ";";
+                    strExpress += "AcDbCircle:" + cx.ToString(CultureInfo.InvariantCulture) + "," + cy.ToString(CultureInfo.InvariantCulture) + "," + r.ToString(CultureInfo.InvariantCulture) + "," +
+                        startAngle.ToString(CultureInfo.InvariantCulture) + "," + endAngle.ToString(CultureInfo.InvariantCulture) + ";";
             }
         }
         private string GetAcDbCircle(string strDxf, float zoom)
@@ -765,22 +766,22 @@ namespace Belvotra.PackMage.Resolution
                 for (int j = 0; j < strResult.Length; j++)
                 {
                     if (strResult[j] == " 10")
-                        cx = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cx = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 20")
-                        cy = -Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cy = -Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 40")
-                        r = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        r = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 50")
-                        startAngle = Convert.ToSingle(strResult[j + 1]);
+                        startAngle = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 51")
-                        endAngle = Convert.ToSingle(strResult[j + 1]);
+                        endAngle = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                 }
                 if (!KeepPrecision)
                     strExpress += "AcDbCircle:" + Convert.ToInt32(cx).ToString() + "," + Convert.ToInt32(cy).ToString() + "," + Convert.ToInt32(r).ToString() + "," +
                         Convert.ToInt32(startAngle).ToString() + "," + Convert.ToInt32(endAngle).ToString() + ";";
                 else
-                    strExpress += "AcDbCircle:" + cx.ToString() + "," + cy.ToString() + "," + r.ToString() + "," +
-                        startAngle.ToString() + "," + endAngle.ToString() + ";";
+                    strExpress += "AcDbCircle:" + cx.ToString(CultureInfo.InvariantCulture) + "," + cy.ToString(CultureInfo.InvariantCulture) + "," + r.ToString(CultureInfo.InvariantCulture) + "," +
+                        startAngle.ToString(CultureInfo.InvariantCulture) + "," + endAngle.ToString(CultureInfo.InvariantCulture) + ";";
             }
             return strExpress;
         }
@@ -804,34 +805,34 @@ namespace Belvotra.PackMage.Resolution
                     if (strResult[j] == "  8")
                         strLayerName = strResult[j + 1];
                     else if (strResult[j] == " 10")
-                        cx = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cx = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 20")
-                        cy = -Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cy = -Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 11")
-                        dax = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        dax = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 21")
-                        day = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        day = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == "230")
-                        daz = Convert.ToSingle(strResult[j + 1]);
+                        daz = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 40")
-                        rbCoe = Convert.ToSingle(strResult[j + 1]);
+                        rbCoe = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 41")
-                        sa = Convert.ToSingle(strResult[j + 1]);
+                        sa = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 42")
-                        ea = Convert.ToSingle(strResult[j + 1]);
+                        ea = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                 }
                 // Output field order: cx, cy, axis X, axis Y, ratio, start, end, extrusion Z. With
                 // KeepPrecision false, the ratio and the parameters are still written unrounded.
                 if (!KeepPrecision)
                     strExpress += "AcDbEllipse:" + Convert.ToInt32(cx).ToString() + "," + Convert.ToInt32(cy).ToString() +
                         "," + Convert.ToInt32(dax).ToString() + "," + Convert.ToInt32(day).ToString() +
-                        "," + rbCoe.ToString() + "," + sa.ToString() +
-                        "," + ea.ToString() + "," + Convert.ToInt32(daz).ToString() + ";";
+                        "," + rbCoe.ToString(CultureInfo.InvariantCulture) + "," + sa.ToString(CultureInfo.InvariantCulture) +
+                        "," + ea.ToString(CultureInfo.InvariantCulture) + "," + Convert.ToInt32(daz).ToString() + ";";
                 else
-                    strExpress += "AcDbEllipse:" + cx.ToString() + "," + cy.ToString() +
-                        "," + dax.ToString() + "," + day.ToString() +
-                        "," + rbCoe.ToString() + "," + sa.ToString() +
-                        "," + ea.ToString() + "," + daz.ToString() + ";";
+                    strExpress += "AcDbEllipse:" + cx.ToString(CultureInfo.InvariantCulture) + "," + cy.ToString(CultureInfo.InvariantCulture) +
+                        "," + dax.ToString(CultureInfo.InvariantCulture) + "," + day.ToString(CultureInfo.InvariantCulture) +
+                        "," + rbCoe.ToString(CultureInfo.InvariantCulture) + "," + sa.ToString(CultureInfo.InvariantCulture) +
+                        "," + ea.ToString(CultureInfo.InvariantCulture) + "," + daz.ToString(CultureInfo.InvariantCulture) + ";";
             }
         }
         /// <summary>
@@ -850,32 +851,32 @@ namespace Belvotra.PackMage.Resolution
                 for (int j = 0; j < strResult.Length; j++)
                 {
                     if (strResult[j] == " 10")
-                        cx = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cx = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 20")
-                        cy = -Convert.ToSingle(strResult[j + 1]) * zoom;
+                        cy = -Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 11")
-                        dax = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        dax = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == " 21")
-                        day = Convert.ToSingle(strResult[j + 1]) * zoom;
+                        day = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * zoom;
                     else if (strResult[j] == "230")
-                        daz = Convert.ToSingle(strResult[j + 1]);
+                        daz = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 40")
-                        rbCoe = Convert.ToSingle(strResult[j + 1]);
+                        rbCoe = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 41")
-                        sa = Convert.ToSingle(strResult[j + 1]);
+                        sa = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     else if (strResult[j] == " 42")
-                        ea = Convert.ToSingle(strResult[j + 1]);
+                        ea = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                 }
                 if (!KeepPrecision)
                     strExpress += "AcDbEllipse:" + Convert.ToInt32(cx).ToString() + "," + Convert.ToInt32(cy).ToString() +
                         "," + Convert.ToInt32(dax).ToString() + "," + Convert.ToInt32(day).ToString() +
-                        "," + rbCoe.ToString() + "," + sa.ToString() +
-                        "," + ea.ToString() + "," + Convert.ToInt32(daz).ToString() + ";";
+                        "," + rbCoe.ToString(CultureInfo.InvariantCulture) + "," + sa.ToString(CultureInfo.InvariantCulture) +
+                        "," + ea.ToString(CultureInfo.InvariantCulture) + "," + Convert.ToInt32(daz).ToString() + ";";
                 else
-                    strExpress += "AcDbEllipse:" + cx.ToString() + "," + cy.ToString() +
-                        "," + dax.ToString() + "," + day.ToString() +
-                        "," + rbCoe.ToString() + "," + sa.ToString() +
-                        "," + ea.ToString() + "," + daz.ToString() + ";";
+                    strExpress += "AcDbEllipse:" + cx.ToString(CultureInfo.InvariantCulture) + "," + cy.ToString(CultureInfo.InvariantCulture) +
+                        "," + dax.ToString(CultureInfo.InvariantCulture) + "," + day.ToString(CultureInfo.InvariantCulture) +
+                        "," + rbCoe.ToString(CultureInfo.InvariantCulture) + "," + sa.ToString(CultureInfo.InvariantCulture) +
+                        "," + ea.ToString(CultureInfo.InvariantCulture) + "," + daz.ToString(CultureInfo.InvariantCulture) + ";";
             }
             return strExpress;
         }
@@ -923,8 +924,8 @@ namespace Belvotra.PackMage.Resolution
                 }
                 else
                 {
-                    strFillet += "line:" + p1.X.ToString() + "," + p1.Y.ToString() + ","
-                    + p2.X.ToString() + "," + p2.Y.ToString() + ";";
+                    strFillet += "line:" + p1.X.ToString(CultureInfo.InvariantCulture) + "," + p1.Y.ToString(CultureInfo.InvariantCulture) + ","
+                    + p2.X.ToString(CultureInfo.InvariantCulture) + "," + p2.Y.ToString(CultureInfo.InvariantCulture) + ";";
                 }
             }
             else
@@ -1021,9 +1022,9 @@ namespace Belvotra.PackMage.Resolution
                         Convert.ToInt32(r).ToString() + "," + Convert.ToInt32(startAngle).ToString() + "," +
                         Convert.ToInt32(endAngle).ToString() + ";";
                 else
-                    strFillet += "AcDbCircle:" + origin.X.ToString() + "," + origin.Y.ToString() + "," +
-                        r.ToString() + "," + startAngle.ToString() + "," +
-                        endAngle.ToString() + ";";
+                    strFillet += "AcDbCircle:" + origin.X.ToString(CultureInfo.InvariantCulture) + "," + origin.Y.ToString(CultureInfo.InvariantCulture) + "," +
+                        r.ToString(CultureInfo.InvariantCulture) + "," + startAngle.ToString(CultureInfo.InvariantCulture) + "," +
+                        endAngle.ToString(CultureInfo.InvariantCulture) + ";";
             }
             return strFillet;
         }
@@ -1125,7 +1126,7 @@ namespace Belvotra.PackMage.Resolution
                     dg.GetAreaInfo(graph1, out p1, out p2);
 
                     shape = shape +
-                        @"<Shape Id=" + blockNum + " BasePoint=0,0 Size=" + (p2.X - p1.X).ToString() + "," + (p2.Y - p1.Y).ToString() + ">" +
+                        @"<Shape Id=" + blockNum + " BasePoint=0,0 Size=" + (p2.X - p1.X).ToString(CultureInfo.InvariantCulture) + "," + (p2.Y - p1.Y).ToString(CultureInfo.InvariantCulture) + ">" +
                             graph1 + "</Shape>\n";
                 }
                 //插入点
@@ -1144,21 +1145,21 @@ namespace Belvotra.PackMage.Resolution
                         if (strResult[j] == "  2")
                             strShapeID = strResult[j + 1];
                         else if (strResult[j] == " 10")
-                            X = Convert.ToSingle(strResult[j + 1]) * Zoom;
+                            X = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * Zoom;
                         else if (strResult[j] == " 20")
-                            Y = -Convert.ToSingle(strResult[j + 1]) * Zoom;
+                            Y = -Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture) * Zoom;
                         else if (strResult[j] == " 41")
-                            sx = Convert.ToSingle(strResult[j + 1]);
+                            sx = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                         else if (strResult[j] == " 42")
-                            sy = Convert.ToSingle(strResult[j + 1]);
+                            sy = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                         else if (strResult[j] == " 43")
-                            sz = Convert.ToSingle(strResult[j + 1]);
+                            sz = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                         else if (strResult[j] == " 50")
-                            rotation = Convert.ToSingle(strResult[j + 1]);
+                            rotation = Convert.ToSingle(strResult[j + 1], CultureInfo.InvariantCulture);
                     }
                     insert = insert +
-                        @"<Insert ShapeId=" + strShapeID + " InsertPoint=" + X.ToString() + "," + Y.ToString() + " Scale=" +
-                            sx.ToString() + "," + sy.ToString() + " Rotation=" + rotation.ToString() + ">" +
+                        @"<Insert ShapeId=" + strShapeID + " InsertPoint=" + X.ToString(CultureInfo.InvariantCulture) + "," + Y.ToString(CultureInfo.InvariantCulture) + " Scale=" +
+                            sx.ToString(CultureInfo.InvariantCulture) + "," + sy.ToString(CultureInfo.InvariantCulture) + " Rotation=" + rotation.ToString(CultureInfo.InvariantCulture) + ">" +
                         "\n";
                 }
                 return graph + shape + style + insert;

@@ -565,9 +565,9 @@ namespace  Belvotra.PackMage.Resolution
                     }
                 case "EL":
                     {
-                        // For "EL", the layout is: 0/1 centre, 2/3 a second point that is mapped
-                        // like a coordinate, 4 ang (passed through), 5/6 start and end parameters
-                        // in radians, and 7 rotation.
+                        // For "EL", the layout is: 0/1 centre, 2/3 the major-axis vector (its Y
+                        // up), mapped as a vector, 4 ang (passed through), 5/6 start and end
+                        // parameters in radians, and 7 rotation.
                         float x = valueList[item.ValueIndexs[0]];
                         float y = valueList[item.ValueIndexs[1]];
                         float a = valueList[item.ValueIndexs[2]];
@@ -579,12 +579,15 @@ namespace  Belvotra.PackMage.Resolution
 
                         var cip = new PointF(x, y);
                         var cip1 = mp(x, y);
-                        var sep = mp(a, b);
+                        var org = mp(0, 0);
+                        var sep = mp(a, -b);
+                        sep = new PointF(sep.X - org.X, org.Y - sep.Y);
                         var ssa = valueList[item.ValueIndexs[5]];
                         var sea = valueList[item.ValueIndexs[6]];
-                        // A full ellipse (from 0 to about 2π, compared to 7 decimal places) keeps
-                        // its original parameters. Only the points are mapped.
-                        if (ssa == 0 && (Math.Round(sea - 6.28318548, 7) == 0))
+                        // A full ellipse (from 0 to about 2π, compared to 7 decimal places), or a
+                        // mirrored one (its axis and direction carry the mirror), keeps its
+                        // original parameters. Only the points are mapped.
+                        if (changeC || ssa == 0 && (Math.Round(sea - 6.28318548, 7) == 0))
                         {
                             item.TranedValues = new List<float> { cip1.X, cip1.Y, sep.X, sep.Y, ang,
                                                                              valueList[item.ValueIndexs[5]],
@@ -620,9 +623,8 @@ namespace  Belvotra.PackMage.Resolution
                         var ssp1 = mp(ssp.X, ssp.Y);
                         var sep21 = mp(sep2.X, sep2.Y);
 
-                        // These angles are measured from the transformed centre, so they already
-                        // reflect the mirror. Unlike circles, the start and end are not swapped
-                        // here.
+                        // These angles are measured from the transformed centre. A mirror does
+                        // not reach here.
                         ssa = ExLineType.PointAngle(cip1, ssp1);
                         sea = ExLineType.PointAngle(cip1, sep21);
                         
@@ -945,9 +947,10 @@ namespace  Belvotra.PackMage.Resolution
             #endregion
             #region 读取需要计算的代号列表（ValueCode）
             this.ValueCodes = new List<string>((getProp(desc, "ValueCodes").Split(',')));
-            // This removes only the first empty entry, for example one left by a trailing comma.
-            // Any further empty entries stay and shift no indexes.
-            this.ValueCodes.Remove("");
+            // This removes only an empty last entry, one left by a trailing comma. Any other empty
+            // entries stay and shift no indexes.
+            if (this.ValueCodes[this.ValueCodes.Count - 1] == "")
+                this.ValueCodes.RemoveAt(this.ValueCodes.Count - 1);
             #endregion
             #region 读取面板文件名称列表
             Func<string, string, MatchCollection> GetMatches =
