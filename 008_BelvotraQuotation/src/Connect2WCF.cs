@@ -58,7 +58,8 @@ namespace Belvotra.Quotation
         /// <param name="doDetail">使用异步方法</param>
         /// <param name="completedAct">异步的函数触发的事件</param>
         /// <param name="times">次数</param>
-        public static void RunAsync(Action<QuotSvcClient, Action<bool>> completedAct, Action<QuotSvcClient> doDetail, int times = 1)
+        /// <param name="failAct">最后一次打开或启动仍出错以后运行</param>
+        public static void RunAsync(Action<QuotSvcClient, Action<bool>> completedAct, Action<QuotSvcClient> doDetail, int times = 1, Action failAct = null)
         {
             int trytimes = 0;
             Action toDo = null;
@@ -107,6 +108,8 @@ namespace Belvotra.Quotation
                         Thread.Sleep(1);
                         toDo();
                     }
+                    else if (failAct != null)
+                        failAct();
                 }
             };
             toDo();

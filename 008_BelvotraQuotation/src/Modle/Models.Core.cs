@@ -118,7 +118,7 @@ namespace Belvotra.Quotation.Modle
                         .MakeGenericMethod(argsType).Invoke(null, new object[] { done, close });
                     ev.AddEventHandler(sc, (Delegate)handler);
                 }
-            }, start);
+            }, start, 1, () => MessageBox.Show(WcfFaildMsg(NMessagge.ServiceError)));
         }
 
         private static EventHandler<T> CompletedHandler<T>(Action<dynamic> done, Action<bool> close) where T : AsyncCompletedEventArgs

@@ -298,7 +298,7 @@ namespace Belvotra.PackMage.Client
             }
             catch
             {
-
+                LoadFinish();
             }
         }
         /// <summary>

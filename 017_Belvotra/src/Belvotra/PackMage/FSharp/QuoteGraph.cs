@@ -166,9 +166,9 @@ namespace Belvotra.PackMage.FSharp
             var h = 0d;
             var cX = conv.Invoke(width);
             var cY = conv.Invoke(height);
-            // Item1 of each point is the vertical offset, Item2 the horizontal one, and Item3
-            // marks a rotated (surplus) piece. A zero offset stays at pixel 0 without going
-            // through conv.
+            // Item1 of each point is the horizontal offset (held in y, drawn along X), Item2 the
+            // vertical one, and Item3 marks a rotated (surplus) piece. A zero offset stays at
+            // pixel 0 without going through conv.
             foreach (var i in points)
             {
                 var x = i.Item2;
@@ -341,7 +341,7 @@ namespace Belvotra.PackMage.FSharp
 
         /// <summary>
         /// Draws plain placeholder blocks of graphW by graphH rather than rendered pages. Points
-        /// follow the same (vertical, horizontal, surplus) convention as the first overload.
+        /// follow the same (horizontal, vertical, surplus) convention as the first overload.
         /// </summary>
         public static Bitmap Draw(Double pageW, Double pageH, Double graphW, Double graphH, Tuple<int, int, bool>[] points)
         {
