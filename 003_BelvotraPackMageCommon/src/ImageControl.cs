@@ -386,13 +386,12 @@ namespace Belvotra.PackMage.Common
 
         public static Bitmap CreateThumbnailBmp(System.Drawing.Imaging.Metafile wmf, float wmf_Width, float wmf_Height, int w, int h)
         {
-            // The scale comes from the sizes passed in, while placement below still uses the
-            // metafile's own Width and Height.
+            // The scale and the placement both come from the sizes passed in.
             float per = ((float)(Math.Min(w, h) - 2)) / Math.Max(wmf_Width, wmf_Height);
             Bitmap MyBitmap = new Bitmap(w, h);
             using (Graphics graph = Graphics.FromImage(MyBitmap))
             {
-                graph.DrawImage(wmf, new RectangleF((w - wmf.Width * per) / 2, (h - wmf.Height * per) / 2, wmf.Width * per, wmf.Height * per));
+                graph.DrawImage(wmf, new RectangleF((w - wmf_Width * per) / 2, (h - wmf_Height * per) / 2, wmf_Width * per, wmf_Height * per));
             }
             return MyBitmap;
         }
@@ -410,13 +409,12 @@ namespace Belvotra.PackMage.Common
 
         public static Bitmap CreateSquareThumbnailBmp(System.Drawing.Imaging.Metafile wmf, float wmf_Width, float wmf_Height, int edge)
         {
-            // Same as above: the scale uses the passed sizes and the placement uses the metafile's
-            // own dimensions.
+            // Same as above: the scale and the placement both use the passed sizes.
             float per = (float)edge / Math.Max(wmf_Width, wmf_Height);
             Bitmap MyBitmap = new Bitmap(edge, edge);
             using (Graphics graph = Graphics.FromImage(MyBitmap))
             {
-                graph.DrawImage(wmf, new RectangleF((edge - wmf.Width * per) / 2, (edge - wmf.Height * per) / 2, wmf.Width * per, wmf.Height * per));
+                graph.DrawImage(wmf, new RectangleF((edge - wmf_Width * per) / 2, (edge - wmf_Height * per) / 2, wmf_Width * per, wmf_Height * per));
             }
             return MyBitmap;
         }
